@@ -1,0 +1,17 @@
+using MELNOVIK.Platform;
+
+namespace MELNOVIK.Platform
+{
+	public class NoopApplicationTrackingService : IApplicationTrackingService
+	{
+		public string IndigoEndPoint
+		{
+			get;
+			set;
+		}
+
+		public void registerAppEvent()
+		{
+		}
+	}
+}

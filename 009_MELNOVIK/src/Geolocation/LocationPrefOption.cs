@@ -1,0 +1,16 @@
+namespace MELNOVIK.Geolocation {
+	//
+	//  Location boundary preference select values. In order of preference.
+	//
+	public enum LocationPrefOption {
+		//  Ignore this boundary event
+		NotSpecified,
+		//  Do not start location tracking. Use existing position.
+		NoTracking,
+		//  Stop location tracking after you acquire an initial position.
+		OnDemand,
+		//  Continue periodic tracking and updates to current position.
+		Track
+	}
+
+}

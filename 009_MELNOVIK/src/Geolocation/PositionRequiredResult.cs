@@ -1,0 +1,39 @@
+namespace MELNOVIK.Geolocation {
+	//
+	// Used for app & server metrics.
+	//
+	public enum PositionRequiredResult {
+		//
+		//  Possible options success types
+		//
+		ValidPositionOnFile = 0,
+		/// <summary>
+		/// Numbered separately from PositionOnFileRequiredResult: PositionInvalid is 13 here and 9
+		/// there, and the beacon results have no counterpart, so convert between them by name.
+		/// </summary>
+		NewPositionAcquired = 1,
+
+		//
+		//  Possible GPS/Location Provider problems
+		//
+		NotAllowedByPreference = 2,
+		Error = 3,
+		NoProviderAvailable = 4,
+		NoPermission = 5,
+		TimedOut = 6,
+		TimedOutWifiEnabled = 7,
+		Canceled = 8,
+		WifiDisabled = 9,
+		NotConnectedToPremiseWiFi = 10,
+		CustomMessageForLocationFetchingFailure = 11,
+		/// <summary>
+		/// While requesting for changes in location. If the new location is rejected to provide a retry.
+		/// </summary>
+		PositionInvalidRetry = 12,
+		/// <summary>
+		/// While requesting for changes in location. But the user maynt not have wifi on for retry period.
+		/// </summary>
+		PositionInvalid = 13
+	}
+
+}

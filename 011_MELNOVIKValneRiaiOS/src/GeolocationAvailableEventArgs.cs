@@ -1,0 +1,25 @@
+using System;
+using System.Runtime.CompilerServices;
+
+namespace MELNOVIK.ValneRia.iOS
+{
+	/// <summary>
+	/// Event data for a location result that the delegate passes on from the SDK's
+	/// didGeolocationAvailable: callback.
+	/// </summary>
+	public class GeolocationAvailableEventArgs : EventArgs
+	{
+		readonly string data;
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public GeolocationAvailableEventArgs(string data)
+		{
+		}
+
+		public string Data
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get; 
+		}
+	}
+}

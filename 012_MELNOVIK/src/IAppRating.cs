@@ -1,0 +1,10 @@
+namespace MELNOVIK
+{
+  /// <summary>
+  /// Platform hook that prompts the player to rate the app.
+  /// </summary>
+  public interface IAppRating
+  {
+    void RateApp();
+  }
+}

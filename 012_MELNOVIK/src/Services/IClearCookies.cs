@@ -1,0 +1,10 @@
+namespace MELNOVIK.Services
+{
+ /// <summary>
+ /// Implemented per platform; removes every stored cookie.
+ /// </summary>
+ public interface IClearCookies
+ {
+  void ClearAllCookies();
+ }
+}

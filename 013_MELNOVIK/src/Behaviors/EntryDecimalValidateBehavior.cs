@@ -1,0 +1,55 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+using Xamarin.Forms;
+
+namespace MELNOVIK.Behaviors
+{
+    public class EntryDecimalValidateBehavior : Behavior<MELNOVIK.Controls.CustomEntry>
+    {
+        protected override void OnAttachedTo(Controls.CustomEntry bindable)
+        {
+            bindable.TextChanged += OnEntryTextChanged;
+            base.OnAttachedTo(bindable);
+        }
+
+        protected override void OnDetachingFrom(Controls.CustomEntry bindable)
+        {
+            bindable.TextChanged -= OnEntryTextChanged;
+            base.OnDetachingFrom(bindable);
+        }
+
+        /// <summary>
+        /// Setting Text raises TextChanged again, so this handler also runs on its own edits until
+        /// the text settles.
+        /// </summary>
+        void OnEntryTextChanged(object sender, TextChangedEventArgs e)
+        {
+            if (string.IsNullOrWhiteSpace(e.NewTextValue))
+            {
+                (sender as Entry).Text = "";
+                return;
+            }
+
+            /// Validate the currency value.
+            decimal result = 0;
+            (sender as Entry).Text = new string((sender as Entry).Text.Where(c => (char.IsNumber(c) || c.Equals('.'))).ToArray());
+
+            if ((sender as Entry).Text.Length == 0)
+                return;
+
+            var val = (sender as Entry).Text;
+            // Leading zeros are trimmed for the check only. The entry itself keeps them.
+            val = val.TrimStart('0');
+
+            // Drops the last character when there are too many decimal places or the text does not
+            // parse. With 2 places, "1.234" becomes "1.23". A second dot fails parsing and is
+            // removed the same way.
+            if (((sender as Entry).Text.Split('.').Length == 2 && (sender as Entry).Text.Split('.')[1].Length > PickedApi.ApiService.Current.PreferencesLoaded.DecimalPlacesForLoadCell.Value)
+                || string.IsNullOrWhiteSpace(val)
+                || !decimal.TryParse(val, out result))
+                (sender as Entry).Text = (sender as Entry).Text.Remove((sender as Entry).Text.Length - 1).ToString();
+        }
+    }
+}

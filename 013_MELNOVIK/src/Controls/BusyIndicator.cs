@@ -1,0 +1,24 @@
+using Xamarin.Forms;
+
+namespace MELNOVIK.Controls
+{
+    public class BusyIndicator: ContentView
+    {
+        /// <summary>
+        /// Setters only; the values are read through these bindable properties. IsBusy starts
+        /// false.
+        /// </summary>
+        public static readonly BindableProperty IsBusyProperty = BindableProperty.Create(nameof(IsBusy), typeof(bool), typeof(BusyIndicator), false);
+        public static readonly BindableProperty BusyMessageProperty = BindableProperty.Create(nameof(BusyMessage), typeof(string), typeof(BusyIndicator));
+
+        public bool IsBusy
+        {
+            set => SetValue(IsBusyProperty, value);
+        }
+
+        public string BusyMessage
+        {
+            set => SetValue(BusyMessageProperty, value);
+        }
+    }
+}

@@ -1,0 +1,82 @@
+using System;
+using System.Collections;
+using System.Collections.Specialized;
+using System.Windows.Input;
+using Xamarin.Forms;
+
+namespace MELNOVIK.Controls
+{
+    /// <summary>
+    /// HVScroll grid view.
+    /// </summary>
+    public partial class HVScrollGridView : Grid
+    {
+        public HVScrollGridView()
+        {
+        }
+
+        public event EventHandler SelectedItemChanged;
+
+        /// <summary>
+        /// Write-only wrappers: every value is stored in its BindableProperty, so bindings and
+        /// styles can set it.
+        /// </summary>
+        public StackOrientation ListOrientation
+        {
+            set => SetValue(ListOrientationProperty, value);
+        }
+
+        public double Spacing
+        {
+            set => SetValue(SpacingProperty, value);
+        }
+
+        public ICommand SelectedCommand
+        {
+            set => SetValue(SelectedCommandProperty, value);
+        }
+
+        private static void ItemsSourceChanged(BindableObject bindable, object oldValue, object newValue)
+        {
+        }
+
+        /// <summary>
+        /// Any IEnumerable is accepted; a collection that raises change notifications can be
+        /// followed through NotifyCollection_CollectionChanged.
+        /// </summary>
+        public IEnumerable ItemsSource
+        {
+            set => SetValue(ItemsSourceProperty, value);
+        }
+
+        /// <summary>
+        /// Selection is held as a bindable value, and changes to it route through
+        /// OnSelectedItemChanged.
+        /// </summary>
+        public object SelectedItem
+        {
+            set => SetValue(SelectedItemProperty, value);
+        }
+
+        public DataTemplate ItemTemplate
+        {
+            set => SetValue(ItemTemplateProperty, value);
+        }
+
+        protected virtual void SetItems()
+        {
+        }
+
+        private void NotifyCollection_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
+        {
+        }
+
+        private void AddGesture(View view, TapGestureRecognizer gesture)
+        {
+        }
+
+        private static void OnSelectedItemChanged(BindableObject bindable, object oldValue, object newValue)
+        {
+        }
+    }
+}

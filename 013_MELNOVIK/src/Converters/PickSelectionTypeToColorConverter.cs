@@ -1,0 +1,40 @@
+using EVROLIN.Model;
+using System;
+using System.Globalization;
+using Xamarin.Forms;
+
+namespace MELNOVIK.Converters
+{
+    public class PickSelectionTypeToColorConverter : BindableObject, IValueConverter
+    {
+        /// <summary>
+        /// Colours that are never set stay Color.Default.
+        /// </summary>
+        public Color TrueColor { set; private get; } = Color.Default;
+        public Color DisableColor { set; private get; } = Color.Default;
+        public Color FalseColor { set; private get; } = Color.Default;
+
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            var selectionType = (PickSelectionType)value;
+
+            switch (selectionType)
+            {
+                case PickSelectionType.Right:
+                    return TrueColor;
+
+                case PickSelectionType.Wrong:
+                    return FalseColor;
+
+                default:
+                    // Any selection type other than Right or Wrong shows DisableColor.
+                    return DisableColor;
+            }
+        }
+
+        /// <summary>
+        /// Throws, so bindings must stay one-way.
+        /// </summary>
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture) => throw new NotSupportedException();
+    }
+}

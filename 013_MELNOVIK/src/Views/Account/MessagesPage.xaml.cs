@@ -1,0 +1,29 @@
+using MELNOVIK.ViewModels.Info;
+using MELNOVIK.VM;
+
+
+using MELNOVIK.Model;
+using MELNOVIK.Model.Info;
+
+using EVROLIN.Model.Types;
+using SL.ModelView;
+
+using Xamarin.Forms;
+using Xamarin.Forms.PlatformConfiguration;
+using Xamarin.Forms.PlatformConfiguration.AndroidSpecific;
+using Xamarin.Forms.Xaml;
+
+namespace MELNOVIK.Views.Account
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class MessagesPage : ContentPage 
+    {
+        //Method
+        public MessagesPage()
+        {
+            // Builds the toolbar item and label from XAML; MenuCommand binds only once a
+            // BindingContext is set.
+            this.InitializeComponent();
+        }
+    }
+}

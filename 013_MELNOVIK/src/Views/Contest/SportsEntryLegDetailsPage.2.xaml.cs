@@ -1,0 +1,28 @@
+using MVVM.Mobile;
+using MELNOVIK.Model;
+using MELNOVIK.Model.Parse;
+using MELNOVIK.ViewModels;
+using Xamarin.Forms;
+using MELNOVIK.Utility;
+using MELNOVIK.Model.BaseClasses;
+
+namespace MELNOVIK.Views.Contest
+{
+    public partial class SportsEntryLegDetailsPage : ContentPage, IPageLifetime
+    {
+
+
+        public SportsEntryLegDetailsPage()
+        {
+            // Builds the page from its XAML; this page has no code-behind logic.
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Nothing to release on cleanup; the body exists to satisfy IPageLifetime.
+        /// </summary>
+        public void CleanupPage()
+        {
+        }
+    }
+}

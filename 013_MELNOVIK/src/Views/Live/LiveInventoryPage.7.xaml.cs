@@ -1,0 +1,75 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+using EVROLIN.Model;
+using GalaSoft.MvvmLight.Messaging;
+using Permissions = Xamarin.Essentials.Permissions;
+using NotificationDefinition = EVROLIN.Model.NotificationDefinition;
+using MELNOVIK.ViewModels;
+using MELNOVIK.ViewModels.Live;
+using SL.VM.Common;
+using MELNOVIK.ViewModels.Notifications;
+using MELNOVIK.ViewModels.Poll;
+using MELNOVIK.ViewModels.Products;
+
+namespace MELNOVIK.Views.Live
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class LiveInventoryPage : BaseContentPage, IPageLifetime
+    {
+        
+        public LiveInventoryPage()
+        {
+            InitializeComponent();
+        }
+
+        private DataTemplate CreateThreeOutcomesTemplate()
+        {
+            // The factory runs once for each realised item, so every row gets its own grid and
+            // outcome views rather than sharing one instance.
+            return new DataTemplate(() =>
+            {
+                var grid = new Grid
+                {
+                    ColumnSpacing = 1,
+                    Margin = new Thickness(0, 0, 0, 1),
+                };
+                // The 1-unit column spacing leaves gaps where this background colour shows
+                // through, drawing the thin separators between the three cells.
+                grid.SetDynamicResource(VisualElement.BackgroundColorProperty, "ColorSeparator");
+                grid.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Star });
+                grid.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Star });
+                grid.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Star });
+
+                AddOutcomeView(grid, 0, "Prop.Outcome1");
+                AddOutcomeView(grid, 1, "Prop.Outcome2");
+                AddOutcomeView(grid, 2, "Prop.Outcome3");
+
+                return grid;
+            });
+        }
+
+        private void AddOutcomeView(Grid grid, int column, string outcomePath)
+        {
+            var outcomeView = new OutcomeView();
+            Grid.SetColumn(outcomeView, column);
+            outcomeView.ControlTemplate = FindStaticResource("OddsOnlyOutcomeTemplate") as ControlTemplate;
+            // TemplateBinding resolves the path against the templated parent rather than the
+            // item's binding context.
+            outcomeView.SetBinding(OutcomeView.OutcomeProperty, new TemplateBinding(outcomePath));
+            grid.Children.Add(outcomeView);
+        }
+
+        private object FindStaticResource(string key)
+        {
+            // Page resources win over application resources. Null comes back when neither holds
+            // the key, and the cast then leaves no template set.
+            if (Resources != null && Resources.TryGetValue(key, out var value))
+                return value;
+            if (Application.Current?.Resources != null && Application.Current.Resources.TryGetValue(key, out value))
+                return value;
+            return null;
+        }
+        
+    }
+}

@@ -1,0 +1,31 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+using GalaSoft.MvvmLight.Messaging;
+
+using PELNEREN.MVVM.Dialogs;
+using PELNEREN.MVVM.Dialogs.iOS;
+using MELNOVIK.ViewModels;
+
+using MELNOVIK.Views.Dialogs;
+
+namespace MELNOVIK.Views.Live
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class SellBetResultsPage : ContentPage, IPageLifetime
+    {
+        public SellBetResultsPage()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Clearing BindingContext detaches this page's bindings from its view model, so the labels
+        /// stop tracking it.
+        /// </summary>
+        public void CleanupPage()
+        {
+            BindingContext = null;
+        }
+    }
+}

@@ -1,0 +1,54 @@
+using Xamarin.Forms;
+using MELNOVIK.Model.Sports;
+using MELNOVIK.ViewModels.Sports;
+using MELNOVIK.Models;
+
+namespace MELNOVIK.Views.Sports {
+	/// <summary>
+	/// Maps each VmGameBase to a layout by its Sport; anything else, and any sport not listed, gets
+	/// null, so the list has no template for it.
+	/// </summary>
+	public class GameListDataTemplateSelector : DataTemplateSelector {
+		public DataTemplate PsTotMlTemplate { get; set; } = new DataTemplate();
+		public DataTemplate BaseballTemplate { get; set; } = new DataTemplate();
+		public DataTemplate MatchupTemplate { get; set; } = new DataTemplate();
+		public DataTemplate SoccerTemplate { get; set; } = new DataTemplate();
+		public DataTemplate TntTemplate { get; set; } = new DataTemplate();
+		/// <summary>
+		/// Unlike the others this has no default, so it stays null unless set.
+		/// </summary>
+		public DataTemplate TntLineTemplate { get; set; }
+
+		protected override DataTemplate OnSelectTemplate(object item, BindableObject container) {
+			var vmGameBase = item as VmGameBase;
+			if (vmGameBase == null)
+				return null;
+
+			switch (vmGameBase.Sport) {
+				case Sport.Nba:
+				case Sport.NbaHistory:
+				case Sport.Ncaab:
+				case Sport.NcaabHistory:
+					return PsTotMlTemplate;
+
+				case Sport.Mlb:
+				case Sport.MlbHistory:
+					return BaseballTemplate;
+
+				case Sport.Matchups:
+					return MatchupTemplate;
+
+				case Sport.Soccer:
+					return SoccerTemplate;
+
+				case Sport.Nfl:
+					// Only Nfl checks for TntLineModel; other sports never use TntLineTemplate.
+					if ((object)vmGameBase is TntLineModel)
+						return TntLineTemplate;
+					return TntTemplate;
+			}
+
+			return null;
+		}
+	}
+}

@@ -1,0 +1,39 @@
+using System.Runtime.CompilerServices;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+
+namespace PELNEREN.MVVM
+{
+	/// <summary>
+	/// ObservableCollection with the bulk operations AddRange and Reset.
+	/// </summary>
+	public class SmartCollection<T> : ObservableCollection<T>
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public SmartCollection()
+		{ }
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public SmartCollection(IEnumerable<T> collection)
+		{}
+
+		/// <summary>
+		/// When the argument is a List&lt;T&gt;, overload resolution picks this constructor over
+		/// the IEnumerable one.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public SmartCollection(List<T> list)
+		{}
+
+		/// <summary>
+		/// Virtual so that SmarterCollection can replace the bulk add.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public virtual void AddRange(IEnumerable<T> range)
+		{ }
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public void Reset(IEnumerable<T> range)
+		{}
+	}
+}

@@ -1,0 +1,52 @@
+using Newtonsoft.Json;
+using System.Runtime.Serialization;
+
+namespace EVROLIN.Model
+{
+    /// <summary>
+    /// Sport-level data is carried both as the SportID number and as a nested Sport object.
+    /// </summary>
+    [DataContract]
+    public class League
+    {
+        [DataMember]
+        public int LeagueID
+        {
+            set => _leagueID = value;
+        }
+        private int _leagueID;
+
+        [DataMember]
+        public string LeagueName
+        {
+            set => _leagueName = value;
+        }
+        private string _leagueName;
+
+        [DataMember]
+        public int LeagueOrder
+        {
+            set => _leagueOrder = value;
+        }
+        private int _leagueOrder;
+
+        [DataMember]
+        public int SportID
+        {
+            set => _sportID = value;
+        }
+        private int _sportID;
+
+        /// <summary>
+        /// A Sport's Leagues list holds League objects, so a League and its Sport can refer to each
+        /// other.
+        /// </summary>
+        [DataMember]
+        public Sport Sport
+        {
+            set => _sport = value;
+        }
+        private Sport _sport;
+
+    }
+}

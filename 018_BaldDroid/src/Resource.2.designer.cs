@@ -1,0 +1,17 @@
+#pragma warning disable 1591
+
+namespace Bald.Droid {
+	
+	
+	public partial class Resource {
+		public partial class Style {
+			
+			static Style() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Style() {
+			}
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace MELTEDOR.VM
+{
+    public class Resource : global::_Microsoft.Android.Resource.Designer.Resource
+    {
+        
+        public Resource()
+        {
+        }
+    }
+}

@@ -1,0 +1,15 @@
+namespace MELNOVIK.Geolocation
+{
+    public enum FixAcquisitionResult
+    {
+        /// <summary>
+        /// Success is pinned to zero so a default value reads as success; the other results count
+        /// up from it.
+        /// </summary>
+        Success = 0,
+        Error,
+        NoProvidersAvailable,
+        NoPermission,
+        TimedOut
+    }
+}

@@ -1,0 +1,15 @@
+using System.Runtime.Serialization;
+using EVROLIN.Model.Core;
+
+namespace MELNOVIK.Model.Sports
+{
+    /// <summary>
+    /// Points to one selection of the round robin by its index.
+    /// </summary>
+    [DataContract]
+    public class RobinSelectionInfo
+    {
+        [DataMember]
+        public int SelectionIndex { get; set; }
+    }
+}

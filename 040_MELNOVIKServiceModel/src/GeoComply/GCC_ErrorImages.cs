@@ -1,0 +1,9 @@
+namespace MELNOVIK.ServiceModel.GeoComply
+{
+    //Legacy
+    public class GCC_ErrorImages
+    {
+        public string HelpUrl { get; set; }
+        public string ImageUrl { get; set; }
+    }
+}

@@ -1,0 +1,23 @@
+namespace MELNOVIK.ServiceModel.GeoComply
+{
+    /// <summary>
+    /// Location fix reported for the IP address source, with a proxy score alongside; all values
+    /// are carried as strings.
+    /// </summary>
+    public class GCC_IP
+    {
+        public string Ipaddress { get; set; }
+        public string Proxyscore { get; set; }
+        public string Lat { get; set; }
+        public string Lon { get; set; }
+        public string Acc { get; set; }
+        public string Country_code { get; set; }
+        public string Country { get; set; }
+        public string Region_code { get; set; }
+        public string Region{ get; set; }
+        public string City { get; set; }
+        public string Err { get; set; }
+        public string Primary { get; set; }
+        public string Secondary { get; set; }
+    }
+}

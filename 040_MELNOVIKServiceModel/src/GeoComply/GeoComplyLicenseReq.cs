@@ -1,0 +1,10 @@
+namespace MELNOVIK.ServiceModel.GeoComply
+{
+    /// <summary>
+    /// Request carrying a GeoComply license string to the service.
+    /// </summary>
+    public class GeoComplyLicenseReq
+    {
+        public string License { get; set; }
+    }
+}
