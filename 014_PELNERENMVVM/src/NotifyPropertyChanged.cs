@@ -15,11 +15,15 @@ namespace PELNEREN.MVVM
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			add
-			{}
+			{
+				propertyChanged += value;
+			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			remove
-			{}
+			{
+				propertyChanged -= value;
+			}
 		}
 
 		/// <summary>
@@ -29,6 +33,13 @@ namespace PELNEREN.MVVM
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)
 		{	
+			// The delegate is copied to a local so that a handler removed on another thread after
+			// the null check cannot leave it null at the call; the arguments are only built when
+			// someone is listening.
+			PropertyChangedEventHandler handler = propertyChanged;
+
+			if (handler != null)
+				handler(this, new PropertyChangedEventArgs(propertyName));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

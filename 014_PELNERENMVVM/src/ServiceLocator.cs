@@ -13,6 +13,25 @@ namespace PELNEREN.MVVM
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public ServiceLocator()
-		{ }
+		{
+			services = new Dictionary<Type, object>();
+		}
+
+		/// <summary>
+		/// Returns the service held under serviceType, or null when none is held (the
+		/// IServiceProvider contract).
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public object GetService(Type serviceType)
+		{
+			if (serviceType == null)
+				throw new ArgumentNullException(nameof(serviceType));
+
+			object service;
+			if (services != null && services.TryGetValue(serviceType, out service))
+				return service;
+
+			return null;
+		}
 	}
 }

@@ -12,28 +12,28 @@ namespace EVROLIN.Model
         [DataMember]
         public int LeagueID
         {
-            set => _leagueID = value;
+            get => _leagueID; set => _leagueID = value;
         }
         private int _leagueID;
 
         [DataMember]
         public string LeagueName
         {
-            set => _leagueName = value;
+            get => _leagueName; set => _leagueName = value;
         }
         private string _leagueName;
 
         [DataMember]
         public int LeagueOrder
         {
-            set => _leagueOrder = value;
+            get => _leagueOrder; set => _leagueOrder = value;
         }
         private int _leagueOrder;
 
         [DataMember]
         public int SportID
         {
-            set => _sportID = value;
+            get => _sportID; set => _sportID = value;
         }
         private int _sportID;
 
@@ -44,7 +44,7 @@ namespace EVROLIN.Model
         [DataMember]
         public Sport Sport
         {
-            set => _sport = value;
+            get => _sport; set => _sport = value;
         }
         private Sport _sport;
 

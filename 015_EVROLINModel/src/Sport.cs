@@ -9,15 +9,15 @@ namespace EVROLIN.Model
     public class Sport
     {
         [DataMember]
-        public int SportID { set => _sportID = value; }
+        public int SportID { get => _sportID; set => _sportID = value; }
         private int _sportID;
 
         [DataMember]
-        public string SportName { set => _sportName = value; }
+        public string SportName { get => _sportName; set => _sportName = value; }
         private string _sportName;
 
         [DataMember]
-        public int SportOrder { set => _order = value; }
+        public int SportOrder { get => _order; set => _order = value; }
         private int _order;
 
 
@@ -27,13 +27,13 @@ namespace EVROLIN.Model
         /// </summary>
         [DataMember]
         [JsonConverter(typeof(StringEnumConverter))]
-        public SportType SportType { set => _sportType = value; }
+        public SportType SportType { get => _sportType; set => _sportType = value; }
         private SportType _sportType;
 
         /// <summary>
         /// Stays null when the input has no Leagues entry.
         /// </summary>
-        [DataMember] public IList<League> Leagues { set => _leagues = value; }
+        [DataMember] public IList<League> Leagues { get => _leagues; set => _leagues = value; }
         private IList<League> _leagues;
 
     }

@@ -14,6 +14,15 @@ namespace EVROLIN.Model
         Cricket = 6,
         Rugby = 7,
         Volleyball = 8,
-        Other = 9
+        Other = 9,
+        American = 10,
+
+        // Live-feed names of the sports above, which the feed groups with a related sport
+        BaseballOrSoftball = Baseball,
+        BasketballOrAustralianFootball = Basketball,
+        CricketOrBandy = Cricket,
+        HockeyOrBeachVolleyball = Hockey,
+        SoccerOrFutsal = Soccer,
+        TennisOrRugbyLeague = Tennis
     }
 }

@@ -1,6 +1,5 @@
 using MELNOVIK.ServiceModel;
 using MELNOVIK.ServiceModel.Sports;
-using MELNOVIK.ServiceClient;
 using System.Net.Http;
 using System.Threading.Tasks;
 

@@ -1,5 +1,4 @@
 using MELNOVIK.ServiceModel;
-using MELNOVIK.ServiceClient;
 using System.Net.Http;
 using System.Threading.Tasks;
 using MELNOVIK.ServiceModel.Live;

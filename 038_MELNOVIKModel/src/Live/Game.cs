@@ -13,7 +13,7 @@ namespace MELNOVIK.Model.Live
         [DataMember]
         public int GameID { get; set; }
         [DataMember]
-        public GameStatus GameStatus { get; set; }
+        public GameProgressStatus GameStatus { get; set; }
         [DataMember]
         public string Title { get; set; }
         [DataMember]

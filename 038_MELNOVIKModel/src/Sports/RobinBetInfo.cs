@@ -1,6 +1,5 @@
 using System.Runtime.Serialization;
 using System.Collections.Generic;
-using EVROLIN.Model.Core;
 
 namespace MELNOVIK.Model.Sports
 {

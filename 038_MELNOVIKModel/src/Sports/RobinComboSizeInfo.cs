@@ -1,5 +1,4 @@
 using System.Runtime.Serialization;
-using EVROLIN.Model.Core;
 
 namespace MELNOVIK.Model.Sports
 {

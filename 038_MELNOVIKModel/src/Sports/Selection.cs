@@ -3,7 +3,6 @@ using System.Runtime.Serialization;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using Newtonsoft.Json.Serialization;
-using EVROLIN.Model.Core;
 
 namespace MELNOVIK.Model.Sports 
 {
@@ -33,7 +32,7 @@ namespace MELNOVIK.Model.Sports
             {
                 // Any other period or any nonzero prop type rules out teasing before the sport is
                 // checked.
-                if (Period != MELNOVIK.Model.Sports.Period.WG ||
+                if (Period != MELNOVIK.Model.Sports.Period.Game ||
                     PropTypeId != 0)
                     return false;
 

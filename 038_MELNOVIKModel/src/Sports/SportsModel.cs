@@ -17,7 +17,10 @@ namespace MELNOVIK.Model.Sports
 		MU,
 
         // TNT for sport used for tested accts
-        TNT
+        TNT,
+
+        // No sport given
+        None
     }
     public enum Period
 	{

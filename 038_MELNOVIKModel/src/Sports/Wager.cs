@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Runtime.Serialization;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
-using EVROLIN.Model.Core;
 
 namespace MELNOVIK.Model.Sports
 {

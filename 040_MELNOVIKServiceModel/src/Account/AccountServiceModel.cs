@@ -10,13 +10,7 @@ using MELNOVIK.Model.Annotations;
 using IKYCServiceModel;
 using System.Threading;
 using System.Threading.Tasks;
-using MELNOVIK.Model.Messages;
 
-using MELNOVIK.Model.Stats.Reward;
-using MELNOVIK.Model.VIPPreferred.Messages;
-using MELNOVIK.Model.PayPal.Messages;
-using MELNOVIK.Model.GamingActivityLimits.Messages;
-using MELNOVIK.Model.Sports.Messages;
 
 namespace MELNOVIK.ServiceModel.Account
 {

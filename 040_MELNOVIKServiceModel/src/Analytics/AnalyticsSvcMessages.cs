@@ -1,5 +1,4 @@
 using System;
-using MELNOVIK.Model.Analytics;
 
 
 namespace MELNOVIK.ServiceModel.Analytics

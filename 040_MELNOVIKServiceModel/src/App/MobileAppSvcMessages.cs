@@ -7,7 +7,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using MELNOVIK.Model;
 using MELNOVIK.Model.Annotations;
-using MELNOVIK.Model.Preferences;
 using MELNOVIK.Model.Sports;
 using MELNOVIK.ServiceModel.Cashier;
 using MELNOVIK.ServiceModel.Geolocation;

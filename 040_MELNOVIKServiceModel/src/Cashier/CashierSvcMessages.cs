@@ -1,8 +1,5 @@
 using MELNOVIK.Model.Cashier;
 using MELNOVIK.Model.Account;
-using MELNOVIK.Model.Messages;
-using MELNOVIK.Model.PayPal.Messages;
-using MELNOVIK.Model.PayNearMe.Messages;
 
 namespace MELNOVIK.ServiceModel.Cashier
 {

@@ -76,7 +76,7 @@ namespace MELNOVIK.ServiceModel.Geolocation
   /// for the same reason.
   /// </summary>
   [DataContract]
-  public class ValidatePositionResp
+  public partial class ValidatePositionResp
   {
     [DataMember]
     public PositionResult PositionResult { get; set; }

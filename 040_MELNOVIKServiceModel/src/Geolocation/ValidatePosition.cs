@@ -16,8 +16,7 @@ namespace MELNOVIK.ServiceModel.Geolocation
     /// ValidationStored tells whether the check was recorded; AdjustedAccuracy is a double whose
     /// units this type does not set.
     /// </summary>
-    [DataContract]
-    public class ValidatePositionResp
+    public partial class ValidatePositionResp
     {
         [DataMember]
         public PositionValidation Validation { get; set; }

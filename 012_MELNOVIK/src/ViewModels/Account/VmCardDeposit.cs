@@ -271,7 +271,7 @@ namespace MELNOVIK.ViewModels.Account
 						CardDepositAmount.Validate();
 						ProceedPaymentCommand.RaiseCanExecuteChanged();
 					}
-					else if (f.Reason == ApiFaultReason.InsufficientFund)
+					else if (f.Reason == ApiFaultReason.InsufficientFunds)
 					{
 						_taskCompletionSource.SetResult(new GetPXPTptcResponse() { Status = TptcTransStatus.Fail, ISOFriendlyMessage = "Your account has insufficient funds for this transaction." });
 					}

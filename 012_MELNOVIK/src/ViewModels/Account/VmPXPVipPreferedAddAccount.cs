@@ -394,7 +394,7 @@ namespace MELNOVIK.ViewModels.Account
                     return;
                 }
 
-                if (ex.Reason == ApiFaultReason.InvalidSession)
+                if (ex.Reason == ApiFaultReason.InvalidPlayerSession)
                 {
                     // The session message is sent before the alert, so listeners react while the
                     // player reads it.

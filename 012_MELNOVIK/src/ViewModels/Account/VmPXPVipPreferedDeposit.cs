@@ -495,7 +495,7 @@ namespace MELNOVIK.ViewModels.Account
                         DepositCommand.RaiseCanExecuteChanged();
 
                         break;
-                    case ApiFaultReason.InsufficientFundsExecption:
+                    case ApiFaultReason.InsufficientFunds:
                         _taskCompletionSource.SetResult(new GetPXPTptcResponse()
                         {
                             Status = TptcTransStatus.Rejected,
@@ -507,7 +507,7 @@ namespace MELNOVIK.ViewModels.Account
                         await Task.WhenAll();
                         _taskCompletionSource.SetCanceled();
                         break;
-                    case ApiFaultReason.PlayerSessionInvalid:
+                    case ApiFaultReason.InvalidPlayerSession:
                         Services.Messaging.Send(this, MessageType.InvalidPlayerSession);
 
                         await _interact.DisplayAlert("Invalid Session", "Your session has been logged out.", "OK");

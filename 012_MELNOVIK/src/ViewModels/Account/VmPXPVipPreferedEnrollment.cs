@@ -292,7 +292,7 @@ namespace MELNOVIK.ViewModels.Account
 						_taskCompletionSource.SetCanceled();
 						return;
 					}
-					else if (ex.Reason == ApiFaultReason.InvalidSession)
+					else if (ex.Reason == ApiFaultReason.InvalidPlayerSession)
 					{
 						// The session message is sent before the alert, and the task is cancelled
 						// only after the alert is dismissed.

@@ -1152,7 +1152,7 @@ namespace MELNOVIK.ViewModels.Sports
                     {
                         foreach (var error in straightBet.Detail.Errors)
                         {
-                            if (error.Reason == ApiFaultReason.LineChange)
+                            if (error.Reason == ApiFaultReason.LineChanged)
                             {
                                 // SelectionIndex in the response indexes into the Selections list
                                 // that was sent with the request. If Selections changes while the
@@ -1173,7 +1173,7 @@ namespace MELNOVIK.ViewModels.Sports
                     {
                         foreach (var error in multiDetail.Errors)
                         {
-                            if (error.Reason == ApiFaultReason.LineChange)
+                            if (error.Reason == ApiFaultReason.LineChanged)
                             {
                                 changedGameIds.Add(Selections[multiDetail.SelectionIndex].GameId);
                             }
@@ -1190,7 +1190,7 @@ namespace MELNOVIK.ViewModels.Sports
                     {
                         foreach (var error in multiDetail.Errors)
                         {
-                            if (error.Reason == ApiFaultReason.LineChange)
+                            if (error.Reason == ApiFaultReason.LineChanged)
                             {
                                 changedGameIds.Add(Selections[multiDetail.SelectionIndex].GameId);
                             }
@@ -1223,7 +1223,7 @@ namespace MELNOVIK.ViewModels.Sports
                         {
                             foreach (var error in sel.Errors)
                             {
-                                if (error.Reason == ApiFaultReason.LineChange)
+                                if (error.Reason == ApiFaultReason.LineChanged)
                                 {
                                     changedGameIds.Add(sel.GameId);
                                 }

@@ -284,13 +284,13 @@ namespace MELNOVIK.ViewModels.Sports
                                     break;
                                 }
 
-                            case ApiFaultReason.GAME_CLOSED:
+                            case ApiFaultReason.GameClosed:
                                 {
                                     message = "The game is closed.";
                                     break;
                                 }
 
-                            case ApiFaultReason.GAME_STARTED:
+                            case ApiFaultReason.GameStarted:
                                 {
                                     message = "The game has started.";
                                     break;
@@ -360,13 +360,13 @@ namespace MELNOVIK.ViewModels.Sports
                                     break;
                                 }
 
-                            case ApiFaultReason.GAME_CLOSED:
+                            case ApiFaultReason.GameClosed:
                                 {
                                     message = "The game is closed.";
                                     break;
                                 }
 
-                            case ApiFaultReason.GAME_STARTED:
+                            case ApiFaultReason.GameStarted:
                                 {
                                     message = "The game has started.";
                                     break;
