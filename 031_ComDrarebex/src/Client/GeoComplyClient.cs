@@ -3,8 +3,6 @@ using System;
 using Android.App;
 using Android.Content;
 using Android.Runtime;
-using Android.Views;
-using Android.Widget;
 using Android.OS;
 
 using Android.Util;

@@ -5,7 +5,7 @@ namespace Com.Drarebex.Client {
     [global::Android.Runtime.RegisterAttribute("mono/com/geocomply/client/GeoComplyClientIpChangeListenerImplementor")]
     internal sealed class IGeoComplyClientIpChangeListenerImplementor : global::Java.Lang.Object, IGeoComplyClientIpChangeListener {
         object sender;
-        public IGeoComplyClientIpChangeListenerImplementor (object sender) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+        public unsafe IGeoComplyClientIpChangeListenerImplementor (object sender) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
         {
             // A nonzero handle means the Java peer already exists, so no second instance is
             // created and the sender is left unset.

@@ -5,7 +5,7 @@ namespace Com.Drarebex.Client {
     [global::Android.Runtime.RegisterAttribute("mono/com/geocomply/client/GeoComplyClientListenerImplementor")]
     internal sealed class IGeoComplyClientListenerImplementor : global::Java.Lang.Object, IGeoComplyClientListener {
         object sender;
-        public IGeoComplyClientListenerImplementor (object sender) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+        public unsafe IGeoComplyClientListenerImplementor (object sender) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
         {
             // If the Java peer already exists, construction stops here and the sender stays null.
             if (Handle != IntPtr.Zero)

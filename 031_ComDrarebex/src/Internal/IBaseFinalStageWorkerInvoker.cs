@@ -51,7 +51,7 @@ namespace Com.Drarebex.Internal
 			// Runs before the base constructor, so a wrong object throws InvalidCastException
 			// before this wrapper takes its handle.
 			if (!global::Android.Runtime.JNIEnv.IsInstanceOf (handle, java_class_ref))
-				throw new InvalidCastException ($"Unable to convert instance of type '{global::Android.Runtime.JNIEnv.GetClassNameFromInstance (handle)}' to type 'com.drarebex.internal.BaseFinalStageWorker'.");
+				throw new InvalidCastException ($"Unable to convert instance of type '{(global::Android.Runtime.JNIEnv.GetClassNameFromInstance (handle))}' to type 'com.drarebex.internal.BaseFinalStageWorker'.");
 			return handle;
 		}
 

@@ -46,7 +46,7 @@ namespace Com.Drarebex.Internal
 			// Checked before the base constructor runs, so a mismatched object is rejected before
 			// any handle is taken.
 			if (!global::Android.Runtime.JNIEnv.IsInstanceOf (handle, java_class_ref))
-				throw new InvalidCastException ($"Unable to convert instance of type '{global::Android.Runtime.JNIEnv.GetClassNameFromInstance (handle)}' to type 'com.drarebex.internal.DrareBexClientBootBroadcastReceiver'.");
+				throw new InvalidCastException ($"Unable to convert instance of type '{(global::Android.Runtime.JNIEnv.GetClassNameFromInstance (handle))}' to type 'com.drarebex.internal.DrareBexClientBootBroadcastReceiver'.");
 			return handle;
 		}
 

@@ -1,7 +1,6 @@
 using Android.Runtime;
 using Android.Util;
-using Com.Drarebex.Core.Events;
-using Com.Drarebex.Device.Sensors.Listeners;
+using Java.Interop;
 using Java.Util;
 using System.Collections;
 using System;
@@ -1270,7 +1269,7 @@ namespace Com.Drarebex.Core
 		/// above are reached through the type.
 		/// </summary>
 		[Register (".ctor", "()V", "")]
-		public Constants ()
+		public unsafe Constants ()
 			: base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
 			// A nonzero handle means the runtime is activating this managed object for a Java

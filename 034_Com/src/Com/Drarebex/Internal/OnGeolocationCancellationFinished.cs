@@ -81,7 +81,7 @@ namespace Com.Drarebex.Internal {
 		protected OnGeolocationCancellationFinished (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 
 		[Register (".ctor", "()V", "")]
-		public OnGeolocationCancellationFinished ()
+		public unsafe OnGeolocationCancellationFinished ()
 			: base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
 			// Skips creating a Java object when Java constructed this instance first and the

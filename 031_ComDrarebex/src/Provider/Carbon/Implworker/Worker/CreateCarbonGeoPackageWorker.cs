@@ -93,7 +93,7 @@ namespace Com.Drarebex.Provider.Carbon.Implworker.Worker
         }
 
         [Register("doWork", "()Lcom/geocomply/workmanager/Worker$Result;", "GetDoWorkHandler")]
-        public override global::Com.Drarebex.Workmanager.Worker.Result? DoWork()
+        public override unsafe global::Com.Drarebex.Workmanager.Worker.Result? DoWork()
         {
             const string id = "doWork.()Lcom/geocomply/workmanager/Worker$Result;";
             // Virtual dispatch through JNI, so a managed override reached from Java does not

@@ -1,0 +1,18 @@
+// Written to complete the generated binding: this type is referenced by the binding but was declared nowhere.
+using System;
+
+namespace Com.Drarebex.Client {
+    /// <summary>
+    /// Carries the message of an onBluetoothDisable callback, unchanged.
+    /// </summary>
+    public partial class BluetoothDisableEventArgs : EventArgs {
+        private string p0;
+        public BluetoothDisableEventArgs (string p0)
+        {
+            this.p0 = p0;
+        }
+        public string P0 {
+            get { return p0; }
+        }
+    }
+}

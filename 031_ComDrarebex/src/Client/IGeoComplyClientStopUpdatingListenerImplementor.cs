@@ -1,0 +1,34 @@
+// Written to complete the generated binding: this type is referenced by the binding but was declared nowhere.
+using System;
+using Android.Runtime;
+
+namespace Com.Drarebex.Client {
+    [global::Android.Runtime.RegisterAttribute("mono/com/geocomply/client/GeoComplyClientStopUpdatingListenerImplementor")]
+    internal sealed class IGeoComplyClientStopUpdatingListenerImplementor : global::Java.Lang.Object, IGeoComplyClientStopUpdatingListener {
+        object sender;
+        public unsafe IGeoComplyClientStopUpdatingListenerImplementor (object sender) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+        {
+            if (Handle != IntPtr.Zero)
+                return;
+            var __r = JniPeerMembers.InstanceMethods.StartCreateInstance ("()V", GetType (), null);
+            SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
+            JniPeerMembers.InstanceMethods.FinishCreateInstance ("()V", this, null);
+            this.sender = sender;
+        }
+
+        internal static bool __IsEmpty (IGeoComplyClientStopUpdatingListenerImplementor value)
+        {
+            return value.Handler == null;
+        }
+
+#pragma warning disable 0169
+        public EventHandler<GeoComplyClientStopUpdatingEventArgs> Handler;
+#pragma warning restore 0169
+        public void OnStopUpdating (Error p0, string p1)
+        {
+            var __h = Handler;
+            if (__h != null)
+                __h (sender, new GeoComplyClientStopUpdatingEventArgs (p0, p1));
+        }
+    }
+}

@@ -1,0 +1,37 @@
+// Written to complete the generated binding: this type is referenced by the binding but was declared nowhere.
+using System;
+using Android.Runtime;
+using Java.Interop;
+
+namespace Com.Drarebex.Client {
+
+	// Metadata.xml XPath class reference: path="/api/package[@name='com.geocomply.client']/class[@name='keySet']"
+	[global::Android.Runtime.Register ("com/geocomply/client/keySet", DoNotGenerateAcw=true)]
+	public sealed partial class KeySet : global::Java.Lang.Object {
+		static readonly JniPeerMembers _members = new XAPeerMembers ("com/geocomply/client/keySet", typeof (KeySet));
+
+		internal static IntPtr class_ref {
+			get { return _members.JniPeerType.PeerReference.Handle; }
+		}
+
+		[global::System.Diagnostics.DebuggerBrowsable (global::System.Diagnostics.DebuggerBrowsableState.Never)]
+		[global::System.ComponentModel.EditorBrowsable (global::System.ComponentModel.EditorBrowsableState.Never)]
+		public override global::Java.Interop.JniPeerMembers JniPeerMembers {
+			get { return _members; }
+		}
+
+		[global::System.Diagnostics.DebuggerBrowsable (global::System.Diagnostics.DebuggerBrowsableState.Never)]
+		[global::System.ComponentModel.EditorBrowsable (global::System.ComponentModel.EditorBrowsableState.Never)]
+		protected override IntPtr ThresholdClass {
+			get { return _members.JniPeerType.PeerReference.Handle; }
+		}
+
+		[global::System.Diagnostics.DebuggerBrowsable (global::System.Diagnostics.DebuggerBrowsableState.Never)]
+		[global::System.ComponentModel.EditorBrowsable (global::System.ComponentModel.EditorBrowsableState.Never)]
+		protected override global::System.Type ThresholdType {
+			get { return _members.ManagedPeerType; }
+		}
+
+		internal KeySet (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+	}
+}

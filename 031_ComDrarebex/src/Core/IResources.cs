@@ -1,0 +1,12 @@
+// Written to complete the generated binding: this type is referenced by the binding but was declared nowhere.
+using System;
+using Android.Runtime;
+using Java.Interop;
+
+namespace Com.Drarebex.Core {
+
+	// Metadata.xml XPath interface reference: path="/api/package[@name='com.geocomply.core']/interface[@name='Resources']"
+	[Register ("com/geocomply/core/Resources", "", "Com.Drarebex.Core.IResourcesInvoker")]
+	public partial interface IResources : IJavaObject, IJavaPeerable {
+	}
+}
