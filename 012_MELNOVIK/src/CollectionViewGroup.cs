@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using PELNEREN.MVVM;
-using PELNEREN.MVVM.Interfaces;
 using GalaSoft.MvvmLight.Command;
 
 namespace MELNOVIK

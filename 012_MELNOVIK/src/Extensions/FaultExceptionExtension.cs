@@ -3,14 +3,11 @@ using System.Linq;
 using GalaSoft.MvvmLight.Ioc;
 using Newtonsoft.Json;
 using MELNOVIK.Model;
-using MELNOVIK.Model.ContestModels;
 using MELNOVIK.ServiceModel;
 using MELNOVIK.ServiceModel.Live;
 using MELNOVIK.Services;
 using MELNOVIK.ViewModels;
 using MELNOVIK.ViewModels.Live;
-using MELNOVIK.Views;
-using MELNOVIK.Services.ServiceClient;
 
 namespace MELNOVIK.Extensions
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Net.Http;
 using System.Threading.Tasks;
-using MELNOVIK.Services.ServiceClient;
 using Xamarin.Forms;
 
 namespace MELNOVIK.Services

@@ -2,12 +2,8 @@ using GalaSoft.MvvmLight.Ioc;
 using GalaSoft.MvvmLight.Messaging;
 using Newtonsoft.Json;
 using MELNOVIK.ServiceModel.Live;
-using MELNOVIK.Model.StitchModels;
-using MELNOVIK.Services.ServiceClient;
-using MELNOVIK.Services.WebSvc;
 using MELNOVIK.ViewModels.Sports;
 using MELNOVIK.ViewModels;
-using MELNOVIK.ViewModels.Card;
 using MELNOVIK.Extensions;
 using System.Net.Http;
 

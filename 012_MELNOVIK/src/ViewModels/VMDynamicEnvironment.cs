@@ -3,18 +3,13 @@ using System.Collections.Generic;
 using System.Net.Http;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using MELNOVIK.ApplicationModel.Dtos;
 using MELNOVIK.AppServices;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Ioc;
 using PELNEREN.MVVM;
-using MELNOVIK.Config;
-using SL.Api.Common.Interfaces;
 using MELNOVIK.Services;
-using MELNOVIK.ServiceModel.Setup;
 using MELNOVIK.ServiceModel;
-using PickerDialogResult = MELNOVIK.ViewModels.PickerDialog.PickerDialogResult;
 
 namespace MELNOVIK.ViewModels
 {

@@ -3,7 +3,6 @@ using GalaSoft.MvvmLight.Command;
 using Newtonsoft.Json;
 using MELNOVIK.Platform;
 using MELNOVIK.ServiceModel.GeoComply;
-using SL.ApplicationResources.CoreResources;
 
 namespace MELNOVIK.ViewModels
     {

@@ -4,8 +4,6 @@ using GalaSoft.MvvmLight.Command;
 using MELNOVIK.AppServices;
 using MELNOVIK.ServiceModel.Account;
 using MELNOVIK.Services;
-using MELNOVIK.Services.Extensions;
-using MELNOVIK.Structs;
 
 namespace MELNOVIK.ViewModels
 {

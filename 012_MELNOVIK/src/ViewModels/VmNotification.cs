@@ -9,7 +9,6 @@ using MELNOVIK.Extensions;
 using MELNOVIK.Model;
 using MELNOVIK.Platform;
 using MELNOVIK.Services;
-using MELNOVIK.Services.Extensions;
 using MELNOVIK.ServiceModel;
 using Xamarin.Forms;
 using System.Text;

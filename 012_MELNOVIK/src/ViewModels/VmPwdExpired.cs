@@ -11,7 +11,6 @@ using PELNEREN.MVVM;
 using MELNOVIK.Indigo.Models;
 using GalaSoft.MvvmLight.Ioc;
 using MELNOVIK.Model.Account;
-using MELNOVIK.Interface;
 
 namespace MELNOVIK.ViewModels
 {

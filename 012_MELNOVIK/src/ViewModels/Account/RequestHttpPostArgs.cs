@@ -7,7 +7,7 @@ namespace MELNOVIK.ViewModels.Account
     /// Asks the host view to load a URL, posting PostData as a form when it is not null; null means
     /// a plain load.
     /// </summary>
-    public class RequestHttpPostArgs : EventArgs
+    public partial class RequestHttpPostArgs : EventArgs
     {
         public RequestHttpPostArgs(string url, IDictionary<string, string> postData)
         {

@@ -12,7 +12,6 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using GalaSoft.MvvmLight.Ioc;
 using PELNEREN.MVVM;
-using GalaSoft.MvvmLight.Threading;
 using MELNOVIK.Model.Account;
 
 namespace MELNOVIK.ViewModels.Account

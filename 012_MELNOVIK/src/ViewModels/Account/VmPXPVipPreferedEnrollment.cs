@@ -12,7 +12,6 @@ using MELNOVIK.Model;
 using MELNOVIK.Model.Cashier;
 using MELNOVIK.Services;
 using MELNOVIK.MVVM;
-using MELNOVIK.VM;
 using System.Collections.Generic;
 
 namespace MELNOVIK.ViewModels.Account

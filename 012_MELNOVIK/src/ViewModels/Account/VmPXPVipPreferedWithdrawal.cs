@@ -11,7 +11,6 @@ using MELNOVIK.MVVM;
 using MELNOVIK.ServiceModel.Cashier;
 using MELNOVIK.Services;
 using MELNOVIK.ViewModels.Account;
-using MELNOVIK.ViewModels.Cashiers;
 using MELNOVIK.Model;
 using MELNOVIK.Model.Cashier;
 using TransStatus = MELNOVIK.Model.Cashier.TptcTransStatus;

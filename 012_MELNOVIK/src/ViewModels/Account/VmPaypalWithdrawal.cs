@@ -2,7 +2,6 @@ using System;
 using System.Threading.Tasks;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Ioc;
-using PELNEREN.Common;
 using PELNEREN.MVVM;
 using MELNOVIK.AppServices;
 using MELNOVIK.Model;

@@ -6,7 +6,6 @@ using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Ioc;
 using Xamarin.Forms;
 
-using PELNEREN.MVVM.Mobile;
 using MELNOVIK.AppServices;
 using MELNOVIK.AppsFlyer;
 using MELNOVIK.Model;

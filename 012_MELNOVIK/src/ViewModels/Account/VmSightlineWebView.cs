@@ -1,10 +1,8 @@
 namespace MELNOVIK.ViewModels.Account
 {
-    using MELNOVIK.Bots.Cashier;
     using MELNOVIK.MVVM;
     using MELNOVIK.Model.Cashier;
     using MELNOVIK.Services;
-    using MELNOVIK.Services.Interfaces;
     using MELNOVIK.ServiceModel.Cashier;
     using System;
     using System.Threading.Tasks;

@@ -2,7 +2,6 @@ using GalaSoft.MvvmLight.Command;
 using MELNOVIK.MVVM;
 using MELNOVIK.ServiceModel;
 using MELNOVIK.Services;
-using MELNOVIK.Services.Interfaces;
 using System;
 using System.Linq;
 using System.Linq.Expressions;

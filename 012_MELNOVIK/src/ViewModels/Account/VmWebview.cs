@@ -6,7 +6,7 @@ namespace MELNOVIK.ViewModels.Account
  /// <summary>
  /// Carries the JSON body raised with RequestHttpPost.
  /// </summary>
- public class RequestHttpPostArgs : EventArgs
+ public partial class RequestHttpPostArgs : EventArgs
  {
   public string PostJson { get; set; }
  }

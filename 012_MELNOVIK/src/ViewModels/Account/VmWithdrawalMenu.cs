@@ -2,17 +2,13 @@ using System;
 using System.Threading.Tasks;
 using MELNOVIK.AppServices;
 using MELNOVIK.ServiceModel.Cashier;
-using MELNOVIK.ViewModels.Cashier;
 using MELNOVIK.Services;
 using GalaSoft.MvvmLight.Ioc;
 using GalaSoft.MvvmLight.Command;
-using MELNOVIK.ServiceModel.Finance;
 using MELNOVIK.ServiceModel;
 using System.Net.Sockets;
 using MELNOVIK.Model;
-using static MELNOVIK.ViewModels.Account.FormValidatorWithDrawal;
 using MELNOVIK.Model.Cashier;
-using MELNOVIK.Services.Monitoring;
 
 namespace MELNOVIK.ViewModels.Account
 {

@@ -1,7 +1,6 @@
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Ioc;
 using MELNOVIK.AppServices;
-using MELNOVIK.ContestLib;
 using MELNOVIK.Model.Contests;
 using MELNOVIK.Platform;
 using MELNOVIK.Platform.Models;

@@ -4,7 +4,6 @@ using GalaSoft.MvvmLight.Messaging;
 using MELNOVIK.AppServices;
 using MELNOVIK.Services;
 using MELNOVIK.ServiceModel;
-using MELNOVIK.ViewModels.Notifications;
 using System;
 
 namespace MELNOVIK.ViewModels.Live

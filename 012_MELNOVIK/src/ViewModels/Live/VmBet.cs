@@ -1,7 +1,6 @@
 using GalaSoft.MvvmLight.Ioc;
 using MELNOVIK.Model;
 using MELNOVIK.Model.Live;
-using MELNOVIK.MVVM.Validation;
 using MELNOVIK.Services;
 using MELNOVIK.ServiceModel.Live;
 using MELNOVIK.ViewModels.Live;

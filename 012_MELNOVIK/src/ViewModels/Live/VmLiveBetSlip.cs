@@ -15,7 +15,6 @@ using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Ioc;
 using MELNOVIK.AppsFlyer;
 using Xamarin.Forms;
-using MELNOVIK.Platform.Enumerators;
 
 namespace MELNOVIK.ViewModels.Live
 {

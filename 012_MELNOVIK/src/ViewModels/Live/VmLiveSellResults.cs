@@ -2,7 +2,6 @@ using System;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Ioc;
-using MELNOVIK.Model.Core;
 using MELNOVIK.ServiceModel.Live;
 using MELNOVIK.Services;
 using EVROLIN.Model;

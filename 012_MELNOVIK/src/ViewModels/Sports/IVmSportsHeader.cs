@@ -5,14 +5,10 @@ using MELNOVIK.MVVM;
 using GalaSoft.MvvmLight.Ioc;
 using Newtonsoft.Json;
 using MELNOVIK.ServiceModel.Live;
-using MELNOVIK.Model.ContestModels;
-using MELNOVIK.Model.CardModels;
-using MELNOVIK.ServiceModel.ApiContracts;
 using MELNOVIK.ViewModels.Contests;
 using GalaSoft.MvvmLight.Command;
 using MELNOVIK.ViewModels.Account;
 using MELNOVIK.Services;
-using MELNOVIK.Services.ServiceClient;
 
 namespace MELNOVIK.ViewModels.Sports
 {

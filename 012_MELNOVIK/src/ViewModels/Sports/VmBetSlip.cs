@@ -19,7 +19,6 @@ using MELNOVIK.ServiceModel.Account;
 using MELNOVIK.ServiceModel.GeoComply;
 using MELNOVIK.ServiceModel.Sports;
 using MELNOVIK.Services;
-using MELNOVIK.Services.Mobile;
 
 namespace MELNOVIK.ViewModels.Sports
 {

@@ -11,7 +11,6 @@ using MELNOVIK.Models;
 using MELNOVIK.ServiceModel;
 using MELNOVIK.ServiceModel.Sports;
 using MELNOVIK.Services;
-using MELNOVIK.Services.Message;
 using MELNOVIK.ViewModels.Account;
 
 namespace MELNOVIK.ViewModels.Sports

@@ -8,7 +8,6 @@ using MELNOVIK.Model;
 using MELNOVIK.Model.Sports;
 using MELNOVIK.Models;
 using MELNOVIK.Platform;
-using MELNOVIK.Platform.GCC;
 using MELNOVIK.Services;
 using MELNOVIK.ServiceModel.GeoComply;
 

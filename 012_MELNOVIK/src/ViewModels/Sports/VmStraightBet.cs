@@ -10,7 +10,6 @@ using MELNOVIK.Models;
 using MELNOVIK.Services;
 
 using MELNOVIK.Model;
-using MELNOVIK.MVVM.Validation;
 using MELNOVIK.ViewModels.Account;
 
 

@@ -1,0 +1,6 @@
+namespace MELNOVIK.ViewModels
+{
+    public class VmInitializing : VmMain
+    {
+    }
+}
