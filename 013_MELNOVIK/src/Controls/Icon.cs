@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Reflection;
 using Xamarin.Forms;
-using SkiaSharp.Extended.Svg;
+using Svg.Skia;
 using SkiaSharp.Views.Forms;
 using SkiaSharp;
 using Device = Xamarin.Forms.Device;
