@@ -110,7 +110,7 @@ namespace MELNOVIK
                                     var resCheckLocationPermission = await CheckLocationPermission();
                                     if (resCheckLocationPermission)
                                     {
-                                        posResp = await locationServiceEx.ValidateMACAddressesAtLocationForNavtiveApps(ValidateLocationCheckType.MacAddress);
+                                        posResp = await locationServiceEx.ValidateMACAddressesAtLocationForNavtiveApps(ValidateLocationCheckType.MACADDRESS);
                                         if (posResp.Result == PositionRequiredResult.Success || posResp.Result == PositionRequiredResult.RestrictedDataSharing)
                                         {
                                             posResp = new PositionRequiredResponse(PositionRequiredResult.Success, posResp.Position, posResp.ValidationTypeDetails);
@@ -130,7 +130,7 @@ namespace MELNOVIK
                                 var resCheckLocationPermission = await CheckLocationPermission();
                                 if (resCheckLocationPermission)
                                 {
-                                    posResp = await locationServiceEx.ValidateMACAddressesAtLocationForNavtiveApps(ValidateLocationCheckType.MacAddress);
+                                    posResp = await locationServiceEx.ValidateMACAddressesAtLocationForNavtiveApps(ValidateLocationCheckType.MACADDRESS);
                                     if (posResp.Result == PositionRequiredResult.Success || posResp.Result == PositionRequiredResult.RestrictedDataSharing)
                                     {
                                         posResp = new PositionRequiredResponse(PositionRequiredResult.Success, posResp.Position, posResp.ValidationTypeDetails);
@@ -177,7 +177,7 @@ namespace MELNOVIK
                             {
                                 if (LocationValidationPrecedence.ToLower() == "IPAddress".ToLower())
                                 {
-                                    posResp = await locationServiceEx.ValidateMACAddressesAtLocationForNavtiveApps(ValidateLocationCheckType.IpAddress);
+                                    posResp = await locationServiceEx.ValidateMACAddressesAtLocationForNavtiveApps(ValidateLocationCheckType.IPADDRESS);
                                     if (posResp.Result == PositionRequiredResult.Success || posResp.Result == PositionRequiredResult.RestrictedDataSharing)
                                     {
                                         posResp = new PositionRequiredResponse(PositionRequiredResult.Success, posResp.Position, posResp.ValidationTypeDetails);
@@ -189,7 +189,7 @@ namespace MELNOVIK
                                     var resCheckLocationPermission = await CheckLocationPermission();
                                     if (resCheckLocationPermission)
                                     {
-                                        posResp = await locationServiceEx.ValidateMACAddressesAtLocationForNavtiveApps(ValidateLocationCheckType.MacAddress);
+                                        posResp = await locationServiceEx.ValidateMACAddressesAtLocationForNavtiveApps(ValidateLocationCheckType.MACADDRESS);
                                         if (posResp.Result == PositionRequiredResult.Success || posResp.Result == PositionRequiredResult.RestrictedDataSharing)
                                         {
                                             posResp = new PositionRequiredResponse(PositionRequiredResult.Success, posResp.Position, posResp.ValidationTypeDetails);
@@ -234,7 +234,7 @@ namespace MELNOVIK
                 // Handle errors in the position required
                 switch (posResp.Result)
                 {
-                    case PositionRequiredResult.NoProviderEnabled:
+                    case PositionRequiredResult.NoProviderAvailable:
                         // A suitable location provider is not enabled
                         await interact.DisplayAlert(Xamarin.Forms.Application.Current.Resources["GeoLocation.NoProviderAvailable"] as string, Xamarin.Forms.Application.Current.Resources["GeoLocation.NoProviderAvailableDescription"] as string, "OK");
                         break;
@@ -242,7 +242,7 @@ namespace MELNOVIK
                         // The user has denied us usage of location services
                         await interact.DisplayAlert(Xamarin.Forms.Application.Current.Resources["GeoLocation.NoPermission"] as string, Xamarin.Forms.Application.Current.Resources["GeoLocation.NoPermissionDescription"] as string, "OK");
                         break;
-                    case PositionRequiredResult.OutsideBoundary:
+                    case PositionRequiredResult.NotAllowedByPreference:
                         // The player is not within a boundary in which he is allowed to play
                         string locStr = null;
                         switch (locationServiceEx.BoundaryResult)
@@ -250,10 +250,10 @@ namespace MELNOVIK
                             case BoundaryResult.Outside:
                                 locStr = "outside the jurisdiction";
                                 break;
-                            case BoundaryResult.Edge:
+                            case BoundaryResult.Near:
                                 locStr = "very near the jurisdictional boundary";
                                 break;
-                            case BoundaryResult.Allowance:
+                            case BoundaryResult.InsideNear:
                                 locStr = "inside the jurisdiction, but near the boundary";
                                 break;
                             case BoundaryResult.Inside:
@@ -262,17 +262,17 @@ namespace MELNOVIK
                         }
                         await interact.DisplayAlert("Location Required", "The current request requires a location, but your preferences are set to not locate you when you are " + locStr + ".", "OK");
                         break;
-                    case PositionRequiredResult.TimeOut:
+                    case PositionRequiredResult.TimedOut:
                         // The attempt to acquire a location timed out
                         logger.Warn(tag, "Location fix timed out");
                         await interact.DisplayAlert(Xamarin.Forms.Application.Current.Resources["GeoLocation.LocationTimeOut"] as string, Xamarin.Forms.Application.Current.Resources["GeoLocation.LocationTimeoutDescription"] as string, "OK");
                         break;
-                    case PositionRequiredResult.WifiTimeOut:
+                    case PositionRequiredResult.TimedOutWifiEnabled:
                         // The attempt to acquire a location timed out
                         logger.Warn(tag, "Location fix timed out");
                         await interact.DisplayAlert(Xamarin.Forms.Application.Current.Resources["GeoLocation.LocationTimeOut"] as string, Xamarin.Forms.Application.Current.Resources["GeoLocation.TurnOffWifiRadioDescription"] as string, "OK");
                         break;
-                    case PositionRequiredResult.LocationError:
+                    case PositionRequiredResult.Error:
                         // There was an error acquiring a location
                         logger.Error(tag, posResp.Error);
                         await interact.DisplayAlert(Xamarin.Forms.Application.Current.Resources["GeoLocation.LocationError"] as string, Xamarin.Forms.Application.Current.Resources["GeoLocation.LocationErrorDescription"] as string, "OK");
@@ -281,7 +281,7 @@ namespace MELNOVIK
                         // The wifi radio in the tablet is disabled
                         await interact.DisplayAlert(Xamarin.Forms.Application.Current.Resources["GeoLocation.WiFiDisabled"] as string, string.Format(Xamarin.Forms.Application.Current.Resources["GeoLocation.WiFiDisabledDescription"] as string, conectToWiFiMsg), "OK");
                         break;
-                    case PositionRequiredResult.NotPremiseWifi:
+                    case PositionRequiredResult.NotConnectedToPremiseWiFi:
                         // The wifi connection does not match the premise location
                         await interact.DisplayAlert(Xamarin.Forms.Application.Current.Resources["GeoLocation.NotConnectedToPremiseWiFi"] as string, string.Format(Xamarin.Forms.Application.Current.Resources["GeoLocation.NotConnectedToPremiseWiFiDescription"] as string, conectToWiFiMsg), "OK");
                         break;
@@ -298,13 +298,13 @@ namespace MELNOVIK
                         break;
                     // Falls through deliberately so that invalid and spoofed positions show the
                     // same alert.
-                    case PositionRequiredResult.InvalidPosition:
+                    case PositionRequiredResult.PositionInvalid:
                         //the position is not valid
                     case PositionRequiredResult.Spoofing:
                         await interact.DisplayAlert(Xamarin.Forms.Application.Current.Resources["GeoLocation.PositionInvalid"] as string, Xamarin.Forms.Application.Current.Resources["GeoLocation.PositionInvalidDescription"] as string, "OK");
                         break;
                     // The user cancelled, so no alert is shown, but the call still throws below.
-                    case PositionRequiredResult.ExpressWashCancel:
+                    case PositionRequiredResult.Canceled:
                         break;
                     default:
                         // An unknown reason... This shouldn't happen
@@ -326,7 +326,7 @@ namespace MELNOVIK
                 }
                 return resp;
             }
-            catch (ApiFaultException<ApiFaultReason> x) when (x.Reason == ApiFaultReason.InvalidPosition)
+            catch (ApiFaultException2 x) when (x.Reason == ApiFaultReason.InvalidPosition)
             {
                 // The operation was rejected due to an invalid position...
                 logger.Debug(tag, "The operation threw an invalid position fault.");
@@ -338,7 +338,7 @@ namespace MELNOVIK
                     {
                         // The current position is invalid
                         var posAction = locationServiceEx.InvalidPosition(posResp.Position, validation.Validation);
-                        if (posAction == InvalidPositionAction.Retry)
+                        if (posAction == InvalidPositionAction.RetryWithNewPosition)
                         {
                             // The position validation handler has indicated we should retry
                             return await LocationRequiredWrapper(locationServiceEx, interact, logger, tag, operation, beginBusy, endBusy, LocationValidationPrecedence, platform);

@@ -12,6 +12,7 @@ namespace EVROLIN.Model
         Halves,
         Hockey,
         Soccer,
-        Tennis
+        Tennis,
+        Round
     }
 }

@@ -556,7 +556,7 @@ namespace MELNOVIK.ValneRia
         {
             // A response counts only if it is valid and has a positive validity period. Zero or
             // negative periods are treated as failures.
-            if (decryptDataResp.IsValid && decryptDataResp.ValidFor > TimeSpan.Zero)
+            if (decryptDataResp.IsValid && decryptDataResp.ExpireTime > TimeSpan.Zero)
             {
                 // WaitAndCheck is async void and runs synchronously up to its first await. A guard
                 // failure therefore sets _isWaitAndCheckthrowsException before this call returns,
@@ -564,7 +564,7 @@ namespace MELNOVIK.ValneRia
                 // durations above Int32.MaxValue milliseconds (about 24.8 days). That exception
                 // reaches the catch in FetchLocation, which moves the state to PosKill. For
                 // example, 30 minutes becomes 1,800,000 ms.
-                WaitAndCheck(Convert.ToInt32(decryptDataResp.ValidFor.TotalMilliseconds));
+                WaitAndCheck(Convert.ToInt32(decryptDataResp.ExpireTime.TotalMilliseconds));
                 SetRequestLocationTaskResult(true);
                 // Valid only if the recheck timer actually started. The flag is reset so a later
                 // cycle does not inherit it.
@@ -735,10 +735,10 @@ namespace MELNOVIK.ValneRia
                 // If the server still considers the location valid, the timer restarts for the
                 // remaining time. The previous cycle has already cleared its cancel source, so
                 // WaitAndCheck's guards pass.
-                if (geoLocationResp.IsValid && geoLocationResp.ValidFor > TimeSpan.Zero)
+                if (geoLocationResp.IsValid && geoLocationResp.ExpireTime > TimeSpan.Zero)
                 {
                     IsPlayerInValidLocation = true;
-                    WaitAndCheck(Convert.ToInt32(geoLocationResp.ValidFor.TotalMilliseconds));
+                    WaitAndCheck(Convert.ToInt32(geoLocationResp.ExpireTime.TotalMilliseconds));
                     IsPlayerInValidLocation = !_isWaitAndCheckthrowsException;
                     _isWaitAndCheckthrowsException = false;
                 }

@@ -71,6 +71,7 @@ namespace MELNOVIK.Model
         NewPasswordAlreadyUsed,
         NewPasswordSameAsOld,
         NewPasswordTooShort,
+        PasswordExpired,
         EmailAddressAlreadyInUse,
         EmailAlreadyValidated,
         InvalidEmailDetail,

@@ -1,6 +1,6 @@
 // Stand-in for the Xamarin.Android binding runtime's Android.Runtime namespace (RegisterAttribute, JNIEnv,
-// JValue, XAPeerMembers, TypeManager, JavaList/JavaDictionary/JavaSet/JavaCollection/JavaArray; no Android SDK
-// or JVM can be had here). Java strings and arrays are kept in an in-memory handle table so that what is
+// JValue, XAPeerMembers, TypeManager, ResourceIdManager, JavaList/JavaDictionary/JavaSet/JavaCollection/JavaArray;
+// no Android SDK or JVM can be had here). Java strings and arrays are kept in an in-memory handle table so that what is
 // handed to "Java" can be read back; every other Java call does nothing.
 using System;
 using System.Collections;
@@ -141,6 +141,13 @@ namespace Android.Runtime
             Release(handle, transfer);
             return v;
         }
+    }
+
+    /// <summary>Updates the ids of the app's generated Resource classes from the libraries' resources; with no
+    /// resource packaging here, the ids stay as generated.</summary>
+    public static class ResourceIdManager
+    {
+        public static void UpdateIdValues() { }
     }
 
     public static class JNINativeWrapper

@@ -1,4 +1,5 @@
-// Stand-in for the Android SDK's Android.Util namespace (SparseArray) (no Android SDK can be had here).
+// Stand-in for the Android SDK's Android.Util namespace (SparseArray, ComplexUnitType) (no Android SDK can be had
+// here).
 using System;
 using Android.Runtime;
 
@@ -9,5 +10,12 @@ namespace Android.Util
     {
         public SparseArray() { }
         protected SparseArray(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+    }
+
+    public enum ComplexUnitType
+    {
+        Px = 0,
+        Dip = 1,
+        Sp = 2,
     }
 }

@@ -1,5 +1,5 @@
-// Stand-in for the Android SDK's Java.Lang.Object, Java.Lang.Enum, Java.Lang.Throwable, Java.Lang.Exception and
-// Java.Lang.Class (no Android SDK can be had here). A managed peer gets a made-up handle when it is created and
+// Stand-in for the Android SDK's Java.Lang.Object (with its conversion from string), Java.Lang.String,
+// Java.Lang.Enum, Java.Lang.Throwable, Java.Lang.Exception and Java.Lang.Class (no Android SDK can be had here). A managed peer gets a made-up handle when it is created and
 // can be found again from that handle (GetObject); there is no Java object behind it.
 using System;
 using System.Collections.Concurrent;
@@ -76,6 +76,8 @@ namespace Java.Lang
         [Register("equals", "(Ljava/lang/Object;)Z", "GetEquals_Ljava_lang_Object_Handler")]
         public virtual bool Equals(Object obj) => ReferenceEquals(this, obj);
 
+        public static implicit operator Object(string value) => value == null ? null : new String(value);
+
         public void Dispose()
         {
             Dispose(true);
@@ -89,6 +91,16 @@ namespace Java.Lang
                 handle = IntPtr.Zero;
             }
         }
+    }
+
+    [Register("java/lang/String", DoNotGenerateAcw = true)]
+    public sealed class String : Object
+    {
+        readonly string value;
+
+        public String(string value) { this.value = value ?? throw new ArgumentNullException(nameof(value)); }
+
+        public override string ToString() => value;
     }
 
     [Register("java/lang/Enum", DoNotGenerateAcw = true)]

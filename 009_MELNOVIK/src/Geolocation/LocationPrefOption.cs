@@ -10,7 +10,13 @@ namespace MELNOVIK.Geolocation {
 		//  Stop location tracking after you acquire an initial position.
 		OnDemand,
 		//  Continue periodic tracking and updates to current position.
-		Track
+		Track,
+		//  Location is not to be used in this boundary; features that need it stay unavailable.
+		Unavailable,
+		//  Ask the user before acquiring a location.
+		Ask,
+		//  Always acquire a location.
+		Always
 	}
 
 }

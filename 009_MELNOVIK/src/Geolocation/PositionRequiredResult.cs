@@ -33,7 +33,19 @@ namespace MELNOVIK.Geolocation {
 		/// <summary>
 		/// While requesting for changes in location. But the user maynt not have wifi on for retry period.
 		/// </summary>
-		PositionInvalid = 13
+		PositionInvalid = 13,
+
+		//
+		//  Results of the GPS / address checks run in turn by LocationHelper
+		//
+		// A position was acquired and may be used.
+		Success = 14,
+		// A position was acquired, but the user restricts what may be shared; it is still used.
+		RestrictedDataSharing = 15,
+		// Wi-Fi is on but connected to no network.
+		NoWifiConnection = 16,
+		// The position was judged to be faked.
+		Spoofing = 17
 	}
 
 }

@@ -170,8 +170,8 @@ namespace MELNOVIK.Models
                 // Line. Example: Home with GamePoints −3 and TeaserPoints 6 gives "+3".
                 switch (SelectionKey.Play)
                 {
-                    case GamePlay.Home:
-                    case GamePlay.Visitor:
+                    case GamePlay.HSpread:
+                    case GamePlay.VSpread:
                         teaserLine = FloatToPoints(GamePoints.Value + TeaserPoints.Value, true, true);
                         break;
                     case GamePlay.Over:
@@ -441,7 +441,7 @@ namespace MELNOVIK.Models
             }
             var pitchers = new StringBuilder();
             pitchers.Append(vpitch);
-            if (listedPitcher == ListedPitcher.ListVisitorPitcher || listedPitcher == ListedPitcher.ListBothPitchers)
+            if (listedPitcher == ListedPitcher.Visitor || listedPitcher == ListedPitcher.Both)
             {
                 pitchers.Append(" (listed)");
             }
@@ -450,7 +450,7 @@ namespace MELNOVIK.Models
                 pitchers.Append(" (action)");
             }
             pitchers.Append(" vs. " + hpitch);
-            if (listedPitcher == ListedPitcher.ListHomePitcher || listedPitcher == ListedPitcher.ListBothPitchers)
+            if (listedPitcher == ListedPitcher.Home || listedPitcher == ListedPitcher.Both)
             {
                 pitchers.Append(" (listed)");
             }
@@ -603,13 +603,13 @@ namespace MELNOVIK.Models
                 case ListedPitcher.Action:
                     Text = "Action";
                     break;
-                case ListedPitcher.ListVisitorPitcher:
+                case ListedPitcher.Visitor:
                     Text = "List " + vpitch;
                     break;
-                case ListedPitcher.ListHomePitcher:
+                case ListedPitcher.Home:
                     Text = "List " + hpitch;
                     break;
-                case ListedPitcher.ListBothPitchers:
+                case ListedPitcher.Both:
                     Text = "List Both";
                     break;
                 default:

@@ -107,7 +107,7 @@ namespace MELNOVIK.Models
             }
             var pitchers = new System.Text.StringBuilder();
             pitchers.Append(vpitch);
-            if (listedPitcher == Model.Sports.ListedPitcher.ListVisitorPitcher || listedPitcher == Model.Sports.ListedPitcher.ListBothPitchers)
+            if (listedPitcher == Model.Sports.ListedPitcher.Visitor || listedPitcher == Model.Sports.ListedPitcher.Both)
             {
                 pitchers.Append(" (listed)");
             }
@@ -116,7 +116,7 @@ namespace MELNOVIK.Models
                 pitchers.Append(" (action)");
             }
             pitchers.Append(" vs. " + hpitch);
-            if (listedPitcher == Model.Sports.ListedPitcher.ListHomePitcher || listedPitcher == Model.Sports.ListedPitcher.ListBothPitchers)
+            if (listedPitcher == Model.Sports.ListedPitcher.Home || listedPitcher == Model.Sports.ListedPitcher.Both)
             {
                 pitchers.Append(" (listed)");
             }

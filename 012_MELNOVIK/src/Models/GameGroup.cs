@@ -21,7 +21,7 @@ namespace MELNOVIK.Models
             // A tournament game adds a header row followed by one row per competitor, so one game
             // id can own several consecutive rows.
             foreach (var g in games)
-                if (g.Sport == Sport.Tnt)
+                if (g.Sport == Sport.TNT)
                 {
                     var tntGame = new TntModel(g, selectionCommand, moreCommand);
                     gameModels.Add(tntGame);
@@ -66,7 +66,7 @@ namespace MELNOVIK.Models
             var items = this.IsExpanded ? this : this.CollapsedItems;
             var idx = items.FirstOrDefault(g => g.GameId == game.Id);
             if (idx != null)
-                if (game.Sport == Sport.Tnt)
+                if (game.Sport == Sport.TNT)
                 {
                     // The position of the game's first row is taken before its rows are removed,
                     // so the rebuilt header and competitor rows go back in the same place.

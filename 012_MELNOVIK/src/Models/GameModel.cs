@@ -20,7 +20,7 @@ namespace MELNOVIK.Models
             if (game == null)
                 throw new ArgumentNullException("game");
             // Tournament games must be built as TntModel instead.
-            if (game.Sport == Sport.Tnt)
+            if (game.Sport == Sport.TNT)
                 throw new InvalidOperationException("Game.Sport cannot be Sport.TNT");
 
             // determine what lines we have
@@ -31,7 +31,7 @@ namespace MELNOVIK.Models
             this.HasMoneyLine = !(string.IsNullOrEmpty(game.GameLine.VOdds) || string.IsNullOrEmpty(game.GameLine.HOdds));
             // A draw line is shown only for soccer with a money line. Its odds are read from
             // VSpec.
-            this.HasDrawLine = game.Sport == Sport.Soccer && HasMoneyLine && !string.IsNullOrEmpty(game.GameLine.VSpec);
+            this.HasDrawLine = game.Sport == Sport.SOC && HasMoneyLine && !string.IsNullOrEmpty(game.GameLine.VSpec);
 
             // determine which lines are on bet slip if any
             var vm = SimpleIoc.Default.GetInstance<VmBetSlip>();
@@ -49,8 +49,8 @@ namespace MELNOVIK.Models
             }
             if (this.HasMoneyLine)
             {
-                _vmlIsSelected = vm.IsOnBetSlip(new SelectionKey(game.Id, GamePlay.VMoneyLine));
-                _hmlIsSelected = vm.IsOnBetSlip(new SelectionKey(game.Id, GamePlay.HMoneyLine));
+                _vmlIsSelected = vm.IsOnBetSlip(new SelectionKey(game.Id, GamePlay.VML));
+                _hmlIsSelected = vm.IsOnBetSlip(new SelectionKey(game.Id, GamePlay.HML));
                 if (this.HasDrawLine)
                     _drawIsSelected = vm.IsOnBetSlip(new SelectionKey(game.Id, GamePlay.Draw));
             }
@@ -191,10 +191,10 @@ namespace MELNOVIK.Models
                     args.ExpectedPoints = Game.GameLine.RawHSpread;
                     args.ExpectedOdds = Game.GameLine.RawHSpreadOdds;
                     break;
-                case GamePlay.VMoneyLine:
+                case GamePlay.VML:
                     args.ExpectedOdds = Game.GameLine.RawVOdds;
                     break;
-                case GamePlay.HMoneyLine:
+                case GamePlay.HML:
                     args.ExpectedOdds = Game.GameLine.RawHOdds;
                     break;
                 case GamePlay.Draw:
@@ -225,8 +225,8 @@ namespace MELNOVIK.Models
                 case GamePlay.HSpread: return HSpreadIsSelected;
                 case GamePlay.Over: return OverIsSelected;
                 case GamePlay.Under: return UnderIsSelected;
-                case GamePlay.VMoneyLine: return VmlIsSelected;
-                case GamePlay.HMoneyLine: return HmlIsSelected;
+                case GamePlay.VML: return VmlIsSelected;
+                case GamePlay.HML: return HmlIsSelected;
                 case GamePlay.Draw: return DrawIsSelected;
             }
             return false;
@@ -243,8 +243,8 @@ namespace MELNOVIK.Models
                 case GamePlay.HSpread: HSpreadIsSelected = value; break;
                 case GamePlay.Over: OverIsSelected = value; break;
                 case GamePlay.Under: UnderIsSelected = value; break;
-                case GamePlay.VMoneyLine: VmlIsSelected = value; break;
-                case GamePlay.HMoneyLine: HmlIsSelected = value; break;
+                case GamePlay.VML: VmlIsSelected = value; break;
+                case GamePlay.HML: HmlIsSelected = value; break;
                 case GamePlay.Draw: DrawIsSelected = value; break;
             }
         }

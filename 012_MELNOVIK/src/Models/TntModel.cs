@@ -90,7 +90,7 @@ namespace MELNOVIK.Models
         public TntModel(Game game, ICommand selectionCommand, ICommand moreCommand)
             : base(game, selectionCommand, moreCommand)
         {
-            if (game.Sport != Sport.Tnt)
+            if (game.Sport != Sport.TNT)
                 throw new InvalidOperationException("Game.Sport must be Sport.TNT");
 
             this.Competitors = new ObservableCollection<TntLineModel>(game.TntLines.Select((l) => new TntLineModel(this, l, selectionCommand)));

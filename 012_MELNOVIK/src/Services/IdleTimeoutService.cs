@@ -42,26 +42,26 @@ namespace MELNOVIK.Services
             // suspended
             Messaging.Subscribe(
                 subscriber: this,
-                message: MessageType.AppSuspended,
-                onMessage: OnAppSuspended);
+                messageType: MessageType.AppSuspended,
+                callback: OnAppSuspended);
 
             // resumed
             Messaging.Subscribe(
                 subscriber: this,
-                message: MessageType.AppResumed,
-                onMessage: OnAppResumed);
+                messageType: MessageType.AppResumed,
+                callback: OnAppResumed);
 
             // login
             Messaging.Subscribe<LoginResp>(
                 subscriber: this,
-                message: MessageType.LoggedIn,
-                onMessage: OnLoggedIn);
+                messageType: MessageType.LoggedIn,
+                callback: OnLoggedIn);
 
             // logout
             Messaging.Subscribe(
                 subscriber: this,
-                message: MessageType.LoggedOut,
-                onMessage: OnLoggedOut);
+                messageType: MessageType.LoggedOut,
+                callback: OnLoggedOut);
         }
 
         public void UserActivityDetected()
@@ -109,7 +109,7 @@ namespace MELNOVIK.Services
                         if (_lastActivity < DateTime.Now.Subtract(timeout))
                         {
                             _logger.Debug(TAG, "Idle detected.");
-                            Messaging.Send(sender: this, message: MessageType.IdleTimeout);
+                            Messaging.Send(sender: this, messageType: MessageType.IdleTimeout);
                             canceled = true;
                         }
                     }
@@ -209,7 +209,7 @@ namespace MELNOVIK.Services
                     _logger.Debug(TAG, $"Sending {MessageType.AppResumedWithoutIdleTimeout}");
                     Messaging.Send(
                         sender: this,
-                        message: MessageType.AppResumedWithoutIdleTimeout);
+                        messageType: MessageType.AppResumedWithoutIdleTimeout);
                     return;
                 }
                 else
@@ -220,7 +220,7 @@ namespace MELNOVIK.Services
                     _logger.Debug(TAG, $"Sending {MessageType.AppResumedIdleTimeout}");
                     Messaging.Send(
                             sender: this,
-                            message: MessageType.AppResumedIdleTimeout);
+                            messageType: MessageType.AppResumedIdleTimeout);
                     return;
                 }
             }
@@ -230,7 +230,7 @@ namespace MELNOVIK.Services
                 _logger.Debug(TAG, $"Sending {MessageType.AppResumedIdleStopped}");
                 Messaging.Send(
                         sender: this,
-                        message: MessageType.AppResumedIdleStopped);
+                        messageType: MessageType.AppResumedIdleStopped);
             }
         }
 

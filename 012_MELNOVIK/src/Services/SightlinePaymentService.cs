@@ -43,23 +43,23 @@ namespace MELNOVIK.Services
          // Save for later use
          _tptcId = resp.TptcId;
 
-         if (resp.EnrollFundStatus != SightlineEnrollFundAccountStatus.Eligible)
+         if (resp.EnrollFundStatus != SightlineEnrollFundAccountStatus.Ok)
          {
             switch (resp.EnrollFundStatus)
             {
                case SightlineEnrollFundAccountStatus.Failed:
                   await _interact.DisplayAlert("Play+ Error", _strings["Sightline.ErrorText"], "OK");
                   break;
-               case SightlineEnrollFundAccountStatus.IneligibleCurrency:
+               case SightlineEnrollFundAccountStatus.Currency:
                   await _interact.DisplayAlert("Play+ Error", _strings["Sightline.IneligibleCurrencyText"], "OK");
                   break;
-               case SightlineEnrollFundAccountStatus.IneligibleUserCountry:
+               case SightlineEnrollFundAccountStatus.UsResident:
                   await _interact.DisplayAlert("Play+ Error", _strings["Sightline.IneligibleCountryText"], "OK");
                   break;
-               case SightlineEnrollFundAccountStatus.MissingEmail:
+               case SightlineEnrollFundAccountStatus.MissingEmailAddress:
                   await _interact.DisplayAlert("Play+ Error", _strings["Sightline.MissingEmailText"] + "\n\n" + _strings["Sightline.GoToContactInfoText2"], "OK");
                   break;
-               case SightlineEnrollFundAccountStatus.MissingVerifiedEmail:
+               case SightlineEnrollFundAccountStatus.MissingVerifiedEmailAddress:
                   await _interact.DisplayAlert("Play+ Error", _strings["Sightline.MissingVerifiedEmailText"] + "\n\n" + _strings["Sightline.GoToContactInfoText2"], "OK");
                   break;
                // Any status not listed here, including ones added later, gets the generic

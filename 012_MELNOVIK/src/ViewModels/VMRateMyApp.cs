@@ -171,7 +171,7 @@ namespace MELNOVIK.ViewModels
             {
                 await SvcFactory.CreateAnalyticsService().PlayerAppRating(new PlayerAppRating()
                 {
-                    action = PlayerRatingAction.Close,
+                    action = PlayerRatingAction.Cancel,
                 });
             }
             catch (ApiFaultException2 e) when (e.Reason == Model.ApiFaultReason.NotAuthorized)

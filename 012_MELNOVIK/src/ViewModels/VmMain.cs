@@ -13,6 +13,7 @@ using MELNOVIK.Extensions;
 using MELNOVIK.Indigo.Models;
 using static MELNOVIK.Indigo.Models.Constants;
 using MELNOVIK.Model;
+using MELNOVIK.Model.Account;
 using MELNOVIK.Platform;
 using MELNOVIK.ServiceModel;
 using MELNOVIK.ServiceModel.Account;
@@ -329,8 +330,8 @@ namespace MELNOVIK.ViewModels
                     await SvcFactory.CreateMobilePlayerService().Logout();
                     Nav.NavigateHome();
                     MELNOVIK.Platform.IApplicationTrackingService appTrackService = DependencyService.Resolve<MELNOVIK.Platform.IApplicationTrackingService>();
-                    AppEvent.Instance.Product = MELNOVIK.Indigo.Models.Constants.Product.SPORTSBOOK.ToString();
-                    AppEvent.Instance.EventType = MELNOVIK.Indigo.Models.SPORTS.EVENTS.SESSION_CLOSE.ToString();
+                    AppEvent.Instance.Product = MELNOVIK.Indigo.Models.Constants.Product.SPORTS.ToString();
+                    AppEvent.Instance.EventType = MELNOVIK.Indigo.Models.SPORTS.EVENTS.SESSION_CLOSE_BALANCE.ToString();
                     // The "Fcmtocken" key is read with this spelling on both logout and login;
                     // renaming it in one place would stop the FCM id being attached to app events.
                     if (Application.Current.Properties.ContainsKey("Fcmtocken") && !string.IsNullOrEmpty(Application.Current.Properties["Fcmtocken"].ToString()))
@@ -362,7 +363,7 @@ namespace MELNOVIK.ViewModels
             }
             if (Strings.TryGetValue("PostLogoutMessage", out var message) && !string.IsNullOrEmpty(message))
             {
-                Interact.DisplayAlert("Logged Out", message);
+                Interact.DisplayAlert("Logged Out", message, "OK");
             }
         }
 
@@ -433,7 +434,7 @@ namespace MELNOVIK.ViewModels
                     }
                     catch (ApiFaultException2 e)
                     {
-                        await Interact.DisplayAlert("Login Failed", e.ErrorMessage());
+                        await Interact.DisplayAlert("Login Failed", e.ErrorMessage(), "OK");
                         return;
                     }
                     catch (TaskCanceledException)
@@ -479,7 +480,7 @@ namespace MELNOVIK.ViewModels
                     if (!await CheckSecurityStatus())
                     {
                         await Interact.DisplayAlert("Service Error",
-                                                    Application.Current.Resources["SecurityCheckServiceErrorMessage"].ToString());
+                                                    Application.Current.Resources["SecurityCheckServiceErrorMessage"].ToString(), "OK");
                         Device.BeginInvokeOnMainThread(() => Platform.CloseApp());
                     }
 
@@ -691,9 +692,9 @@ namespace MELNOVIK.ViewModels
             _eventTracker?.LoggedIn(resp.UserName, resp.Currency.ExchangeRate, resp.Player.Id.ToString());
 
             MELNOVIK.Platform.IApplicationTrackingService appTrackService = DependencyService.Resolve<MELNOVIK.Platform.IApplicationTrackingService>();
-            AppEvent.Instance.Product = MELNOVIK.Indigo.Models.Constants.Product.SPORTSBOOK.ToString();
+            AppEvent.Instance.Product = MELNOVIK.Indigo.Models.Constants.Product.SPORTS.ToString();
             AppEvent.Instance.SportsLogin = "true";
-            AppEvent.Instance.EventType = MELNOVIK.Indigo.Models.SPORTS.EVENTS.LOGIN.ToString();
+            AppEvent.Instance.EventType = MELNOVIK.Indigo.Models.SPORTS.EVENTS.LOG_IN.ToString();
             if (Application.Current.Properties.ContainsKey("Fcmtocken") && !string.IsNullOrEmpty(Application.Current.Properties["Fcmtocken"].ToString()))
             {
                 AppEvent.Instance.FCMId = Application.Current.Properties["Fcmtocken"].ToString();
@@ -998,35 +999,40 @@ namespace MELNOVIK.ViewModels
             {
                 case BreachType.None:
                     return;
-                case BreachType.JailBroken:
+                case BreachType.Jailbroken:
 
                     await Interact.DisplayAlert(
                         "Security Problem",
-                        "This application is not compatible with a jailbroken device."
+                        "This application is not compatible with a jailbroken device.",
+                        "OK"
                     );
                     break;
                 case BreachType.Rooted:
                     await Interact.DisplayAlert(
                         "Security Problem",
-                        "This application is not compatible with a rooted device."
+                        "This application is not compatible with a rooted device.",
+                        "OK"
                     );
                     break;
-                case BreachType.DeveloperMode:
+                case BreachType.DeveloperModeEnabled:
                     await Interact.DisplayAlert(
                         "Security Problem",
-                        "This application cannot run with developer mode enabled."
+                        "This application cannot run with developer mode enabled.",
+                        "OK"
                     );
                     break;
-                case BreachType.Debugger:
+                case BreachType.DebuggerAttached:
                     await Interact.DisplayAlert(
                         "Security Problem",
-                        "This application cannot run in a debugger."
+                        "This application cannot run in a debugger.",
+                        "OK"
                     );
                     break;
-                case BreachType.MalwareApp:
+                case BreachType.RemoteControlInstalled:
                     await Interact.DisplayAlert(
                         "Security Problem",
-                        "This application cannot run on a device that has a remote control application installed " + payload.MalwareAppName + " ."
+                        "This application cannot run on a device that has a remote control application installed " + payload.MalwareAppName + " .",
+                        "OK"
                     );
                     break;
                 default:

@@ -21,7 +21,8 @@ namespace MELNOVIK.Model.Account
     public enum KycStatus : byte
     {
         Unverified = 0,
-        Verified = 1
+        Verified = 1,
+        NotRequired = 2
     }
 
     /// <summary>

@@ -53,7 +53,24 @@ namespace MELNOVIK.Model.Cashier
         Fail = 5,
         Completed = 6,
         ToBeApprovedBySupervisor = 7,
-        BlockedByPaymentScoring = 8
+        BlockedByPaymentScoring = 8,
+        // Outcome statuses reported to the app by the payment coordinators (PXP cards, VIP
+        // Preferred, PayPal) and used by the cashier view models.
+        Approved = 9,
+        Rejected = 10,
+        Cancelled = 11,
+        Error = 12,
+        Success = 13,
+        Wait = 14,
+        Unknown = 15,
+        Awaiting = 16,
+        InCheck = 17,
+        PmtAllow = 18,
+        PmtIsoError = 19,
+        PmtIsoRcvd = 20,
+        PmtIsoTimeout = 21,
+        PmtTptcProcessing = 22,
+        PmtTptcRcvd = 23
     }
 
     /// <summary>
@@ -89,7 +106,8 @@ namespace MELNOVIK.Model.Cashier
         Enrolled = 1,
         NotEnrolled = 2,
         Declined = 3,
-        Failed = 4
+        Failed = 4,
+        Error = 5
     }
 
     /// <summary>
@@ -103,6 +121,8 @@ namespace MELNOVIK.Model.Cashier
         UsResident = 3,
         MissingAcctInfo = 4,
         MissingEmailAddress = 5,
-        MissingVerifiedEmailAddress = 6
+        MissingVerifiedEmailAddress = 6,
+        Failed = 7,
+        Invalid = 8
     }
 }

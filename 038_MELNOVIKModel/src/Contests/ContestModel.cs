@@ -47,7 +47,8 @@ namespace MELNOVIK.Model.Contests
         Active,
         ActiveClosed,
         Graded,
-        Published
+        Published,
+        INACTIVE_TOO_MANY_MISSED
     }
 
     /// <summary>

@@ -68,7 +68,9 @@ namespace MELNOVIK.Model.Sports
         NoBetCanceled, //removed from wager page 
         NoBetPitchChg,
         NoBetShort,
-        Void  //used for wagers that will never score that have been manually settled
+        Void,  //used for wagers that will never score that have been manually settled
+        Invalid,
+        Uncalc
 	}
 
 	public enum RiskWin
@@ -88,7 +90,8 @@ namespace MELNOVIK.Model.Sports
 		RoundRobin,
 		KeyParlay,
 		Teaser,
-        Card
+        Card,
+        IfBet
 	}
 
 	/// <summary>
@@ -109,7 +112,13 @@ namespace MELNOVIK.Model.Sports
 		HmlOver = 0x100,
 		HmlUnder = 0x200,
 		DrawOver = 0x400,
-		DrawUnder = 0x800
+		DrawUnder = 0x800,
+		TotalO_Line_O = 0x1000,
+		TotalO_Line_U = 0x2000,
+		TotalE_Line_O = 0x4000,
+		TotalE_Line_U = 0x8000,
+		TotalO_TeamTotal = 0x10000,
+		TotalE_TeamTotal = 0x20000
 	}
 
 	/// <summary>
@@ -146,7 +155,8 @@ namespace MELNOVIK.Model.Sports
 		Visitor,
 		Home,
 		Both,
-		Unknown
+		Unknown,
+		NoAction
 	}
 
 	/// <summary>
@@ -183,6 +193,22 @@ namespace MELNOVIK.Model.Sports
 		/// </summary>
 		Draw,
         /// <summary>
+        /// Card line total over (a second total, besides Over/Under, on cards)
+        /// </summary>
+        Line_Over = 7,
+        /// <summary>
+        /// Card line total under
+        /// </summary>
+        Line_Under = 8,
+        /// <summary>
+        /// Team total
+        /// </summary>
+        TeamTotal = 9,
+        /// <summary>
+        /// Contest pick left out (punted) by the player
+        /// </summary>
+        Punt = 10,
+        /// <summary>
         /// Members before this run 0 to 6; 12 and 255 are fixed, leaving 7 to 11 free.
         /// </summary>
         CorrectTotalScore = 12,
@@ -215,6 +241,8 @@ namespace MELNOVIK.Model.Sports
 	public enum CardClass
     {
 		PointSpreadTotal,
-		Moneyline
+		Moneyline,
+		All,
+		Selections
     }
 }

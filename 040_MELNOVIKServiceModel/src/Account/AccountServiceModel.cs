@@ -48,6 +48,12 @@ namespace MELNOVIK.ServiceModel.Account
     public string UserName { get; set; }
     [DataMember]
     public string Password { get; set; }
+    /// <summary>
+    /// The device the login comes from (the analytics device id); absent from older clients.
+    /// </summary>
+    [DataMember]
+    [SwaggerOptional]
+    public string DeviceId { get; set; }
   }
 
   [DataContract]

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Runtime.Serialization;
+using MELNOVIK.Model.Cashier;
 
 namespace MELNOVIK.ServiceModel.Cashier
 {
@@ -17,5 +18,17 @@ namespace MELNOVIK.ServiceModel.Cashier
 
         [DataMember]
         public Dictionary<string, object> ProcessorData { get; set; }
+
+        /// <summary>
+        /// Outcome of the withdrawal at the payment provider; null when the provider reported none.
+        /// </summary>
+        [DataMember]
+        public TptcTransStatus? WithdrawStatus { get; set; }
+
+        /// <summary>
+        /// Provider text to show the player about the outcome; may be empty.
+        /// </summary>
+        [DataMember]
+        public string FriendlyMessage { get; set; }
     }
 }

@@ -22,10 +22,10 @@ namespace MELNOVIK.ViewModels.Account
         {
             // Only the four sports bet types get detail lines and a detail view; every other type
             // shows a fixed label.
-            if (item.TransType == TransType.SportsBet ||
-                item.TransType == TransType.VoidSportsBet ||
-                item.TransType == TransType.WinSportsBet ||
-                item.TransType == TransType.LoseSportsBet)
+            if (item.TransType == TransType.TicketSold ||
+                item.TransType == TransType.TicketCanceled ||
+                item.TransType == TransType.BetScored ||
+                item.TransType == TransType.BetUnscored)
             {
                 string prefix;
                 string suffix;
@@ -127,16 +127,16 @@ namespace MELNOVIK.ViewModels.Account
 
                 switch (item.TransType)
                 {
-                    case TransType.SportsBet:
+                    case TransType.TicketSold:
                         suffix = " Sold";
                         break;
-                    case TransType.VoidSportsBet:
+                    case TransType.TicketCanceled:
                         suffix = " Voided";
                         break;
-                    case TransType.WinSportsBet:
+                    case TransType.BetScored:
                         suffix = " Scored";
                         break;
-                    case TransType.LoseSportsBet:
+                    case TransType.BetUnscored:
                         suffix = " Unscored";
                         break;
                     default:
@@ -153,7 +153,7 @@ namespace MELNOVIK.ViewModels.Account
                 this.TransDate = item.TransDate;
                 this.ETSN = item.ETSN;
             }
-            else if (item.TransType == TransType.TaxMandatory)
+            else if (item.TransType == TransType.TaxCollected)
             {
                 this.TransDesc = "Tax Collected";
                 this.TransAmount = item.TransAmount;
@@ -161,7 +161,7 @@ namespace MELNOVIK.ViewModels.Account
                 this.BriefDetails = null;
                 this.HasDetailedView = false;
             }
-            else if (item.TransType == TransType.TaxMandatoryVoid)
+            else if (item.TransType == TransType.TaxRefunded)
             {
                 this.TransDesc = "Tax Refunded";
                 this.TransAmount = item.TransAmount;
@@ -169,7 +169,7 @@ namespace MELNOVIK.ViewModels.Account
                 this.BriefDetails = null;
                 this.HasDetailedView = false;
             }
-            else if (item.TransType == TransType.Other)
+            else if (item.TransType == TransType.Adjustment)
             {
                 this.TransDesc = "Adjustment";
                 this.TransAmount = item.TransAmount;
@@ -177,7 +177,7 @@ namespace MELNOVIK.ViewModels.Account
                 this.BriefDetails = null;
                 this.HasDetailedView = false;
             }
-            else if (item.TransType == TransType.Prize)
+            else if (item.TransType == TransType.ContestPrize)
             {
                 this.TransDesc = "Contest Prize";
                 this.TransAmount = item.TransAmount;
@@ -185,7 +185,7 @@ namespace MELNOVIK.ViewModels.Account
                 this.BriefDetails = null;
                 this.HasDetailedView = false;
             }
-            else if (item.TransType == TransType.CasinoBet)
+            else if (item.TransType == TransType.Casino)
             {
                 this.TransDesc = "Casino";
                 this.TransAmount = item.TransAmount;
@@ -193,7 +193,7 @@ namespace MELNOVIK.ViewModels.Account
                 this.BriefDetails = null;
                 this.HasDetailedView = false;
             }
-            else if (item.TransType == TransType.Deposit)
+            else if (item.TransType == TransType.AcctDeposit)
             {
                 // The sign decides the label: a negative deposit is a reversal, and a positive
                 // withdrawal is a reversal.
@@ -203,7 +203,7 @@ namespace MELNOVIK.ViewModels.Account
                 this.BriefDetails = new[] { item.TransDate.ToString("MMM-d h:mm tt")};
                 this.HasDetailedView = false;
             }
-            else if (item.TransType == TransType.WithDraw)
+            else if (item.TransType == TransType.AcctWithdrawal)
             {
                 this.TransDesc = item.TransAmount <= 0m ? "Withdrawal" : "Withdrawal Reversal";
                 this.TransAmount = item.TransAmount;
@@ -211,7 +211,7 @@ namespace MELNOVIK.ViewModels.Account
                 this.BriefDetails = new[] { item.TransDate.ToString("MMM-d h:mm tt") };
                 this.HasDetailedView = false;
             }
-            else if (item.TransType == TransType.Balance)
+            else if (item.TransType == TransType.BalanceForward)
             {
                 this.TransDesc = "Beginning Balance";
                 // The opening balance row shows the balance as its amount and no separate new

@@ -338,9 +338,9 @@ namespace MELNOVIK.ViewModels.Account
 				FirstDepositTracking(resultamount);
 				_eventTracker?.Deposited(_main.AcctNum, resultamount, this.PaymentMethod.ToString());
 				var service = DependencyService.Resolve<Platform.IApplicationTrackingService>();
-				AppEvent.Instance.Product = Constants.Product.IndigoSBK.ToString();
+				AppEvent.Instance.Product = Indigo.Models.Constants.Product.SPORTS.ToString();
 				AppEvent.Instance.SportsDepositMethod = this.PaymentMethod.ToString();
-				AppEvent.Instance.EventType = Indigo.Models.SPORTS.EVENTS.Deposit.ToString();
+				AppEvent.Instance.EventType = Indigo.Models.SPORTS.EVENTS.DEPOSIT.ToString();
 				// The push token is attached only when it is stored and non-empty.
 				if (Xamarin.Forms.Application.Current.Properties.ContainsKey("Fcmtocken") && !string.IsNullOrEmpty(Xamarin.Forms.Application.Current.Properties["Fcmtocken"].ToString()))
 				{
@@ -464,7 +464,7 @@ namespace MELNOVIK.ViewModels.Account
 				IsFirstDepositTrackEnable = false;
 			}
 
-			if (PaymentMethod == PXPPaymentOptions.Visa)
+			if (PaymentMethod == PXPPaymentOptions.VisaCard)
 			{
 				PageTitle = "Visa Card Deposit";
 			}

@@ -294,8 +294,8 @@ namespace MELNOVIK.ViewModels.Account
 
         private void AfterPaymentResult(GetPXPTptcResponse result)
         {
-            // A missing status maps to None, which falls to the default "processing" text below.
-            TptcStatus = result.Status.HasValue ? result.Status.Value : TptcTransStatus.None;
+            // A missing status maps to Unknown, which falls to the default "processing" text below.
+            TptcStatus = result.Status.HasValue ? result.Status.Value : TptcTransStatus.Unknown;
             // The server's friendly message takes priority over the built-in text for the status.
             if (!String.IsNullOrEmpty(result.ISOFriendlyMessage))
             {
@@ -366,7 +366,7 @@ namespace MELNOVIK.ViewModels.Account
 
                 // Only a NotStarted status goes through enrollment; any other status goes straight
                 // to the status handling.
-                if (response != null && response.EnrollStatus == VIPPreferredEnrollStatus.NotStarted)
+                if (response != null && response.EnrollStatus == VIPPreferredEnrollStatus.NotEnrolled)
                 {
                     var result = await EnrollingUserVipPrefered(response);
                     // If enrollment was cancelled or failed, result is null and
@@ -417,27 +417,27 @@ namespace MELNOVIK.ViewModels.Account
         /// </summary>
         private async Task AfterEnrollmentResponse(GetVIPPreferredInfoResponse result)
         {
-            if (result != null && result.EnrollStatus == VIPPreferredEnrollStatus.Processing)
+            if (result != null && result.EnrollStatus == VIPPreferredEnrollStatus.Enrolled)
             {
                 await GettingDepositStatus(result);
             }
-            else if (result != null && result.EnrollStatus == VIPPreferredEnrollStatus.MissingInfo)
+            else if (result != null && result.EnrollStatus == VIPPreferredEnrollStatus.MissingAcctInfo)
             {
                 await _interact.DisplayAlert("Error", "Missing Account Info", "Ok");
             }
-            else if (result != null && result.EnrollStatus == VIPPreferredEnrollStatus.Declined)
+            else if (result != null && result.EnrollStatus == VIPPreferredEnrollStatus.EnrollmentDeclined)
             {
                 await _interact.DisplayAlert("Error", "Enrollment is Declined", "Ok");
             }
-            else if (result != null && result.EnrollStatus == VIPPreferredEnrollStatus.Failed)
+            else if (result != null && result.EnrollStatus == VIPPreferredEnrollStatus.EnrollmentFailed)
             {
                 await _interact.DisplayAlert("Error", "Enrollment is Failed", "Ok");
             }
-            else if (result != null && result.EnrollStatus == VIPPreferredEnrollStatus.EnquireFailed)
+            else if (result != null && result.EnrollStatus == VIPPreferredEnrollStatus.InquiryFailed)
             {
                 await _interact.DisplayAlert("Error", "Enquiry Failed", "Ok");
             }
-            else if (result != null && result.EnrollStatus == VIPPreferredEnrollStatus.None)
+            else if (result != null && result.EnrollStatus == VIPPreferredEnrollStatus.Unknown)
             {
                 await _interact.DisplayAlert("Error", "Something Went Wrong Please Try Again Later", "Ok");
             }

@@ -68,7 +68,7 @@ namespace MELNOVIK.ViewModels.Account
         public bool IsUnverified
         {
             // Only a NotVerified address offers verification; any other status hides it.
-            get { return EmailAddress.Status == PlayerEmailAddressStatus.NotVerified; }
+            get { return EmailAddress.Status == PlayerEmailAddressStatus.Unverified; }
         }
 
         public RelayCommand DeleteCommand

@@ -187,6 +187,33 @@ namespace MELNOVIK.ViewModels.Account
             return !IsBusy;
         }
 
+        /// <summary>
+        /// Asks the server to email a fresh authorization code to the same address; the modal stays
+        /// open so the user can enter the new code.
+        /// </summary>
+        private async void SendNewCodeCommandExecute()
+        {
+            AddBusy("Sending a new authorization code...");
+
+            try
+            {
+                var svc = _svcFactory.CreateMobilePlayerService();
+
+                await svc.SendEmailVerification(_emailAddress.ActualEmailAddress);
+
+                // The code typed so far belongs to the old request, so the field starts empty again.
+                AuthCode.Initialize(null);
+            }
+            catch (Exception e)
+            {
+                await _notify.HandleException(e);
+            }
+            finally
+            {
+                RemoveBusy("Sending a new authorization code...");
+            }
+        }
+
         internal Task<bool> Execute()
         {
             return _modalCompletionSource.Task;

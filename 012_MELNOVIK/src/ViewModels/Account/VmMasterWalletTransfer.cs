@@ -380,7 +380,7 @@ namespace MELNOVIK.ViewModels.Account
 
                 // Rounding down to the currency step and comparing rejects extra precision; with a
                 // step of 0.01, 10.005 fails and 10.00 passes.
-                var rounded = _currency.RoundFull(amount, Currency.RoundDirection.Down);
+                var rounded = _currency.RoundFull(amount, Currency.RoundDirection.TowardZero);
                 if (amount != rounded)
                 {
                     TransferAmount = null;

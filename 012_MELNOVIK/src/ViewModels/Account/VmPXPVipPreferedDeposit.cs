@@ -400,7 +400,7 @@ namespace MELNOVIK.ViewModels.Account
 
                 // The amount has passed IsValidDecimalOrNullRule, so Parse is expected to succeed
                 // here; a failure falls through to the general catch.
-                VIPPreferredDepositResponse response = await cashier.VIPPreferredDeposit(new VIPPreferredDepositForm()
+                DepositResp response = await cashier.VIPPreferredDeposit(new VIPPreferredDepositForm()
                 {
                     Amount = decimal.Parse(DepositAmount.Value),
                     AccountInfo = vipAccountInfo
@@ -421,9 +421,9 @@ namespace MELNOVIK.ViewModels.Account
                         //// Track event
                         _eventTracker?.Deposited(_main.AcctNum, result, "VIP PREFERED");
                         var _appTracker = Xamarin.Forms.DependencyService.Resolve<IApplicationTrackingService>();
-                        AppEvent.Instance.Product = Product.Sports.ToString();
+                        AppEvent.Instance.Product = Product.SPORTS.ToString();
                         AppEvent.Instance.SportsDepositMethod = "VIPPREFERED";
-                        AppEvent.Instance.EventType = EVENTS.FirstDeposit.ToString();
+                        AppEvent.Instance.EventType = EVENTS.DEPOSIT.ToString();
                         // The token is only attached to the event when present and non-empty.
                         if (Xamarin.Forms.Application.Current.Properties.ContainsKey("Fcmtocken") && !string.IsNullOrEmpty(Xamarin.Forms.Application.Current.Properties["Fcmtocken"].ToString()))
                             AppEvent.Instance.FCMId = Xamarin.Forms.Application.Current.Properties["Fcmtocken"].ToString();

@@ -138,7 +138,7 @@ namespace MELNOVIK.ViewModels.Account
 
         private void AmountClearCommandExecute()
         {
-            VIPPreferedWithdrawalAmount.Initialize();
+            VIPPreferedWithdrawalAmount.Initialize(null);
         }
 
         private string _currencyCode;
@@ -213,7 +213,7 @@ namespace MELNOVIK.ViewModels.Account
             // command.
             VIPPreferedWithdrawalAmount.PropertyChanged += VIPPreferedWithdrawalAmount_PropertyChanged;
             CurrencyCode = _settings.ConfigStore.GetValue("MobilePXPCard.CurrencyCode", "USD");
-            VIPPreferedWithdrawalAmount.Initialize();
+            VIPPreferedWithdrawalAmount.Initialize(null);
             LoadBalance();
         }
 
@@ -366,7 +366,7 @@ namespace MELNOVIK.ViewModels.Account
             else
             {
                 string message = "Please note that you can only have a maximum of 4 bank accounts active with VIP Preferred Program.  To deactivate any of the bank account(s), please call Global Payments helpdesk at 1-800-555-1860";
-                var result = await _interact.DisplayAlert("Information", message, "OK");
+                await _interact.DisplayAlert("Information", message, "OK");
             }
         }
 
@@ -536,7 +536,7 @@ namespace MELNOVIK.ViewModels.Account
                         break;
                     case 2:
                         string message = "Its taking longer than usual. Please check your Transaction History or call Global Payment at 1-800-555-1860 for assistance";
-                        var result = await _interact.DisplayAlert("Information", message, "Ok");
+                        await _interact.DisplayAlert("Information", message, "Ok");
                         _taskCompletionSource.SetCanceled();
                         break;
                     case 3:

@@ -123,7 +123,7 @@ namespace MELNOVIK.ViewModels.Account
         /// Validates on creation, so the rules added in the constructor decide the initial IsValid
         /// state once Initialize runs.
         /// </summary>
-        public ValidatableObject<string> PaypalWithdrawalAmount { get; } = new ValidatableObject<string>(validateOnCreation: true);
+        public ValidatableObject<string> PaypalWithdrawalAmount { get; } = new ValidatableObject<string>(autoValidate: true);
 
         private readonly DecimalMinimumRule _withdrawalamountMinimumRule = new DecimalMinimumRule();
         private readonly DecimalMaximumRule _withdrawalamountMaximumRule = new DecimalMaximumRule();
@@ -325,7 +325,7 @@ namespace MELNOVIK.ViewModels.Account
                                 ISOFriendlyMessage = !string.IsNullOrEmpty(withdrawalResp.FriendlyMessage) ? withdrawalResp.FriendlyMessage : _strings["PXPPaypalWithdrawalSuccessMessage"].ToString()
                             });
                         }
-                        else if (withdrawalResp.WithdrawStatus == TptcTransStatus.Failed)
+                        else if (withdrawalResp.WithdrawStatus == TptcTransStatus.Fail)
                         {
                             AfterWithdrawal(new GetPXPTptcResponse()
                             {
@@ -357,7 +357,7 @@ namespace MELNOVIK.ViewModels.Account
                     // A null response is treated as a failure.
                     AfterWithdrawal(new GetPXPTptcResponse()
                     {
-                        Status = TptcTransStatus.Failed,
+                        Status = TptcTransStatus.Fail,
                         ISOFriendlyMessage = _strings["PXPPaypalServiceErrorMessage"].ToString()
                     });
                 }
@@ -390,7 +390,7 @@ namespace MELNOVIK.ViewModels.Account
 
                     _taskCompletionSource.SetResult(new GetPXPTptcResponse()
                     {
-                        Status = TptcTransStatus.Failed,
+                        Status = TptcTransStatus.Fail,
                         ISOFriendlyMessage = ex.Message
                     }); 
                 }

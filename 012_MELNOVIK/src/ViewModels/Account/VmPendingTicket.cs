@@ -39,7 +39,7 @@ namespace MELNOVIK.ViewModels.Account
                 {
                     // Multi-leg path reads Details[0] and Details[1], so it assumes at least two
                     // legs; zero or one other leg would throw here.
-                    if(wager.WagerType == WagerType.SBCard)
+                    if(wager.WagerType == WagerType.Card)
                     {
                         details.Add(wager.CardDefName);
                     }
@@ -76,7 +76,7 @@ namespace MELNOVIK.ViewModels.Account
                                 numLoss++;
                                 break;
                             case WagerResult.Push:
-                            case WagerResult.Cancelled:
+                            case WagerResult.NoBetCanceled:
                             case WagerResult.Void:
                             case WagerResult.Invalid:
                             case WagerResult.Uncalc:

@@ -71,6 +71,32 @@ namespace MELNOVIK.ViewModels.Account
         {
             return true;
         }
+
+        /// <summary>
+        /// Sends the authorization code to EmailAddress and completes the modal with true, so the
+        /// caller goes on to the code entry; a failure is reported and the modal stays open.
+        /// </summary>
+        private async void OkCommandExecute()
+        {
+            AddBusy("Sending authorization code...");
+
+            try
+            {
+                var svc = _svcFactory.CreateMobilePlayerService();
+
+                await svc.SendEmailVerification(EmailAddress);
+
+                _modalCompletionSource.SetResult(true);
+            }
+            catch (Exception e)
+            {
+                await _notify.HandleException(e);
+            }
+            finally
+            {
+                RemoveBusy("Sending authorization code...");
+            }
+        }
         #endregion
 
         #region Cancel Command

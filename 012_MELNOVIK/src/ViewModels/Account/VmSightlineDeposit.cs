@@ -5,6 +5,7 @@ using MELNOVIK.Geoloc;
 using MELNOVIK.Indigo.Models;
 using static MELNOVIK.Indigo.Models.SPORTS;
 using MELNOVIK.Model;
+using MELNOVIK.Model.Cashier;
 using MELNOVIK.MVVM;
 using MELNOVIK.Platform;
 using MELNOVIK.ServiceModel;
@@ -91,7 +92,7 @@ namespace MELNOVIK.ViewModels.Account
             EffectiveMaxDepositAmount = Math.Min(sightlineDepositInfo.MaxDeposit, Math.Min(sightlineDepositInfo.MaxDepositRg ?? decimal.MaxValue, SightlineBalance));
 
             // Runs after the bounds are set so the amount editor starts from the current limits.
-            AmountEdit.Initialize();
+            AmountEdit.Initialize(null);
         }
 
         private bool _canDeposit;
@@ -280,7 +281,7 @@ namespace MELNOVIK.ViewModels.Account
                 _eventTracker?.Deposited(_main.AcctNum, depositAmount, "PLAY PLUS");
 
                 var Appevent = DependencyService.Resolve<IApplicationTrackingService>();
-                AppEvent.Instance.Product = Constants.Product.IndigoPlus.ToString();
+                AppEvent.Instance.Product = Indigo.Models.Constants.Product.SPORTS.ToString();
                 AppEvent.Instance.SportsDepositMethod = "PLAYPLUS";
                 AppEvent.Instance.EventType = EVENTS.DEPOSIT.ToString();
                 

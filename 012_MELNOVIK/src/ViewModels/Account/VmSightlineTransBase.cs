@@ -159,7 +159,7 @@ namespace MELNOVIK.ViewModels.Account
 
         public bool IsNavToContactInfoAvailable => EnrollFundStatus == SightlineEnrollFundAccountStatus.Unknown || EnrollFundStatus == SightlineEnrollFundAccountStatus.Invalid;
 
-        public bool IsEnrollAvailable => EnrollFundStatus == SightlineEnrollFundAccountStatus.Available && EnrollmentStatus == SightlineEnrollmentStatus.NotEnrolled;
+        public bool IsEnrollAvailable => EnrollFundStatus == SightlineEnrollFundAccountStatus.Ok && EnrollmentStatus == SightlineEnrollmentStatus.NotEnrolled;
 
         public decimal SightlineBalance
         {

@@ -168,8 +168,8 @@ namespace MELNOVIK.ViewModels.Account
             try
             {
                 var withdrawalinfo = await _svcFactory.CreateMobileCashierService().GetSightlineWithdrawalInfo();
-                // NotFound stops with an alert instead of opening the withdrawal page.
-                if (withdrawalinfo.SightlineInfo.EnrollmentStatus == SightlineEnrollmentStatus.NotFound)
+                // An Error status stops with an alert instead of opening the withdrawal page.
+                if (withdrawalinfo.SightlineInfo.EnrollmentStatus == SightlineEnrollmentStatus.Error)
                 {
                     await _interact.DisplayAlert("Play+", "We are having trouble contacting the Play+ system at this time. Please try again later.", "OK");
                     return;
@@ -238,7 +238,7 @@ namespace MELNOVIK.ViewModels.Account
                 
                 // A null response, or a status that AfterEnrollmentResponse has no branch for,
                 // ends the flow with nothing shown.
-                if (resp != null && resp.EnrollStatus == VIPPreferredEnrollStatus.NotFound)
+                if (resp != null && resp.EnrollStatus == VIPPreferredEnrollStatus.NotEnrolled)
                 {
                     // A cancelled or failed enrollment returns null, so the next call shows
                     // nothing.
@@ -262,14 +262,14 @@ namespace MELNOVIK.ViewModels.Account
                 // fault text.
                 if (ex.Reason == ApiFaultReason.SessionExpired)
                 {
-                    MELNOVIK.Services.Messaging.Send(sender: this, message: MELNOVIK.Services.MessageType.NotAuthorized);
+                    MELNOVIK.Services.Messaging.Send(this, MELNOVIK.Services.MessageType.NotAuthorized);
 
                     await Task.WhenAll();
 
                 }
                 else if (ex.Reason == ApiFaultReason.InvalidPlayerSession)
                 {
-                    MELNOVIK.Services.Messaging.Send(sender: this, message: MessageType.InvalidPlayerSession);
+                    MELNOVIK.Services.Messaging.Send(this, MessageType.InvalidPlayerSession);
                     await _interact.DisplayAlert("Invalid Session", "Your session has been logged out.", "OK");
                 }
                 else
@@ -308,7 +308,7 @@ namespace MELNOVIK.ViewModels.Account
             {
                 var response = await _svcFactory.CreateMobileCashierService().PaypalPlayerInfo();
                 var vmPXPWithdrawal = new VmPaypalWithdrawal(response);
-                await _nav.Navigate(ViewKey.PXPPaypalWithdrawal, vmPXPWithdrawal, animate: false);
+                await _nav.Navigate(ViewKey.PXPPaypalWithdrawal, vmPXPWithdrawal);
 
                 GetPXPTptcResponse result = null;
                 try
@@ -346,14 +346,14 @@ namespace MELNOVIK.ViewModels.Account
                 // Same fault handling as the VIP Preferred command.
                 if (ex.Reason == ApiFaultReason.SessionExpired)
                 {
-                    MELNOVIK.Services.Messaging.Send(sender: this, message: MELNOVIK.Services.MessageType.NotAuthorized);
+                    MELNOVIK.Services.Messaging.Send(this, MELNOVIK.Services.MessageType.NotAuthorized);
 
                     await Task.WhenAll();
 
                 }
                 else if (ex.Reason == ApiFaultReason.InvalidPlayerSession)
                 {
-                    MELNOVIK.Services.Messaging.Send(sender: this, message: MessageType.InvalidPlayerSession);
+                    MELNOVIK.Services.Messaging.Send(this, MessageType.InvalidPlayerSession);
                     await _interact.DisplayAlert("Invalid Session", "Your session has been logged out.", "OK");
                 }
                 else
@@ -381,7 +381,7 @@ namespace MELNOVIK.ViewModels.Account
             {
                 await GettingWithDrawalStatus(result);
             }
-            else if (result != null && result.EnrollStatus == VIPPreferredEnrollStatus.MissingAccountInfo)
+            else if (result != null && result.EnrollStatus == VIPPreferredEnrollStatus.MissingAcctInfo)
             {
                 await _interact.DisplayAlert("Error", $"Missing Account Info", "Ok");
             }
@@ -389,7 +389,7 @@ namespace MELNOVIK.ViewModels.Account
             {
                 await _interact.DisplayAlert("Error", $"Enrollment is Declined", "Ok");
             }
-            else if (result != null && result.EnrollStatus == VIPPreferredEnrollStatus.EnrollFailed)
+            else if (result != null && result.EnrollStatus == VIPPreferredEnrollStatus.EnrollmentFailed)
             {
                 await _interact.DisplayAlert("Error", $"Enrollment is Failed", "Ok");
             }
@@ -411,7 +411,7 @@ namespace MELNOVIK.ViewModels.Account
         private async Task GettingWithDrawalStatus(GetVIPPreferredInfoResponse result)
         {
             var vmPXPWithdrawal = new VmPXPVipPreferedWithdrawal(result);
-            await _nav.Navigate(ViewKey.PXPVipPreferedWithdrawal, vmPXPWithdrawal, animate: false);
+            await _nav.Navigate(ViewKey.PXPVipPreferedWithdrawal, vmPXPWithdrawal);
 
             GetPXPTptcResponse withdrawresp = null;
             try

@@ -1,6 +1,7 @@
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Ioc;
 using MELNOVIK.AppServices;
+using MELNOVIK.Model;
 using MELNOVIK.Model.Sports;
 using MELNOVIK.ServiceModel.Sports;
 using MELNOVIK.Services;
@@ -378,19 +379,19 @@ namespace MELNOVIK.ViewModels.Cards
                     double odds;
                     switch (Rules.OddsPresentation)
                     {
-                        case PayTablePresentation.OddsTo1:
+                        case PayTablePresentation.To1:
                             s = _strings["Card.SelectionsMessageTo1"];
                             odds = oddsTo1;
                             break;
-                        case PayTablePresentation.OddsFor1:
+                        case PayTablePresentation.For1:
                             s = _strings["Card.SelectionsMessageFor1"];
                             odds = oddsTo1 + 1;
                             break;
-                        case PayTablePresentation.OddsTo2:
+                        case PayTablePresentation.To2:
                             s = _strings["Card.SelectionsMessageTo2"];
                             odds = oddsTo1 * 2;
                             break;
-                        case PayTablePresentation.OddsFor2:
+                        case PayTablePresentation.For2:
                             s = _strings["Card.SelectionsMessageFor2"];
                             odds = oddsTo1 * 2 + 2;
                             break;
@@ -514,12 +515,12 @@ namespace MELNOVIK.ViewModels.Cards
                     {
                         switch (cardLine.Play)
                         {
-                            case GamePlay.SpreadAway:
-                            case GamePlay.SpreadHome:
+                            case GamePlay.VSpread:
+                            case GamePlay.HSpread:
                                 switch (line.Play)
                                 {
-                                    case GamePlay.SpreadAway:
-                                    case GamePlay.SpreadHome:
+                                    case GamePlay.VSpread:
+                                    case GamePlay.HSpread:
                                         // Two spread picks are both kept only if their points add
                                         // to more than zero. For example, +3.5 and -2.5 add to 1,
                                         // so both stay. +2.5 and -3.5 add to -1, so the other one
@@ -544,10 +545,10 @@ namespace MELNOVIK.ViewModels.Cards
                                         break;
                                 }
                                 break;
-                            case GamePlay.TotalOdd:
+                            case GamePlay.Over:
                                 switch (line.Play)
                                 {
-                                    case GamePlay.TotalEven:
+                                    case GamePlay.Under:
                                         // An odd/even total pair is kept only when the TotalEven
                                         // points are above the TotalOdd points. Otherwise the
                                         // older pick is cleared.
@@ -558,10 +559,10 @@ namespace MELNOVIK.ViewModels.Cards
                                         break;
                                 }
                                 break;
-                            case GamePlay.TotalEven:
+                            case GamePlay.Under:
                                 switch (line.Play)
                                 {
-                                    case GamePlay.TotalOdd:
+                                    case GamePlay.Over:
                                         if (cardLine.Points - line.Points <= 0)
                                             line.IsSelected = false;
                                         break;
@@ -582,19 +583,19 @@ namespace MELNOVIK.ViewModels.Cards
                         {
                             switch (cardLine.Play)
                             {
-                                case GamePlay.SpreadAway:
+                                case GamePlay.VSpread:
                                     switch (line.Play)
                                     {
-                                        case GamePlay.SpreadHome:
-                                            if ((_cardGame.HookupFlags & HookupFlags.SpreadA_SpreadH) != 0)
+                                        case GamePlay.HSpread:
+                                            if ((_cardGame.HookupFlags & AllowedGameHookupFlags.VpsHps) != 0)
                                                 continue;
                                             break;
-                                        case GamePlay.TotalOdd:
-                                            if ((_cardGame.HookupFlags & HookupFlags.SpreadA_TotalO) != 0)
+                                        case GamePlay.Over:
+                                            if ((_cardGame.HookupFlags & AllowedGameHookupFlags.VpsOver) != 0)
                                                 continue;
                                             break;
-                                        case GamePlay.TotalEven:
-                                            if ((_cardGame.HookupFlags & HookupFlags.SpreadA_TotalE) != 0)
+                                        case GamePlay.Under:
+                                            if ((_cardGame.HookupFlags & AllowedGameHookupFlags.VpsUnder) != 0)
                                                 continue;
                                             break;
                                         default:
@@ -603,19 +604,19 @@ namespace MELNOVIK.ViewModels.Cards
                                     line.IsSelected = false;
                                     continue;
 
-                                case GamePlay.SpreadHome:
+                                case GamePlay.HSpread:
                                     switch (line.Play)
                                     {
-                                        case GamePlay.SpreadAway:
-                                            if ((_cardGame.HookupFlags & HookupFlags.SpreadA_SpreadH) != 0)
+                                        case GamePlay.VSpread:
+                                            if ((_cardGame.HookupFlags & AllowedGameHookupFlags.VpsHps) != 0)
                                                 continue;
                                             break;
-                                        case GamePlay.TotalOdd:
-                                            if ((_cardGame.HookupFlags & HookupFlags.SpreadH_TotalO) != 0)
+                                        case GamePlay.Over:
+                                            if ((_cardGame.HookupFlags & AllowedGameHookupFlags.HpsOver) != 0)
                                                 continue;
                                             break;
-                                        case GamePlay.TotalEven:
-                                            if ((_cardGame.HookupFlags & HookupFlags.SpreadH_TotalE) != 0)
+                                        case GamePlay.Under:
+                                            if ((_cardGame.HookupFlags & AllowedGameHookupFlags.HpsUnder) != 0)
                                                 continue;
                                             break;
                                         default:
@@ -624,31 +625,31 @@ namespace MELNOVIK.ViewModels.Cards
                                     line.IsSelected = false;
                                     continue;
 
-                                case GamePlay.TotalOdd:
+                                case GamePlay.Over:
                                     switch (line.Play)
                                     {
-                                        case GamePlay.TotalEven:
-                                            if ((_cardGame.HookupFlags & HookupFlags.TotalO_TotalE) != 0)
+                                        case GamePlay.Under:
+                                            if ((_cardGame.HookupFlags & AllowedGameHookupFlags.OverUnder) != 0)
                                                 continue;
                                             break;
-                                        case GamePlay.SpreadAway:
-                                            if ((_cardGame.HookupFlags & HookupFlags.SpreadA_TotalO) != 0)
+                                        case GamePlay.VSpread:
+                                            if ((_cardGame.HookupFlags & AllowedGameHookupFlags.VpsOver) != 0)
                                                 continue;
                                             break;
-                                        case GamePlay.SpreadHome:
-                                            if ((_cardGame.HookupFlags & HookupFlags.SpreadH_TotalO) != 0)
+                                        case GamePlay.HSpread:
+                                            if ((_cardGame.HookupFlags & AllowedGameHookupFlags.HpsOver) != 0)
                                                 continue;
                                             break;
                                         case GamePlay.Line_Over:
-                                            if ((_cardGame.HookupFlags & HookupFlags.TotalO_Line_O) != 0)
+                                            if ((_cardGame.HookupFlags & AllowedGameHookupFlags.TotalO_Line_O) != 0)
                                                 continue;
                                             break;
                                         case GamePlay.Line_Under:
-                                            if ((_cardGame.HookupFlags & HookupFlags.TotalO_Line_U) != 0)
+                                            if ((_cardGame.HookupFlags & AllowedGameHookupFlags.TotalO_Line_U) != 0)
                                                 continue;
                                             break;
                                         case GamePlay.TeamTotal:
-                                            if ((_cardGame.HookupFlags & HookupFlags.TotalO_TeamTotal) != 0)
+                                            if ((_cardGame.HookupFlags & AllowedGameHookupFlags.TotalO_TeamTotal) != 0)
                                                 continue;
                                             break;
                                         default:
@@ -657,31 +658,31 @@ namespace MELNOVIK.ViewModels.Cards
                                     line.IsSelected = false;
                                     continue;
 
-                                case GamePlay.TotalEven:
+                                case GamePlay.Under:
                                     switch (line.Play)
                                     {
-                                        case GamePlay.TotalOdd:
-                                            if ((_cardGame.HookupFlags & HookupFlags.TotalO_TotalE) != 0)
+                                        case GamePlay.Over:
+                                            if ((_cardGame.HookupFlags & AllowedGameHookupFlags.OverUnder) != 0)
                                                 continue;
                                             break;
-                                        case GamePlay.SpreadAway:
-                                            if ((_cardGame.HookupFlags & HookupFlags.SpreadA_TotalE) != 0)
+                                        case GamePlay.VSpread:
+                                            if ((_cardGame.HookupFlags & AllowedGameHookupFlags.VpsUnder) != 0)
                                                 continue;
                                             break;
-                                        case GamePlay.SpreadHome:
-                                            if ((_cardGame.HookupFlags & HookupFlags.SpreadH_TotalE) != 0)
+                                        case GamePlay.HSpread:
+                                            if ((_cardGame.HookupFlags & AllowedGameHookupFlags.HpsUnder) != 0)
                                                 continue;
                                             break;
                                         case GamePlay.Line_Over:
-                                            if ((_cardGame.HookupFlags & HookupFlags.TotalE_Line_O) != 0)
+                                            if ((_cardGame.HookupFlags & AllowedGameHookupFlags.TotalE_Line_O) != 0)
                                                 continue;
                                             break;
                                         case GamePlay.Line_Under:
-                                            if ((_cardGame.HookupFlags & HookupFlags.TotalE_Line_U) != 0)
+                                            if ((_cardGame.HookupFlags & AllowedGameHookupFlags.TotalE_Line_U) != 0)
                                                 continue;
                                             break;
                                         case GamePlay.TeamTotal:
-                                            if ((_cardGame.HookupFlags & HookupFlags.TotalE_TeamTotal) != 0)
+                                            if ((_cardGame.HookupFlags & AllowedGameHookupFlags.TotalE_TeamTotal) != 0)
                                                 continue;
                                             break;
                                         default:
@@ -693,12 +694,12 @@ namespace MELNOVIK.ViewModels.Cards
                                 case GamePlay.Line_Over:
                                     switch (line.Play)
                                     {
-                                        case GamePlay.TotalOdd:
-                                            if ((_cardGame.HookupFlags & HookupFlags.TotalO_Line_O) != 0)
+                                        case GamePlay.Over:
+                                            if ((_cardGame.HookupFlags & AllowedGameHookupFlags.TotalO_Line_O) != 0)
                                                 continue;
                                             break;
-                                        case GamePlay.TotalEven:
-                                            if ((_cardGame.HookupFlags & HookupFlags.TotalE_Line_O) != 0)
+                                        case GamePlay.Under:
+                                            if ((_cardGame.HookupFlags & AllowedGameHookupFlags.TotalE_Line_O) != 0)
                                                 continue;
                                             break;
                                         default:
@@ -710,12 +711,12 @@ namespace MELNOVIK.ViewModels.Cards
                                 case GamePlay.Line_Under:
                                     switch (line.Play)
                                     {
-                                        case GamePlay.TotalOdd:
-                                            if ((_cardGame.HookupFlags & HookupFlags.TotalO_Line_U) != 0)
+                                        case GamePlay.Over:
+                                            if ((_cardGame.HookupFlags & AllowedGameHookupFlags.TotalO_Line_U) != 0)
                                                 continue;
                                             break;
-                                        case GamePlay.TotalEven:
-                                            if ((_cardGame.HookupFlags & HookupFlags.TotalE_Line_U) != 0)
+                                        case GamePlay.Under:
+                                            if ((_cardGame.HookupFlags & AllowedGameHookupFlags.TotalE_Line_U) != 0)
                                                 continue;
                                             break;
                                         default:
@@ -727,12 +728,12 @@ namespace MELNOVIK.ViewModels.Cards
                                 case GamePlay.TeamTotal:
                                     switch (line.Play)
                                     {
-                                        case GamePlay.TotalOdd:
-                                            if ((_cardGame.HookupFlags & HookupFlags.TotalO_TeamTotal) != 0)
+                                        case GamePlay.Over:
+                                            if ((_cardGame.HookupFlags & AllowedGameHookupFlags.TotalO_TeamTotal) != 0)
                                                 continue;
                                             break;
-                                        case GamePlay.TotalEven:
-                                            if ((_cardGame.HookupFlags & HookupFlags.TotalE_TeamTotal) != 0)
+                                        case GamePlay.Under:
+                                            if ((_cardGame.HookupFlags & AllowedGameHookupFlags.TotalE_TeamTotal) != 0)
                                                 continue;
                                             break;
                                         default:
@@ -768,14 +769,14 @@ namespace MELNOVIK.ViewModels.Cards
             // Description is only built for spread and total plays. Other plays leave it null.
             switch (_cardLine.Play)
             {
-                case GamePlay.SpreadAway:
-                case GamePlay.SpreadHome:
+                case GamePlay.VSpread:
+                case GamePlay.HSpread:
                     Description = String.Format("{0}. {1} {2}", _cardLine.GameNumber, _cardLine.Description, CardLine.PointsToSpread(_cardLine.Points));
                     break;
-                case GamePlay.TotalOdd:
+                case GamePlay.Over:
                     Description = String.Format("{0}. OVER {1}", _cardLine.GameNumber, CardLine.PointsToTotal(_cardLine.Points));
                     break;
-                case GamePlay.TotalEven:
+                case GamePlay.Under:
                     Description = String.Format("{0}. UNDER {1}", _cardLine.GameNumber, CardLine.PointsToTotal(_cardLine.Points));
                     break;
             }

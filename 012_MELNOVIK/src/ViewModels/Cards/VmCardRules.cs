@@ -40,11 +40,11 @@ namespace MELNOVIK.ViewModels.Cards
                 this.Blurb = string.Format(_strings["Card.RulesBlurbNumSelections"], this.MinSelections, this.MaxSelections);
             }
             // At most one tie sentence is appended; any other tie behavior adds nothing.
-            if (cardDefinition.TieBehavior == TieBehavior.BreaksCard)
+            if (cardDefinition.TieBehavior == TieBehavior.Lose)
             {
                 this.Blurb = this.Blurb + " " + _strings["Card.RulesBlurbTiesLose"];
             }
-            if (cardDefinition.TieBehavior == TieBehavior.PushesCard)
+            if (cardDefinition.TieBehavior == TieBehavior.Win)
             {
                 this.Blurb = this.Blurb + " " + _strings["Card.RulesBlurbTiesWin"];
             }

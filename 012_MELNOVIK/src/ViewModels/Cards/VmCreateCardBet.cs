@@ -177,7 +177,7 @@ namespace MELNOVIK.ViewModels.Cards
                 this.IsBetAmountValid = false;
                 this.BetAmountErrorMessage = "Invalid bet amount.";
             }
-            else if (betAmount != _currency.RoundFull( betAmount, Currency.RoundDirection.Down))
+            else if (betAmount != _currency.RoundFull( betAmount, Currency.RoundDirection.TowardZero))
             {
                 this.BetAmount = null;
                 this.ToWinAmount = null;
@@ -192,7 +192,7 @@ namespace MELNOVIK.ViewModels.Cards
                 // Win amount is rounded down to the currency step and then capped. Example: stake
                 // 10 at odds 2.5 gives 25; with a max win of 20 it shows 20 and ToWinLimited is
                 // true.
-                this.ToWinAmount = _currency.RoundFull( betAmount * (decimal)_odds, Currency.RoundDirection.Down);
+                this.ToWinAmount = _currency.RoundFull( betAmount * (decimal)_odds, Currency.RoundDirection.TowardZero);
                 if (this.ToWinAmount > _maxToWinAmount)
                 {
                     this.ToWinAmount = _maxToWinAmount;

@@ -18,11 +18,11 @@ namespace MELNOVIK.ViewModels.Contests
             ContainingGroup = containingGroup ?? throw new ArgumentNullException(nameof(containingGroup));
 
             // A warning is only shown while the group's current leg is ACTIVE.
-            if (containingGroup.CurrentLeg != null && containingGroup.CurrentLeg.LegStatus == ContestLegStatus.ACTIVE)
+            if (containingGroup.CurrentLeg != null && containingGroup.CurrentLeg.LegStatus == ContestLegStatus.Active)
             {
                 // PICKEM warns only when no pick has been made. Other formats warn until the pick
                 // count reaches NumPicks, e.g. NumPicks 5 with 3 made gives a warning.
-                if (_contestEntry.WagerFormat == WagerFormat.PICKEM)
+                if (_contestEntry.WagerFormat == WagerFormat.SingleWager)
                 {
                     PicksNeededWarning = _contestEntry.ExistingCurrentLegWagers == 0;
                 }
@@ -53,6 +53,6 @@ namespace MELNOVIK.ViewModels.Contests
         /// </summary>
         public bool CanSelect => ContainingGroup.CurrentLeg != null && (ContainingGroup.CurrentLeg.Leg > 1 || ContainingGroup.CurrentLeg.LegStatus != ContestLegStatus.INACTIVE_TOO_MANY_MISSED);
         public bool IsCurrentLegActive =>
-            ContainingGroup.CurrentLeg?.LegStatus == ContestLegStatus.ACTIVE;
+            ContainingGroup.CurrentLeg?.LegStatus == ContestLegStatus.Active;
     }
 }

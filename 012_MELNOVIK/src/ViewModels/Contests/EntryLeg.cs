@@ -34,7 +34,7 @@ namespace MELNOVIK.ViewModels.Contests
             int picks = 0;
             // Picks are only counted for PARLAY contests, leaving out Punt plays. Other contest
             // types report 0. Every detail must be a ContestWagerDetailSports, or the cast throws.
-            if (Contest.ContestType == ContestType.PARLAY)
+            if (Contest.ContestType == ContestType.Sports)
             {
                 picks = LegWagers.Sum(w =>
                     w.Details.Count(d => ((ContestWagerDetailSports) d).Play != GamePlay.Punt));
@@ -54,7 +54,7 @@ namespace MELNOVIK.ViewModels.Contests
         /// True when PicksRequired is 0, even with no picks.
         /// </summary>
         public bool AllPicksSubmitted => PicksSubmitted >= PicksRequired;
-        public bool CanSubmitPicks => IsCurrentLeg && PicksSubmitted < PicksRequired && Leg.LegStatus == ContestLegStatus.ACTIVE;
+        public bool CanSubmitPicks => IsCurrentLeg && PicksSubmitted < PicksRequired && Leg.LegStatus == ContestLegStatus.Active;
         public bool HasPicks => PicksSubmitted > 0;
         public ICommand MakePicksCommand { get; }
     }

@@ -46,13 +46,13 @@ namespace MELNOVIK.ViewModels.Contests
                 var lineRight = new SportsSelection(game, game.Lines[i]);   // Assumes there are 2xlines for each opposing play
 
                 // Picks can only be changed while the game is SCHEDULED.
-                bool enabled = (game.GameStat == GameStat.SCHEDULED);
+                bool enabled = (game.GameStat == GameStat.Open);
 
                 // Both lines of a pair share a play type, so checking the left one covers the
                 // pair.
-                bool required = (game.SpreadMandatory && (lineLeft.Play == GamePlay.SpreadVisitor || lineLeft.Play == GamePlay.SpreadHome)) ||
-                                (game.TotalMandatory && (lineLeft.Play == GamePlay.OverTotalPoints || lineLeft.Play == GamePlay.UnderTotalPoints)) ||
-                                (game.MoneylineMandatory && (lineLeft.Play == GamePlay.MoneyLineVisitor || lineLeft.Play == GamePlay.MoneyLineHome));
+                bool required = (game.SpreadMandatory && (lineLeft.Play == GamePlay.VSpread || lineLeft.Play == GamePlay.HSpread)) ||
+                                (game.TotalMandatory && (lineLeft.Play == GamePlay.Over || lineLeft.Play == GamePlay.Under)) ||
+                                (game.MoneylineMandatory && (lineLeft.Play == GamePlay.VML || lineLeft.Play == GamePlay.HML));
 
                 // The line with the lower game number always goes on the left.
                 var pair = lineLeft.GameNumber < lineRight.GameNumber ? 

@@ -44,7 +44,7 @@ namespace MELNOVIK.ViewModels.Contests
             // throws.
             switch (line.Play)
             {
-                case GamePlay.SpreadVisitor:
+                case GamePlay.VSpread:
                     Description = $"{line.GameNumber}. {game.VTeam} ";
                     // Positive points get "+", zero shows "PK", and negative points are negated
                     // and printed with the literal minus in the format. For example, −3.5 is
@@ -62,7 +62,7 @@ namespace MELNOVIK.ViewModels.Contests
                         Description += "PK";
                     }
                     break;
-                case GamePlay.SpreadHome:
+                case GamePlay.HSpread:
                     Description = $"{line.GameNumber}. {game.HTeam} ";
                     if (line.Points > 0.0)
                     {
@@ -77,11 +77,11 @@ namespace MELNOVIK.ViewModels.Contests
                         Description += "PK";
                     }
                     break;
-                case GamePlay.OverTotalPoints:
+                case GamePlay.Over:
                     // For example, 45.5 shows as "OVER 45.5".
                     Description = $"{line.GameNumber}. OVER {line.Points:0.0}";
                     break;
-                case GamePlay.UnderTotalPoints:
+                case GamePlay.Under:
                     Description = $"{line.GameNumber}. UNDER {line.Points:0.0}";
                     break;
                 default:

@@ -21,12 +21,12 @@ namespace MELNOVIK.ViewModels.IAM
             // Only NOEMAIL and UNVERIFIED set a message. Any other status leaves Message unset.
             switch (emailStatus)
             {
-                case EmailStatus.NOEMAIL:
+                case EmailStatus.None:
                 {
                     Message = _strings["IAM.EmailStatus.NoEmailMessage"];
                     break;
                 }
-                case EmailStatus.UNVERIFIED:
+                case EmailStatus.Unverified:
                 {
                     Message = _strings["IAM.EmailStatus.UnverifiedMessage"];
                     break;

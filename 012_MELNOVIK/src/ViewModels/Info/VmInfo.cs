@@ -31,7 +31,7 @@ namespace MELNOVIK.ViewModels.Info
 
             var _settings = SimpleIoc.Default.GetInstance<SettingsService>();
             // Delete Account stays hidden unless the config flag is true; the default is false.
-            EnableDeleteAccount = _settings.ConfigStore.GetValue<bool>("MobileService.App.EnableDeleteAccount", false);
+            EnableDeleteAccount = _settings.ConfigStore.GetValue("MobileService.App.EnableDeleteAccount", false);
         }
 
         /// <summary>
@@ -92,7 +92,7 @@ namespace MELNOVIK.ViewModels.Info
                 var _settings = SimpleIoc.Default.GetInstance<SettingsService>();
                 // The config value overrides the built-in default link; an empty value turns the
                 // action off.
-                var url = _settings.ConfigStore.GetValue<string>("MobileService.App.DeleteAccountURL", "https://media.example/mobile/DeleteAccount/AccountDeletionForm.html");
+                var url = _settings.ConfigStore.GetValue("MobileService.App.DeleteAccountURL", "https://media.example/mobile/DeleteAccount/AccountDeletionForm.html");
 
                 if (!string.IsNullOrEmpty(url))
                     Launcher.OpenAsync(url);

@@ -77,10 +77,10 @@ namespace MELNOVIK.ViewModels.Live
                 // slightly off the exact odds conversion.
                 _minWinAmount = _currency.RoundFull( // To-win
                     _odds.CalculateToWinAmount(_minRiskAmount),
-                    Currency.RoundDirection.Nearest);
+                    Currency.RoundDirection.Default);
                 _maxWinAmount = _currency.RoundFull( // To-win
                     _odds.CalculateToWinAmount(_maxRiskAmount),
-                    Currency.RoundDirection.Nearest);
+                    Currency.RoundDirection.Default);
             }
             else // Even-money bet
             {
@@ -88,10 +88,10 @@ namespace MELNOVIK.ViewModels.Live
                 _maxWinAmount = _maxBetAmount; // To-win
                 _minRiskAmount = _currency.RoundFull( // Risk
                     _odds.CalculateBetAmount(_minWinAmount),
-                    Currency.RoundDirection.Nearest);
+                    Currency.RoundDirection.Default);
                 _maxRiskAmount = _currency.RoundFull( // Risk
                     _odds.CalculateBetAmount(_maxWinAmount),
-                    Currency.RoundDirection.Nearest);
+                    Currency.RoundDirection.Default);
             }
             _displayPoints = CalculateDisplayPoints();
 
@@ -397,7 +397,7 @@ namespace MELNOVIK.ViewModels.Live
                     ToWinAmount =
                         _currency.RoundFull(
                             Odds.CalculateToWinAmount(enteredRiskAmount),
-                            Currency.RoundDirection.Nearest);
+                            Currency.RoundDirection.Default);
 
                     // Validate
                     if (_riskAmount < _minRiskAmount)
@@ -471,7 +471,7 @@ namespace MELNOVIK.ViewModels.Live
                     RiskAmount =
                         _currency.RoundFull(
                             Odds.CalculateBetAmount(enteredWinAmount),
-                            Currency.RoundDirection.Nearest);
+                            Currency.RoundDirection.Default);
 
                     // Validate
                     if (_toWinAmount < _minWinAmount)

@@ -167,7 +167,7 @@ namespace MELNOVIK.ViewModels.Live
         /// Undefined and NotStarted both count as not started, but only NotStarted sets
         /// IsNotStarted.
         /// </summary>
-        public bool IsStarted => _status != GameProgressStatus.Undefined && _status != GameProgressStatus.NotStarted;
+        public bool IsStarted => _status != GameProgressStatus.Unknown && _status != GameProgressStatus.NotStarted;
 
         public string StatusText1
         {
@@ -372,7 +372,7 @@ namespace MELNOVIK.ViewModels.Live
 
             switch (gp.ProgressType)
             {
-                case GameProgressType.Time:
+                case GameProgressType.Soccer:
                     
                     _logger.Debug(Tag, $@"GameID={gp.GameID}, Status={gp.Status}, " +
                                        $@"StatusText1={gp.StatusText1}, " +
@@ -383,8 +383,8 @@ namespace MELNOVIK.ViewModels.Live
                         // Soccer clock cap: 45 minutes in the first half, 90 in the second, and no
                         // cap otherwise. TimeSpan.MaxValue keeps the comparison below from ever
                         // being true outside those two halves.
-                        var matchTime = gp.Status == GameProgressStatus.FirstHalf ? TimeSpan.FromMinutes(45)
-                                   : gp.Status == GameProgressStatus.SecondHalf ? TimeSpan.FromMinutes(90)
+                        var matchTime = gp.Status == GameProgressStatus.H1 ? TimeSpan.FromMinutes(45)
+                                   : gp.Status == GameProgressStatus.H2 ? TimeSpan.FromMinutes(90)
                                    : TimeSpan.MaxValue;
 
                         if (gp.MatchTime > matchTime)
@@ -407,7 +407,7 @@ namespace MELNOVIK.ViewModels.Live
                     }
                     break;
 
-                case GameProgressType.Inning:
+                case GameProgressType.Baseball:
                     
                     if (gp.Inning != null)
                     {
@@ -415,7 +415,7 @@ namespace MELNOVIK.ViewModels.Live
                         // they were.
                         switch (gp.Status)
                         {
-                            case GameProgressStatus.Top:
+                            case GameProgressStatus.InningTop:
                                 StatusText1 = "Top " + gp.Inning.Value;
                                 StatusText2 = gp.BSCount;
                                 // -1 means no outs to show. It is used when the feed sends no outs
@@ -423,17 +423,17 @@ namespace MELNOVIK.ViewModels.Live
                                 // starting value.
                                 BaseballOuts = gp.Outs ?? -1;
                                 break;
-                            case GameProgressStatus.Mid:
+                            case GameProgressStatus.InningMid:
                                 StatusText1 = "Mid " + gp.Inning.Value;
                                 StatusText2 = null;
                                 BaseballOuts = -1;
                                 break;
-                            case GameProgressStatus.Bottom:
+                            case GameProgressStatus.InningBot:
                                 StatusText1 = "Bot " + gp.Inning.Value;
                                 StatusText2 = gp.BSCount;
                                 BaseballOuts = gp.Outs ?? -1;
                                 break;
-                            case GameProgressStatus.End:
+                            case GameProgressStatus.InningEnd:
                                 StatusText1 = "End " + gp.Inning.Value;
                                 StatusText2 = null;
                                 BaseballOuts = -1;
@@ -448,13 +448,13 @@ namespace MELNOVIK.ViewModels.Live
                     }
                     break;
 
-                case GameProgressType.Period:
-                case GameProgressType.Quarter:
+                case GameProgressType.Hockey:
+                case GameProgressType.Quarters:
                     StatusText1 = gp.StatusText1;
                     StatusText2 = gp.StatusText2;
                     break;
 
-                case GameProgressType.Set:
+                case GameProgressType.Tennis:
                     
                     switch (gp.Status)
                     {
@@ -563,7 +563,7 @@ namespace MELNOVIK.ViewModels.Live
         internal void RemoveGameProgress()
         {
             ProgressType = GameProgressType.None;
-            Status = GameProgressStatus.Undefined;
+            Status = GameProgressStatus.Unknown;
             AwayScore = null;
             HomeScore = null;
             StatusText1 = null;

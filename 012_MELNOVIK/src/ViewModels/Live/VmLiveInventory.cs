@@ -312,7 +312,7 @@ namespace MELNOVIK.ViewModels.Live
 				if (ex.ErrorData is JObject errorDataJObject)
 				{
 					var errorData = errorDataJObject.ToObject<ApiFault2>();
-					var exception = new ApiFaultException2(ex.Message, errorData.Reason, errorData.Properties);
+					var exception = new ApiFaultException2(ex.Message, errorData.Reason, (Dictionary<string, object>)errorData.Properties);
 					
 					await _notify.HandleException(exception);
 

@@ -666,7 +666,7 @@ namespace MELNOVIK.ViewModels.Sports
 
                 try {
                     var createArgs = new CreateSelectionArgs() { GameId = selectionKey.GameId };
-                    if (betVm.Detail.Sport == Sport.TeaserTenPointBuyback)
+                    if (betVm.Detail.Sport == Sport.TNT)
                     {
                         createArgs.TeamNum = selectionKey.TntTeamNum;
                         createArgs.ExpectedOdds = betVm.Detail.GameOdds;
@@ -771,7 +771,7 @@ namespace MELNOVIK.ViewModels.Sports
                     {
                         if (d.HasLineChangeErrors)
                         {
-                            if (d.Sport == Sport.TeaserTenPointBuyback)
+                            if (d.Sport == Sport.TNT)
                             {
                                 reqs.Add(new CreateSelectionArgs() {
                                     GameId = d.SelectionKey.GameId,
@@ -966,7 +966,7 @@ namespace MELNOVIK.ViewModels.Sports
 
                     if (bet is VmParlayBet parlay)
                     {
-                        if (parlay.WagerType == WagerType.Round_robin)
+                        if (parlay.WagerType == WagerType.RoundRobin)
                         {
                             // Only one combo size is sent here, as a single bit (ComboSize - 2) in
                             // the same bitmask Refresh uses. For example, a ComboSize of 3 sends

@@ -113,7 +113,7 @@ namespace MELNOVIK.ViewModels.Sports
 						{
 							parentGame.Add(game);
 						}
-						else if( game.Period != Period.Unknown )
+						else if( game.Period != Period.Game )
 						{
 							periods.Add(game);
 						}

@@ -100,7 +100,7 @@ namespace MELNOVIK.ViewModels.Sports
 					// same heading.
 					DateTime lastGameDate = DateTime.MinValue;
 					List<Game> currentGroup = null;
-					foreach (Game game in gamesResp.Games.Where(g => g.GameStat == GameStat.Unknown))
+					foreach (Game game in gamesResp.Games.Where(g => g.GameStat == GameStat.Open))
 					{
 						// Groups by the device's local day. For example, a game at 01:00 UTC can
 						// fall under the previous day in a western time zone.

@@ -198,8 +198,8 @@ namespace MELNOVIK.ViewModels.Sports
             _minRiskAmount = this.PotentialBet.MinRisk;
             _maxRiskAmount = this.PotentialBet.MaxRisk;
 
-            _minWinAmount = this.Currency.RoundFull(_minRiskAmount * (decimal)this.PotentialBet.BetOddsMult, Currency.RoundDirection.ToNearest);
-            _maxWinAmount = this.Currency.RoundFull(_maxRiskAmount * (decimal)this.PotentialBet.BetOddsMult, Currency.RoundDirection.ToNearest);
+            _minWinAmount = this.Currency.RoundFull(_minRiskAmount * (decimal)this.PotentialBet.BetOddsMult, Currency.RoundDirection.Default);
+            _maxWinAmount = this.Currency.RoundFull(_maxRiskAmount * (decimal)this.PotentialBet.BetOddsMult, Currency.RoundDirection.Default);
         }
 
         private void OnPropertyChanged(object sender, PropertyChangedEventArgs e)
@@ -281,7 +281,7 @@ namespace MELNOVIK.ViewModels.Sports
             {
                 // The amount must already be a whole multiple of the currency rounding unit. For
                 // example, with a unit of 1, 10.50 is rejected.
-                if (currentRiskAmt != this.Currency.RoundFull(currentRiskAmt, Currency.RoundDirection.ToNearest))
+                if (currentRiskAmt != this.Currency.RoundFull(currentRiskAmt, Currency.RoundDirection.Default))
                 {
                     this.BetAmount = null;
                     this.RiskAmount = null;
@@ -297,7 +297,7 @@ namespace MELNOVIK.ViewModels.Sports
                 }
 
                 // Example: risk 50 at mult 1.91 gives a to-win of 95.5, rounded to the currency.
-                decimal currentWinAmt = this.Currency.RoundFull(currentRiskAmt * (decimal)this.PotentialBet.BetOddsMult, Currency.RoundDirection.ToNearest);
+                decimal currentWinAmt = this.Currency.RoundFull(currentRiskAmt * (decimal)this.PotentialBet.BetOddsMult, Currency.RoundDirection.Default);
 
                 this.BetAmount = currentRiskAmt;
                 this.RiskAmount = currentRiskAmt;
@@ -380,7 +380,7 @@ namespace MELNOVIK.ViewModels.Sports
 
             if (decimal.TryParse(_winAmountEdit, out decimal currentWinAmt))
             {
-                if (currentWinAmt != this.Currency.RoundFull(currentWinAmt, Currency.RoundDirection.ToNearest))
+                if (currentWinAmt != this.Currency.RoundFull(currentWinAmt, Currency.RoundDirection.Default))
                 {
                     this.BetAmount = null;
                     this.RiskAmount = null;
@@ -397,7 +397,7 @@ namespace MELNOVIK.ViewModels.Sports
 
                 // Example: win 100 at mult 0.8 gives a risk of 125. A zero multiplier would make
                 // this division throw.
-                decimal currentRiskAmt = this.Currency.RoundFull(currentWinAmt / (decimal)this.PotentialBet.BetOddsMult, Currency.RoundDirection.ToNearest);
+                decimal currentRiskAmt = this.Currency.RoundFull(currentWinAmt / (decimal)this.PotentialBet.BetOddsMult, Currency.RoundDirection.Default);
 
                 this.ToWinAmount = currentWinAmt;
                 this.RiskAmount = currentRiskAmt;

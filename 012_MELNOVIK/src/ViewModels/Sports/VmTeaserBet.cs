@@ -237,8 +237,8 @@ namespace MELNOVIK.ViewModels.Sports
             // Win limits are derived from the risk limits and rounded down; for example min risk
             // 10 at a multiplier of 0.909 gives 9.09, which rounds down to 9 when the full
             // rounding step is 1.
-            _minWinAmount = Currency.RoundFull(_minRiskAmount * (decimal)PotentialBet.BetOddsMult, M.Currency.RoundDirection.Down);
-            _maxWinAmount = Currency.RoundFull(_maxRiskAmount * (decimal)PotentialBet.BetOddsMult, M.Currency.RoundDirection.Down);
+            _minWinAmount = Currency.RoundFull(_minRiskAmount * (decimal)PotentialBet.BetOddsMult, M.Currency.RoundDirection.TowardZero);
+            _maxWinAmount = Currency.RoundFull(_maxRiskAmount * (decimal)PotentialBet.BetOddsMult, M.Currency.RoundDirection.TowardZero);
         }
 
 
@@ -259,11 +259,14 @@ namespace MELNOVIK.ViewModels.Sports
                     {
                         switch (b.SelectionKey.Play)
                         {
-                            case MS.GamePlay.MoneyLine:
-                            case MS.GamePlay.Spread:
+                            case MS.GamePlay.VML:
+                            case MS.GamePlay.HML:
+                            case MS.GamePlay.VSpread:
+                            case MS.GamePlay.HSpread:
                                 b.TeaserPoints = tpts.Side.GetValueOrDefault();
                                 break;
-                            case MS.GamePlay.OverUnder:
+                            case MS.GamePlay.Over:
+                            case MS.GamePlay.Under:
                                 // Totals points are negated, and a missing Total stays null until
                                 // GetValueOrDefault turns it into 0.
                                 b.TeaserPoints = (-1f * tpts.Total).GetValueOrDefault();
@@ -310,7 +313,7 @@ namespace MELNOVIK.ViewModels.Sports
             {
                 // The entered amount must already be on the full rounding step; rounding it down
                 // must leave it unchanged.
-                if (d != Currency.RoundFull(d, M.Currency.RoundDirection.Down))
+                if (d != Currency.RoundFull(d, M.Currency.RoundDirection.TowardZero))
                 {
                     BetAmount = null;
                     RiskAmount = null;
@@ -328,7 +331,7 @@ namespace MELNOVIK.ViewModels.Sports
                 {
                     BetAmount = d;
                     RiskAmount = d;
-                    ToWinAmount = Currency.RoundFull(d * (decimal)PotentialBet.BetOddsMult, M.Currency.RoundDirection.Down);
+                    ToWinAmount = Currency.RoundFull(d * (decimal)PotentialBet.BetOddsMult, M.Currency.RoundDirection.TowardZero);
 
                     // A MaxPayout of 0 or less means no payout cap. When the cap is applied, the
                     // bet can still be valid while ToWinLimited is shown.
@@ -408,7 +411,7 @@ namespace MELNOVIK.ViewModels.Sports
             }
             else if (decimal.TryParse(_winAmountEdit, out var d))
             {
-                if (d != Currency.RoundFull(d, M.Currency.RoundDirection.Down))
+                if (d != Currency.RoundFull(d, M.Currency.RoundDirection.TowardZero))
                 {
                     BetAmount = null;
                     RiskAmount = null;
@@ -428,7 +431,7 @@ namespace MELNOVIK.ViewModels.Sports
                     // Risk is derived by dividing by the multiplier and rounding down, so a win of
                     // 100 at 0.9 gives a risk of 111.11 rounded down, and the win actually backed
                     // by that risk can be a little below what was entered.
-                    RiskAmount = Currency.RoundFull(d / (decimal)PotentialBet.BetOddsMult, M.Currency.RoundDirection.Down);
+                    RiskAmount = Currency.RoundFull(d / (decimal)PotentialBet.BetOddsMult, M.Currency.RoundDirection.TowardZero);
                     BetAmount = RiskAmount;
 
                     // The payout cap runs before the range check, so a capped to-win is what gets

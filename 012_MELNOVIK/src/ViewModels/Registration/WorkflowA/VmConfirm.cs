@@ -121,13 +121,13 @@ namespace MELNOVIK.ViewModels.Registration.WorkflowA
         {
             try
             {
-                string title = _strings[nameof(AppConstants.Str.CustAgreementPageTitle)];
-                string url = _strings[nameof(AppConstants.Str.CustAgreementUrl)];
+                string title = _strings["CustAgreementPageTitle"];
+                string url = _strings["CustAgreementUrl"];
 
                 var vmWeb = new VmWeb(title, url, "Loading, please wait...");
-                // shellNav is false so the agreement opens above this page and the user can return
+                // popToRoot is false so the agreement opens above this page and the user can return
                 // to accept the terms.
-                await _nav.Navigate(ViewKey.RegWorkflowACustAgreement, vmWeb, shellNav: false);
+                await _nav.Navigate(ViewKey.RegWorkflowACustAgreement, vmWeb, popToRoot: false);
             }
             catch (System.Exception ex)
             {
@@ -172,7 +172,7 @@ namespace MELNOVIK.ViewModels.Registration.WorkflowA
                 _eventTracker?.Registered(resp.AcctNum, resp.PlayerId.ToString());
 
                 var vm = new VmWelcome(resp.AcctNum);
-                await _nav.Navigate(ViewKey.RegWorkflowAWelcome, vm, shellNav: true);
+                await _nav.Navigate(ViewKey.RegWorkflowAWelcome, vm, popToRoot: true);
             }
             catch (System.Exception ex)
             {

@@ -44,13 +44,13 @@ namespace MELNOVIK.ViewModels.Registration.WorkflowA
                 ValidationMessage = "First name is required."
             });
 
-            FirstName.Validations.Add(new IsValidLengthRule(maximum: 20)
+            FirstName.Validations.Add(new IsValidLengthRule(null, 20)
             {
                 ValidationMessage = "Maximum length is 20 characters."
             });
 
             // Middle name ------------------------------------------
-            MiddleName.Validations.Add(new IsValidLengthRule(maximum: 20)
+            MiddleName.Validations.Add(new IsValidLengthRule(null, 20)
             {
                 ValidationMessage = "Maximum length is 20 characters."
             });
@@ -61,7 +61,7 @@ namespace MELNOVIK.ViewModels.Registration.WorkflowA
                 ValidationMessage = "Last name is required."
             });
 
-            LastName.Validations.Add(new IsValidLengthRule(maximum: 20)
+            LastName.Validations.Add(new IsValidLengthRule(null, 20)
             {
                 ValidationMessage = "Maximum length is 20 characters."
             });
@@ -83,7 +83,7 @@ namespace MELNOVIK.ViewModels.Registration.WorkflowA
                 ValidationMessage = "Email address is required."
             });
 
-            EmailAddress.Validations.Add(new IsValidLengthRule(maximum: 255)
+            EmailAddress.Validations.Add(new IsValidLengthRule(null, 255)
             {
                 ValidationMessage = "Email address must be 1 to 255 characters."
             });
@@ -103,12 +103,12 @@ namespace MELNOVIK.ViewModels.Registration.WorkflowA
                 ValidationMessage = "Address is required."
             });
 
-            AddressLine1.Validations.Add(new IsValidLengthRule(maximum: 50)
+            AddressLine1.Validations.Add(new IsValidLengthRule(null, 50)
             {
                 ValidationMessage = "Maximum length is 50 characters."
             });
 
-            AddressLine2.Validations.Add(new IsValidLengthRule(maximum: 50)
+            AddressLine2.Validations.Add(new IsValidLengthRule(null, 50)
             {
                 ValidationMessage = "Maximum length is 50 characters."
             });
@@ -118,7 +118,7 @@ namespace MELNOVIK.ViewModels.Registration.WorkflowA
                 ValidationMessage = "City is required."
             });
 
-            City.Validations.Add(new IsValidLengthRule(maximum: 20)
+            City.Validations.Add(new IsValidLengthRule(null, 20)
             {
                 ValidationMessage = "Maximum length is 20 characters."
             });
@@ -140,7 +140,7 @@ namespace MELNOVIK.ViewModels.Registration.WorkflowA
 
             // Combined with the digit-only rule, this accepts only exactly five digits, e.g.
             // "02134"; "2134" and "021345" are rejected.
-            Zip.Validations.Add(new IsValidLengthRule(minimum: 5, maximum: 5)
+            Zip.Validations.Add(new IsValidLengthRule(5, 5)
             {
                 ValidationMessage = "Must be five digits."
             });
@@ -150,12 +150,12 @@ namespace MELNOVIK.ViewModels.Registration.WorkflowA
                 ValidationMessage = "Password is required."
             });
 
-            Password.Validations.Add(new IsValidLengthRule(minimum: 4)
+            Password.Validations.Add(new IsValidLengthRule(4, null)
             {
                 ValidationMessage = "Must be at least 4 characters."
             });
 
-            Password.Validations.Add(new IsValidLengthRule(maximum: 50)
+            Password.Validations.Add(new IsValidLengthRule(null, 50)
             {
                 ValidationMessage = "Maximum length is 50 characters."
             });
@@ -209,7 +209,7 @@ namespace MELNOVIK.ViewModels.Registration.WorkflowA
         /// <summary>
         /// Allowed to be empty here; a mismatch with Password is still caught by the match rule.
         /// </summary>
-        public ValidatableObject<string> RetypePassword { get; } = new ValidatableObject<string>(canBeEmpty: true);
+        public ValidatableObject<string> RetypePassword { get; } = new ValidatableObject<string>();
         public ValidationSummarySource ValidationSummary { get; }
 
         public IEnumerable<StateProv> StatePickList { get; private set; }
@@ -223,7 +223,7 @@ namespace MELNOVIK.ViewModels.Registration.WorkflowA
             }
         }
 
-        private readonly IsUniqueRule _otherAccountEmailInUseRule = new IsUniqueRule(new string[] { })
+        private readonly IsUniqueRule _otherAccountEmailInUseRule = new IsUniqueRule(new string[] { }, true)
         {
             ValidationMessage = "This email address is already in use by another account."
         };
