@@ -1,4 +1,3 @@
-using MELNOVIK.Util;
 
 using System.Collections.Generic;
 

@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Input;
 using MELNOVIK.Model.Sports;
-using MELNOVIK.Resx;
-using MELNOVIK.ViewModels.Base;
 using MELNOVIK.ViewModels.Sports;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -1,4 +1,3 @@
-using MELNOVIK.ViewModel;
 using MELNOVIK.Model.Sports;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -15,7 +15,7 @@ namespace MELNOVIK.Views {
             Services.NavigationService2  pageService = GalaSoft.MvvmLight.Ioc.SimpleIoc.Default.GetInstance<Services.NavigationService2>();
             
             // Both resource keys must exist and hold Color values, or the constructor throws.
-            var navigationPage = new NavigationPage(GalaSoft.MvvmLight.Ioc.SimpleIoc.Default.GetInstance<PELNEREN.MVVM.INavigationService<Services.ViewKey>>().CreatePageInstance(Services.ViewKey.DutyRosterPage))
+            var navigationPage = new NavigationPage(GalaSoft.MvvmLight.Ioc.SimpleIoc.Default.GetInstance<PELNEREN.MVVM.INavigationService<Services.ViewKey>>().CreatePageInstance(Services.ViewKey.Landing))
             {
                 BarBackgroundColor = (Color)Application.Current.Resources["BarBackgroundColor"],
                 BarTextColor = (Color)Application.Current.Resources["ColorPrimaryText"]

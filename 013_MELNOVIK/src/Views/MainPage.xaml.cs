@@ -1,5 +1,4 @@
 using System;
-using MELNOVIK.Models.Session;
 using MELNOVIK.ViewModels;
 using MELNOVIK.Views.Marketing;
 using Xamarin.Forms;

@@ -1,12 +1,8 @@
 using MELNOVIK.ViewModels.Info;
-using MELNOVIK.VM;
 
 
 using MELNOVIK.Model;
-using MELNOVIK.Model.Info;
 
-using EVROLIN.Model.Types;
-using SL.ModelView;
 
 using Xamarin.Forms;
 using Xamarin.Forms.PlatformConfiguration;

@@ -1,7 +1,6 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using MELNOVIK.ViewModels;
-using MELNOVIK.ViewModels.Results;
 using MELNOVIK.ViewModels.Contests;
 
 namespace MELNOVIK.Views.Contest

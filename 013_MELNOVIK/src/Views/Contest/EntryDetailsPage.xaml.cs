@@ -1,5 +1,4 @@
 using MELNOVIK.Behaviors;
-using MELNOVIK.Controllers;
 using MELNOVIK.ViewModels;
 using MELNOVIK.ViewModels.Contests;
 

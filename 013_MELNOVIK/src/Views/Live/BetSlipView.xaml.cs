@@ -1,5 +1,3 @@
-using PELNEREN.MVVM.Mobile;
-using SL;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

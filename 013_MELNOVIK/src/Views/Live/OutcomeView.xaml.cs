@@ -1,4 +1,3 @@
-using MELNOVIK.Constants;
 using MELNOVIK.Services;
 using MELNOVIK.ViewModels.Live;
 using Xamarin.Essentials;

@@ -3,11 +3,8 @@ using Xamarin.Forms.Xaml;
 
 using GalaSoft.MvvmLight.Messaging;
 
-using PELNEREN.MVVM.Dialogs;
-using PELNEREN.MVVM.Dialogs.iOS;
 using MELNOVIK.ViewModels;
 
-using MELNOVIK.Views.Dialogs;
 
 namespace MELNOVIK.Views.Live
 {

@@ -1,5 +1,4 @@
 using MELNOVIK.Model;
-using MELNOVIK.Constants;
 using MELNOVIK.Services;
 using MELNOVIK.ViewModels.Live;
 using Xamarin.Essentials;

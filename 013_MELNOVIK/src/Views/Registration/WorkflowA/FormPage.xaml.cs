@@ -1,6 +1,5 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using MELNOVIK.Framework;
 using MELNOVIK.ViewModels;
 
 namespace MELNOVIK.Views.Registration.WorkflowA

@@ -16,6 +16,15 @@ namespace MELNOVIK.Views.Registration.WorkflowA
     }
 
     /// <summary>
+    /// Required by IPageLifetime; nothing allocated here needs releasing.
+    /// </summary>
+    public void CleanupPage()
+    {
+    }
+
+    private Label Bullet1Text, Bullet2Text, Bullet3Text, Bullet4Text, Bullet5Text, Bullet6Text;
+
+    /// <summary>
     /// Styles are added to Resources before the bullets use them.
     /// </summary>
     private void InitializeComponent()
