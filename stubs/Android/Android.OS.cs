@@ -58,8 +58,8 @@ namespace Android.OS
         public static Looper MyLooper() => main.IsCurrentThread ? main : null;
 
         /// <summary>Makes the calling thread the main thread: binds the main looper to it, drops what an earlier run
-        /// (an earlier "process" in the same host) left in the queue and puts a SynchronizationContext on the thread
-        /// that posts to the queue.</summary>
+        /// (an earlier "process" in the same host) left in the queue (messages and idle handlers) and puts a
+        /// SynchronizationContext on the thread that posts to the queue.</summary>
         public static void PrepareMainLooper()
         {
             main.thread = Thread.CurrentThread;
@@ -128,8 +128,10 @@ namespace Android.OS
 
         internal void Clear()
         {
-            lock (gate)
+            lock (gate) {
                 messages.Clear();
+                idleHandlers.Clear();
+            }
         }
 
         internal void Wake()

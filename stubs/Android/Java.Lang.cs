@@ -1,6 +1,7 @@
 // Stand-in for the Android SDK's Java.Lang.Object (with its conversion from string), Java.Lang.String,
-// Java.Lang.Enum, Java.Lang.Throwable, Java.Lang.Exception and Java.Lang.Class (no Android SDK can be had here). A managed peer gets a made-up handle when it is created and
-// can be found again from that handle (GetObject); there is no Java object behind it.
+// Java.Lang.Enum, Java.Lang.Throwable, Java.Lang.Exception and Java.Lang.Class (no Android SDK can be had here).
+// A managed peer gets a made-up handle when it is created and can be found again from that handle (GetObject);
+// there is no Java object behind it.
 using System;
 using System.Collections.Concurrent;
 using System.Reflection;
