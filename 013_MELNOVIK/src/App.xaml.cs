@@ -22,6 +22,8 @@ using MELNOVIK.ViewModels.Settings;
 using MELNOVIK.ViewModels.Sports;
 using Xamarin.Forms;
 
+[assembly: Xamarin.Forms.Xaml.XamlCompilation(Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
+
 namespace MELNOVIK
 {
     public partial class App : Application
@@ -79,16 +81,16 @@ namespace MELNOVIK
                 // Account management pages.
                 navImpl.Register<MyAccountPage>      (ViewKey.MyAccount);
                 navImpl.Register<ContactInfoPage>    (ViewKey.ContactInfo);
-                navImpl.Register<AddEmailPage>       (ViewKey.AddEmail);
+                navImpl.Register<AddEmailPage>       (ViewKey.AddEmailAddress);
                 navImpl.Register<SendEmailAuthCode>  (ViewKey.SendEmailAuthCode);
                 navImpl.Register<EnterEmailAuthCodePage> (ViewKey.EnterEmailAuthCode);
                 navImpl.Register<EditEmailPage>      (ViewKey.EditEmail);
-                navImpl.Register<PendingBetsPage>    (ViewKey.PendingBets);
-                navImpl.Register<PendingBetDetailPage>(ViewKey.PendingBetDetail);
+                navImpl.Register<PendingBetsPage>    (ViewKey.PendingTickets);
+                navImpl.Register<PendingBetDetailPage>(ViewKey.PendingTicketDetail);
                 navImpl.Register<AcctHistorySummaryPage>(ViewKey.AcctHistorySummary);
                 navImpl.Register<AcctHistoryPage>    (ViewKey.AcctHistory);
                 navImpl.Register<AcctHistoryDetailPage>(ViewKey.AcctHistoryDetail);
-                navImpl.Register<ChangePasswordPage> (ViewKey.ChangePassword);
+                navImpl.Register<ChangePasswordPage> (ViewKey.ChangePwd);
                 navImpl.Register<TransfersPage>      (ViewKey.Transfers);
                 navImpl.Register<MessagesPage>       (ViewKey.Messages);
                 navImpl.Register<MasterWalletTransferPage>(ViewKey.MasterWalletTransfer);
@@ -102,7 +104,7 @@ namespace MELNOVIK
                 navImpl.Register<PXPVipPreferedDepositPage>(ViewKey.PXPVipPreferedDeposit);
                 navImpl.Register<PXPVipPreferedAddAccountPage>(ViewKey.PXPVipPreferedAddAccount);
                 navImpl.Register<PXPVipPreferedWithdrawalPage>(ViewKey.PXPVipPreferedWithdrawal);
-                navImpl.Register<PaypalWithdrawalPage>(ViewKey.PaypalWithdrawal);
+                navImpl.Register<PaypalWithdrawalPage>(ViewKey.PXPPaypalWithdrawal);
 
                 // Settings management pages.
                 navImpl.Register<QueryLocationPrefPage>(ViewKey.QueryLocationPref);
@@ -114,7 +116,7 @@ namespace MELNOVIK
                 // Sports Book pages.
                 navImpl.Register<SportsPage>         (ViewKey.Sports);
                 navImpl.Register<GameListPage>       (ViewKey.GameList);
-                navImpl.Register<BetSlipPage>        (ViewKey.BetSlip);
+                navImpl.Register<BetSlipPage>        (ViewKey.SportsBetSlip);
                 navImpl.Register<ConfirmBetsPage>    (ViewKey.ConfirmBets);
                 navImpl.Register<SellBetsResultsPage>(ViewKey.SellBetsResults);
 
@@ -133,29 +135,29 @@ namespace MELNOVIK
 
                 // Contest pages.
                 navImpl.Register<ContestMenuPage>    (ViewKey.ContestMenu);
-                navImpl.Register<ActiveEntriesPage>  (ViewKey.ActiveEntries);
+                navImpl.Register<ActiveEntriesPage>  (ViewKey.ContestActiveEntries);
                 navImpl.Register<ContestResultsMenuPage>(ViewKey.ContestResultsMenu);
                 navImpl.Register<ContestResultsPage2>(ViewKey.ContestResults);
-                navImpl.Register<EntryDetailsPage3>  (ViewKey.EntryDetails);
-                navImpl.Register<SportsEntryLegDetailsPage>(ViewKey.SportsEntryLegDetails);
-                navImpl.Register<SportsPlaySlipPage2>(ViewKey.SportsPlaySlip);
-                navImpl.Register<ConfirmSportsPicksPage>(ViewKey.ConfirmSportsPicks);
-                navImpl.Register<SubmitSportsPicksResultPage>(ViewKey.SubmitSportsPicksResult);
+                navImpl.Register<EntryDetailsPage3>  (ViewKey.ContestEntryDetails);
+                navImpl.Register<SportsEntryLegDetailsPage>(ViewKey.ContestSportsEntryLegDetails);
+                navImpl.Register<SportsPlaySlipPage2>(ViewKey.ContestSportsPlaySlip);
+                navImpl.Register<ConfirmSportsPicksPage>(ViewKey.ContestConfirmSportsPicks);
+                navImpl.Register<SubmitSportsPicksResultPage>(ViewKey.ContestSubmitSportsPicksResult);
 
                 // Info pages.
                 navImpl.Register<InfoPage>           (ViewKey.Info);
-                navImpl.Register<CasinoInformationPage>(ViewKey.CasinoInformation);
+                navImpl.Register<CasinoInformationPage>(ViewKey.CasinoInfo);
                 navImpl.Register<AboutPage>          (ViewKey.About);
 
                 // Web Views.
                 navImpl.Register<WebViewPage>        (ViewKey.WebView);
 
                 // New account registration pages.
-                navImpl.Register<OverviewPage>       (ViewKey.RegistrationOverview);
-                navImpl.Register<FormPage>           (ViewKey.RegistrationForm);
-                navImpl.Register<ConfirmPage>        (ViewKey.RegistrationConfirm);
-                navImpl.Register<WebViewNoMenuPage>  (ViewKey.WebViewNoMenu);
-                navImpl.Register<WelcomePage>        (ViewKey.RegistrationWelcome);
+                navImpl.Register<OverviewPage>       (ViewKey.RegWorkflowAOverview);
+                navImpl.Register<FormPage>           (ViewKey.RegWorkflowAForm);
+                navImpl.Register<ConfirmPage>        (ViewKey.RegWorkflowAConfirm);
+                navImpl.Register<WebViewNoMenuPage>  (ViewKey.RegWorkflowACustAgreement);
+                navImpl.Register<WelcomePage>        (ViewKey.RegWorkflowAWelcome);
 
                 navImpl.Register<DynamicEnvironment>   (ViewKey.DynamicEnvironment);
 

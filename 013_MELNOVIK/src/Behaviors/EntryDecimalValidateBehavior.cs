@@ -8,6 +8,11 @@ namespace MELNOVIK.Behaviors
 {
     public class EntryDecimalValidateBehavior : Behavior<MELNOVIK.Controls.CustomEntry>
     {
+        /// <summary>
+        /// Most digits allowed after the decimal point; cashier amounts are in cents.
+        /// </summary>
+        public int DecimalPlaces { get; set; } = 2;
+
         protected override void OnAttachedTo(Controls.CustomEntry bindable)
         {
             bindable.TextChanged += OnEntryTextChanged;
@@ -46,7 +51,7 @@ namespace MELNOVIK.Behaviors
             // Drops the last character when there are too many decimal places or the text does not
             // parse. With 2 places, "1.234" becomes "1.23". A second dot fails parsing and is
             // removed the same way.
-            if (((sender as Entry).Text.Split('.').Length == 2 && (sender as Entry).Text.Split('.')[1].Length > PickedApi.ApiService.Current.PreferencesLoaded.DecimalPlacesForLoadCell.Value)
+            if (((sender as Entry).Text.Split('.').Length == 2 && (sender as Entry).Text.Split('.')[1].Length > DecimalPlaces)
                 || string.IsNullOrWhiteSpace(val)
                 || !decimal.TryParse(val, out result))
                 (sender as Entry).Text = (sender as Entry).Text.Remove((sender as Entry).Text.Length - 1).ToString();

@@ -11,16 +11,12 @@ namespace MELNOVIK.Behaviors
         protected override void OnDetachingFrom(BindableObject bindable) => (bindable as Controls.FormEntry).Completed -= _associatedObject_Completed;
 
         /// <summary>
-        /// Return moves on only when the behavior's BindingContext is an XFContentPage. Otherwise,
-        /// or when RequestNavigation is null, the key does nothing.
+        /// Return moves the focus to the entry's NextItem (its NextView). Without one the key does
+        /// nothing.
         /// </summary>
         void _associatedObject_Completed(object sender, EventArgs e)
         {
-            if (BindingContext != null && BindingContext is PELNEREN.MVVM.Mobile.ViewModel.XFContentPage)
-            {
-                var page = BindingContext as PELNEREN.MVVM.Mobile.ViewModel.XFContentPage;
-                page.CurrentViewsetReactionPage.FollowingPage.RequestNavigation?.Invoke();
-            }
+            (sender as Controls.FormEntry)?.NextItem?.Focus();
         }
     }
 }

@@ -13,11 +13,13 @@ namespace MELNOVIK.Controls
 
         public bool IsBusy
         {
+            get => (bool)GetValue(IsBusyProperty);
             set => SetValue(IsBusyProperty, value);
         }
 
         public string BusyMessage
         {
+            get => (string)GetValue(BusyMessageProperty);
             set => SetValue(BusyMessageProperty, value);
         }
     }

@@ -6,6 +6,68 @@ namespace MELNOVIK.Controls
 {
     public partial class CardSelectionButton : Grid
     {
+        #region Private Fields
+
+        /// <summary>
+        /// The inner button; it is transparent so the grid's background shows the selection.
+        /// </summary>
+        readonly Button vSelectButton = new Button { BackgroundColor = Color.Transparent };
+
+        Color backgroundColorNormal;
+        Color backgroundColorSelected;
+        ICommand command;
+        object commandParameter;
+        CornerRadius cornerRadius;
+        bool isSelected;
+        string text;
+        Color textColorNormal;
+        Color textColorSelected;
+
+        #endregion
+
+        #region Bindable Properties
+
+        /// <summary>
+        /// Each one passes a bound or styled value to the matching setter below.
+        /// </summary>
+        public static readonly BindableProperty BackgroundColorNormalProperty =
+            BindableProperty.Create(nameof(BackgroundColorNormal), typeof(Color), typeof(CardSelectionButton),
+                propertyChanged: (bindable, oldValue, newValue) => ((CardSelectionButton)bindable).BackgroundColorNormal = (Color)newValue);
+
+        public static readonly BindableProperty BackgroundColorSelectedProperty =
+            BindableProperty.Create(nameof(BackgroundColorSelected), typeof(Color), typeof(CardSelectionButton),
+                propertyChanged: (bindable, oldValue, newValue) => ((CardSelectionButton)bindable).BackgroundColorSelected = (Color)newValue);
+
+        public static readonly BindableProperty CommandProperty =
+            BindableProperty.Create(nameof(Command), typeof(ICommand), typeof(CardSelectionButton),
+                propertyChanged: (bindable, oldValue, newValue) => ((CardSelectionButton)bindable).Command = (ICommand)newValue);
+
+        public static readonly BindableProperty CommandParameterProperty =
+            BindableProperty.Create(nameof(CommandParameter), typeof(object), typeof(CardSelectionButton),
+                propertyChanged: (bindable, oldValue, newValue) => ((CardSelectionButton)bindable).CommandParameter = (object)newValue);
+
+        public static readonly BindableProperty CornerRadiusProperty =
+            BindableProperty.Create(nameof(CornerRadius), typeof(CornerRadius), typeof(CardSelectionButton),
+                propertyChanged: (bindable, oldValue, newValue) => ((CardSelectionButton)bindable).CornerRadius = (CornerRadius)newValue);
+
+        public static readonly BindableProperty IsSelectedProperty =
+            BindableProperty.Create(nameof(IsSelected), typeof(bool), typeof(CardSelectionButton),
+                propertyChanged: (bindable, oldValue, newValue) => ((CardSelectionButton)bindable).IsSelected = (bool)newValue);
+
+        public static readonly BindableProperty TextProperty =
+            BindableProperty.Create(nameof(Text), typeof(string), typeof(CardSelectionButton),
+                propertyChanged: (bindable, oldValue, newValue) => ((CardSelectionButton)bindable).Text = (string)newValue);
+
+        public static readonly BindableProperty TextColorNormalProperty =
+            BindableProperty.Create(nameof(TextColorNormal), typeof(Color), typeof(CardSelectionButton),
+                propertyChanged: (bindable, oldValue, newValue) => ((CardSelectionButton)bindable).TextColorNormal = (Color)newValue);
+
+        public static readonly BindableProperty TextColorSelectedProperty =
+            BindableProperty.Create(nameof(TextColorSelected), typeof(Color), typeof(CardSelectionButton),
+                propertyChanged: (bindable, oldValue, newValue) => ((CardSelectionButton)bindable).TextColorSelected = (Color)newValue);
+
+        #endregion
+
         #region Constructor
 
         /// <summary>
@@ -14,6 +76,7 @@ namespace MELNOVIK.Controls
         /// </summary>
         public CardSelectionButton()
         {
+            Children.Add(vSelectButton);
             SetColors();
             SetText();
             SetCornerRadius();

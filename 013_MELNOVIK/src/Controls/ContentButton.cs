@@ -15,8 +15,45 @@ namespace MELNOVIK.Controls
 {
     public partial class ContentButton : ContentView
     {
+        /// <summary>
+        /// Pressed and disabled colours of the button, kept for the platform renderer.
+        /// </summary>
+        public sealed class ButtonColors
+        {
+            public Color PressedColor { get; set; }
+            public Color DisabledColor { get; set; }
+        }
+
+        readonly ButtonColors button = new ButtonColors ();
+        ICommand command;
+        object commandParameter;
+
+        public static readonly BindableProperty CommandProperty =
+            BindableProperty.Create (nameof (Command), typeof (ICommand), typeof (ContentButton),
+                propertyChanged: (bindable, oldValue, newValue) => ((ContentButton)bindable).Command = (ICommand)newValue);
+
+        public static readonly BindableProperty CommandParameterProperty =
+            BindableProperty.Create (nameof (CommandParameter), typeof (object), typeof (ContentButton),
+                propertyChanged: (bindable, oldValue, newValue) => ((ContentButton)bindable).CommandParameter = newValue);
+
+        public static readonly BindableProperty PressedColorProperty =
+            BindableProperty.Create (nameof (PressedColor), typeof (Color), typeof (ContentButton), Color.Default,
+                propertyChanged: (bindable, oldValue, newValue) => ((ContentButton)bindable).PressedColor = (Color)newValue);
+
+        public static readonly BindableProperty DisabledColorProperty =
+            BindableProperty.Create (nameof (DisabledColor), typeof (Color), typeof (ContentButton), Color.Default,
+                propertyChanged: (bindable, oldValue, newValue) => ((ContentButton)bindable).DisabledColor = (Color)newValue);
+
         public ContentButton ()
         {
+            // A tap raises Clicked and runs the command with CommandParameter.
+            GestureRecognizers.Add (new TapGestureRecognizer {
+                Command = new Xamarin.Forms.Command (() => {
+                    SendClicked ();
+                    if (command != null && command.CanExecute (commandParameter))
+                        command.Execute (commandParameter);
+                })
+            });
         }
 
         protected override void OnPropertyChanging (string propertyName = null)
@@ -28,10 +65,12 @@ namespace MELNOVIK.Controls
         /// Colours go straight to the inner button; nothing is stored here.
         /// </summary>
         public Color PressedColor {
+            get { return button.PressedColor; }
             set { button.PressedColor = value; }
         }
 
         public Color DisabledColor {
+            get { return button.DisabledColor; }
             set { button.DisabledColor = value; }
         }
 

@@ -10,6 +10,18 @@ namespace MELNOVIK.Controls
         /// </summary>
         public string Image { set { IconImage = value; } }
 
+        public static readonly BindableProperty IsVisibleBorderProperty =
+            BindableProperty.Create(nameof(IsVisibleBorder), typeof(bool), typeof(CustomPicker), true);
+
+        /// <summary>
+        /// Whether the platform renderer draws the field border.
+        /// </summary>
+        public bool IsVisibleBorder
+        {
+            get => (bool)GetValue(IsVisibleBorderProperty);
+            set => SetValue(IsVisibleBorderProperty, value);
+        }
+
         public CustomPicker(): base()
         {
         }

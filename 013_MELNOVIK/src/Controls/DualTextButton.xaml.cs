@@ -14,6 +14,36 @@ namespace MELNOVIK.Controls
             InitializeComponent();
         }
 
+        public static readonly BindableProperty Text1Property =
+            BindableProperty.Create(nameof(Text1), typeof(string), typeof(DualTextButton), null, propertyChanged: Text1PropertyChanged);
+
+        public static readonly BindableProperty Text1ColorProperty =
+            BindableProperty.Create(nameof(Text1Color), typeof(Color), typeof(DualTextButton), Color.Default, propertyChanged: Text1ColorPropertyChanged);
+
+        public static readonly BindableProperty Font1SizeProperty =
+            BindableProperty.Create(nameof(Font1Size), typeof(double), typeof(DualTextButton), -1.0, propertyChanged: Font1SizePropertyChanged);
+
+        public static readonly BindableProperty Font1AttributesProperty =
+            BindableProperty.Create(nameof(Font1Attributes), typeof(FontAttributes), typeof(DualTextButton), FontAttributes.None, propertyChanged: Font1AttributesPropertyChanged);
+
+        public static readonly BindableProperty Text2Property =
+            BindableProperty.Create(nameof(Text2), typeof(string), typeof(DualTextButton), null, propertyChanged: Text2PropertyChanged);
+
+        public static readonly BindableProperty Font2SizeProperty =
+            BindableProperty.Create(nameof(Font2Size), typeof(double), typeof(DualTextButton), -1.0, propertyChanged: Font2SizePropertyChanged);
+
+        public static readonly BindableProperty Text2ColorProperty =
+            BindableProperty.Create(nameof(Text2Color), typeof(Color), typeof(DualTextButton), Color.Default, propertyChanged: Text2ColorPropertyChanged);
+
+        public static readonly BindableProperty Font2AttributesProperty =
+            BindableProperty.Create(nameof(Font2Attributes), typeof(FontAttributes), typeof(DualTextButton), FontAttributes.None, propertyChanged: Font2AttributesPropertyChanged);
+
+        public static readonly BindableProperty IconColorProperty =
+            BindableProperty.Create(nameof(IconColor), typeof(Color), typeof(DualTextButton), Color.Default, propertyChanged: IconColorPropertyChanged);
+
+        public static readonly BindableProperty CommandProperty =
+            BindableProperty.Create(nameof(Command), typeof(ICommand), typeof(DualTextButton), null, propertyChanged: CommandPropertyChanged);
+
         private static void Text1PropertyChanged(BindableObject bindable, object oldvalue, object newvalue)
         {
         }
@@ -26,6 +56,7 @@ namespace MELNOVIK.Controls
         {
             // SetValue raises the matching PropertyChanged callback only when the value actually
             // changes.
+            get => (string)GetValue(Text1Property);
             set => SetValue(Text1Property, value);
         }
 
@@ -35,6 +66,7 @@ namespace MELNOVIK.Controls
 
         public Color Text1Color
         {
+            get => (Color)GetValue(Text1ColorProperty);
             set => SetValue(Text1ColorProperty, value);
         }
 
@@ -44,6 +76,7 @@ namespace MELNOVIK.Controls
 
         public double Font1Size
         {
+            get => (double)GetValue(Font1SizeProperty);
             set => SetValue(Font1SizeProperty, value);
         }
 
@@ -53,6 +86,7 @@ namespace MELNOVIK.Controls
 
         public FontAttributes Font1Attributes
         {
+            get => (FontAttributes)GetValue(Font1AttributesProperty);
             set => SetValue(Font1AttributesProperty, value);
         }
 
@@ -61,6 +95,7 @@ namespace MELNOVIK.Controls
         }
         public string Text2
         {
+            get => (string)GetValue(Text2Property);
             set => SetValue(Text2Property, value);
         }
 
@@ -70,6 +105,7 @@ namespace MELNOVIK.Controls
 
         public double Font2Size
         {
+            get => (double)GetValue(Font2SizeProperty);
             set => SetValue(Font2SizeProperty, value);
         }
 
@@ -79,6 +115,7 @@ namespace MELNOVIK.Controls
 
         public Color Text2Color
         {
+            get => (Color)GetValue(Text2ColorProperty);
             set => SetValue(Text2ColorProperty, value);
         }
 
@@ -88,6 +125,7 @@ namespace MELNOVIK.Controls
 
         public FontAttributes Font2Attributes
         {
+            get => (FontAttributes)GetValue(Font2AttributesProperty);
             set => SetValue(Font2AttributesProperty, value);
         }
 
@@ -96,6 +134,7 @@ namespace MELNOVIK.Controls
         }
 
         public Color IconColor {
+            get => (Color)GetValue(IconColorProperty);
             set => SetValue(IconColorProperty, value);
         }
 
@@ -108,6 +147,7 @@ namespace MELNOVIK.Controls
         /// </summary>
         public ICommand Command
         {
+            get => (ICommand)GetValue(CommandProperty);
             set => SetValue (CommandProperty, value);
         }
 

@@ -4,6 +4,17 @@ namespace MELNOVIK.Controls
 {
     public partial class EntryEx : CustomEntry
     {
+        public static readonly BindableProperty PasswordCursorPositionProperty =
+            BindableProperty.Create(nameof(PasswordCursorPosition), typeof(int), typeof(EntryEx), 0,
+                propertyChanged: OnPasswordCursorValueChanged);
+
+        /// <summary>
+        /// Bindable form of IsValid; a bound value goes through the IsValid setter to ValidationStatus.
+        /// </summary>
+        public static readonly BindableProperty IsValidProperty =
+            BindableProperty.Create(nameof(IsValid), typeof(bool), typeof(EntryEx), true,
+                propertyChanged: (bindable, oldValue, newValue) => ((EntryEx)bindable).IsValid = (bool)newValue);
+
         /// <summary>
         /// Write-only; the position is kept in PasswordCursorPositionProperty.
         /// </summary>

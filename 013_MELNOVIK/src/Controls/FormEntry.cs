@@ -35,5 +35,22 @@ namespace MELNOVIK.Controls
         }
 
         public View NextView { set { this.NextItem = value; } }
+
+        public static readonly BindableProperty HasErrorProperty =
+            BindableProperty.Create(nameof(HasError), typeof(bool), typeof(FormEntry), false);
+
+        /// <summary>
+        /// True while the text is longer than MaxLength; styles and triggers read it.
+        /// </summary>
+        public bool HasError
+        {
+            get => (bool)GetValue(HasErrorProperty);
+            set => SetValue(HasErrorProperty, value);
+        }
+
+        /// <summary>
+        /// The view that Return moves the focus to (see EntryNextOnReturnBehavior).
+        /// </summary>
+        public View NextItem { get; set; }
     }
 }

@@ -75,7 +75,7 @@ namespace MELNOVIK.Controls
                 if (bindingcontext.GeoLocationResponse.ErrorMessages.Count == 1
                     && !String.IsNullOrEmpty(bindingcontext.GeoLocationResponse.ErrorMessages[0].Message))
                 {
-                    var textheight = DependencyService.Get<ITextMeasure>().MeasureTextSize(bindingcontext.GeoLocationResponse.ErrorMessages[0].Message, Application.Current.MainPage.Width);
+                    var textheight = DependencyService.Get<ITextMeasure>().MeasureTextSize(bindingcontext.GeoLocationResponse.ErrorMessages[0].Message, Application.Current.MainPage.Width, 14);
                     // The 50 threshold is on the measured height of the single message at full
                     // page width.
                     sampleheight = textheight > 50 ? Application.Current.MainPage.Height / 2 : Application.Current.MainPage.Height/2.5;

@@ -17,6 +17,24 @@ namespace MELNOVIK.Controls
 
         public event EventHandler SelectedItemChanged;
 
+        public static readonly BindableProperty ListOrientationProperty =
+            BindableProperty.Create(nameof(ListOrientation), typeof(StackOrientation), typeof(HVScrollGridView), StackOrientation.Vertical);
+
+        public static readonly BindableProperty SpacingProperty =
+            BindableProperty.Create(nameof(Spacing), typeof(double), typeof(HVScrollGridView), 0.0);
+
+        public static readonly BindableProperty SelectedCommandProperty =
+            BindableProperty.Create(nameof(SelectedCommand), typeof(ICommand), typeof(HVScrollGridView));
+
+        public static readonly BindableProperty ItemsSourceProperty =
+            BindableProperty.Create(nameof(ItemsSource), typeof(IEnumerable), typeof(HVScrollGridView), propertyChanged: ItemsSourceChanged);
+
+        public static readonly BindableProperty SelectedItemProperty =
+            BindableProperty.Create(nameof(SelectedItem), typeof(object), typeof(HVScrollGridView), defaultBindingMode: BindingMode.TwoWay, propertyChanged: OnSelectedItemChanged);
+
+        public static readonly BindableProperty ItemTemplateProperty =
+            BindableProperty.Create(nameof(ItemTemplate), typeof(DataTemplate), typeof(HVScrollGridView));
+
         /// <summary>
         /// Write-only wrappers: every value is stored in its BindableProperty, so bindings and
         /// styles can set it.

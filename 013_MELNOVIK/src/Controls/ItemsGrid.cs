@@ -117,7 +117,7 @@ namespace MELNOVIK.Controls
 			}
 
 			_itemsGrid.ColumnDefinitions.Clear();
-			foreach (var item in Columns)
+			foreach (ItemsGridColumn item in Columns)
 				_itemsGrid.ColumnDefinitions.Add(new ColumnDefinition() { Width = item.Width });
 
 			// Width stays -1 until a ruler has been laid out; those columns are set later by

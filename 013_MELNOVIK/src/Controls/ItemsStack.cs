@@ -8,6 +8,51 @@ namespace MELNOVIK.Controls
 {
     public partial class ItemsStack : StackLayout
     {
+        public static readonly BindableProperty ItemsSourceProperty =
+            BindableProperty.Create(nameof(ItemsSource), typeof(IEnumerable), typeof(ItemsStack), propertyChanged: ItemsSourceChanged);
+
+        public static readonly BindableProperty ItemTemplateProperty =
+            BindableProperty.Create(nameof(ItemTemplate), typeof(DataTemplate), typeof(ItemsStack),
+                propertyChanged: (bindable, oldValue, newValue) => ((ItemsStack) bindable).SetItems());
+
+        public static readonly BindableProperty SeparatorVisibilityProperty =
+            BindableProperty.Create(nameof(SeparatorVisibility), typeof(SeparatorVisibility), typeof(ItemsStack),
+                SeparatorVisibility.Default, propertyChanged: SeparatorVisibilityChanged);
+
+        public static readonly BindableProperty SeparatorColorProperty =
+            BindableProperty.Create(nameof(SeparatorColor), typeof(Color), typeof(ItemsStack), Color.Default,
+                propertyChanged: SeparatorColorChanged);
+
+        public static readonly BindableProperty EnableJiggleChildBindingContextProperty =
+            BindableProperty.Create(nameof(EnableJiggleChildBindingContext), typeof(bool), typeof(ItemsStack), false,
+                propertyChanged: (bindable, oldValue, newValue) => ((ItemsStack) bindable).EnableJiggleChildBindingContext = (bool) newValue);
+
+        public ItemsStack()
+        {
+            InitializeComponent();
+        }
+
+        bool jiggleChildBindingContext;
+
+        /// <summary>
+        /// True once items have been laid out as children.
+        /// </summary>
+        bool WasAssigned => ItemsSource != null && ItemTemplate != null && BindingContext != null;
+
+        /// <summary>
+        /// Sets every child's binding context again (through null), so bindings inside the item
+        /// views are re-evaluated against the same items.
+        /// </summary>
+        void JiggleChildBindingContext()
+        {
+            foreach (var child in Children)
+            {
+                var context = child.BindingContext;
+                child.BindingContext = null;
+                child.BindingContext = context;
+            }
+        }
+
         /// <summary>
         /// Unsubscribes from the old collection before switching, so an old collection cannot
         /// trigger rebuilds any more. Sources that do not raise change events are rendered once.
@@ -89,6 +134,7 @@ namespace MELNOVIK.Controls
         /// </value>
         public bool EnableJiggleChildBindingContext
         {
+            get => jiggleChildBindingContext;
             set
             {
                 jiggleChildBindingContext = value;
@@ -157,14 +203,6 @@ namespace MELNOVIK.Controls
                             Children.Add(SpacingControl);
                         }
                     }
-                    // Every VmGameOU item is forced to multi-line display before its view is
-                    // created.
-                    var treatedAsOnePage = false;
-                    if (source is MELNOVIK.ViewModels.Sports.VmGameOU)
-                    {
-                        (source as MELNOVIK.ViewModels.Sports.VmGameOU).OneLineDisplay = treatedAsOnePage;
-                    }
-
                     var presentation = (View) ItemTemplate.CreateContent();
                     presentation.BindingContext = source;
                     Children.Add(presentation);

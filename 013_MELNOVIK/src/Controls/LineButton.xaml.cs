@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Input;
 using MELNOVIK.Model.Sports;
+using MELNOVIK.Models;
 using MELNOVIK.ViewModels.Sports;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -34,6 +35,56 @@ namespace MELNOVIK.Controls
         public LineButton()
         {
             InitializeComponent();
+        }
+
+        public static readonly BindableProperty BackgroundColorNormalProperty =
+            BindableProperty.Create(nameof(BackgroundColorNormal), typeof(Color), typeof(LineButton), Color.Default, propertyChanged: OnColorChanged);
+
+        public static readonly BindableProperty BackgroundColorSelectedProperty =
+            BindableProperty.Create(nameof(BackgroundColorSelected), typeof(Color), typeof(LineButton), Color.Default, propertyChanged: OnColorChanged);
+
+        public static readonly BindableProperty TextColorProperty =
+            BindableProperty.Create(nameof(TextColor), typeof(Color), typeof(LineButton), Color.Default, propertyChanged: OnColorChanged);
+
+        public static readonly BindableProperty TextColorSelectedProperty =
+            BindableProperty.Create(nameof(TextColorSelected), typeof(Color), typeof(LineButton), Color.Default, propertyChanged: OnColorChanged);
+
+        public static readonly BindableProperty PointsProperty =
+            BindableProperty.Create(nameof(Points), typeof(string), typeof(LineButton), null, propertyChanged: OnPointsChanged);
+
+        public static readonly BindableProperty OddsProperty =
+            BindableProperty.Create(nameof(Odds), typeof(string), typeof(LineButton), null, propertyChanged: OnOddsChanged);
+
+        public static readonly BindableProperty GameProperty =
+            BindableProperty.Create(nameof(Game), typeof(VmGameBase), typeof(LineButton));
+
+        public static readonly BindableProperty GamePlayProperty =
+            BindableProperty.Create(nameof(GamePlay), typeof(GamePlay), typeof(LineButton), default(GamePlay));
+
+        public static readonly BindableProperty TntTeamNumProperty =
+            BindableProperty.Create(nameof(TntTeamNum), typeof(int), typeof(LineButton), 0);
+
+        public static readonly BindableProperty CommandProperty =
+            BindableProperty.Create(nameof(Command), typeof(ICommand), typeof(LineButton));
+
+        public static readonly BindableProperty IsSelectedProperty =
+            BindableProperty.Create(nameof(IsSelected), typeof(bool), typeof(LineButton), false, propertyChanged: OnIsSelectedChanged);
+
+        /// <summary>
+        /// The pair of colors SetColors picks, applied to the frame and the two labels.
+        /// </summary>
+        Color backgroundColor
+        {
+            set => LineFrame.BackgroundColor = value;
+        }
+
+        Color textColor
+        {
+            set
+            {
+                PointsLabel.TextColor = value;
+                OddsLabel.TextColor = value;
+            }
         }
 
         public Color BackgroundColorNormal
@@ -122,11 +173,14 @@ namespace MELNOVIK.Controls
 
         void OnTapped(object sender, EventArgs e)
         {
-            // The button passes itself as the command parameter, so the command can read Game,
-            // GamePlay and the odds from it.
-            if (Command != null && Command.CanExecute(this))
+            // The command gets what the game list's SelectionCommand expects: a tournament line
+            // is keyed by team number, any other game by play. Without a bound Command the
+            // row's own SelectionCommand runs.
+            var args = Game is TntLineModel ? (object) new TntSelectionArgs(Game, TntTeamNum) : new GameSelectionArgs(Game, GamePlay);
+            var command = Command ?? Game?.SelectionCommand;
+            if (command != null && command.CanExecute(args))
             {
-                Command.Execute(this);
+                command.Execute(args);
             }
         }
     }

@@ -49,6 +49,7 @@ namespace MELNOVIK.Controls
                 propertyChanged: TextPropertyChanged);
         public string Text
         {
+            get => (string)GetValue(TextProperty);
             set => SetValue(TextProperty, value);
         }
         private static void TextPropertyChanged(BindableObject bindable, object oldValue, object newValue)
@@ -175,6 +176,7 @@ namespace MELNOVIK.Controls
                 propertyChanged: IconPathPropertyChanged);
         public String IconPath
         {
+            get => (string)GetValue(IconPathProperty);
             set => SetValue(IconPathProperty, value);
         }
         private static void IconPathPropertyChanged(BindableObject bindable, object oldValue, object newValue)

@@ -24,11 +24,13 @@ namespace MELNOVIK.Controls
 
         public Edge Edge
         {
+            get => (Edge)this.GetValue(SafeInsetSpacer.EdgeProperty);
             set => this.SetValue(SafeInsetSpacer.EdgeProperty, value);
         }
 
         public double MinSize
         {
+            get => (double)this.GetValue(SafeInsetSpacer.MinSizeProperty);
             set => this.SetValue(SafeInsetSpacer.MinSizeProperty, value);
         }
 

@@ -1,4 +1,5 @@
 using EVROLIN.Model;
+using MELNOVIK.ViewModels.Contests;
 using System;
 using System.Globalization;
 using Xamarin.Forms;
@@ -8,11 +9,15 @@ namespace MELNOVIK.Converters
     public class ContestMandatoryPickStatusColorConverter : BindableObject, IValueConverter
     {
         /// <summary>
-        /// Read once from the theme hex strings and shared by all instances.
+        /// Read from the application theme (the keys SportsPlaySlipPage sets the instance colours
+        /// from) and shared by all instances; Color.Default when the key is missing.
         /// </summary>
-        private static readonly Color mandatoryUnSelectedColor = Color.FromHex(Resources.Theme.MandatoryColor);
-        private static readonly Color mandatorySelectedColor = Color.FromHex(Resources.Theme.SelectedColor);
-        private static readonly Color optionalColor = Color.FromHex(Resources.Theme.OptionalColor);
+        private static Color mandatoryUnSelectedColor => ThemeColor("ColorRequiredSelection");
+        private static Color mandatorySelectedColor => ThemeColor("ColorRequiredSelectionSelected");
+        private static Color optionalColor => ThemeColor("ColorBackground");
+
+        private static Color ThemeColor(string key) =>
+            Application.Current != null && Application.Current.Resources.TryGetValue(key, out var value) && value is Color color ? color : Color.Default;
 
         /// <summary>
         /// Colours that are never set stay Color.Default.
@@ -24,14 +29,14 @@ namespace MELNOVIK.Converters
 
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            var mandatoryStatus = (ContestMandatoryPickStatus)value;
+            var mandatoryStatus = (MandatoryPickStatus)value;
 
             switch (mandatoryStatus)
             {
-                case ContestMandatoryPickStatus.ManadatoryUnselected:
+                case MandatoryPickStatus.Mandatory:
                     return MandatoryColor;
 
-                case ContestMandatoryPickStatus.MandatorySelected:
+                case MandatoryPickStatus.MandatorySelected:
                     return MandatorySelectedColor;
 
                 default:
@@ -43,17 +48,17 @@ namespace MELNOVIK.Converters
 
         /// <summary>
         /// Compares against the static theme colours, not the instance properties above. An
-        /// unmatched colour yields NotMandatory.
+        /// unmatched colour yields Optional.
         /// </summary>
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
             if (mandatoryUnSelectedColor == (Color) value)
-                return ContestMandatoryPickStatus.ManadatoryUnselected;
+                return MandatoryPickStatus.Mandatory;
             if (mandatorySelectedColor == (Color)value)
-                return ContestMandatoryPickStatus.MandatorySelected;
+                return MandatoryPickStatus.MandatorySelected;
             if (optionalColor == (Color)value)
-                return ContestMandatoryPickStatus.NotMandatory;
-            return ContestMandatoryPickStatus.NotMandatory;
+                return MandatoryPickStatus.Optional;
+            return MandatoryPickStatus.Optional;
         }
     }
 }

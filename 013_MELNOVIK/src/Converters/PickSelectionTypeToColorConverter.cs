@@ -1,4 +1,5 @@
 using EVROLIN.Model;
+using MELNOVIK.ViewModels.Contests;
 using System;
 using System.Globalization;
 using Xamarin.Forms;
@@ -20,14 +21,14 @@ namespace MELNOVIK.Converters
 
             switch (selectionType)
             {
-                case PickSelectionType.Right:
+                case PickSelectionType.Selected:
                     return TrueColor;
 
-                case PickSelectionType.Wrong:
+                case PickSelectionType.Unselected:
                     return FalseColor;
 
                 default:
-                    // Any selection type other than Right or Wrong shows DisableColor.
+                    // Any selection type other than Selected or Unselected (that is, Disabled) shows DisableColor.
                     return DisableColor;
             }
         }

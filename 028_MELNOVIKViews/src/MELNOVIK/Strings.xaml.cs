@@ -1,5 +1,5 @@
-using Microsoft.Maui.Controls.Xaml;
-using Microsoft.Maui.Controls;
+using Xamarin.Forms.Xaml;
+using Xamarin.Forms;
 
 
 namespace MELNOVIK

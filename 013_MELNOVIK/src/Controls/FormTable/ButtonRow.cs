@@ -28,31 +28,51 @@ namespace MELNOVIK.Controls.FormTable
                 returnType: typeof(string),
                 declaringType: typeof(ButtonRow));
 
+        public static readonly BindableProperty TextProperty =
+            BindableProperty.Create(
+                propertyName: nameof(Text),
+                returnType: typeof(string),
+                declaringType: typeof(ButtonRow),
+                propertyChanged: (bindable, oldValue, newValue) => ((ButtonRow)bindable).Label.Text = (string)newValue);
+
+        public static readonly BindableProperty IsAccessoryIconVisibleProperty =
+            BindableProperty.Create(
+                propertyName: nameof(IsAccessoryIconVisible),
+                returnType: typeof(bool),
+                declaringType: typeof(ButtonRow),
+                defaultValue: true,
+                propertyChanged: (bindable, oldValue, newValue) => ((ButtonRow)bindable).AccessoryIcon.IsVisible = (bool)newValue);
+
         /// <summary>
-        /// Text and IsAccessoryIconVisible write straight to child views, so a binding cannot
-        /// target them.
+        /// Text and IsAccessoryIconVisible are stored like the others; their change handlers above
+        /// write them to the child views.
         /// </summary>
         public string Text
         {
-            set { this.Label.Text = value; }
+            get => (string)GetValue(TextProperty);
+            set { SetValue(TextProperty, value); }
         }
 
         public ICommand Command
         {
+            get => (ICommand)GetValue(CommandProperty);
             set => SetValue(CommandProperty, value);
         }
         
         public object CommandParameter
         {
+            get => GetValue(CommandParameterProperty);
             set => SetValue(CommandParameterProperty, value);
         }
         public bool IsAccessoryIconVisible
         {
-            set => this.AccessoryIcon.IsVisible = value;
+            get => (bool)GetValue(IsAccessoryIconVisibleProperty);
+            set => SetValue(IsAccessoryIconVisibleProperty, value);
         }
 
         public string AccessoryIconPath
         {
+            get => (string)GetValue(AccessoryIconPathProperty);
             set => SetValue(AccessoryIconPathProperty, value);
         }
         

@@ -23,6 +23,21 @@ namespace MELNOVIK.Controls.FormTable
                 returnType: typeof(View),
                 declaringType: typeof(EntryRow));
 
+        public static readonly BindableProperty IsValidProperty =
+            BindableProperty.Create(
+                propertyName: nameof(IsValid),
+                returnType: typeof(bool),
+                declaringType: typeof(EntryRow),
+                defaultValue: true,
+                propertyChanged: (bindable, oldValue, newValue) => ((EntryRow)bindable).IsValid = (bool)newValue);
+
+        public static readonly BindableProperty ValidationErrorsProperty =
+            BindableProperty.Create(
+                propertyName: nameof(ValidationErrors),
+                returnType: typeof(IEnumerable<string>),
+                declaringType: typeof(EntryRow),
+                propertyChanged: (bindable, oldValue, newValue) => ((EntryRow)bindable).ValidationErrors = (IEnumerable<string>)newValue);
+
         public EntryRow()
         {
             this.InitializeComponent();
@@ -32,6 +47,7 @@ namespace MELNOVIK.Controls.FormTable
 
         public string Text
         {
+            get => (string)GetValue(TextProperty);
             set
             {
                 SetValue(TextProperty, value);
@@ -44,6 +60,7 @@ namespace MELNOVIK.Controls.FormTable
 
         public bool IsPassword
         {
+            get => (bool)GetValue(IsPasswordProperty);
             set => SetValue(IsPasswordProperty, value);
         }
 

@@ -4,6 +4,13 @@ namespace MELNOVIK.Controls.FormTable
 {
     public partial class NameValueRow : ButtonRow
     {
+        public static readonly BindableProperty ValueProperty =
+            BindableProperty.Create(
+                propertyName: nameof(Value),
+                returnType: typeof(string),
+                declaringType: typeof(NameValueRow),
+                propertyChanged: (bindable, oldValue, newValue) => ((NameValueRow)bindable).Value = (string)newValue);
+
         public string Value
         {
             // Writes straight to ValueLabel. The command properties come from ButtonRow.
@@ -12,7 +19,7 @@ namespace MELNOVIK.Controls.FormTable
         
         public NameValueRow()
         {
-            
+            InitializeComponent();
         }
     }
 }

@@ -7,9 +7,10 @@ using MELNOVIK.ViewModels;
 
 namespace MELNOVIK.Views.Account
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class AcctHistoryPage : ContentPage, IPageLifetime
     {
+        private ListView TransactionsListView;
+
         private void InitializeComponent()
         {
             var listView = new ListView(ListViewCachingStrategy.RecycleElement);

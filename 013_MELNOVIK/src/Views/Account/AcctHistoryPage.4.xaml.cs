@@ -7,7 +7,6 @@ using MELNOVIK.Behaviors;
 namespace MELNOVIK.Views.Account
 {
     [XamlFilePath("Views/Account/AcctHistoryPage.xaml")]
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class AcctHistoryPage : ContentPage, IPageLifetime
     {
         /// <summary>
@@ -58,7 +57,7 @@ namespace MELNOVIK.Views.Account
             var briefDetails = new ItemsStack();
             briefDetails.SetBinding(ItemsStack.ItemsSourceProperty, new Binding("BriefDetails"));
             briefDetails.SetValue(StackLayout.SpacingProperty, 0d);
-            briefDetails.SetValue(ItemsStack.ItemTemplateProperty, new DataTemplate(LoadBriefDetailTemplate));
+            briefDetails.SetValue(ItemsStack.ItemTemplateProperty, LoadDataTemplate());
             details.Children.Add(briefDetails);
 
             layout.Children.Add(details);

@@ -6,7 +6,6 @@ namespace MELNOVIK.Views.Account
     /// <summary>
     /// AcctHistoryPage
     /// </summary>
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class AcctHistoryPage : ContentPage, MELNOVIK.ViewModels.IPageLifetime
     {
         private DataTemplate LoadDataTemplate()

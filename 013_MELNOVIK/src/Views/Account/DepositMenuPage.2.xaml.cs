@@ -3,17 +3,12 @@ using MELNOVIK.ViewModels;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using MELNOVIK.ViewModels.Account;
+using MenuItem = Xamarin.Forms.MenuItem;
 
 namespace MELNOVIK.Views.Account
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class DepositMenuPage : ContentPage, IPageLifetime
     {
-        public DepositMenuPage()
-        {
-            InitializeComponent();
-        }
-
         /// <summary>
         /// Rows are added in display order, each followed by its separator. The busy indicator is
         /// added after the scroll view so it draws on top of it.

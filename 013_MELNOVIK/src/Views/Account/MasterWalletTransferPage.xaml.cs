@@ -1,5 +1,6 @@
 namespace MELNOVIK.Views.Account
 {
+  using Xamarin.Forms;
   using Xamarin.Forms.Xaml;
 
   [XamlCompilation(XamlCompilationOptions.Compile)]

@@ -20,7 +20,6 @@ namespace MELNOVIK.Views.Cards
 		/// </summary>
 		public void CleanupPage()
 		{
-            this.ViewModel = null;
             this.BindingContext = null;
             this.Content = null;
         }

@@ -24,7 +24,7 @@ namespace MELNOVIK.Views.Contest
             {
                 // Any state other than NotFinished counts as closed, so finished games ignore
                 // total score and pairs entirely.
-                if (game.GameStat != Model.Sports.GameStat.NotFinished)
+                if (game.GameStat != Model.Sports.GameStat.Open)
                     return ClosedGameTemplate;
 
                 // Anything but true picks the plain open template.
@@ -63,7 +63,7 @@ namespace MELNOVIK.Views.Contest
         {
             if (item is Game game)
             {
-                if (game.GameStat != Model.Sports.GameStat.NotFinished)
+                if (game.GameStat != Model.Sports.GameStat.Open)
                     return ClosedGameTemplate;
 
                 if (game.TotalScoreMandatory == true)

@@ -61,7 +61,7 @@ namespace MELNOVIK.Views.Contest
             if (item is MELNOVIK.Model.Contests.ContestWagerDetailSports spDetail)
             {
                 // Every play other than TOTAL_SCORE uses DefaultTemplate.
-                if (spDetail.Play == MELNOVIK.Model.Sports.GamePlay.TOTAL_SCORE)
+                if (spDetail.Play == MELNOVIK.Model.Sports.GamePlay.CorrectTotalScore)
                 { return TotalScoreTemplate; }
                 else
                 { return DefaultTemplate; }

@@ -5,7 +5,6 @@ using Telerik.XamarinForms.DataControls.ListView;
 using MELNOVIK.Controls;
 using MELNOVIK.ViewModels.Contests;
 using MELNOVIK.ViewModels;
-using MELNOVIK.ServiceModel.Appl;
 
 namespace MELNOVIK.Views.Contest
 {

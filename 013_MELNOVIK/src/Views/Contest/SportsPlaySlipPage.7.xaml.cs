@@ -1,17 +1,11 @@
-using MELNOVIK.ViewModels.Contests.ViewData.Items;
 using MELNOVIK.Controls;
 using MELNOVIK.ViewModels;
 using MELNOVIK.ViewModels.Contests;
-using SL.ServiceModel.Geoloc;
-using SL.ServiceModel.Responses.Core;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using SLModelGeoloc = global::EVROLIN.Model.Geolocation;
-using ViewModelGeoloc = global::MELNOVIK.ViewModels.Geoloc;
 
 namespace MELNOVIK.Views.Contest
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class SportsPlaySlipPage : ContentPage, IPageLifetime
 	{
 		/// <summary>

@@ -1,13 +1,9 @@
 using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using MELNOVIK.ServiceModel.Enums;
 using MELNOVIK.ViewModels.Contests;
 using MELNOVIK.ViewModels;
 using GalaSoft.MvvmLight.Messaging;
-using MELNOVIK.Helpers.Navigation;
-using MELNOVIK.Contests;
-using MELNOVIK.Helpers;
 using PELNEREN.MVVM;
 
 namespace MELNOVIK.Views.Contest

@@ -9,6 +9,8 @@ namespace MELNOVIK.Views.Contest
 {
   public partial class SportsPlaySlipPage : ContentPage, IPageLifetime
   {
+    private RadListView ListView;
+
     /// <summary>
     /// Builds the page in code; app-level resources looked up here must already exist or the casts
     /// throw.

@@ -7,7 +7,6 @@ namespace MELNOVIK.Views.Contest
     using MELNOVIK.ViewModels;
     using MELNOVIK.ViewModels.Contests;
 
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class SportsPlaySlipPage2 : BaseContentPage, IPageLifetime, IRequiresKeyboardOverlapHelp
     {
         private DataTemplate CreateClosedGameItemTemplate()

@@ -1,19 +1,12 @@
-using Acr.UserDialogs;
-using Humanizer;
-using Humanizer.Localisation;
 using MELNOVIK.Controls;
-using MELNOVIK.Controls.Contest.PlaySlip;
-using MELNOVIK.DeviceInterfaces.Enums;
 using MELNOVIK.Extensions;
 using MELNOVIK.ViewModels;
 using MELNOVIK.ViewModels.Contests;
-using MELNOVIK.ViewModels.Contests.PlaySlip;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace MELNOVIK.Views.Contest
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class SportsPlaySlipPage2 : BaseContentPage, IPageLifetime, IRequiresKeyboardOverlapHelp
     {
         /// <summary>

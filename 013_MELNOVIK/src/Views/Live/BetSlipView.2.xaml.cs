@@ -7,6 +7,9 @@ namespace MELNOVIK.Views.Live
 
 	public partial class BetSlipView : global::Xamarin.Forms.ContentView
 	{
+		private EntryEx RiskAmountEntry;
+		private EntryEx WinAmountEntry;
+
 		/// <summary>
 		/// Resources are added before the views that look them up, because GetStaticResource
 		/// searches this dictionary first and throws if a key is missing.

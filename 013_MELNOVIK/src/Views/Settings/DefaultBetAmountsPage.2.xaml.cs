@@ -9,9 +9,10 @@ using MELNOVIK.ViewModels.Settings;
 
 namespace MELNOVIK.Views.Settings
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class DefaultBetAmountsPage : ContentPage, IPageLifetime
     {
+        private EntryEx SportsEntry, CardsEntry, LivePreset1Entry, LivePreset2Entry, LivePreset3Entry, LivePreset4Entry;
+
         /// <summary>
         /// Resources must be assigned before any CreateAmountSection call, because FindResource
         /// looks up EntryGridStyle and EntryLabelStyle on the page first.
@@ -19,7 +20,7 @@ namespace MELNOVIK.Views.Settings
         private void InitializeComponent()
         {
             var entryGridStyle = new Style(typeof(Grid));
-            entryGridStyle.Setters.Add(new Setter { Property = Layout.PaddingProperty, Value = new Thickness(12, 4, 12, 4) });
+            entryGridStyle.Setters.Add(new Setter { Property = Xamarin.Forms.Layout.PaddingProperty, Value = new Thickness(12, 4, 12, 4) });
 
             var entryLabelStyle = new Style(typeof(Label));
             entryLabelStyle.Setters.Add(new Setter { Property = View.VerticalOptionsProperty, Value = LayoutOptions.Fill });
@@ -35,8 +36,8 @@ namespace MELNOVIK.Views.Settings
             Title = "Default Bet Amounts";
 
             var menuItem = new ToolbarItem { Order = ToolbarItemOrder.Primary };
-            menuItem.SetValue(MenuItem.IconProperty, (FileImageSource)"ic_menu.png");
-            menuItem.SetBinding(MenuItem.CommandProperty, "MenuCommand");
+            menuItem.SetValue(Xamarin.Forms.MenuItem.IconProperty, (FileImageSource)"ic_menu.png");
+            menuItem.SetBinding(Xamarin.Forms.MenuItem.CommandProperty, "MenuCommand");
             ToolbarItems.Add(menuItem);
 
             var stack = new StackLayout { Spacing = 0 };

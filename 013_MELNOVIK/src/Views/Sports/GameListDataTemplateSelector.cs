@@ -25,24 +25,24 @@ namespace MELNOVIK.Views.Sports {
 				return null;
 
 			switch (vmGameBase.Sport) {
-				case Sport.Nba:
-				case Sport.NbaHistory:
-				case Sport.Ncaab:
-				case Sport.NcaabHistory:
+				case Sport.NBA:
+				case Sport.NFL:
+				case Sport.CBB:
+				case Sport.CFB:
+				case Sport.NHL:
 					return PsTotMlTemplate;
 
-				case Sport.Mlb:
-				case Sport.MlbHistory:
+				case Sport.MLB:
 					return BaseballTemplate;
 
-				case Sport.Matchups:
+				case Sport.MU:
 					return MatchupTemplate;
 
-				case Sport.Soccer:
+				case Sport.SOC:
 					return SoccerTemplate;
 
-				case Sport.Nfl:
-					// Only Nfl checks for TntLineModel; other sports never use TntLineTemplate.
+				case Sport.TNT:
+					// Only TNT checks for TntLineModel; other sports never use TntLineTemplate.
 					if ((object)vmGameBase is TntLineModel)
 						return TntLineTemplate;
 					return TntTemplate;
