@@ -1,6 +1,7 @@
 using Foundation;
 using MELNOVIK.iOS;
 using MELNOVIK.Platform;
+using MELNOVIK.ValneRia.iOS;
 using UIKit;
 
 namespace Bald.iOS
@@ -17,8 +18,8 @@ namespace Bald.iOS
 
             // Factories defer construction, so these platform services are only created when the
             // shared code resolves them.
-            Container.Register<IGeoComplyService>(() => new GeoComplyServiceiOS());
-            Container.Register<IBeaconService>(() => new BeaconServiceiOS());
+            Container.Register<IGeoComplyService>(() => new GeoComplyServiceIos());
+            Container.Register<IBeaconService>(() => new NoopBeaconService());
         }
     }
 }

@@ -23,11 +23,13 @@ namespace MELNOVIK.ValneRia.iOS
 		[MethodImpl (MethodImplOptions.NoInlining)]
 		public override void DidGeolocationAvailable (string data)
 		{
+			GeolocationAvailable?.Invoke(this, new GeolocationAvailableEventArgs(data));
 		}
 
 		[MethodImpl (MethodImplOptions.NoInlining)]
 		public override void DidGeolocationFailed (GCError error)
 		{
+			GeolocationFailed?.Invoke(this, new GeolocationFailedEventArgs(error));
 		}
 
 		[MethodImpl (MethodImplOptions.NoInlining)]
@@ -38,6 +40,7 @@ namespace MELNOVIK.ValneRia.iOS
 		[MethodImpl (MethodImplOptions.NoInlining)]
 		public override void UpdateLog (string message)
 		{
+			OnUpdateLog?.Invoke(this, new UpdateLogEventArgs(message));
 		}
 	}
 }

@@ -14,6 +14,8 @@ namespace MELNOVIK.ValneRia.iOS
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public GeolocationAvailableEventArgs(string data)
 		{
+			this.data = data;
+			Data = data;
 		}
 
 		public string Data

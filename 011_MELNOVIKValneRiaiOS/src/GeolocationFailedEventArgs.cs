@@ -11,6 +11,9 @@ namespace MELNOVIK.ValneRia.iOS
 	    [MethodImpl(MethodImplOptions.NoInlining)]
 		public GeolocationFailedEventArgs(GCError error)
 		{
+			Error = error;
 		}
+
+		public GCError Error { get; }
 	}
 }

@@ -13,6 +13,8 @@ namespace MELNOVIK.ValneRia.iOS
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public UpdateLogEventArgs(string message)
 		{
+			this.message = message;
+			Message = message;
 		}
 
 		public string Message { [MethodImpl(MethodImplOptions.NoInlining)] get; }

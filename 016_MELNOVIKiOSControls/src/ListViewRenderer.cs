@@ -9,7 +9,6 @@ using UIKit;
 using MELNOVIK.iOS.Controls;
 using MELNOVIK.Controls;
 using GalaSoft.MvvmLight.Messaging;
-using MELNOVIK.Utils;
 
 [assembly: ExportRenderer(typeof(ListView), typeof(MELNOVIK.iOS.Controls.ListViewRenderer))]
 namespace MELNOVIK.iOS.Controls

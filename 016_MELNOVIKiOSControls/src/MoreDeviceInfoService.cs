@@ -5,7 +5,6 @@ using MELNOVIK.Platform;
 using Xamarin.Forms;
 
 using Xamarin.Essentials;
-using MELNOVIK.Utils;
 
 namespace MELNOVIK.iOS.Controls
 {
@@ -26,7 +25,7 @@ namespace MELNOVIK.iOS.Controls
                 {
                     Location deviceLocation = null;
 
-                    deviceLocation = await Geolocation.GetLocationAsync(new GeolocationRequest(GeolocationAccuracy.Best, TimeSpan.FromMinutes(2)));                
+                    deviceLocation = await Xamarin.Essentials.Geolocation.GetLocationAsync(new GeolocationRequest(GeolocationAccuracy.Best, TimeSpan.FromMinutes(2)));                
 
                     if (deviceLocation != null)
                     {

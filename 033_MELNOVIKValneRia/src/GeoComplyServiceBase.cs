@@ -1,20 +1,17 @@
 using System;
 using MELNOVIK.Platform;
-using Microsoft.Maui;
 using System.Threading;
 using System.Linq;
 using System.Diagnostics;
 using System.Threading.Tasks;
 using MELNOVIK.AppServices;
-using MELNOVIK.ApiServiceClient;
-using MELNOVIK.Ioc;
+using GalaSoft.MvvmLight.Ioc;
 using MELNOVIK.ServiceModel;
-using Microsoft.Maui.Networking;
 using MELNOVIK.ServiceModel.GeoComply;
 using MELNOVIK.ServiceModel.Account;
 using MELNOVIK.Model;
 using MELNOVIK.Services;
-using Application = Microsoft.Maui.Controls.Application;
+using Application = Xamarin.Forms.Application;
 
 namespace MELNOVIK.ValneRia
 {
@@ -207,7 +204,7 @@ namespace MELNOVIK.ValneRia
         public async Task<bool> FetchLocationForBetPlacement()
         {
             // Without internet no SDK call is made, and _isBetPlacement is left unchanged.
-            if (Connectivity.NetworkAccess != NetworkAccess.Internet)
+            if (!System.Net.NetworkInformation.NetworkInterface.GetIsNetworkAvailable())
             {
                 await _interact.DisplayAlert(Application.Current.Resources["Network.ConnectionError"] as string, Application.Current.Resources["Network.ConnectionErrorDescription"] as string, "OK");
 

@@ -10,6 +10,15 @@ namespace MELNOVIK.Geolocation
         Error,
         NoProvidersAvailable,
         NoPermission,
-        TimedOut
+        TimedOut,
+        // Results as the Android classes (036) name them.
+        LocationAcquired,
+        Timeout,
+        LocationServicesUnavailable,
+        GeolocationServicesUnavailable,
+        ConfigurationInvalid,
+        Exception,
+        Failed,
+        Failure
     }
 }

@@ -7,5 +7,8 @@ namespace MELNOVIK.Geolocation
     {
         Network,
         Gps,
+        // Used by the Android classes (036): the network provider's fix, and beacons on the premises.
+        NetworkBasedLocation,
+        Beacons
     }
 }

@@ -4,6 +4,7 @@ using System.Threading.Tasks;
 using Android.App;
 using Android.Locations;
 using Android.Net.Wifi;
+using WifiState = Android.Net.WifiState;
 using Android.OS;
 using Android.Runtime;
 using MELNOVIK.AppServices;

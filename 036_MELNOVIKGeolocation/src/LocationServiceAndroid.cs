@@ -11,7 +11,6 @@ using Android.Runtime;
 using MELNOVIK.AppServices;
 using MELNOVIK.Geolocation;
 using MELNOVIK.Platform;
-using MELNOVIK.Platform.Base;
 using System.Threading;
 using System.Net.NetworkInformation;
 using Android.Net.Wifi;

@@ -1,10 +1,14 @@
 // Stand-in for the Android SDK's Android.Content namespace (Context, ContextWrapper, Intent, IntentFilter,
-// BroadcastReceiver) and Android.Content.PM (PackageInfo, ConfigChanges, ScreenOrientation, LaunchMode, Permission)
-// (no Android SDK can be had here). System services are the device's (location, Wi-Fi); broadcasts are delivered to
-// the registered receivers on the main looper; an activity started with an Intent is recorded, as it would leave
-// the app for another one.
+// BroadcastReceiver) and Android.Content.PM (PackageManager, PackageInfo, PackageInfoFlags, ConfigChanges,
+// ScreenOrientation, LaunchMode, Permission) and of Android.Manifest.Permission (no Android SDK can be had here).
+// System services are the device's (location, Wi-Fi); broadcasts are delivered to the registered receivers on the
+// main looper; an activity started with an Intent is recorded, as it would leave the app for another one. The
+// package manager knows the app itself and the other packages the device settings say are installed; the app holds
+// every permission it asks for except the location permission when the device settings deny it, and not the
+// notification permission (Android 13 asks for it at run time, and the app never asks).
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Android.OS;
 using Android.Runtime;
 
@@ -15,6 +19,7 @@ namespace Android.Content
     {
         public const string LocationService = "location";
         public const string WifiService = "wifi";
+        public const string InputMethodService = "input_method";
 
         static readonly List<(BroadcastReceiver receiver, IntentFilter filter)> receivers = new List<(BroadcastReceiver, IntentFilter)>();
         static readonly List<Intent> startedActivities = new List<Intent>();
@@ -24,11 +29,23 @@ namespace Android.Content
 
         public virtual Context ApplicationContext => Android.App.Application.Context;
 
+        /// <summary>The app's package name (the manifest's package; here the device settings').</summary>
+        public virtual string PackageName => Android.StandIn.DeviceSettings.AppPackageName;
+
+        public virtual Android.Content.PM.PackageManager PackageManager => Android.Content.PM.PackageManager.System;
+
+        public virtual Android.Content.PM.Permission CheckSelfPermission(string permission)
+            => permission == Android.Manifest.Permission.PostNotifications
+                || ((permission == Android.Manifest.Permission.AccessFineLocation || permission == Android.Manifest.Permission.AccessCoarseLocation)
+                    && !Android.StandIn.DeviceSettings.LocationPermissionGranted)
+                ? Android.Content.PM.Permission.Denied : Android.Content.PM.Permission.Granted;
+
         public virtual Java.Lang.Object GetSystemService(string name)
         {
             switch (name) {
                 case LocationService: return Android.Locations.LocationManager.System;
                 case WifiService: return Android.Net.Wifi.WifiManager.System;
+                case InputMethodService: return Android.Views.InputMethods.InputMethodManager.System;
                 default: return null;
             }
         }
@@ -167,6 +184,59 @@ namespace Android.Content.PM
     {
         public PackageInfo() { }
         protected PackageInfo(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+
+        public string PackageName { get; set; }
+        public string VersionName { get; set; }
+        public long LongVersionCode { get; set; }
+        /// <summary>Milliseconds since 1970 (UTC) when the package was first installed.</summary>
+        public long FirstInstallTime { get; set; }
+    }
+
+    [Flags]
+    public enum PackageInfoFlags
+    {
+        None = 0,
+        Activities = 0x1,
+        MetaData = 0x80,
+    }
+
+    /// <summary>The packages installed on the device: the app (its package name and version from the device
+    /// settings) and the other packages the settings list.</summary>
+    [Register("android/content/pm/PackageManager", DoNotGenerateAcw = true)]
+    public class PackageManager : Java.Lang.Object
+    {
+        static PackageManager system;
+        static readonly long bootTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+
+        PackageManager() { }
+
+        internal static PackageManager System => system == null || system.Handle == IntPtr.Zero ? (system = new PackageManager()) : system;
+
+        public PackageInfo GetPackageInfo(string packageName, PackageInfoFlags flags)
+            => GetInstalledPackages(flags).FirstOrDefault(p => p.PackageName == packageName)
+                ?? throw new NameNotFoundException(packageName);
+
+        public IList<PackageInfo> GetInstalledPackages(PackageInfoFlags flags)
+        {
+            var list = new List<PackageInfo> {
+                new PackageInfo {
+                    PackageName = Android.StandIn.DeviceSettings.AppPackageName,
+                    VersionName = Android.StandIn.DeviceSettings.AppVersionName,
+                    LongVersionCode = Android.StandIn.DeviceSettings.AppVersionCode,
+                    FirstInstallTime = bootTime,
+                },
+            };
+            foreach (var name in Android.StandIn.DeviceSettings.InstalledPackages)
+                if (list.All(p => p.PackageName != name))
+                    list.Add(new PackageInfo { PackageName = name, VersionName = "1.0", LongVersionCode = 1, FirstInstallTime = bootTime });
+            return list;
+        }
+
+        [Register("android/content/pm/PackageManager$NameNotFoundException", DoNotGenerateAcw = true)]
+        public class NameNotFoundException : Java.Lang.Exception
+        {
+            public NameNotFoundException(string name) : base(name) { }
+        }
     }
 
     [Flags]
@@ -198,5 +268,20 @@ namespace Android.Content.PM
     {
         Denied = -1,
         Granted = 0,
+    }
+}
+
+namespace Android
+{
+    public static class Manifest
+    {
+        public static class Permission
+        {
+            public const string AccessCoarseLocation = "android.permission.ACCESS_COARSE_LOCATION";
+            public const string AccessFineLocation = "android.permission.ACCESS_FINE_LOCATION";
+            public const string Internet = "android.permission.INTERNET";
+            /// <summary>Asked for at run time from Android 13 on; never granted here (the app does not ask).</summary>
+            public const string PostNotifications = "android.permission.POST_NOTIFICATIONS";
+        }
     }
 }

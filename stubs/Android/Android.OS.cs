@@ -1,4 +1,4 @@
-// Stand-in for the Android SDK's Android.OS namespace (Handler, Looper, MessageQueue, Bundle, SystemClock, Build)
+// Stand-in for the Android SDK's Android.OS namespace (Handler, Looper, MessageQueue, Bundle, SystemClock, Build, Debug)
 // (no Android SDK can be had here). The main looper is the app's main-thread queue: whoever runs it (the device
 // stand-in, stubs/Device) is the main thread; Handler posts and delays go through it, and a SynchronizationContext
 // on that thread sends await continuations back to it, as Xamarin.Android does.
@@ -280,5 +280,11 @@ namespace Android.OS
             public static string Release => "13";
             public static int SdkInt => 33;
         }
+    }
+
+    /// <summary>Whether a debugger is attached to the app's process (here: a managed debugger on this process).</summary>
+    public static class Debug
+    {
+        public static bool IsDebuggerConnected => System.Diagnostics.Debugger.IsAttached;
     }
 }

@@ -7,7 +7,11 @@
 //                             unset = location services off (no provider enabled)
 //   MELNOVIK_DEVICE_ROOTED    "1"/"true": the system image is rooted (Build.Tags = "test-keys")
 //   MELNOVIK_DEVICE_WIFI      "0"/"false"/"off": Wi-Fi is turned off (default on, with no networks in range)
+//   MELNOVIK_DEVICE_PACKAGES  other installed packages, comma-separated package names (default none)
+//   MELNOVIK_DEVICE_LOCATION_PERMISSION  "0"/"false"/"off": the app's location permission is denied (default granted)
+//   MELNOVIK_APP_PACKAGE, MELNOVIK_APP_VERSION  the installed app's package name and version name (its manifest's)
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 
@@ -36,6 +40,19 @@ namespace Android.StandIn
         public static bool Rooted { get; set; } = IsTrue(Environment.GetEnvironmentVariable("MELNOVIK_DEVICE_ROOTED"));
 
         public static bool WifiEnabled { get; set; } = !IsFalse(Environment.GetEnvironmentVariable("MELNOVIK_DEVICE_WIFI"));
+
+        /// <summary>The other packages installed on the device (package names), as the package manager lists them.</summary>
+        public static List<string> InstalledPackages { get; } = new List<string>(
+            (Environment.GetEnvironmentVariable("MELNOVIK_DEVICE_PACKAGES") ?? "")
+                .Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries));
+
+        public static bool LocationPermissionGranted { get; set; } = !IsFalse(Environment.GetEnvironmentVariable("MELNOVIK_DEVICE_LOCATION_PERMISSION"));
+
+        /// <summary>The installed app's package name and version (AndroidManifest.xml package, versionName,
+        /// versionCode).</summary>
+        public static string AppPackageName { get; set; } = Environment.GetEnvironmentVariable("MELNOVIK_APP_PACKAGE") ?? "com.melnovik.mobile";
+        public static string AppVersionName { get; set; } = Environment.GetEnvironmentVariable("MELNOVIK_APP_VERSION") ?? "1.2.0";
+        public static long AppVersionCode { get; set; } = 1;
 
         static DeviceSettings()
         {

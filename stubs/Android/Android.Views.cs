@@ -1,6 +1,7 @@
 // Stand-in for the Android SDK's Android.Views namespace (View with its measure pass, ViewGroup, Window and the
-// window flags) (no Android SDK can be had here). There is no screen: a view measures itself from the measure
-// specs it is given; a window keeps what was set on it.
+// window flags) and Android.Views.InputMethods (InputMethodManager) (no Android SDK can be had here). There is no
+// screen: a view measures itself from the measure specs it is given; a window keeps what was set on it. There is no
+// soft keyboard either: the input method manager records whether it was asked to show or hide it.
 using System;
 using Android.Content;
 using Android.Graphics.Drawables;
@@ -12,6 +13,9 @@ namespace Android.Views
     public class View : Java.Lang.Object
     {
         public View(Context context) { Context = context; }
+
+        /// <summary>The token of the window the view is in (here the view itself stands for it).</summary>
+        public Java.Lang.Object WindowToken => this;
         protected View(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public Context Context { get; }
@@ -92,6 +96,10 @@ namespace Android.Views
         public float DimAmount { get; private set; }
         public Android.Graphics.Color StatusBarColor { get; private set; }
 
+        /// <summary>The window's top-level view; its WindowToken identifies the window.</summary>
+        public View DecorView => decorView ?? (decorView = new View(Context));
+        View decorView;
+
         public void SetLayout(int width, int height)
         {
             Width = width;
@@ -115,5 +123,37 @@ namespace Android.Views
     {
         DimBehind = 0x2,
         Fullscreen = 0x400,
+    }
+}
+
+namespace Android.Views.InputMethods
+{
+    public enum HideSoftInputFlags
+    {
+        None = 0,
+        ImplicitOnly = 1,
+        NotAlways = 2,
+    }
+
+    [Register("android/view/inputmethod/InputMethodManager", DoNotGenerateAcw = true)]
+    public sealed class InputMethodManager : Java.Lang.Object
+    {
+        static InputMethodManager system;
+
+        InputMethodManager() { }
+
+        internal static InputMethodManager System => system == null || system.Handle == IntPtr.Zero ? (system = new InputMethodManager()) : system;
+
+        /// <summary>Whether the soft keyboard is up (it is never shown here).</summary>
+        public bool IsSoftInputShown { get; private set; }
+
+        /// <summary>Hides the soft keyboard of the window; true when it was shown.</summary>
+        public bool HideSoftInputFromWindow(Java.Lang.Object windowToken, HideSoftInputFlags flags)
+        {
+            bool shown = IsSoftInputShown && windowToken != null;
+            if (windowToken != null)
+                IsSoftInputShown = false;
+            return shown;
+        }
     }
 }

@@ -1,4 +1,5 @@
-// Stand-in for the Android SDK's Android.Widget namespace (TextView, EditText) (no Android SDK can be had here).
+// Stand-in for the Android SDK's Android.Widget namespace (TextView, EditText, Toast) (no Android SDK can be had here).
+// A toast shown is kept in a list (the device shows it).
 // A text view measures its text by a plain rule: characters of about half the text size wide, wrapped at word
 // boundaries to the width offered, lines of 1.2 times the text size.
 using System;
@@ -65,5 +66,43 @@ namespace Android.Widget
     public class EditText : TextView
     {
         public EditText(Context context) : base(context) { }
+    }
+
+    public enum ToastLength
+    {
+        Short = 0,
+        Long = 1,
+    }
+
+    [Register("android/widget/Toast", DoNotGenerateAcw = true)]
+    public class Toast : Java.Lang.Object
+    {
+        static readonly System.Collections.Generic.List<string> shown = new System.Collections.Generic.List<string>();
+
+        Toast(string text, ToastLength duration)
+        {
+            Text = text;
+            Duration = duration;
+        }
+
+        public string Text { get; }
+        public ToastLength Duration { get; }
+
+        /// <summary>The texts of the toasts shown so far, oldest first.</summary>
+        public static System.Collections.Generic.IReadOnlyList<string> Shown
+        {
+            get {
+                lock (shown)
+                    return shown.ToArray();
+            }
+        }
+
+        public static Toast MakeText(Context context, string text, ToastLength duration) => new Toast(text ?? "", duration);
+
+        public void Show()
+        {
+            lock (shown)
+                shown.Add(Text);
+        }
     }
 }

@@ -3,7 +3,8 @@
 // nothing: primitive results are default values, and an object result is a fresh made-up reference, which
 // GetObject turns into an empty wrapper of the bound class (null for an interface or abstract class, and
 // for strings and arrays). Fields are kept in memory: a value set is read back, and an object field that
-// was never set reads as one stable made-up reference.
+// was never set reads as one stable made-up reference. A Java class that has a stand-in loaded
+// (Android.StandIn.JavaVM, Android.StandIn.JavaClasses.cs) answers its own method calls.
 using System;
 using System.Collections.Concurrent;
 using System.Runtime.CompilerServices;
@@ -41,6 +42,8 @@ namespace Java.Interop
         public JniArgumentValue(IntPtr value) { this.value = (long)value; }
         public JniArgumentValue(JniObjectReference value) { this.value = (long)value.Handle; }
         public JniArgumentValue(IJavaPeerable value) { this.value = value == null ? 0 : (long)value.PeerReference.Handle; }
+
+        internal long Value => value;
     }
 
     public interface IJavaPeerable : IDisposable
@@ -100,7 +103,30 @@ namespace Java.Interop
         internal static JniObjectReference NewReference()
             => new JniObjectReference(Android.Runtime.JNIEnv.NewHandle(), JniObjectReferenceType.Local);
 
-        /// <summary>Instance methods: constructors hand out a fresh made-up handle; other calls return defaults.</summary>
+        /// <summary>The loaded stand-in of this Java class, or null.</summary>
+        internal Android.StandIn.JavaClass StandIn => Android.StandIn.JavaVM.FindClass(JniPeerTypeName);
+
+        internal unsafe bool TryInvoke(string member, IJavaPeerable self, JniArgumentValue* parameters, out object result)
+        {
+            result = null;
+            var c = StandIn;
+            return c != null && c.Invoke(member, self?.PeerReference.Handle ?? IntPtr.Zero, Android.StandIn.JavaVM.Arguments(member, parameters), out result);
+        }
+
+        internal unsafe bool TryInvokeStatic(string member, JniArgumentValue* parameters, out object result)
+        {
+            result = null;
+            var c = StandIn;
+            return c != null && c.InvokeStatic(member, Android.StandIn.JavaVM.Arguments(member, parameters), out result);
+        }
+
+        internal static JniObjectReference ObjectResult(object result)
+            => result is IntPtr h && h != IntPtr.Zero ? new JniObjectReference(h, JniObjectReferenceType.Local) : default;
+
+        internal static T Result<T>(object result) => result is T t ? t : default;
+
+        /// <summary>Instance methods: constructors hand out a fresh made-up handle; other calls go to the class's
+        /// stand-in when one is loaded, else return defaults.</summary>
         public sealed unsafe class JniInstanceMethods
         {
             internal JniInstanceMethods(JniPeerMembers members) { Members = members; }
@@ -112,38 +138,60 @@ namespace Java.Interop
 
             public void FinishCreateInstance(string constructorSignature, IJavaPeerable self, JniArgumentValue* parameters) { }
 
-            public void InvokeVirtualVoidMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { }
-            public JniObjectReference InvokeVirtualObjectMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => NewReference();
-            public bool InvokeVirtualBooleanMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => false;
-            public int InvokeVirtualInt32Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
-            public long InvokeVirtualInt64Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
+            public void InvokeVirtualVoidMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters)
+                { Members.TryInvoke(encodedMember, self, parameters, out _); }
+            public JniObjectReference InvokeVirtualObjectMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters)
+                => Members.TryInvoke(encodedMember, self, parameters, out var r) ? ObjectResult(r) : NewReference();
+            public bool InvokeVirtualBooleanMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters)
+                => Members.TryInvoke(encodedMember, self, parameters, out var r) ? Result<bool>(r) : default;
+            public int InvokeVirtualInt32Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters)
+                => Members.TryInvoke(encodedMember, self, parameters, out var r) ? Result<int>(r) : default;
+            public long InvokeVirtualInt64Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters)
+                => Members.TryInvoke(encodedMember, self, parameters, out var r) ? Result<long>(r) : default;
 
-            public void InvokeNonvirtualVoidMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { }
-            public JniObjectReference InvokeNonvirtualObjectMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => NewReference();
-            public bool InvokeNonvirtualBooleanMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => false;
-            public int InvokeNonvirtualInt32Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
-            public long InvokeNonvirtualInt64Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
-            public float InvokeNonvirtualSingleMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
-            public double InvokeNonvirtualDoubleMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
+            public void InvokeNonvirtualVoidMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters)
+                { Members.TryInvoke(encodedMember, self, parameters, out _); }
+            public JniObjectReference InvokeNonvirtualObjectMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters)
+                => Members.TryInvoke(encodedMember, self, parameters, out var r) ? ObjectResult(r) : NewReference();
+            public bool InvokeNonvirtualBooleanMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters)
+                => Members.TryInvoke(encodedMember, self, parameters, out var r) ? Result<bool>(r) : default;
+            public int InvokeNonvirtualInt32Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters)
+                => Members.TryInvoke(encodedMember, self, parameters, out var r) ? Result<int>(r) : default;
+            public long InvokeNonvirtualInt64Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters)
+                => Members.TryInvoke(encodedMember, self, parameters, out var r) ? Result<long>(r) : default;
+            public float InvokeNonvirtualSingleMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters)
+                => Members.TryInvoke(encodedMember, self, parameters, out var r) ? Result<float>(r) : default;
+            public double InvokeNonvirtualDoubleMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters)
+                => Members.TryInvoke(encodedMember, self, parameters, out var r) ? Result<double>(r) : default;
 
-            public void InvokeAbstractVoidMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { }
-            public JniObjectReference InvokeAbstractObjectMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => NewReference();
-            public bool InvokeAbstractBooleanMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => false;
-            public int InvokeAbstractInt32Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
+            public void InvokeAbstractVoidMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters)
+                { Members.TryInvoke(encodedMember, self, parameters, out _); }
+            public JniObjectReference InvokeAbstractObjectMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters)
+                => Members.TryInvoke(encodedMember, self, parameters, out var r) ? ObjectResult(r) : NewReference();
+            public bool InvokeAbstractBooleanMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters)
+                => Members.TryInvoke(encodedMember, self, parameters, out var r) ? Result<bool>(r) : default;
+            public int InvokeAbstractInt32Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters)
+                => Members.TryInvoke(encodedMember, self, parameters, out var r) ? Result<int>(r) : default;
         }
 
-        /// <summary>Static methods: calls do nothing and return defaults.</summary>
+        /// <summary>Static methods: calls go to the class's stand-in when one is loaded, else do nothing and return
+        /// defaults.</summary>
         public sealed unsafe class JniStaticMethods
         {
             internal JniStaticMethods(JniPeerMembers members) { Members = members; }
 
             public JniPeerMembers Members { get; }
 
-            public void InvokeVoidMethod(string encodedMember, JniArgumentValue* parameters) { }
-            public JniObjectReference InvokeObjectMethod(string encodedMember, JniArgumentValue* parameters) => NewReference();
-            public bool InvokeBooleanMethod(string encodedMember, JniArgumentValue* parameters) => false;
-            public int InvokeInt32Method(string encodedMember, JniArgumentValue* parameters) => 0;
-            public long InvokeInt64Method(string encodedMember, JniArgumentValue* parameters) => 0;
+            public void InvokeVoidMethod(string encodedMember, JniArgumentValue* parameters)
+                { Members.TryInvokeStatic(encodedMember, parameters, out _); }
+            public JniObjectReference InvokeObjectMethod(string encodedMember, JniArgumentValue* parameters)
+                => Members.TryInvokeStatic(encodedMember, parameters, out var r) ? ObjectResult(r) : NewReference();
+            public bool InvokeBooleanMethod(string encodedMember, JniArgumentValue* parameters)
+                => Members.TryInvokeStatic(encodedMember, parameters, out var r) ? Result<bool>(r) : default;
+            public int InvokeInt32Method(string encodedMember, JniArgumentValue* parameters)
+                => Members.TryInvokeStatic(encodedMember, parameters, out var r) ? Result<int>(r) : default;
+            public long InvokeInt64Method(string encodedMember, JniArgumentValue* parameters)
+                => Members.TryInvokeStatic(encodedMember, parameters, out var r) ? Result<long>(r) : default;
         }
 
         /// <summary>Static fields, kept in memory per class: a value set is read back, an unset one reads as default.</summary>

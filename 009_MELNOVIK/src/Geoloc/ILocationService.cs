@@ -90,7 +90,16 @@ namespace MELNOVIK.Geoloc {
 		// New position is provided. Get another fix and try again.
 		RetryWithNewPosition,
 		// New position is NOT provided. App must prompt user to enable GPS. Try again.
-		UserEnableGps
+		UserEnableGps,
+		// Used by the Android location stack (035): nothing to do.
+		None,
+		// Get another fix with high accuracy and try again.
+		RetryWithHighAccuracy,
+		// Get a fix ahead of need.
+		TriggerPreemptiveFix,
+		// GPS is not enabled / was turned off: the user must enable it.
+		GpsNotEnabled,
+		GpsDisabled
 	}
 
 }

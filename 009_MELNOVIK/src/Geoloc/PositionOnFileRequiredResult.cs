@@ -45,7 +45,23 @@ namespace MELNOVIK.Geoloc {
 		/// <summary>
 		/// Unavaliablity of beacon package data from any device callibrated to service Id
 		/// </summary>
-		BeaconPackageFailed = 15
+		BeaconPackageFailed = 15,
+
+		//
+		//  Results of the Android location stack (035 LocationServiceBase); numbered on from the above.
+		//
+		PositionOnFile = 16,
+		NoProvidersAvailable = 17,
+		NotConnectedToAnyNetwork = 18,
+		WiFiNotEnabled = 19,
+		TimedOutRecommendDisableWifi = 20,
+		NotInZone = 21,
+		TooFarOutOfZone = 22,
+		// The position was not accurate enough: retry asking for high accuracy.
+		RetryForHighAccuracy = 23,
+		// The retries gave no position accurate enough.
+		RetryTooInaccurate = 24,
+		ServiceError = 25
 	}
 
 }

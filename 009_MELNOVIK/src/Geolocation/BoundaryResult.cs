@@ -10,7 +10,21 @@ namespace MELNOVIK.Geolocation {
 		Outside,
 		Near,
 		InsideNear,
-		Inside
+		Inside,
+		//
+		//  Results of the Android location stack's boundary check (035 LocationServiceBase).
+		//
+		// No boundary check was made.
+		None,
+		// The check could not tell (no valid position).
+		Undetermined,
+		OutsideBoundary,
+		// Outside the inner boundary but within the outer one.
+		NearOuterBoundary,
+		WithinOuterBoundary,
+		WithinInnerBoundary,
+		// Inside, far from the boundary.
+		InsideFar
 	}
 
 }

@@ -16,7 +16,11 @@ namespace MELNOVIK.Geolocation {
 		//  Ask the user before acquiring a location.
 		Ask,
 		//  Always acquire a location.
-		Always
+		Always,
+		//  Used by the Android location stack (035): do not acquire a location.
+		No,
+		//  Acquire a location whenever the app is running.
+		DoWhenRunning
 	}
 
 }

@@ -45,7 +45,27 @@ namespace MELNOVIK.Geolocation {
 		//  On companion browser crash, we might want to pause and 
 		//  resume without prejudice. Perhaps its a window focus problem.
 		//
-		Paused
+		Paused,
+
+		//
+		//  States of the Android location stack (035/036 LocationProvider2, LocationServiceAndroid).
+		//
+		// Starting: the providers are being set up.
+		Preparing,
+		// Set up and idle, ready for a request.
+		Ready,
+		// Listening to the providers for a position.
+		Searching,
+		AcquiringPosition,
+		AcquiringInitialFix,
+		AcquiringRequiredFix,
+		AcquiringPreemptiveFix,
+		// No provider is enabled (location services off).
+		NoProvidersAvailable,
+		// The location service is not available on the device.
+		Unavailable,
+		// The server's position check failed.
+		ServiceError
 	}
 
 }

@@ -45,7 +45,27 @@ namespace MELNOVIK.Geolocation {
 		// Wi-Fi is on but connected to no network.
 		NoWifiConnection = 16,
 		// The position was judged to be faked.
-		Spoofing = 17
+		Spoofing = 17,
+
+		//
+		//  Results of the Android location stack (035 LocationServiceBase); numbered on from the above.
+		//
+		PositionAcquired = 18,
+		NoProvidersAvailable = 19,
+		NotConnectedToAnyNetwork = 20,
+		WiFiNotEnabled = 21,
+		// The fix timed out and turning Wi-Fi off is recommended (it can hold back GPS fixes indoors).
+		TimedOutRecommendDisableWifi = 22,
+		DisableWifi = 23,
+		// The position is outside the zone.
+		NotInZone = 24,
+		TooFarOutOfZone = 25,
+		// The user must give a position by hand.
+		ManualPositionRequired = 26,
+		// The server's position check failed.
+		ServiceError = 27,
+		// The location service's state machine reached an unexpected state.
+		StateMachineError = 28
 	}
 
 }

@@ -4,7 +4,9 @@ using GalaSoft.MvvmLight.Ioc;
 using MELNOVIK.Platform;
 using MELNOVIK.Services;
 using System;
+using System.Net;
 using System.Net.Http;
+using System.Net.Security;
 using System.Threading;
 using System.Threading.Tasks;
 using MELNOVIK.AppServices;
@@ -39,7 +41,13 @@ namespace MELNOVIK.Services
 
 			var timeoutHandler = new TimeoutHandler()
 			{
-				InnerHandler = new HttpClientHandler(),
+				// The process's certificate check (the platform's TLS pinning) decides; .NET's handler would not ask it.
+				InnerHandler = new HttpClientHandler
+				{
+					ServerCertificateCustomValidationCallback = (request, certificate, chain, errors) =>
+						ServicePointManager.ServerCertificateValidationCallback?.Invoke(request, certificate, chain, errors)
+						?? errors == SslPolicyErrors.None
+				},
 				DefaultTimeout = TimeSpan.FromSeconds(20)
 			};
 

@@ -1,6 +1,8 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using System.Net;
 using System.Net.Http;
+using System.Net.Security;
 using System.Threading.Tasks;
 using GalaSoft.MvvmLight.Ioc;
 using MELNOVIK.Platform;
@@ -31,7 +33,13 @@ namespace MELNOVIK.Services
             {
 
             };
-            timeoutHandler.InnerHandler = new HttpClientHandler();
+            // The process's certificate check (the platform's TLS pinning) decides; .NET's handler would not ask it.
+            timeoutHandler.InnerHandler = new HttpClientHandler
+            {
+                ServerCertificateCustomValidationCallback = (request, certificate, chain, errors) =>
+                    ServicePointManager.ServerCertificateValidationCallback?.Invoke(request, certificate, chain, errors)
+                    ?? errors == SslPolicyErrors.None
+            };
 
             // The infinite client timeout leaves any time limit to TimeoutHandler, which sets no
             // DefaultTimeout here.

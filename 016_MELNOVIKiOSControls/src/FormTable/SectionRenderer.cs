@@ -1,5 +1,6 @@
 using System.ComponentModel;
 using MELNOVIK.iOS.Controls.FormTable;
+using MELNOVIK.Controls.FormTable;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.iOS;
 using CoreGraphics;
