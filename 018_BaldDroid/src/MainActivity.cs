@@ -4,6 +4,7 @@ using Android.OS;
 using GalaSoft.MvvmLight.Ioc;
 using MELNOVIK.ValneRia.Droid;
 using MELNOVIK.Platform;
+using MELNOVIK.AppsFlyer;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
@@ -33,7 +34,7 @@ namespace Bald.Droid
 			// Points the Forms image and view lookups at this app's resource classes.
 			ResourceManager.DrawableClass = typeof(Resource.Drawable);
 			ResourceManager.ResourceClass = typeof(Resource.Id);
-			DependencyService.Register<IEventTrackerService, MELNOVIK.Platform.NoopEventTrackerService>();
+			DependencyService.Register<IEventTrackerService, MELNOVIK.AppsFlyer.NoopEventTrackerService>();
 			// Loading must come last, after the resource classes and event tracker are set.
 			LoadApplication(new App ());
 		}

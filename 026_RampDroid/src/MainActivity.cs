@@ -5,6 +5,7 @@ using Xamarin.Forms.Platform.Android;
 using MELNOVIK.Droid;
 using GalaSoft.MvvmLight.Ioc;
 using MELNOVIK.Platform;
+using MELNOVIK.AppsFlyer;
 using MELNOVIK.ValneRia.Droid;
 
 namespace Ramp.Droid

@@ -5,6 +5,7 @@ using Android.Runtime;
 using GalaSoft.MvvmLight.Ioc;
 using MELNOVIK.Droid;
 using MELNOVIK.Platform;
+using MELNOVIK.AppsFlyer;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 

@@ -235,14 +235,17 @@ namespace Xamarin.Forms.Platform.Android
             return true;
         }
 
-        /// <summary>Gives the pages on screen and their views renderers (platform-enabled), then sends Disappearing to
-        /// the pages that went off screen and Appearing to those that came on.</summary>
+        /// <summary>Gives the main page, the modal pages and their views renderers (platform-enabled: the activity
+        /// holds the main page's renderer and each modal page gets one when pushed), then sends Disappearing to the
+        /// pages that went off screen and Appearing to those that came on.</summary>
         public void SyncShownPages()
         {
             for (int pass = 0; pass < 10; pass++) {
+                if (application.MainPage != null)
+                    EnableTree(application.MainPage);
+                foreach (var modal in ModalStack.ToList())
+                    EnableTree(modal);
                 var now = PagesShown(TopPage).ToList();
-                foreach (var p in now)
-                    EnableTree(p);
                 if (now.SequenceEqual(shown))
                     return;
                 var before = shown;

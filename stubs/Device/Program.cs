@@ -1,7 +1,7 @@
 // The console stand-in for the phone (the host of the app is an Android phone; this does Android's part).
 //
 //   dotnet run --project stubs/Device -- BRAND [--data DIR] [--position LAT,LON[,ACCURACY]] [--rooted] [--no-wifi]
-//                                           [--settle SECONDS]
+//                                           [--settle SECONDS] [--property KEY=VALUE]...
 //
 // BRAND is Belvinia, Bald, Ramp or Landetia (their heads' Belvinia.Droid.MainActivity, ...), or the full name of an
 // activity type. The phone launches the activity, prints the current page and reads commands, typed or piped,
@@ -22,6 +22,8 @@
 //   --rooted              MELNOVIK_DEVICE_ROOTED=1  a rooted system image (Build.Tags "test-keys")
 //   --no-wifi             MELNOVIK_DEVICE_WIFI=off  Wi-Fi turned off
 //   --settle SECONDS      MELNOVIK_DEVICE_SETTLE    longest wait for the app to settle after a command (default 10)
+//   --locale NAME         MELNOVIK_DEVICE_LOCALE    the phone's language and region (default en-US)
+//   --property KEY=VALUE                            an entry written into the app's stored Application.Properties
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -38,6 +40,8 @@ namespace DeviceStandIn
             double settle = double.TryParse(Environment.GetEnvironmentVariable("MELNOVIK_DEVICE_SETTLE"), NumberStyles.Float,
                 CultureInfo.InvariantCulture, out var s) ? s : 10;
             bool dataGiven = !string.IsNullOrEmpty(Environment.GetEnvironmentVariable("MELNOVIK_DEVICE_DATA"));
+            var properties = new Dictionary<string, object>();
+            var locale = Environment.GetEnvironmentVariable("MELNOVIK_DEVICE_LOCALE") ?? "en-US";
             try {
                 for (int i = 0; i < args.Length; i++) {
                     switch (args[i]) {
@@ -53,6 +57,16 @@ namespace DeviceStandIn
                             break;
                         case "--no-wifi":
                             DeviceSettings.WifiEnabled = false;
+                            break;
+                        case "--locale":
+                            locale = Value(args, ref i);
+                            break;
+                        case "--property":
+                            var kv = Value(args, ref i);
+                            var eq = kv.IndexOf('=');
+                            if (eq <= 0)
+                                throw new FormatException("--property needs KEY=VALUE");
+                            properties[kv.Substring(0, eq)] = kv.Substring(eq + 1);
                             break;
                         case "--settle":
                             settle = double.Parse(Value(args, ref i), CultureInfo.InvariantCulture);
@@ -84,9 +98,25 @@ namespace DeviceStandIn
                 DeviceSettings.DataDirectory = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData,
                     Environment.SpecialFolderOption.Create), "MELNOVIK.Device", brand);
             Directory.CreateDirectory(DeviceSettings.DataDirectory);
+            if (properties.Count > 0)
+                StoreProperties(properties);
+            // The phone's language and region settings.
+            CultureInfo.DefaultThreadCurrentCulture = CultureInfo.DefaultThreadCurrentUICulture =
+                CultureInfo.CurrentCulture = CultureInfo.CurrentUICulture = new CultureInfo(locale);
 
             var phone = new Phone(Console.Out) { SettleTimeout = TimeSpan.FromSeconds(settle) };
             return phone.Run(activityType, Console.In);
+        }
+
+        /// <summary>Writes entries into the app's stored Application.Properties before it starts, as a test phone's
+        /// shell can write an installed app's data.</summary>
+        static void StoreProperties(Dictionary<string, object> properties)
+        {
+            var store = new Xamarin.Forms.Platform.Android.Deserializer();
+            var current = store.DeserializePropertiesAsync().Result ?? new Dictionary<string, object>();
+            foreach (var p in properties)
+                current[p.Key] = p.Value;
+            store.SerializePropertiesAsync(current).Wait();
         }
 
         static string Value(string[] args, ref int i)
@@ -100,7 +130,7 @@ namespace DeviceStandIn
         {
             if (error != null)
                 Console.Error.WriteLine(error);
-            Console.Error.WriteLine("usage: Device BRAND [--data DIR] [--position LAT,LON[,ACCURACY]] [--rooted] [--no-wifi] [--settle SECONDS]");
+            Console.Error.WriteLine("usage: Device BRAND [--data DIR] [--position LAT,LON[,ACCURACY]] [--rooted] [--no-wifi] [--settle SECONDS] [--locale NAME] [--property KEY=VALUE]...");
             Console.Error.WriteLine("brands: " + string.Join(", ", Apps.Brands));
             return error == null ? 0 : 2;
         }
