@@ -341,9 +341,17 @@ namespace DeviceStandIn
                 Visit(child, children);
             if (children.Count == 0)
                 VisitTemplatedItems(element, children);
+            // A tap target without text of its own (an overlay over a row) reads as its nearest sibling with text.
+            foreach (var t in children.Where(n => n.Target?.Label == "tap" && Texts(n.Children).Count == 0).ToList()) {
+                var near = children.Where(n => n.Target == null && Texts(new List<Node> { n }).Count > 0).OrderBy(n => Math.Abs(children.IndexOf(n) - children.IndexOf(t))).FirstOrDefault();
+                if (near != null && children.Remove(near)) {
+                    t.Children.Add(near);
+                    t.Target.Label = null;
+                }
+            }
             var gesture = TapOf(view);
             if (gesture != null)
-                nodes.Add(new Node { Target = new Target { Label = "tap", IsEnabled = () => view.IsEnabled, Tap = gesture }, Children = children });
+                nodes.Add(new Node { Target = new Target { Label = Texts(children).Count > 0 ? null : "tap", IsEnabled = () => view.IsEnabled, Tap = gesture }, Children = children });
             else
                 nodes.AddRange(children);
         }

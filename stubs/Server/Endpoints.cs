@@ -116,8 +116,13 @@ namespace MELNOVIK.StandIn
             };
         }
 
-        /// <summary>The "double hash": SHA256(SHA256(ServerChallenge)).</summary>
-        public static byte[] ExpectedChallengeResp(byte[] challenge) => SHA256.HashData(SHA256.HashData(challenge));
+        /// <summary>The "double hash": SHA256(SHA256(ServerChallenge)); ChallengeHashRounds sets how many times.</summary>
+        public static byte[] ExpectedChallengeResp(byte[] challenge, int rounds = 2)
+        {
+            for (int i = 0; i < rounds; i++)
+                challenge = SHA256.HashData(challenge);
+            return challenge;
+        }
 
         private static object AppAuthenticate(Call c, AppAuthenticateArgs a)
         {
@@ -125,7 +130,7 @@ namespace MELNOVIK.StandIn
             c.Session.Challenge = null; // one try per AppInit
             if (c.Session.SupportStatus is AppSupportStatus.UpdReq or AppSupportStatus.Unsupported)
                 throw new Fault(ApiFaultReason.NotAuthorized, $"App version {c.Session.AppVer} must be updated.");
-            if (a?.ChallengeResp == null || !CryptographicOperations.FixedTimeEquals(a.ChallengeResp, ExpectedChallengeResp(challenge)))
+            if (a?.ChallengeResp == null || !CryptographicOperations.FixedTimeEquals(a.ChallengeResp, ExpectedChallengeResp(challenge, c.Options.ChallengeHashRounds)))
                 throw new Fault(ApiFaultReason.NotAuthorized, "The challenge response is wrong.");
 
             c.Session.AppAuthenticated = true;

@@ -169,6 +169,7 @@ namespace MELNOVIK.Tests
         [InlineData("1.2.3", "1.2")]
         [InlineData("0.5", "0.5")]
         [InlineData("   ", "")]
+        [InlineData("1a2", "12")]
         public void Decimal_entry_keeps_a_money_amount(string typed, string expected)
         {
             // The cashier amount entries (card deposit, PayPal and VIP Preferred pages).

@@ -432,7 +432,7 @@ namespace MELNOVIK.Models
 
         #endregion
 
-        internal static string CalculatePitcherDisplayText(ListedPitcher listedPitcher, string vpitch, string hpitch)
+        public static string CalculatePitcherDisplayText(ListedPitcher listedPitcher, string vpitch, string hpitch)
         {
             // Example: ListVisitorPitcher with "A" and "B" gives "A (listed) vs. B (action)".
             if (listedPitcher == ListedPitcher.NoAction || string.IsNullOrEmpty(vpitch) || string.IsNullOrEmpty(hpitch))

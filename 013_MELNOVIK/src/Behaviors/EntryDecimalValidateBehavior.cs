@@ -39,10 +39,13 @@ namespace MELNOVIK.Behaviors
 
             /// Validate the currency value.
             decimal result = 0;
-            (sender as Entry).Text = new string((sender as Entry).Text.Where(c => (char.IsNumber(c) || c.Equals('.'))).ToArray());
-
-            if ((sender as Entry).Text.Length == 0)
+            var digits = new string((sender as Entry).Text.Where(c => (char.IsNumber(c) || c.Equals('.'))).ToArray());
+            if (digits != (sender as Entry).Text)
+            {
+                // The filtered text comes back through TextChanged and is checked then.
+                (sender as Entry).Text = digits;
                 return;
+            }
 
             var val = (sender as Entry).Text;
             // Leading zeros are trimmed for the check only. The entry itself keeps them.

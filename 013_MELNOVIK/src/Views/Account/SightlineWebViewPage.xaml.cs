@@ -26,7 +26,7 @@ namespace MELNOVIK.Views.Account
             WebView.Navigated += WebView_Navigated;
             // Starts at the full display height so the page has room before layout settles. The
             // view stays hidden until the view model asks for a page.
-            WebView.HeightRequest = DeviceDisplay.MainDisplayInfo.Height;
+            WebView.HeightRequest = Device.Info.PixelScreenSize.Height;
             WebView.IsVisible = false;
 
             // Only iPhone X-class devices get a 30-unit bar that keeps content clear of the home
