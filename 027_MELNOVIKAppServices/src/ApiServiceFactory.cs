@@ -20,7 +20,7 @@ namespace MELNOVIK.AppServices
 
         protected virtual HttpClient GetHttpClient()
         {
-            var result = new HttpClient(new TimeoutHandler { InnerHandler = new HttpClientHandler { CookieContainer = _cookieContainer } });
+            var result = new HttpClient(new TimeoutHandler { InnerHandler = new CertificateCheckedHandler { CookieContainer = _cookieContainer } });
             result.Timeout = Timeout.InfiniteTimeSpan;
             result.MaxResponseContentBufferSize = 1000000000;
             return result;

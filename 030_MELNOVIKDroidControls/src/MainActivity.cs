@@ -45,7 +45,7 @@ namespace MELNOVIK.Droid
                 ServicePointManager.ServerCertificateValidationCallback = platform.ValidateServerCertificate;
             }
             if (!SimpleIoc.Default.IsRegistered<IApiServiceFactory>())
-                SimpleIoc.Default.Register<IApiServiceFactory, AndroidApiServiceFactory>();
+                SimpleIoc.Default.Register<IApiServiceFactory, ApiServiceFactory>();
             if (!SimpleIoc.Default.IsRegistered<IMobileServiceLocatorClient>())
                 SimpleIoc.Default.Register<IMobileServiceLocatorClient, MobileServiceLocatorClient>();
 

@@ -48,7 +48,7 @@ namespace MELNOVIK.Android.Tests
                 // Pinned to the server's key (given in lower case): the service and the locator are reached.
                 platform.ServiceHostName = host;
                 platform.ServiceServerPublicKey = server.ServerPublicKey.ToLowerInvariant();
-                var init = await new AndroidApiServiceFactory().CreateMobileAppService().AppInit(new AppInitArgs { AppPlatform = AppPlatform.Android, AppVer = "1.2.0" });
+                var init = await new ApiServiceFactory().CreateMobileAppService().AppInit(new AppInitArgs { AppPlatform = AppPlatform.Android, AppVer = "1.2.0" });
                 Assert.NotNull(init.ServerChallenge);
                 var located = await new MobileServiceLocator2Client(environment).Locate();
                 Assert.Equal(server.ServerPublicKey, located.ServerPublicKey, ignoreCase: true);
@@ -56,7 +56,7 @@ namespace MELNOVIK.Android.Tests
                 // Pinned to another key: the same trusted certificate is refused, by the service client and the locator.
                 platform.ServiceServerPublicKey = OtherKey;
                 await Assert.ThrowsAsync<HttpRequestException>(() =>
-                    new AndroidApiServiceFactory().CreateMobileAppService().AppInit(new AppInitArgs { AppPlatform = AppPlatform.Android, AppVer = "1.2.0" }));
+                    new ApiServiceFactory().CreateMobileAppService().AppInit(new AppInitArgs { AppPlatform = AppPlatform.Android, AppVer = "1.2.0" }));
                 await Assert.ThrowsAnyAsync<Exception>(() => new MobileServiceLocator2Client(environment).Locate());
 
                 platform.ServiceHostName = null;

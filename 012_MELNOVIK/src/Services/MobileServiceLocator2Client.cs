@@ -4,9 +4,7 @@ using GalaSoft.MvvmLight.Ioc;
 using MELNOVIK.Platform;
 using MELNOVIK.Services;
 using System;
-using System.Net;
 using System.Net.Http;
-using System.Net.Security;
 using System.Threading;
 using System.Threading.Tasks;
 using MELNOVIK.AppServices;
@@ -41,13 +39,7 @@ namespace MELNOVIK.Services
 
 			var timeoutHandler = new TimeoutHandler()
 			{
-				// The process's certificate check (the platform's TLS pinning) decides; .NET's handler would not ask it.
-				InnerHandler = new HttpClientHandler
-				{
-					ServerCertificateCustomValidationCallback = (request, certificate, chain, errors) =>
-						ServicePointManager.ServerCertificateValidationCallback?.Invoke(request, certificate, chain, errors)
-						?? errors == SslPolicyErrors.None
-				},
+				InnerHandler = new CertificateCheckedHandler(),
 				DefaultTimeout = TimeSpan.FromSeconds(20)
 			};
 

@@ -1,8 +1,6 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using System.Net;
 using System.Net.Http;
-using System.Net.Security;
 using System.Threading.Tasks;
 using GalaSoft.MvvmLight.Ioc;
 using MELNOVIK.Platform;
@@ -33,13 +31,7 @@ namespace MELNOVIK.Services
             {
 
             };
-            // The process's certificate check (the platform's TLS pinning) decides; .NET's handler would not ask it.
-            timeoutHandler.InnerHandler = new HttpClientHandler
-            {
-                ServerCertificateCustomValidationCallback = (request, certificate, chain, errors) =>
-                    ServicePointManager.ServerCertificateValidationCallback?.Invoke(request, certificate, chain, errors)
-                    ?? errors == SslPolicyErrors.None
-            };
+            timeoutHandler.InnerHandler = new CertificateCheckedHandler();
 
             // The infinite client timeout leaves any time limit to TimeoutHandler, which sets no
             // DefaultTimeout here.
