@@ -167,8 +167,9 @@ namespace MELNOVIK.ValneRia
                 PlayerValidLocationChanged?.Invoke(this, null);
                 // Going to the background during a bet check completes the waiting bet call with
                 // false instead of leaving it pending.
-                _requestLocationCompletionSource?.SetResult(false);
+                var completionSource = _requestLocationCompletionSource;
                 _requestLocationCompletionSource = null;
+                completionSource?.SetResult(false);
             }
         }
 
@@ -630,8 +631,11 @@ namespace MELNOVIK.ValneRia
         private void SetRequestLocationTaskResult(bool resultStatus)
         {
             IsPlayerInValidLocation= resultStatus;
-            _requestLocationCompletionSource?.SetResult(resultStatus);
+            // Cleared before completing: the waiter's continuation runs inside SetResult and may start the
+            // next request.
+            var completionSource = _requestLocationCompletionSource;
             _requestLocationCompletionSource = null;
+            completionSource?.SetResult(resultStatus);
         }
 
         private async void WaitAndCheck(int delayMs)

@@ -54,8 +54,6 @@ namespace MELNOVIK.Android.Tests
                 }
                 finally
                 {
-                    // As a user would, later: the result's waiter runs inside the service's completion of it.
-                    await Task.Yield();
                     service.PlayerLogout();
                 }
             });
@@ -82,8 +80,6 @@ namespace MELNOVIK.Android.Tests
                 }
                 finally
                 {
-                    // As a user would, later: the result's waiter runs inside the service's completion of it.
-                    await Task.Yield();
                     service.PlayerLogout();
                 }
             });
@@ -111,8 +107,6 @@ namespace MELNOVIK.Android.Tests
                 }
                 finally
                 {
-                    // As a user would, later: the result's waiter runs inside the service's completion of it.
-                    await Task.Yield();
                     service.PlayerLogout();
                 }
             },
