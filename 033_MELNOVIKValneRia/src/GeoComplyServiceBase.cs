@@ -625,8 +625,8 @@ namespace MELNOVIK.ValneRia
         }
 
         /// <summary>
-        /// This completes the pending waiter at most once, because the source is set to null right
-        /// after. Repeated calls only update IsPlayerInValidLocation.
+        /// This completes the pending waiter at most once, because the source is set to null before
+        /// it is completed. Repeated calls only update IsPlayerInValidLocation.
         /// </summary>
         private void SetRequestLocationTaskResult(bool resultStatus)
         {
