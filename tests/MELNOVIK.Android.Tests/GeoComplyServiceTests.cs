@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Threading.Tasks;
 using Android.StandIn;
@@ -37,12 +38,9 @@ namespace MELNOVIK.Android.Tests
 
         private static string[] LogSince(int mark) => Log.Lines.Skip(mark).ToArray();
 
-        [Fact]
-        public void A_position_inside_the_area_comes_back_on_the_listener_and_the_backend_makes_it_valid()
-        {
-            DeviceSettings.Position = (40.3, -74.6);
-            var mark = LogMark();
-            var (valid, inValidLocation) = AndroidFixture.OnMain(async () =>
+        /// <summary>Alice signs in on a stand-in server and a fresh service runs the login's location check.</summary>
+        private (bool Valid, bool InValidLocation) LogInAndCheckLocation(System.Action afterTurn = null)
+            => AndroidFixture.OnMain(async () =>
             {
                 await using var server = await _fixture.Start();
                 var login = await AndroidFixture.SignIn(server, "alice", "Alice#2024pw");
@@ -56,37 +54,21 @@ namespace MELNOVIK.Android.Tests
                 {
                     service.PlayerLogout();
                 }
-            });
+            }, afterTurn);
 
-            Assert.True(valid);
-            Assert.True(inValidLocation);
-            Assert.Contains(LogSince(mark), l => l.Contains("OnGeolocationAvailable: Data=\"{\"Latitude\":40.3,\"Longitude\":-74.6}\""));
-        }
-
-        [Fact]
-        public void A_position_outside_the_area_comes_back_on_the_listener_and_the_backend_makes_it_invalid()
+        [Theory]
+        [InlineData(40.3, -74.6, true)]
+        [InlineData(51.5, -0.12, false)]
+        public void The_position_comes_back_on_the_listener_and_the_backend_decides(double latitude, double longitude, bool inside)
         {
-            DeviceSettings.Position = (51.5, -0.12);
+            DeviceSettings.Position = (latitude, longitude);
             var mark = LogMark();
-            var (valid, inValidLocation) = AndroidFixture.OnMain(async () =>
-            {
-                await using var server = await _fixture.Start();
-                var login = await AndroidFixture.SignIn(server, "alice", "Alice#2024pw");
-                var service = NewService();
-                try
-                {
-                    var result = await service.PlayerLogin(login);
-                    return (result, service.IsPlayerInValidLocation);
-                }
-                finally
-                {
-                    service.PlayerLogout();
-                }
-            });
 
-            Assert.False(valid);
-            Assert.False(inValidLocation);
-            Assert.Contains(LogSince(mark), l => l.Contains("OnGeolocationAvailable: Data=\"{\"Latitude\":51.5,\"Longitude\":-0.12}\""));
+            var (valid, inValidLocation) = LogInAndCheckLocation();
+
+            Assert.Equal(inside, valid);
+            Assert.Equal(inside, inValidLocation);
+            Assert.Contains(LogSince(mark), l => l.Contains(FormattableString.Invariant($"OnGeolocationAvailable: Data=\"{{\"Latitude\":{latitude},\"Longitude\":{longitude}}}\"")));
         }
 
         [Fact]
@@ -95,23 +77,9 @@ namespace MELNOVIK.Android.Tests
             DeviceSettings.Position = (40.3, -74.6);
             var mark = LogMark();
             var client = GeoComplyClient.GetInstance(global::Android.App.Application.Context);
-            var (valid, inValidLocation) = AndroidFixture.OnMain(async () =>
-            {
-                await using var server = await _fixture.Start();
-                var login = await AndroidFixture.SignIn(server, "alice", "Alice#2024pw");
-                var service = NewService();
-                try
-                {
-                    var result = await service.PlayerLogin(login);
-                    return (result, service.IsPlayerInValidLocation);
-                }
-                finally
-                {
-                    service.PlayerLogout();
-                }
-            },
+
             // Once the SDK is taking its fix, the user turns location off.
-            afterTurn: () =>
+            var (valid, inValidLocation) = LogInAndCheckLocation(afterTurn: () =>
             {
                 if (client.IsGeolocationInProgress)
                     DeviceSettings.Position = null;
