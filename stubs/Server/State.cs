@@ -60,6 +60,10 @@ namespace MELNOVIK.StandIn
         public bool Locked { get; set; }
         public string AppVersion { get; set; }
         public Wallet Wallet { get; set; } = new Wallet();
+        /// <summary>Open (pending) tickets, newest last; GetPendingTickets lists them.</summary>
+        public List<Ticket> OpenTickets { get; } = new List<Ticket>();
+        /// <summary>The account history, oldest first; each row carries the balance after it.</summary>
+        public List<AcctHistItem> Ledger { get; } = new List<AcctHistItem>();
         private byte[] _salt, _hash;
 
         public void SetPassword(string password)
@@ -85,7 +89,7 @@ namespace MELNOVIK.StandIn
         public HashSet<string> InstallIds { get; } = new HashSet<string>();
         public List<PlayerRecord> Players { get; } = new List<PlayerRecord>();
         public List<string> SdkErrors { get; } = new List<string>();
-        private int _lastPlayerSessionId;
+        private int _lastPlayerSessionId, _lastTransId, _lastTicketNumber = 500000;
 
         public Store(StandInOptions options, Tls tls)
         {
@@ -119,6 +123,44 @@ namespace MELNOVIK.StandIn
         }
 
         public int NextPlayerSessionId() => ++_lastPlayerSessionId;
+
+        /// <summary>
+        /// Every money movement goes through here: the wallet's balance changes by amount (negative
+        /// debits) and the ledger gets a row with the balance after it.
+        /// </summary>
+        public AcctHistItem Post(PlayerRecord p, TransType type, decimal amount, DateTime when, string reason, Ticket ticket = null)
+        {
+            p.Wallet.Balance += amount;
+            var row = new AcctHistItem
+            {
+                TransId = ++_lastTransId, TransDate = when, TransType = type, TransAmount = amount,
+                TicketNumber = ticket?.TicketNumber, ETSN = ticket?.ETSN, Reason = reason, Balance = p.Wallet.Balance,
+                AssociatedObject = ticket?.AssociatedObject,
+                NonRestrictedBalance = p.Wallet.Balance - p.Wallet.Restricted, RestrictedBalance = p.Wallet.Restricted,
+            };
+            p.Ledger.Add(row);
+            return row;
+        }
+
+        /// <summary>
+        /// Sells a ticket: debits the stake (a TicketSold row), adds it to the open tickets and to
+        /// the pending figure that pending names (sports or in-progress).
+        /// </summary>
+        public Ticket Sell(PlayerRecord p, TicketType type, TicketSubType subType, decimal stake, object wager, DateTime when, bool inProgress = false)
+        {
+            var number = ++_lastTicketNumber;
+            var ticket = new Ticket
+            {
+                TicketNumber = number, TicketType = type, TicketSubType = subType, ETSN = $"{number:D6}-{when:yyMMdd}",
+                SoldDateTime = when, SoldValue = stake, AssociatedObject = wager,
+            };
+            Post(p, TransType.TicketSold, -stake, when, "Ticket sold", ticket);
+            if (inProgress) p.Wallet.InProgPending += stake; else p.Wallet.SportsPending += stake;
+            ticket.NonRestrictedBalance = p.Wallet.Balance - p.Wallet.Restricted;
+            ticket.RestrictedBalance = p.Wallet.Restricted;
+            p.OpenTickets.Add(ticket);
+            return ticket;
+        }
 
         public PlayerRecord FindPlayer(string userNameOrAcctNum)
             => string.IsNullOrWhiteSpace(userNameOrAcctNum) ? null : Players.FirstOrDefault(p =>
