@@ -5,6 +5,7 @@ using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
 using MELNOVIK.Model;
+using MELNOVIK.ServiceModel.GeoComply;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.DependencyInjection;
@@ -141,6 +142,22 @@ namespace MELNOVIK.StandIn
             Now = DateTime.UtcNow;
             var id = http.Request.Cookies[CookieName];
             Session = id == null ? null : store.FindSession(id, Now);
+        }
+
+        /// <summary>
+        /// The location result that betting routes answer (GCC_GeoLocationResponse): the session's last
+        /// geolocation check while it is valid; else invalid, with that check's messages or, when there
+        /// is none or it lapsed, a message asking for a new one (IsRetry, so the app checks again).
+        /// </summary>
+        public GCC_GeoLocationResponse Location()
+        {
+            if (Session.GeoValidUntil > Now && Session.GeoResult?.IsValid == true)
+                return Session.GeoResult;
+            if (Session.GeoResult?.IsValid == false)
+                return Session.GeoResult;
+            var resp = new GCC_GeoLocationResponse { IsValid = false, IsRetry = true };
+            resp.ErrorMessages.Add(new GCC_ErrorMessage { GeoComplyRule = "EXPIRED", Message = "Your location has not been confirmed. Please allow location and try again." });
+            return resp;
         }
 
         public PlayerRecord Player => Session?.PlayerId is int id ? Store.Players.First(p => p.Id == id) : null;

@@ -67,6 +67,16 @@ namespace MELNOVIK.StandIn
             app.Post<NoArgs>("/api/player/GetPasswordRule", Need.App, (c, _) => new PlayerPasswordRule { MinLength = c.Options.PasswordMinLength });
             app.Post<ChangePasswordArgs>("/api/player/ChangePassword", Need.PlayerOrExpired, ChangePassword);
             app.Post<NoArgs>("/api/player/GetBalance", Need.Player, (c, _) => Store.Balance(c.Player));
+            app.Post<string>("/api/player/ListCountrySubdivs", Need.App, (c, country) =>
+                Store.CountrySubdivs.TryGetValue(country ?? "", out var subdivs) ? subdivs : Array.Empty<StateProv>());
+            // A player may be asked to rate this app version until they like or dislike it (closing the prompt asks again later).
+            app.Post<NoArgs>("/api/analytics/CanPlayerRateApp", Need.Player, (c, _) =>
+                !c.Player.AppRatings.Select(r => r.Split(' ')).Any(r => r[0] == c.Player.AppVersion && r[1] != nameof(PlayerRatingAction.Cancel)));
+            app.Post<PlayerAppRating>("/api/analytics/PlayerAppRating", Need.Player, (c, a) =>
+            {
+                c.Player.AppRatings.Add($"{c.Player.AppVersion} {a.Required().action} {a.comments}".TrimEnd());
+                return null;
+            });
             app.Post<PlayerAppVersion>("/api/analytics/PlayerAppVersion_Put", Need.Player, (c, a) =>
             {
                 if (string.IsNullOrWhiteSpace(a.Required().AppVersion))
@@ -256,6 +266,7 @@ namespace MELNOVIK.StandIn
             var area = c.Options.Geo;
             var resp = new GCC_GeoLocationResponse { IsRetry = true };
             s.GeoValidUntil = null;
+            s.GeoResult = resp;
 
             if (s.GeoLicense == null || s.GeoLicenseExpires <= c.Now)
                 return Invalid(resp, "LICENSE", "No valid geolocation licence for this session: get a new one (GCC_GetLicense).");

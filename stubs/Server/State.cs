@@ -7,6 +7,7 @@ using MELNOVIK.Model;
 using MELNOVIK.Model.Account;
 using MELNOVIK.ServiceModel.Account;
 using MELNOVIK.ServiceModel.App;
+using MELNOVIK.ServiceModel.GeoComply;
 
 namespace MELNOVIK.StandIn
 {
@@ -28,6 +29,8 @@ namespace MELNOVIK.StandIn
         public string GeoLicense { get; set; }
         public DateTime GeoLicenseExpires { get; set; }
         public DateTime? GeoValidUntil { get; set; }
+        /// <summary>The last GCC_DecryptAndValidate answer.</summary>
+        public GCC_GeoLocationResponse GeoResult { get; set; }
     }
 
     internal sealed class Wallet
@@ -59,6 +62,8 @@ namespace MELNOVIK.StandIn
         public int FailedLogins { get; set; }
         public bool Locked { get; set; }
         public string AppVersion { get; set; }
+        /// <summary>The rate-the-app answers, as "version action comments".</summary>
+        public List<string> AppRatings { get; } = new List<string>();
         public Wallet Wallet { get; set; } = new Wallet();
         /// <summary>Open (pending) tickets, newest last; GetPendingTickets lists them.</summary>
         public List<Ticket> OpenTickets { get; } = new List<Ticket>();
@@ -245,7 +250,7 @@ namespace MELNOVIK.StandIn
                 ["MobileService.App.IsParlayCardsVisible"] = "false",
                 ["MobileService.App.EnableCashier"] = "false",
                 ["MobileService.App.EnableMasterWalletTransfer"] = "false",
-                ["MobileService.App.EnableRateMyApp"] = "false",
+                ["MobileService.App.EnableRateMyApp"] = "true",
                 ["MobileService.App.InventoryServiceUrl"] = BaseUrl,
                 ["MobileService.App.InventoryServiceHubName"] = "InventoryHub",
                 ["MobileService.App.SportsBetSlipMaxSelections"] = "10",
@@ -299,6 +304,19 @@ namespace MELNOVIK.StandIn
             ["IAM.EmailStatus.NotNow"] = "Not now",
             ["MastWalletXfer.MelnovikWalletName"] = "{Brand} Wallet",
             ["MastWalletXfer.MasterWalletName"] = "Master Wallet",
+        };
+
+        /// <summary>ListCountrySubdivs: the subdivisions of each country code.</summary>
+        public static readonly Dictionary<string, StateProv[]> CountrySubdivs = new Dictionary<string, StateProv[]>(StringComparer.OrdinalIgnoreCase)
+        {
+            ["US"] = ("AL Alabama;AK Alaska;AZ Arizona;AR Arkansas;CA California;CO Colorado;CT Connecticut;DE Delaware;"
+                + "DC District of Columbia;FL Florida;GA Georgia;HI Hawaii;ID Idaho;IL Illinois;IN Indiana;IA Iowa;KS Kansas;"
+                + "KY Kentucky;LA Louisiana;ME Maine;MD Maryland;MA Massachusetts;MI Michigan;MN Minnesota;MS Mississippi;"
+                + "MO Missouri;MT Montana;NE Nebraska;NV Nevada;NH New Hampshire;NJ New Jersey;NM New Mexico;NY New York;"
+                + "NC North Carolina;ND North Dakota;OH Ohio;OK Oklahoma;OR Oregon;PA Pennsylvania;RI Rhode Island;"
+                + "SC South Carolina;SD South Dakota;TN Tennessee;TX Texas;UT Utah;VT Vermont;VA Virginia;WA Washington;"
+                + "WV West Virginia;WI Wisconsin;WY Wyoming").Split(';')
+                .Select(s => new StateProv { SubDivCode = s[..2], Name = s[3..] }).ToArray(),
         };
 
         /// <summary>Package name to app name, for the device check (GetMalwareList).</summary>
