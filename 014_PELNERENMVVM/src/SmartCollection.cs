@@ -1,6 +1,9 @@
 using System.Runtime.CompilerServices;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Collections.Specialized;
+using System.ComponentModel;
+using System.Linq;
 
 namespace PELNEREN.MVVM
 {
@@ -14,7 +17,7 @@ namespace PELNEREN.MVVM
 		{ }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public SmartCollection(IEnumerable<T> collection)
+		public SmartCollection(IEnumerable<T> collection) : base(collection)
 		{}
 
 		/// <summary>
@@ -22,7 +25,7 @@ namespace PELNEREN.MVVM
 		/// the IEnumerable one.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public SmartCollection(List<T> list)
+		public SmartCollection(List<T> list) : base(list)
 		{}
 
 		/// <summary>
@@ -30,10 +33,22 @@ namespace PELNEREN.MVVM
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void AddRange(IEnumerable<T> range)
-		{ }
+		{
+			foreach (var item in range)
+				Items.Add(item);
+			// One notification for the whole range.
+			OnPropertyChanged(new PropertyChangedEventArgs("Count"));
+			OnPropertyChanged(new PropertyChangedEventArgs("Item[]"));
+			OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
+		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Reset(IEnumerable<T> range)
-		{}
+		{
+			// The range is read before the items go, so it may be a query over this collection.
+			var items = range.ToList();
+			Items.Clear();
+			AddRange(items);
+		}
 	}
 }

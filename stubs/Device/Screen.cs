@@ -325,6 +325,9 @@ namespace DeviceStandIn
                 case WebView web:
                     nodes.Add(TextNode("web: " + (web.Source is UrlWebViewSource u ? u.Url : web.Source is HtmlWebViewSource ? "(html)" : "")));
                     return;
+                case Image image when TapOf(view) != null:
+                    nodes.Add(Leaf(new Target { Label = "image " + Quote(image.Source is FileImageSource file ? file.File : NameOf(image)), IsEnabled = () => image.IsEnabled, Tap = TapOf(view) }));
+                    return;
                 case ListView list:
                     VisitListView(list, nodes);
                     return;

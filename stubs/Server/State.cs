@@ -101,6 +101,7 @@ namespace MELNOVIK.StandIn
             Options = options;
             Tls = tls;
             Seed();
+            Sports.Seed(this, DateTime.UtcNow);
         }
 
         public string NewSessionId() => Convert.ToHexStringLower(RandomNumberGenerator.GetBytes(24));
@@ -330,5 +331,9 @@ namespace MELNOVIK.StandIn
             ["com.lexa.fakegps"] = "Fake GPS",
             ["com.incorporateapps.fakegps.fre"] = "Fake GPS Location",
         };
+
+        // Sports pre-game: the catalogue that Sports.Seed fills and the /api/sports routes read.
+        public List<Model.Sports.LeagueGroup> LeagueGroups { get; } = new List<Model.Sports.LeagueGroup>();
+        public List<Model.Sports.Game> Games { get; } = new List<Model.Sports.Game>();
     }
 }
