@@ -324,12 +324,12 @@ namespace MELNOVIK.StandIn
                     foreach (var leg in legs)
                     {
                         leg.Points = leg.GamePoints + (leg.Play is GamePlay.Over or GamePlay.Under ? -Teasers[btn].Points : Teasers[btn].Points);
-                        leg.Line = LineText(leg.Play, leg.Points, leg.Odds.Value);
+                        leg.Line = leg.Play is GamePlay.Over or GamePlay.Under ? Total(leg.Points.Value) : Points(leg.Points.Value);
                     }
                     wager.TeaserBtnIndex = btn;
                     wager.IdWagerType = teaser.IdWagerType;
                     wager.Desc = teaser.TeaserDesc;
-                    win = amount * (decimal)teaser.BetOddsMult;
+                    win = Price(Teasers[btn].Odds[legs.Count - 2]).CalculateToWinAmount(amount);
                     rounding = Currency.RoundDirection.TowardZero;
                     break;
                 default:
@@ -342,7 +342,8 @@ namespace MELNOVIK.StandIn
             if (amount > MaxRisk)
                 throw new Fault(ApiFaultReason.MaximumBetAmountExceeded, "The stake is above the maximum.").With("MaxBetAmount", MaxRisk);
             wager.RiskAmount = amount * wager.NumberOfBets;
-            wager.WinAmount = Store.Usd.RoundFull(win, rounding);
+            // Rounded first to a hundred-millionth, so that odds like 1.8333... pay 100 to 120 exactly.
+            wager.WinAmount = Store.Usd.RoundFull(Math.Round(win, 8), rounding);
             if (wager.WinAmount > MaxPayout)
             {
                 wager.WinAmount = MaxPayout;
