@@ -227,13 +227,21 @@ namespace MELNOVIK.ViewModels
         {
             // A success status is taken to mean the app is listed under this id.
             var url = "https://play.google.com/store/apps/details?id=" + platform.AppId;
-            using (var request = new HttpRequestMessage(HttpMethod.Get, url))
-            using (var httpClientHandler = new HttpClientHandler())
-            using (var httpClient = new HttpClient(httpClientHandler))
-            using (HttpResponseMessage response =
-                await httpClient.SendAsync(request, HttpCompletionOption.ResponseContentRead))
+            try
             {
-                return response.IsSuccessStatusCode;
+                using (var request = new HttpRequestMessage(HttpMethod.Get, url))
+                using (var httpClientHandler = new HttpClientHandler())
+                using (var httpClient = new HttpClient(httpClientHandler))
+                using (HttpResponseMessage response =
+                    await httpClient.SendAsync(request, HttpCompletionOption.ResponseContentRead))
+                {
+                    return response.IsSuccessStatusCode;
+                }
+            }
+            catch (HttpRequestException)
+            {
+                // A store that cannot be reached counts as not listing the app, so the like is still logged.
+                return false;
             }
         }
 
