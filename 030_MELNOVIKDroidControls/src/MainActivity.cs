@@ -19,6 +19,8 @@ namespace MELNOVIK.Droid
     /// </summary>
     public class MainActivity : FormsAppCompatActivity
     {
+        IdleTimeoutService _idleTimeout;
+
         protected override void OnCreate(Bundle bundle)
         {
             base.OnCreate(bundle);
@@ -28,6 +30,22 @@ namespace MELNOVIK.Droid
             Xamarin.Essentials.Platform.Init(this, bundle);
 
             RegisterServices();
+        }
+
+        /// <summary>
+        /// The idle timer that the shared App registers is created once the head has loaded the app and before
+        /// the app starts, so it sees the login; Android reports each touch and key to OnUserInteraction.
+        /// </summary>
+        protected override void OnStart()
+        {
+            _idleTimeout = SimpleIoc.Default.GetInstance<IdleTimeoutService>();
+            base.OnStart();
+        }
+
+        public override void OnUserInteraction()
+        {
+            base.OnUserInteraction();
+            _idleTimeout?.UserActivityDetected();
         }
 
         /// <summary>

@@ -109,6 +109,9 @@ namespace Android.App
 
         protected virtual void OnDestroy() => Application?.Dispatch(c => c.OnActivityDestroyed(this));
 
+        /// <summary>Called before each touch or key is delivered to the activity.</summary>
+        public virtual void OnUserInteraction() { }
+
         /// <summary>The back key: an activity with nothing to go back to finishes.</summary>
         public virtual void OnBackPressed() => Finish();
 

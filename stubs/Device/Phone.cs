@@ -1,12 +1,13 @@
 // The phone's side of Android for one app: the main thread and its looper, the activity's lifecycle, the screen and
 // the user's input. Run makes the calling thread the main thread, creates the activity through the framework's
 // Instrumentation and launches it (OnCreate, OnStart, OnResume), then runs the main looper: messages, timers and the
-// app's await continuations. Each input line is a command delivered on the main thread like a touch; after it the
-// phone lets the app settle (nothing due on the looper, no async work the command started still running unless a
+// app's await continuations. Each input line is a command delivered on the main thread like a touch (a tap, typed
+// text, a pick or the back key first goes to the activity's OnUserInteraction, as on Android); after it the phone lets the app settle (nothing due on the looper, no async work the command started still running unless a
 // dialog waits for the user, no property write pending; or the settle time is up) and prints the screen. The end
 // of the input is "quit". An exception on the main thread ends the run as it would crash the app.
 using System;
 using System.Collections.Concurrent;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -124,6 +125,7 @@ namespace DeviceStandIn
                     return true;
                 case "back":
                     OnMain(() => {
+                        activity.OnUserInteraction();
                         var dialog = Dialog.Showing.LastOrDefault();
                         if (dialog == null)
                             activity.OnBackPressed();
@@ -143,12 +145,15 @@ namespace DeviceStandIn
                         Looper.MainLooper.Queue.RunOnce(TimeSpan.FromMilliseconds(Math.Max(1, until - SystemClock.UptimeMillis())));
                     Show();
                     return true;
+                case "away":
+                    Away(parts);
+                    return true;
                 case "tap":
                 case "type":
                 case "pick":
                     break;
                 default:
-                    output.WriteLine("! commands: tap N | type N TEXT | pick N ITEM | back | show | wait MS | quit");
+                    output.WriteLine("! commands: tap N | type N TEXT | pick N ITEM | back | show | wait MS | away MINUTES | quit");
                     return true;
             }
 
@@ -179,6 +184,7 @@ namespace DeviceStandIn
             }
             OnMain(() => {
                 try {
+                    activity.OnUserInteraction();
                     action();
                 } catch (ArgumentException e) when (verb == "pick") {
                     output.WriteLine("! " + e.Message);
@@ -189,6 +195,31 @@ namespace DeviceStandIn
             if (!activity.IsFinishing)
                 Show();
             return true;
+        }
+
+        /// <summary>"away MINUTES": the home key, then back to the app from the launcher MINUTES later (pause and stop,
+        /// then restart, start and resume). The time away is not waited: each date-time the app keeps in its
+        /// Application.Properties is moved back by it, as it would stand by then.</summary>
+        void Away(string[] parts)
+        {
+            if (parts.Length < 2 || !double.TryParse(parts[1], NumberStyles.Float, CultureInfo.InvariantCulture, out var minutes) || minutes < 0) {
+                output.WriteLine("! away MINUTES");
+                return;
+            }
+            OnMain(() => {
+                framework.CallActivityOnPause(activity);
+                framework.CallActivityOnStop(activity);
+            });
+            var properties = Xamarin.Forms.Application.Current.Properties;
+            foreach (var key in properties.Keys.ToList())
+                if (properties[key] is DateTime time)
+                    properties[key] = time.AddMinutes(-minutes);
+            OnMain(() => {
+                framework.CallActivityOnRestart(activity);
+                framework.CallActivityOnStart(activity);
+                framework.CallActivityOnResume(activity);
+            });
+            Show();
         }
 
         /// <summary>Delivers the action on the main thread and lets the app settle.</summary>

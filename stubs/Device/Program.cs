@@ -12,6 +12,8 @@
 //   back           the back key
 //   show           print the screen again
 //   wait MS        let the app run for MS milliseconds, then print the screen
+//   away MINUTES   the home key, and back to the app MINUTES later (not waited: the date-times the app stored in
+//                  Application.Properties are moved back by that much)
 //   quit           pause and stop the app, then exit (also at the end of the input)
 //
 // Settings of the device (the command line wins over the environment):

@@ -82,6 +82,9 @@ namespace MELNOVIK.StandIn
 
         private static byte[] Hash(string password, byte[] salt)
             => Rfc2898DeriveBytes.Pbkdf2(Encoding.UTF8.GetBytes(password), salt, 10_000, HashAlgorithmName.SHA256, 32);
+
+        // Registration (Registration.cs): the values a registered player gave (null for the seeded ones).
+        public Dictionary<string, object> RegisteredValues { get; set; }
     }
 
     /// <summary>All the server's state. Handlers run under lock(store).</summary>
@@ -266,6 +269,7 @@ namespace MELNOVIK.StandIn
                 ["MobileService.App.VIPPreferredTimeout"] = "30",
                 ["MobileService.App.AppsflyerCustomerIdVal"] = "st_",
                 ["MobilePXPCard.CurrencyCode"] = Usd.CurrCode,
+                ["MobileService.App.RegistrationWorkflow"] = "WorkflowA",
             };
             foreach (var kv in Options.AppConfig)
                 settings[kv.Key] = kv.Value;

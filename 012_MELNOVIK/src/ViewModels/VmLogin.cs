@@ -15,7 +15,7 @@ namespace MELNOVIK.ViewModels
 {
     /// <summary>
     /// Modal login dialog (ViewKey.Login). The caller awaits Execute for the outcome: logged in,
-    /// password expired, a second verification step, or the register / find-account choices.
+    /// password expired, a second verification step, or the register choice.
     /// Cancel makes the awaited task throw TaskCanceledException. A refused login stays on the
     /// dialog with the reason in ErrorMessage.
     /// </summary>
@@ -28,7 +28,7 @@ namespace MELNOVIK.ViewModels
         private readonly VmNotification _notify;
 
         /// <summary>
-        /// Single-use: the first of login, cancel, register or find-account completes it.
+        /// Single-use: the first of login, cancel or register completes it.
         /// </summary>
         private readonly TaskCompletionSource<LoginDialogResult> _modalCompletionSource = new TaskCompletionSource<LoginDialogResult>();
 
@@ -38,7 +38,6 @@ namespace MELNOVIK.ViewModels
         private RelayCommand _loginCommand;
         private RelayCommand _cancelCommand;
         private RelayCommand _registerCommand;
-        private RelayCommand _findAccountCommand;
 
         /// <summary>
         /// The user name field starts with the suggestion (VmMain passes the last used user name).
@@ -108,11 +107,6 @@ namespace MELNOVIK.ViewModels
             get { return _registerCommand ?? (_registerCommand = new RelayCommand(RegisterCommandExecute, CommandCanExecute)); }
         }
 
-        public RelayCommand FindAccountCommand
-        {
-            get { return _findAccountCommand ?? (_findAccountCommand = new RelayCommand(FindAccountCommandExecute, CommandCanExecute)); }
-        }
-
         /// <summary>
         /// Every choice is disabled while a login request runs, so the dialog cannot be completed
         /// in the middle of it.
@@ -128,7 +122,6 @@ namespace MELNOVIK.ViewModels
             LoginCommand.RaiseCanExecuteChanged();
             CancelCommand.RaiseCanExecuteChanged();
             RegisterCommand.RaiseCanExecuteChanged();
-            FindAccountCommand.RaiseCanExecuteChanged();
         }
 
         private void CancelCommandExecute()
@@ -139,11 +132,6 @@ namespace MELNOVIK.ViewModels
         private void RegisterCommandExecute()
         {
             _modalCompletionSource.TrySetResult(new LoginDialogResult { ModalResult = LoginDialogModalResult.Register });
-        }
-
-        private void FindAccountCommandExecute()
-        {
-            _modalCompletionSource.TrySetResult(new LoginDialogResult { ModalResult = LoginDialogModalResult.FindJalteria });
         }
 
         private async void LoginCommandExecute()
