@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace MELNOVIK.Jobs.Tests
@@ -69,11 +70,12 @@ namespace MELNOVIK.Jobs.Tests
             Assert.Contains("=== Customer Agreement ===", phone.Tap("View Customer Agreement"));
             phone.Do("back");
             phone.Tap("switch: off");
-            Assert.Contains("100004", phone.Tap("CREATE MY ACCOUNT"));
+            var acctNum = Regex.Match(phone.Tap("CREATE MY ACCOUNT"), @"Account number\s+(\d+)").Groups[1].Value;
+            Assert.NotEmpty(acctNum);
 
             phone.Tap("menu");
             phone.Tap("Home");
-            Assert.Contains("entry \"Account number\": 100004", phone.Tap("button \"Sign In\""));
+            Assert.Contains("entry \"Account number\": " + acctNum, phone.Tap("button \"Sign In\""));
             var home = phone.Type("entry \"Password\"", "Secret#2026");
             Assert.Contains("ANNL", home);
             Assert.Contains("Account is pending verification.", home);
