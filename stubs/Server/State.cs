@@ -308,6 +308,7 @@ namespace MELNOVIK.StandIn
             ["IAM.EmailStatus.NotNow"] = "Not now",
             ["MastWalletXfer.MelnovikWalletName"] = "{Brand} Wallet",
             ["MastWalletXfer.MasterWalletName"] = "Master Wallet",
+            ["PostLogoutMessage"] = "You are signed out of {Brand}.",
         };
 
         /// <summary>ListCountrySubdivs: the subdivisions of each country code.</summary>

@@ -37,6 +37,7 @@ namespace MELNOVIK.Jobs.Tests
 
             phone.Tap("menu");
             phone.Tap("Sign Out");
+            phone.Tap("button \"OK\"");
             phone.Tap("button \"Sign In\"");
             SignIn(phone, "bob", "Bob#2024pw");
             page = OpenSettings(phone, "Default Bet Amounts");
@@ -91,7 +92,8 @@ namespace MELNOVIK.Jobs.Tests
             Assert.Contains("$250.00", phone.Tap("menu (open)"));
             Assert.Contains("$250.00", phone.Do("away 10"));
 
-            var landing = phone.Do("away 6");
+            Assert.Contains("You are signed out of Belvinia.", phone.Do("away 6"));
+            var landing = phone.Tap("button \"OK\"");
             Assert.Contains("button \"Sign In\"", landing);
             Assert.DoesNotContain("$250.00", landing);
         }
