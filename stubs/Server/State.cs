@@ -101,6 +101,7 @@ namespace MELNOVIK.StandIn
             Options = options;
             Tls = tls;
             Seed();
+            Cards.Seed(this); Contests.Seed(this);
         }
 
         public string NewSessionId() => Convert.ToHexStringLower(RandomNumberGenerator.GetBytes(24));
@@ -246,8 +247,8 @@ namespace MELNOVIK.StandIn
             var settings = new Dictionary<string, string>
             {
                 ["MobileService.App.EnableLive"] = "true",
-                ["MobileService.App.EnableContests"] = "false",
-                ["MobileService.App.IsParlayCardsVisible"] = "false",
+                ["MobileService.App.EnableContests"] = "true",
+                ["MobileService.App.IsParlayCardsVisible"] = "true",
                 ["MobileService.App.EnableCashier"] = "false",
                 ["MobileService.App.EnableMasterWalletTransfer"] = "false",
                 ["MobileService.App.EnableRateMyApp"] = "true",
@@ -330,5 +331,9 @@ namespace MELNOVIK.StandIn
             ["com.lexa.fakegps"] = "Fake GPS",
             ["com.incorporateapps.fakegps.fre"] = "Fake GPS Location",
         };
+
+        // Parlay cards and contests (Cards.cs, Contests.cs)
+        public List<(Model.Sports.Card Card, Model.Sports.CardDefinition Definition)> CardsOnOffer { get; } = new List<(Model.Sports.Card, Model.Sports.CardDefinition)>();
+        public ContestBook ContestBook { get; } = new ContestBook();
     }
 }

@@ -203,7 +203,8 @@ namespace MELNOVIK.Controls
                             Children.Add(SpacingControl);
                         }
                     }
-                    var presentation = (View) ItemTemplate.CreateContent();
+                    var template = ItemTemplate is DataTemplateSelector selector ? selector.SelectTemplate(source, this) : ItemTemplate;
+                    var presentation = (View) template.CreateContent();
                     presentation.BindingContext = source;
                     Children.Add(presentation);
                     i++;

@@ -369,6 +369,7 @@ namespace MELNOVIK.ViewModels.Cards
             else
             {
                 IsValid = true;
+                SelectionCountMessage = null;
 
                 if (Rules.Kind == CardClass.All)
                 {

@@ -32,12 +32,13 @@ namespace MELNOVIK.ViewModels.Contests
             }
 
             int picks = 0;
-            // Picks are only counted for PARLAY contests, leaving out Punt plays. Other contest
-            // types report 0. Every detail must be a ContestWagerDetailSports, or the cast throws.
+            // Picks are only counted for PARLAY contests, leaving out Punt plays and the total score
+            // tie breaker. Other contest types report 0. Every detail must be a
+            // ContestWagerDetailSports, or the cast throws.
             if (Contest.ContestType == ContestType.Sports)
             {
                 picks = LegWagers.Sum(w =>
-                    w.Details.Count(d => ((ContestWagerDetailSports) d).Play != GamePlay.Punt));
+                    w.Details.Count(d => ((ContestWagerDetailSports) d).Play is not (GamePlay.Punt or GamePlay.CorrectTotalScore)));
             }
 
             PicksSubmitted = picks;
