@@ -85,6 +85,7 @@ namespace MELNOVIK.StandIn
                 return null;
             });
             Registration.Map(app);
+            Cards.Map(app); Contests.Map(app);
         }
 
         private static IResult Locate(HttpContext http, Store store)
