@@ -45,8 +45,10 @@ namespace PELNEREN.MVVM
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Reset(IEnumerable<T> range)
 		{
+			// The range is read before the items go, so it may be a query over this collection.
+			var items = new List<T>(range);
 			Items.Clear();
-			AddRange(range);
+			AddRange(items);
 		}
 	}
 }
