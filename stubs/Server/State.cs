@@ -101,6 +101,7 @@ namespace MELNOVIK.StandIn
             Options = options;
             Tls = tls;
             Seed();
+            LiveInventory = Live.Seed(DateTime.UtcNow);
         }
 
         public string NewSessionId() => Convert.ToHexStringLower(RandomNumberGenerator.GetBytes(24));
@@ -330,5 +331,8 @@ namespace MELNOVIK.StandIn
             ["com.lexa.fakegps"] = "Fake GPS",
             ["com.incorporateapps.fakegps.fre"] = "Fake GPS Location",
         };
+
+        // Live betting: the live games, props and selections, and the live hub's connections (Live.cs, LiveHub.cs).
+        public LiveInventory LiveInventory { get; }
     }
 }
