@@ -86,6 +86,7 @@ namespace MELNOVIK.StandIn
             });
             Registration.Map(app);
             Cards.Map(app); Contests.Map(app);
+            Live.Map(app);
         }
 
         private static IResult Locate(HttpContext http, Store store)

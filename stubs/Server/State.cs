@@ -105,6 +105,7 @@ namespace MELNOVIK.StandIn
             Tls = tls;
             Seed();
             Cards.Seed(this); Contests.Seed(this);
+            LiveInventory = Live.Seed(DateTime.UtcNow);
         }
 
         public string NewSessionId() => Convert.ToHexStringLower(RandomNumberGenerator.GetBytes(24));
@@ -340,5 +341,7 @@ namespace MELNOVIK.StandIn
         // Parlay cards and contests (Cards.cs, Contests.cs)
         public List<(Model.Sports.Card Card, Model.Sports.CardDefinition Definition)> CardsOnOffer { get; } = new List<(Model.Sports.Card, Model.Sports.CardDefinition)>();
         public ContestBook ContestBook { get; } = new ContestBook();
+        // Live betting: the live games, props and selections, and the live hub's connections (Live.cs, LiveHub.cs).
+        public LiveInventory LiveInventory { get; }
     }
 }
