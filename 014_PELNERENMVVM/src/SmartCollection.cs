@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using System.ComponentModel;
-using System.Linq;
 
 namespace PELNEREN.MVVM
 {
@@ -34,10 +33,11 @@ namespace PELNEREN.MVVM
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void AddRange(IEnumerable<T> range)
 		{
+			CheckReentrancy();
 			foreach (var item in range)
 				Items.Add(item);
-			// One notification for the whole range.
-			OnPropertyChanged(new PropertyChangedEventArgs("Count"));
+			// One change for the whole range.
+			OnPropertyChanged(new PropertyChangedEventArgs(nameof(Count)));
 			OnPropertyChanged(new PropertyChangedEventArgs("Item[]"));
 			OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
 		}
@@ -46,7 +46,7 @@ namespace PELNEREN.MVVM
 		public void Reset(IEnumerable<T> range)
 		{
 			// The range is read before the items go, so it may be a query over this collection.
-			var items = range.ToList();
+			var items = new List<T>(range);
 			Items.Clear();
 			AddRange(items);
 		}

@@ -84,6 +84,9 @@ namespace MELNOVIK.StandIn
                 c.Player.AppVersion = a.AppVersion.Trim();
                 return null;
             });
+            Registration.Map(app);
+            Cards.Map(app); Contests.Map(app);
+            Live.Map(app);
             Sports.Map(app);
         }
 

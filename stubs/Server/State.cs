@@ -82,6 +82,9 @@ namespace MELNOVIK.StandIn
 
         private static byte[] Hash(string password, byte[] salt)
             => Rfc2898DeriveBytes.Pbkdf2(Encoding.UTF8.GetBytes(password), salt, 10_000, HashAlgorithmName.SHA256, 32);
+
+        // Registration (Registration.cs): the values a registered player gave (null for the seeded ones).
+        public Dictionary<string, object> RegisteredValues { get; set; }
     }
 
     /// <summary>All the server's state. Handlers run under lock(store).</summary>
@@ -101,6 +104,8 @@ namespace MELNOVIK.StandIn
             Options = options;
             Tls = tls;
             Seed();
+            Cards.Seed(this); Contests.Seed(this);
+            LiveInventory = Live.Seed(DateTime.UtcNow);
             Sports.Seed(this, DateTime.UtcNow);
         }
 
@@ -247,8 +252,8 @@ namespace MELNOVIK.StandIn
             var settings = new Dictionary<string, string>
             {
                 ["MobileService.App.EnableLive"] = "true",
-                ["MobileService.App.EnableContests"] = "false",
-                ["MobileService.App.IsParlayCardsVisible"] = "false",
+                ["MobileService.App.EnableContests"] = "true",
+                ["MobileService.App.IsParlayCardsVisible"] = "true",
                 ["MobileService.App.EnableCashier"] = "false",
                 ["MobileService.App.EnableMasterWalletTransfer"] = "false",
                 ["MobileService.App.EnableRateMyApp"] = "true",
@@ -267,6 +272,7 @@ namespace MELNOVIK.StandIn
                 ["MobileService.App.VIPPreferredTimeout"] = "30",
                 ["MobileService.App.AppsflyerCustomerIdVal"] = "st_",
                 ["MobilePXPCard.CurrencyCode"] = Usd.CurrCode,
+                ["MobileService.App.RegistrationWorkflow"] = "WorkflowA",
             };
             foreach (var kv in Options.AppConfig)
                 settings[kv.Key] = kv.Value;
@@ -305,6 +311,7 @@ namespace MELNOVIK.StandIn
             ["IAM.EmailStatus.NotNow"] = "Not now",
             ["MastWalletXfer.MelnovikWalletName"] = "{Brand} Wallet",
             ["MastWalletXfer.MasterWalletName"] = "Master Wallet",
+            ["PostLogoutMessage"] = "You are signed out of {Brand}.",
         };
 
         /// <summary>ListCountrySubdivs: the subdivisions of each country code.</summary>
@@ -332,6 +339,11 @@ namespace MELNOVIK.StandIn
             ["com.incorporateapps.fakegps.fre"] = "Fake GPS Location",
         };
 
+        // Parlay cards and contests (Cards.cs, Contests.cs)
+        public List<(Model.Sports.Card Card, Model.Sports.CardDefinition Definition)> CardsOnOffer { get; } = new List<(Model.Sports.Card, Model.Sports.CardDefinition)>();
+        public ContestBook ContestBook { get; } = new ContestBook();
+        // Live betting: the live games, props and selections, and the live hub's connections (Live.cs, LiveHub.cs).
+        public LiveInventory LiveInventory { get; }
         // Sports pre-game: the catalogue that Sports.Seed fills and the /api/sports routes read.
         public List<Model.Sports.LeagueGroup> LeagueGroups { get; } = new List<Model.Sports.LeagueGroup>();
         public List<Model.Sports.Game> Games { get; } = new List<Model.Sports.Game>();
