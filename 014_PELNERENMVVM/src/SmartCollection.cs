@@ -1,6 +1,8 @@
 using System.Runtime.CompilerServices;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Collections.Specialized;
+using System.ComponentModel;
 
 namespace PELNEREN.MVVM
 {
@@ -14,7 +16,7 @@ namespace PELNEREN.MVVM
 		{ }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public SmartCollection(IEnumerable<T> collection)
+		public SmartCollection(IEnumerable<T> collection) : base(collection)
 		{}
 
 		/// <summary>
@@ -22,7 +24,7 @@ namespace PELNEREN.MVVM
 		/// the IEnumerable one.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public SmartCollection(List<T> list)
+		public SmartCollection(List<T> list) : base(list)
 		{}
 
 		/// <summary>
@@ -30,10 +32,19 @@ namespace PELNEREN.MVVM
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void AddRange(IEnumerable<T> range)
-		{ }
+		{
+			foreach (var item in range)
+				Items.Add(item);
+			OnPropertyChanged(new PropertyChangedEventArgs(nameof(Count)));
+			OnPropertyChanged(new PropertyChangedEventArgs("Item[]"));
+			OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
+		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Reset(IEnumerable<T> range)
-		{}
+		{
+			Items.Clear();
+			AddRange(range);
+		}
 	}
 }

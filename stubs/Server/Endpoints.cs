@@ -84,6 +84,7 @@ namespace MELNOVIK.StandIn
                 c.Player.AppVersion = a.AppVersion.Trim();
                 return null;
             });
+            Account.Map(app);
         }
 
         private static IResult Locate(HttpContext http, Store store)

@@ -82,6 +82,9 @@ namespace MELNOVIK.StandIn
 
         private static byte[] Hash(string password, byte[] salt)
             => Rfc2898DeriveBytes.Pbkdf2(Encoding.UTF8.GetBytes(password), salt, 10_000, HashAlgorithmName.SHA256, 32);
+
+        // My Account (Account.cs): the player's e-mail addresses.
+        public List<EmailRecord> Emails { get; } = new List<EmailRecord>();
     }
 
     /// <summary>All the server's state. Handlers run under lock(store).</summary>
@@ -101,6 +104,7 @@ namespace MELNOVIK.StandIn
             Options = options;
             Tls = tls;
             Seed();
+            Account.Seed(this);
         }
 
         public string NewSessionId() => Convert.ToHexStringLower(RandomNumberGenerator.GetBytes(24));
@@ -249,7 +253,7 @@ namespace MELNOVIK.StandIn
                 ["MobileService.App.EnableContests"] = "false",
                 ["MobileService.App.IsParlayCardsVisible"] = "false",
                 ["MobileService.App.EnableCashier"] = "false",
-                ["MobileService.App.EnableMasterWalletTransfer"] = "false",
+                ["MobileService.App.EnableMasterWalletTransfer"] = "true",
                 ["MobileService.App.EnableRateMyApp"] = "true",
                 ["MobileService.App.InventoryServiceUrl"] = BaseUrl,
                 ["MobileService.App.InventoryServiceHubName"] = "InventoryHub",
