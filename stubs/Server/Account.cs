@@ -18,6 +18,7 @@ namespace MELNOVIK.StandIn
         public string Address { get; set; }
         public PlayerEmailAddressStatus Status { get; set; }
         public string Code { get; set; }
+        public DateTime CodeExpires { get; set; }
     }
 
     /// <summary>
@@ -67,13 +68,14 @@ namespace MELNOVIK.StandIn
             return new AddEmailAddressResp { EmailAddress = address, Status = PlayerEmailAddressStatus.Unverified };
         }
 
-        /// <summary>Each send makes a new code (the one sent before no longer counts) and mails it.</summary>
+        /// <summary>Each send makes a new code, good for 10 minutes (the one sent before no longer counts), and mails it.</summary>
         private static object SendEmailVerification(Call c, string address)
         {
             var email = Email(c.Player, address);
             if (email.Status == PlayerEmailAddressStatus.Verified)
                 throw new Fault(ApiFaultReason.EmailAlreadyValidated, "This e-mail address is already verified.");
             email.Code = RandomNumberGenerator.GetInt32(0, 1_000_000).ToString("D6");
+            email.CodeExpires = c.Now.AddMinutes(10); // as the code entry page says
             var mail = $"--- {c.Now:u}\nTo: {email.Address}\nSubject: Verify your e-mail address\n"
                 + $"Hello {c.Player.FirstName}, your verification code is {email.Code}.\n";
             Console.Write(mail);
@@ -88,7 +90,7 @@ namespace MELNOVIK.StandIn
             var email = Email(c.Player, a.Required().EmailAddress);
             if (c.Store.Players.Any(p => p != c.Player && p.Emails.Any(e => Same(e.Address, email.Address) && e.Status == PlayerEmailAddressStatus.Verified)))
                 throw new Fault(ApiFaultReason.AccountAlreadyVerified, "Another account has verified this e-mail address.");
-            if (email.Code == null || email.Code != a.AuthCode?.Trim())
+            if (email.Code == null || email.Code != a.AuthCode?.Trim() || email.CodeExpires < c.Now)
                 throw new Fault(ApiFaultReason.InvalidDeviceAuthorization, "The authorization code is not correct.");
             email.Status = PlayerEmailAddressStatus.Verified;
             email.Code = null;

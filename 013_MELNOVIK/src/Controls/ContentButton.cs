@@ -80,7 +80,11 @@ namespace MELNOVIK.Controls
         /// </summary>
         public ICommand Command {
             set {
+                if (command != null)
+                    command.CanExecuteChanged -= CommandCanExecuteChanged;
                 command = value;
+                if (command != null)
+                    command.CanExecuteChanged += CommandCanExecuteChanged;
                 OnCommandChanged ();
             }
         }

@@ -99,8 +99,8 @@ namespace MELNOVIK.Controls.FormTable
 
         public IEnumerable<string> ValidationErrors
         {
-            // One error per line. string.Join throws on a null sequence.
-            set => this.ErrorLabel.Text = string.Join(System.Environment.NewLine, value);
+            // One error per line; none when the binding context is cleared (null).
+            set => this.ErrorLabel.Text = string.Join(System.Environment.NewLine, value ?? new string[0]);
         }
 
         /// <summary>
