@@ -88,6 +88,7 @@ namespace MELNOVIK.StandIn
             Cards.Map(app); Contests.Map(app);
             Live.Map(app);
             Sports.Map(app);
+            Account.Map(app);
         }
 
         private static IResult Locate(HttpContext http, Store store)

@@ -85,6 +85,8 @@ namespace MELNOVIK.StandIn
 
         // Registration (Registration.cs): the values a registered player gave (null for the seeded ones).
         public Dictionary<string, object> RegisteredValues { get; set; }
+        // My Account (Account.cs): the player's e-mail addresses.
+        public List<EmailRecord> Emails { get; } = new List<EmailRecord>();
     }
 
     /// <summary>All the server's state. Handlers run under lock(store).</summary>
@@ -107,6 +109,7 @@ namespace MELNOVIK.StandIn
             Cards.Seed(this); Contests.Seed(this);
             LiveInventory = Live.Seed(DateTime.UtcNow);
             Sports.Seed(this, DateTime.UtcNow);
+            Account.Seed(this);
         }
 
         public string NewSessionId() => Convert.ToHexStringLower(RandomNumberGenerator.GetBytes(24));
@@ -255,7 +258,7 @@ namespace MELNOVIK.StandIn
                 ["MobileService.App.EnableContests"] = "true",
                 ["MobileService.App.IsParlayCardsVisible"] = "true",
                 ["MobileService.App.EnableCashier"] = "false",
-                ["MobileService.App.EnableMasterWalletTransfer"] = "false",
+                ["MobileService.App.EnableMasterWalletTransfer"] = "true",
                 ["MobileService.App.EnableRateMyApp"] = "true",
                 ["MobileService.App.InventoryServiceUrl"] = BaseUrl,
                 ["MobileService.App.InventoryServiceHubName"] = "InventoryHub",
