@@ -39,12 +39,12 @@ namespace MELNOVIK.StandIn
                     Id = c.Store.Players.Max(x => x.Id) + 1,
                     FirstName = (string)values["FirstName"], LastName = (string)values["LastName"],
                     Kyc = KycStatus.Unverified, EmailStatus = EmailStatus.Unverified, PwdExpires = c.Now + c.Options.PasswordLifetime,
-                    RegisteredValues = values,
                 };
                 p.AcctNum = (100000 + p.Id).ToString(CultureInfo.InvariantCulture);
                 p.UserName = p.AcctNum;
                 p.Alias = p.FirstName + p.LastName[0];
                 p.SetPassword((string)values["Password"]);
+                p.Emails.Add(new EmailRecord { Address = (string)values["EmailAddress"], Status = PlayerEmailAddressStatus.Unverified });
                 c.Store.Players.Add(p);
                 return new RegisterResp { PlayerId = p.Id, AcctNum = p.AcctNum };
             });
@@ -70,7 +70,7 @@ namespace MELNOVIK.StandIn
             var email = (string)values["EmailAddress"];
             if (!EmailForm.IsMatch(email))
                 throw Fault.General($"{email} is not a valid e-mail address.");
-            if (c.Store.Players.Any(p => string.Equals(p.RegisteredValues?["EmailAddress"] as string, email, StringComparison.OrdinalIgnoreCase)))
+            if (c.Store.Players.Any(p => p.Emails.Any(e => string.Equals(e.Address, email, StringComparison.OrdinalIgnoreCase))))
                 throw new Fault(ApiFaultReason.PartyEmailInUse, $"{email} is already in use by another account.");
 
             if (((string)values["Password"]).Length < c.Options.PasswordMinLength)

@@ -83,8 +83,6 @@ namespace MELNOVIK.StandIn
         private static byte[] Hash(string password, byte[] salt)
             => Rfc2898DeriveBytes.Pbkdf2(Encoding.UTF8.GetBytes(password), salt, 10_000, HashAlgorithmName.SHA256, 32);
 
-        // Registration (Registration.cs): the values a registered player gave (null for the seeded ones).
-        public Dictionary<string, object> RegisteredValues { get; set; }
         // My Account (Account.cs): the player's e-mail addresses.
         public List<EmailRecord> Emails { get; } = new List<EmailRecord>();
     }
