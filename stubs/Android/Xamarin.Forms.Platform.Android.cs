@@ -186,11 +186,16 @@ namespace Xamarin.Forms.Platform.Android
         {
             if (element is VisualElement ve && !ve.IsPlatformEnabled)
                 ve.IsPlatformEnabled = true;
+            if (element is WebView web)
+                WebViewRenderer.Of(web);
             foreach (var child in ((IElementController)element).LogicalChildren)
                 EnableTree(child);
         }
 
         public Application Application => application;
+
+        /// <summary>The native renderer of an element that has one of its own (a web view), else null.</summary>
+        public static IVisualElementRenderer GetRenderer(VisualElement element) => element is WebView web ? WebViewRenderer.Find(web) : null;
 
         /// <summary>A page has said it is busy (the action bar's progress indicator).</summary>
         public bool IsBusy => busy > 0;

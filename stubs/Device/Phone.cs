@@ -3,8 +3,9 @@
 // Instrumentation and launches it (OnCreate, OnStart, OnResume), then runs the main looper: messages, timers and the
 // app's await continuations. Each input line is a command delivered on the main thread like a touch; after it the
 // phone lets the app settle (nothing due on the looper, no async work the command started still running unless a
-// dialog waits for the user, no property write pending; or the settle time is up) and prints the screen. The end
-// of the input is "quit". An exception on the main thread ends the run as it would crash the app.
+// dialog or a web page it brought up waits for the user, no property write pending; or the settle time is up) and
+// prints the screen. The end of the input is "quit". An exception on the main thread ends the run as it would crash
+// the app.
 using System;
 using System.Collections.Concurrent;
 using System.IO;
@@ -17,7 +18,7 @@ using AContext = Android.Content.Context;
 
 namespace DeviceStandIn
 {
-    public sealed class Phone
+    public sealed partial class Phone
     {
         readonly TextWriter output;
         Handler main;
@@ -195,6 +196,7 @@ namespace DeviceStandIn
         void OnMain(Action action)
         {
             baseline = sync.OutstandingOperations;
+            webPagesBefore = Android.Webkit.WebView.PagesShown;
             main.Post(action);
             Settle();
         }
@@ -210,7 +212,7 @@ namespace DeviceStandIn
                 long now = SystemClock.UptimeMillis();
                 bool working = !queue.IsIdle
                     || Deserializer.PendingWrites > 0
-                    || (sync.OutstandingOperations > baseline && Dialog.Showing.Count == 0);
+                    || (sync.OutstandingOperations > baseline && Dialog.Showing.Count == 0 && !WebPageWaits());
                 if (working)
                     quietSince = now;
                 else if (now - quietSince >= quiet)

@@ -30,7 +30,7 @@ namespace DeviceStandIn
         public Action<string> Pick { get; set; }
     }
 
-    public sealed class Screen
+    public sealed partial class Screen
     {
         Screen(string text, IReadOnlyList<Target> targets)
         {
@@ -323,7 +323,7 @@ namespace DeviceStandIn
                         nodes.Add(TextNode("(busy)"));
                     return;
                 case WebView web:
-                    nodes.Add(TextNode("web: " + (web.Source is UrlWebViewSource u ? u.Url : web.Source is HtmlWebViewSource ? "(html)" : "")));
+                    VisitWebView(web, nodes);
                     return;
                 case ListView list:
                     VisitListView(list, nodes);

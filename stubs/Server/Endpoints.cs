@@ -84,6 +84,7 @@ namespace MELNOVIK.StandIn
                 c.Player.AppVersion = a.AppVersion.Trim();
                 return null;
             });
+            Cashier.Map(app);
         }
 
         private static IResult Locate(HttpContext http, Store store)
@@ -157,7 +158,7 @@ namespace MELNOVIK.StandIn
         {
             if (a.Required().Environment == null || !Store.Brands.TryGetValue(a.Environment, out var brand))
                 throw Fault.General($"Unknown string store environment '{a.Environment}'.");
-            return Store.Strings.ToDictionary(kv => kv.Key, kv => kv.Value.Replace("{Brand}", brand));
+            return Store.Strings.ToDictionary(kv => kv.Key, kv => kv.Value.Replace("{Brand}", brand).Replace("{Server}", c.Store.BaseUrl));
         }
 
         private static object Login(Call c, LoginArgs a)

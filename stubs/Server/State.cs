@@ -71,6 +71,9 @@ namespace MELNOVIK.StandIn
         public List<AcctHistItem> Ledger { get; } = new List<AcctHistItem>();
         private byte[] _salt, _hash;
 
+        // Cashier (Cashier.cs): Play+, VIP Preferred and PayPal records.
+        public CashierRecord Cashier { get; } = new CashierRecord();
+
         public void SetPassword(string password)
         {
             _salt = RandomNumberGenerator.GetBytes(16);
@@ -101,6 +104,7 @@ namespace MELNOVIK.StandIn
             Options = options;
             Tls = tls;
             Seed();
+            Cashier.Seed(this);
         }
 
         public string NewSessionId() => Convert.ToHexStringLower(RandomNumberGenerator.GetBytes(24));
@@ -248,7 +252,7 @@ namespace MELNOVIK.StandIn
                 ["MobileService.App.EnableLive"] = "true",
                 ["MobileService.App.EnableContests"] = "false",
                 ["MobileService.App.IsParlayCardsVisible"] = "false",
-                ["MobileService.App.EnableCashier"] = "false",
+                ["MobileService.App.EnableCashier"] = "true",
                 ["MobileService.App.EnableMasterWalletTransfer"] = "false",
                 ["MobileService.App.EnableRateMyApp"] = "true",
                 ["MobileService.App.InventoryServiceUrl"] = BaseUrl,
@@ -266,6 +270,20 @@ namespace MELNOVIK.StandIn
                 ["MobileService.App.VIPPreferredTimeout"] = "30",
                 ["MobileService.App.AppsflyerCustomerIdVal"] = "st_",
                 ["MobilePXPCard.CurrencyCode"] = Usd.CurrCode,
+                // Cashier (Cashier.cs): the card gateway returns to SuccessUrl's host; the amounts the pages allow.
+                ["MobilePXPCard.SuccessUrl"] = Cashier.ReturnUrl(this) + "/",
+                ["MobilePXPCard.MinDeposit"] = "10",
+                ["MobilePXPCard.MaxDeposit"] = "500",
+                ["MobilePXPCard.PollInterval"] = "500",
+                ["MobilePXPCard.MaxPollCount"] = "5",
+                ["MobilePayPal.MinDeposit"] = "10",
+                ["MobilePayPal.MaxDeposit"] = "500",
+                ["MobilePayPal.MinWithdraw"] = "10",
+                ["MobilePayPal.MaxWithdraw"] = "500",
+                ["MobilePayPal.Withdrawal.PollInterval"] = "500",
+                ["MobilePayPal.Withdrawal.MaxPollCount"] = "5",
+                ["MobilePayNearMe.MinDeposit"] = "10",
+                ["MobilePayNearMe.MaxDeposit"] = "500",
             };
             foreach (var kv in Options.AppConfig)
                 settings[kv.Key] = kv.Value;
@@ -283,7 +301,7 @@ namespace MELNOVIK.StandIn
             ["MOBILE_DalneTia"] = "DalneTia",
         };
 
-        /// <summary>Server strings (they override the app's XAML ones); {Brand} is filled in per environment.</summary>
+        /// <summary>Server strings (they override the app's XAML ones); {Brand} is filled in per environment, {Server} with this server's URL.</summary>
         public static readonly Dictionary<string, string> Strings = new Dictionary<string, string>
         {
             ["AccountLockedText"] = "Your {Brand} account is locked after too many failed log-in attempts. Please contact customer service.",
@@ -304,6 +322,7 @@ namespace MELNOVIK.StandIn
             ["IAM.EmailStatus.NotNow"] = "Not now",
             ["MastWalletXfer.MelnovikWalletName"] = "{Brand} Wallet",
             ["MastWalletXfer.MasterWalletName"] = "Master Wallet",
+            ["SightlineEnrollUrl"] = "{Server}/processor/playplus/enroll",
         };
 
         /// <summary>ListCountrySubdivs: the subdivisions of each country code.</summary>
@@ -330,5 +349,8 @@ namespace MELNOVIK.StandIn
             ["com.lexa.fakegps"] = "Fake GPS",
             ["com.incorporateapps.fakegps.fre"] = "Fake GPS Location",
         };
+
+        // Cashier (Cashier.cs): payments through the processors' stand-in pages.
+        public List<Payment> Payments { get; } = new List<Payment>();
     }
 }

@@ -65,8 +65,8 @@ namespace MELNOVIK.Services {
       if (uri.Query.Split('?').Length > 1) {
         string toRetreive = uri.Query.Split('?')[1].Split('=')[1];  // To split the URI according to the payment gateway's dummy system.
         _tptcId = long.Parse(toRetreive);
-        // The status request is made with "0" as its id, not the id parsed above.
-        return await PostPayment("0");
+        // The status request carries the transaction id parsed above.
+        return await PostPayment(toRetreive);
       }
       
       // Null means this navigation is not the gateway's return and browsing should go on.

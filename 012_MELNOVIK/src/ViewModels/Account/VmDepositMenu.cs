@@ -262,6 +262,8 @@ namespace MELNOVIK.ViewModels.Account
             // one reached.
             if(result!=null)
             {
+                // The balance panel takes the new balance from the answer, as the Play+ transfers do.
+                if (result.NewAccountBalance != null) Messaging.Send(this, MessageType.BalanceUpdated, result.NewAccountBalance);
                 TptcStatus = TptcTransStatus.PmtAllow;
                 ResponseMessage = "Your Payment has been processed. The funds will be deposited into your account shortly";
             }
@@ -294,6 +296,8 @@ namespace MELNOVIK.ViewModels.Account
 
         private void AfterPaymentResult(GetPXPTptcResponse result)
         {
+            // The balance panel takes the new balance from the status answer, as the Play+ transfers do.
+            if (result.Balance != null) Messaging.Send(this, MessageType.BalanceUpdated, result.Balance);
             // A missing status maps to Unknown, which falls to the default "processing" text below.
             TptcStatus = result.Status.HasValue ? result.Status.Value : TptcTransStatus.Unknown;
             // The server's friendly message takes priority over the built-in text for the status.

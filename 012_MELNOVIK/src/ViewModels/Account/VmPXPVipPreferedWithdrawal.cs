@@ -453,6 +453,8 @@ namespace MELNOVIK.ViewModels.Account
                     // Parse should succeed.
                     var frm = new MELNOVIK.ServiceModel.Cashier.VIPPreferredWithdrawalForm { Amount = decimal.Parse(VIPPreferedWithdrawalAmount.Value), AccountInfo = info };
                     var withDrawResponse = await mobileCashierSvc.VIPPreferredWithdraw(frm);
+                    // The balance panel takes the new balance from the answer, as the Play+ transfers do.
+                    if (withDrawResponse?.NewAccountBalance != null) Messaging.Send(this, MessageType.BalanceUpdated, withDrawResponse.NewAccountBalance);
                     // A null status is treated as approved, while a null response is treated as an
                     // error.
                     if (withDrawResponse != null)

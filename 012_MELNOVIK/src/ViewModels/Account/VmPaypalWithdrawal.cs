@@ -308,6 +308,8 @@ namespace MELNOVIK.ViewModels.Account
                 // decimal.Parse uses the current culture; the can-execute check requires the value
                 // to have passed the decimal rule first.
                 var withdrawalResp = await paypal.PaypalWithdraw(new PaypalWithdrawalForm() { Amount = decimal.Parse(PaypalWithdrawalAmount.Value), AccountInfo = playerInfo });
+                // The balance panel takes the new balance from the answer, as the Play+ transfers do.
+                if (withdrawalResp?.NewAccountBalance != null) Messaging.Send(this, MessageType.BalanceUpdated, withdrawalResp.NewAccountBalance);
 
                 // Clears the amount before the response is inspected, so a failed or pending
                 // result still leaves an empty field.
