@@ -103,12 +103,12 @@ namespace MELNOVIK.StandIn
             return (decimal.Parse(settings[$"{prefix}.Min{kind}"], CultureInfo.InvariantCulture), decimal.Parse(settings[$"{prefix}.Max{kind}"], CultureInfo.InvariantCulture));
         }
 
-        /// <summary>alice: SSN ending 6789, a PayPal account from an earlier PayPal deposit; carol: SSN ending 4321.</summary>
+        /// <summary>alice: SSN ending 6789 (Play+ asks for it), a PayPal account linked by an earlier PayPal deposit.</summary>
         public static void Seed(Store store)
         {
-            store.Players.First(p => p.UserName == "alice").Cashier.SsnLast4 = "6789";
-            store.Players.First(p => p.UserName == "alice").Cashier.PaypalEmail = "alice.archer@example.com";
-            store.Players.First(p => p.UserName == "carol").Cashier.SsnLast4 = "4321";
+            var alice = store.Players.First(p => p.UserName == "alice").Cashier;
+            alice.SsnLast4 = "6789";
+            alice.PaypalEmail = "alice.archer@example.com";
         }
 
         public static void Map(WebApplication app)

@@ -42,16 +42,22 @@ namespace MELNOVIK.Jobs.Tests
         }
 
         [Fact]
-        public void A_paid_PayPal_deposit_raises_the_balance()
+        public void PayPal_takes_a_paid_deposit_and_a_withdrawal_within_the_withdrawable_balance()
         {
             using var phone = MyAccount("Account Deposit");
             phone.Tap("using your PayPal wallet");
             phone.Type("entry \"\"", "50");
             Assert.Contains("Logged in as alice.archer@example.com", phone.Tap("Proceed To Payment Details"));
             Assert.Equal(1, Server.SetPaid("alice"));
-
             Assert.Contains("Your Payment has been processed.", phone.Tap("button \"Pay Now\""));
             Assert.Contains("$300.00", phone.Do("back"));
+
+            phone.Tap("Account Withdrawal");
+            phone.Tap("into your PayPal wallet");
+            Assert.Contains("The maximum withdrawal for this option is USD $280.00", phone.Type("entry \"\"", "300"));
+            phone.Type("entry \"\"", "20");
+            Assert.Contains("Your Withdrawal is Successful.", phone.Tap("button \"WITHDRAW\""));
+            Assert.Contains("$280.00", phone.Do("back"));
         }
 
         [Fact]
@@ -136,18 +142,6 @@ namespace MELNOVIK.Jobs.Tests
             phone.Do($"pick {phone.Number("picker \"Select Bank Account\"")} 1");
             Assert.Contains("Your Withdrawal is Successful.", phone.Tap("button \"WITHDRAW\""));
             Assert.Contains("$260.00", phone.Do("back"));
-        }
-
-        [Fact]
-        public void A_PayPal_withdrawal_keeps_to_the_withdrawable_balance_and_lowers_the_balance()
-        {
-            using var phone = MyAccount("Account Withdrawal");
-            phone.Tap("into your PayPal wallet");
-            Assert.Contains("The maximum withdrawal for this option is USD $230.00", phone.Type("entry \"\"", "300"));
-            phone.Type("entry \"\"", "20");
-
-            Assert.Contains("Your Withdrawal is Successful.", phone.Tap("button \"WITHDRAW\""));
-            Assert.Contains("$230.00", phone.Do("back"));
         }
     }
 }
