@@ -75,7 +75,7 @@ namespace MELNOVIK.StandIn
     {
         /// <summary>Limits (minimum, maximum) of VIP Preferred and Play+ transfers; those of the card, PayPal and
         /// PayNearMe are the config keys the app reads (MobilePXPCard.MinDeposit, ...).</summary>
-        public static readonly Dictionary<ThirdPartyPaymentMethod, (decimal Min, decimal Max)> Limits = new()
+        private static readonly Dictionary<ThirdPartyPaymentMethod, (decimal Min, decimal Max)> Limits = new()
         {
             [ThirdPartyPaymentMethod.VIPPreferred] = (10, 1000),
             [ThirdPartyPaymentMethod.PlayPlus] = (10, 2500),
@@ -223,8 +223,7 @@ namespace MELNOVIK.StandIn
                 var cashier = c.Player.Cashier;
                 if (!cashier.PlayPlusEnrolled)
                     throw Fault.General("You have not yet enrolled in Play+.").With("GetSightlineDepositInfoResp", SightlineDepositInfo(c));
-                if (a.Required().SsnLast4 == null || cashier.SsnLast4 == null
-                    || !CryptographicOperations.FixedTimeEquals(System.Text.Encoding.ASCII.GetBytes(a.SsnLast4), System.Text.Encoding.ASCII.GetBytes(cashier.SsnLast4)))
+                if (a.Required().SsnLast4 == null || a.SsnLast4 != cashier.SsnLast4)
                     throw Fault.General("The last four digits of your SSN do not match our records.");
                 CheckDepositLimits(c, ThirdPartyPaymentMethod.PlayPlus, a.DepositAmount);
                 if (a.DepositAmount > cashier.PlayPlusBalance)
