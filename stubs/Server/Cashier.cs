@@ -195,7 +195,6 @@ namespace MELNOVIK.StandIn
             });
 
             // Play+ (Sightline): enrolment through its form, then transfers between Play+ and the wallet.
-            app.Post<NoArgs>("/api/cashier/GetSightlineInfo", Need.Player, (c, _) => SightlineInfo(c));
             app.Post<NoArgs>("/api/cashier/GetSightlineDepositInfo", Need.Player, (c, _) => SightlineDepositInfo(c));
             app.Post<NoArgs>("/api/cashier/GetSightlineWithdrawalInfo", Need.Player, (c, _) => SightlineWithdrawalInfo(c));
             app.Post<NoArgs>("/api/cashier/SightlinePreEnrollmentFunding", Need.Player, (c, _) =>
