@@ -33,7 +33,9 @@ namespace MELNOVIK.Controls
 
         private void ValuePropertyChanged()
         {
-
+            // A new value shows at once; Run keeps the text current after it.
+            ProcessDefaultFormat((DateTimeOffset)GetValue(ValueProperty), out string displayString, out _);
+            Text = displayString;
         }
 
         private async void Run()
