@@ -10,6 +10,7 @@ using System.Globalization;
 using System.Linq;
 using System.Net;
 using System.Security.Cryptography;
+using System.Threading.Tasks;
 using System.Web;
 using MELNOVIK.Model;
 using MELNOVIK.Model.Account;
@@ -496,23 +497,26 @@ namespace MELNOVIK.StandIn
             }));
         }
 
-        /// <summary>Runs a page under the store's lock with the posted form (if any); an unknown token is a 404 page.</summary>
-        private static IResult Page(HttpContext http, Func<Store, IFormCollection, object> page)
+        /// <summary>Runs a page under the store's lock with the posted form (if any) and sends what it answers (HTML or
+        /// a redirect); an unknown token is a 404 page.</summary>
+        private static async Task Page(HttpContext http, Func<Store, IFormCollection, object> page)
         {
             var store = http.RequestServices.GetRequiredService<Store>();
-            var form = http.Request.HasFormContentType ? http.Request.ReadFormAsync().GetAwaiter().GetResult() : FormCollection.Empty;
+            var form = http.Request.HasFormContentType ? await http.Request.ReadFormAsync() : FormCollection.Empty;
+            IResult result;
             lock (store)
             {
                 try
                 {
-                    var result = page(store, form);
-                    return result as IResult ?? Results.Content((string)result, "text/html; charset=utf-8");
+                    var answer = page(store, form);
+                    result = answer as IResult ?? Results.Content((string)answer, "text/html; charset=utf-8");
                 }
                 catch (KeyNotFoundException)
                 {
-                    return Results.Content(Html("Not found", "<p>This payment does not exist.</p>"), "text/html; charset=utf-8", statusCode: 404);
+                    result = Results.Content(Html("Not found", "<p>This payment does not exist.</p>"), "text/html; charset=utf-8", statusCode: 404);
                 }
             }
+            await result.ExecuteAsync(http);
         }
 
         private static Payment ByToken(Store store, string token, params ThirdPartyPaymentMethod[] methods)
