@@ -2,7 +2,8 @@
 // FormsAppCompatActivity, ResourceManager, Platform, IVisualElementRenderer), whose real build needs the Android
 // SDK. Forms.Init puts Xamarin.Forms' platform services in place (AndroidPlatformServices and the rest, in
 // Xamarin.Forms.Platform.Android.Services.cs); LoadApplication makes the app current and the activity's lifecycle
-// sends its start, sleep and resume, as the real activity does. There are no native views: the Platform shows
+// sends its start, sleep and resume, as the real activity does. There are no native views (but a web view's, in
+// Xamarin.Forms.Platform.Android.WebViewRenderer.cs): the Platform shows
 // pages by sending them Appearing/Disappearing as they come on and off screen, turns DisplayAlert, action sheets
 // and prompts into AlertDialogs, and takes the back key; what is on screen is read from the pages themselves
 // (the device stand-in, stubs/Device, prints it).
@@ -181,7 +182,7 @@ namespace Xamarin.Forms.Platform.Android
         }
 
         /// <summary>What creating the renderers of an element and its children does to them: they are platform-enabled
-        /// (pages then send what they held back, such as alerts, and layouts lay out).</summary>
+        /// (pages then send what they held back, such as alerts, and layouts lay out); a web view gets its renderer.</summary>
         static void EnableTree(Element element)
         {
             if (element is VisualElement ve && !ve.IsPlatformEnabled)
