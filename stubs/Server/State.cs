@@ -71,6 +71,9 @@ namespace MELNOVIK.StandIn
         public List<AcctHistItem> Ledger { get; } = new List<AcctHistItem>();
         private byte[] _salt, _hash;
 
+        // Cashier (Cashier.cs): Play+, VIP Preferred and PayPal records.
+        public CashierRecord Cashier { get; } = new CashierRecord();
+
         public void SetPassword(string password)
         {
             _salt = RandomNumberGenerator.GetBytes(16);
@@ -108,6 +111,7 @@ namespace MELNOVIK.StandIn
             LiveInventory = Live.Seed(DateTime.UtcNow);
             Sports.Seed(this, DateTime.UtcNow);
             Account.Seed(this);
+            Cashier.Seed(this);
         }
 
         public string NewSessionId() => Convert.ToHexStringLower(RandomNumberGenerator.GetBytes(24));
@@ -255,7 +259,7 @@ namespace MELNOVIK.StandIn
                 ["MobileService.App.EnableLive"] = "true",
                 ["MobileService.App.EnableContests"] = "true",
                 ["MobileService.App.IsParlayCardsVisible"] = "true",
-                ["MobileService.App.EnableCashier"] = "false",
+                ["MobileService.App.EnableCashier"] = "true",
                 ["MobileService.App.EnableMasterWalletTransfer"] = "true",
                 ["MobileService.App.EnableRateMyApp"] = "true",
                 ["MobileService.App.InventoryServiceUrl"] = BaseUrl,
@@ -274,6 +278,20 @@ namespace MELNOVIK.StandIn
                 ["MobileService.App.AppsflyerCustomerIdVal"] = "st_",
                 ["MobilePXPCard.CurrencyCode"] = Usd.CurrCode,
                 ["MobileService.App.RegistrationWorkflow"] = "WorkflowA",
+                // Cashier (Cashier.cs): the card gateway returns to SuccessUrl's host; the amounts the pages allow.
+                ["MobilePXPCard.SuccessUrl"] = Cashier.ReturnUrl(this) + "/",
+                ["MobilePXPCard.MinDeposit"] = "10",
+                ["MobilePXPCard.MaxDeposit"] = "500",
+                ["MobilePXPCard.PollInterval"] = "500",
+                ["MobilePXPCard.MaxPollCount"] = "5",
+                ["MobilePayPal.MinDeposit"] = "10",
+                ["MobilePayPal.MaxDeposit"] = "500",
+                ["MobilePayPal.MinWithdraw"] = "10",
+                ["MobilePayPal.MaxWithdraw"] = "500",
+                ["MobilePayPal.Withdrawal.PollInterval"] = "500",
+                ["MobilePayPal.Withdrawal.MaxPollCount"] = "5",
+                ["MobilePayNearMe.MinDeposit"] = "10",
+                ["MobilePayNearMe.MaxDeposit"] = "500",
             };
             foreach (var kv in Options.AppConfig)
                 settings[kv.Key] = kv.Value;
@@ -291,7 +309,7 @@ namespace MELNOVIK.StandIn
             ["MOBILE_DalneTia"] = "DalneTia",
         };
 
-        /// <summary>Server strings (they override the app's XAML ones); {Brand} is filled in per environment.</summary>
+        /// <summary>Server strings (they override the app's XAML ones); {Brand} is filled in per environment, {Server} with this server's URL.</summary>
         public static readonly Dictionary<string, string> Strings = new Dictionary<string, string>
         {
             ["AccountLockedText"] = "Your {Brand} account is locked after too many failed log-in attempts. Please contact customer service.",
@@ -313,6 +331,7 @@ namespace MELNOVIK.StandIn
             ["MastWalletXfer.MelnovikWalletName"] = "{Brand} Wallet",
             ["MastWalletXfer.MasterWalletName"] = "Master Wallet",
             ["PostLogoutMessage"] = "You are signed out of {Brand}.",
+            ["SightlineEnrollUrl"] = "{Server}/processor/playplus/enroll",
         };
 
         /// <summary>ListCountrySubdivs: the subdivisions of each country code.</summary>
@@ -348,5 +367,7 @@ namespace MELNOVIK.StandIn
         // Sports pre-game: the catalogue that Sports.Seed fills and the /api/sports routes read.
         public List<Model.Sports.LeagueGroup> LeagueGroups { get; } = new List<Model.Sports.LeagueGroup>();
         public List<Model.Sports.Game> Games { get; } = new List<Model.Sports.Game>();
+        // Cashier (Cashier.cs): payments through the processors' stand-in pages.
+        public List<Payment> Payments { get; } = new List<Payment>();
     }
 }
