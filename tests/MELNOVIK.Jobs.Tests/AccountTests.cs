@@ -59,8 +59,7 @@ namespace MELNOVIK.Jobs.Tests
             phone.Type("entry \"New password\"", "Alice#2026new");
             Assert.Contains("Your password was successfully changed.", phone.Type("entry \"Retype new password\"", "Alice#2026new"));
             phone.Tap("button \"OK\"");
-            phone.Tap("menu");
-            phone.Tap("Sign Out");
+            SignOut(phone);
 
             phone.Tap("button \"Sign In\"");
             Assert.Contains("Invalid account number or password", SignIn(phone, "alice", "Alice#2024pw"));
@@ -148,8 +147,7 @@ namespace MELNOVIK.Jobs.Tests
             phone.Type("entry \"Authorization code\"", LastCode());
             Assert.Contains("b***b@example.com | Verified", phone.Tap("button \"Submit\""));
 
-            phone.Tap("menu");
-            phone.Tap("Sign Out");
+            SignOut(phone);
             phone.Tap("button \"Sign In\"");
             Assert.DoesNotContain("Please verify your e-mail address.", SignIn(phone, "bob", "Bob#2024pw"));
         }

@@ -74,8 +74,7 @@ namespace MELNOVIK.Jobs.Tests
             Assert.Contains("$250.00", phone.Do("back"));
 
             Assert.Equal(1, Server.SetPaid("alice"));
-            phone.Tap("menu");
-            phone.Tap("Sign Out");
+            SignOut(phone);
             phone.Tap("button \"Sign In\"");
             Assert.Contains("$300.00", SignIn(phone, "alice", "Alice#2024pw"));
         }

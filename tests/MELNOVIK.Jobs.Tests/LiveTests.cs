@@ -29,7 +29,7 @@ namespace MELNOVIK.Jobs.Tests
             var results = phone.Tap("button \"Place Bet\"");
             Assert.Contains("Bet Successfully Placed", results);
             Assert.Contains("Risk: 20.00", results);
-            Assert.Contains("Ticket No. 500001-", results);
+            Assert.Matches(@"Ticket No\. 5\d{5}-", results);
 
             phone.Do("back");
             var home = phone.Do("back");

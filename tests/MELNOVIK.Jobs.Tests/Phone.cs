@@ -130,6 +130,14 @@ namespace MELNOVIK.Jobs.Tests
 
         protected Phone Start(string brand = "Belvinia") => new Phone(Server, brand, Data);
 
+        /// <summary>Signs out from the menu and closes the signed-out message: the landing page.</summary>
+        protected static string SignOut(Phone phone)
+        {
+            phone.Tap("menu");
+            phone.Tap("Sign Out");
+            return phone.Tap("button \"OK\"");
+        }
+
         /// <summary>Signs in from the login dialog that start-up opens, and closes the welcome alert if one shows.</summary>
         protected static string SignIn(Phone phone, string user, string password)
         {

@@ -35,9 +35,7 @@ namespace MELNOVIK.Jobs.Tests
             Assert.DoesNotContain("abc", page);
             Assert.DoesNotContain("-5", page);
 
-            phone.Tap("menu");
-            phone.Tap("Sign Out");
-            phone.Tap("button \"OK\"");
+            SignOut(phone);
             phone.Tap("button \"Sign In\"");
             SignIn(phone, "bob", "Bob#2024pw");
             page = OpenSettings(phone, "Default Bet Amounts");

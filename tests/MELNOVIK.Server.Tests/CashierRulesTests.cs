@@ -63,9 +63,13 @@ namespace MELNOVIK.Server.Tests
             var approved = await cashier.GetPXPTptcTransStatus(new GetPXPTptcStatusRequest { TptcId = paid.TptcId });
             Assert.Equal(TptcTransStatus.Approved, approved.Status);
             Assert.Equal(300m, (await c.Player.GetBalance()).Balance);
-            Assert.True(await cashier.CheckForOnlineFirstDeposit());
-
+            // alice deposited before (her seeded history); bob's first paid deposit is his first.
+            Assert.False(await cashier.CheckForOnlineFirstDeposit());
             var (bob, _) = await LoggedIn("bob", "Bob#2024pw");
+            var first = await bob.CreateMobileCashierService().GetPXPRedirectData(new PXPRedirectRequest { DepositAmount = 50 });
+            Assert.Equal(1, s.SetPaid("bob"));
+            await Post(s, "/processor/card/pay", ("requestData", first.RedirectValue));
+            Assert.True(await bob.CreateMobileCashierService().CheckForOnlineFirstDeposit());
             Assert.Equal(ApiFaultReason.GeneralError, await FaultOf(() => bob.CreateMobileCashierService().GetPXPTptcTransStatus(new GetPXPTptcStatusRequest { TptcId = paid.TptcId })));
         }
 
