@@ -21,9 +21,6 @@ namespace MELNOVIK.Server.Tests
         private readonly ServerFixture _fx;
         public AccountRulesTests(ServerFixture fx) { _fx = fx; }
 
-        private static async Task<ApiFaultReason> FaultOf(Func<Task> call)
-            => (await Assert.ThrowsAsync<ApiFaultException2>(call)).Reason;
-
         private static string LastCode(StandInServer s, string to)
             => Regex.Matches(File.ReadAllText(Path.Combine(Path.GetDirectoryName(s.InfoPath), "outbox.txt")), $@"To: {Regex.Escape(to)}\n.*\n.*code is (\d{{6}})")
                 .Last().Groups[1].Value;

@@ -21,9 +21,6 @@ namespace MELNOVIK.Server.Tests
         private readonly ServerFixture _fx;
         public CardsAndContestsRulesTests(ServerFixture fx) { _fx = fx; }
 
-        private static async Task<ApiFaultReason> FaultOf(Func<Task> call)
-            => (await Assert.ThrowsAsync<ApiFaultException2>(call)).Reason;
-
         private static CreateCardBetArgs Card(params (int Number, float Points)[] lines) => new CreateCardBetArgs
         {
             CardId = 501, Selections = lines.Select(l => new CardSelectionArgs { GameNumber = l.Number, ExpectedPoints = l.Points }).ToList(),

@@ -22,9 +22,6 @@ namespace MELNOVIK.Server.Tests
         private readonly ServerFixture _fx;
         public CashierRulesTests(ServerFixture fx) { _fx = fx; }
 
-        private static async Task<ApiFaultReason> FaultOf(Func<Task> call)
-            => (await Assert.ThrowsAsync<ApiFaultException2>(call)).Reason;
-
         private static async Task<(AppClient Client, MobileCashierService Cashier)> Alice()
         {
             var (c, _) = await LoggedIn("alice", "Alice#2024pw");

@@ -7,6 +7,8 @@ using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Threading.Tasks;
 using MELNOVIK.AppServices;
+using MELNOVIK.Model;
+using MELNOVIK.ServiceModel;
 using MELNOVIK.ServiceModel.App;
 using MELNOVIK.ServiceModel.Account;
 using MELNOVIK.StandIn;
@@ -83,6 +85,10 @@ namespace MELNOVIK.Server.Tests
         };
 
         /// <summary>What the app must send: SHA256(SHA256(ServerChallenge)).</summary>
+        /// <summary>The fault reason the call is refused with.</summary>
+        public static async Task<ApiFaultReason> FaultOf(Func<Task> call)
+            => (await Assert.ThrowsAsync<ApiFaultException2>(call)).Reason;
+
         public static byte[] DoubleHash(byte[] challenge) => SHA256.HashData(SHA256.HashData(challenge));
 
         public static async Task<AppClient> Authenticated()

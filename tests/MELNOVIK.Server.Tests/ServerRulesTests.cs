@@ -24,9 +24,6 @@ namespace MELNOVIK.Server.Tests
         private readonly ServerFixture _fx;
         public ServerRulesTests(ServerFixture fx) { _fx = fx; }
 
-        private static async Task<ApiFaultReason> FaultOf(Func<Task> call)
-            => (await Assert.ThrowsAsync<ApiFaultException2>(call)).Reason;
-
         [Fact]
         public async Task Locator_answers_its_url_and_the_key_of_the_certificate_it_serves()
         {
