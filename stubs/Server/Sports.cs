@@ -3,6 +3,7 @@
 // selections priced from the current lines, potential bets (straight, parlay, round robin, teaser) priced with the
 // model's Odds, unsold wagers (CreateBets) and their sale (SellBets: a ticket, the debit and the ledger row through
 // Store.Sell). Creating and selling answer the session's location result (Call.Location()) and need it valid.
+// Lines stay as seeded: only a test's own call, Lines.MoveLine, moves one, as the operator would.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -438,7 +439,12 @@ namespace MELNOVIK.StandIn
             ParentGameId = parent, Sport = sport, GameStat = GameStat.Open, GameDt = start, EventDt = start.ToLocalTime(),
             Period = period, Heading = heading, VNum = vNum, HNum = vNum + 1, VTeam = visitor, HTeam = home,
             HasProps = hasMore, HasPeriods = hasMore, TntLines = new List<TntLine>(),
-            GameLine = new GameLine
+            GameLine = Line(vSpread, vSpreadOdds, hSpreadOdds, total, overOdds, underOdds, vOdds, hOdds),
+        };
+
+        /// <summary>A game's line, as Seeded takes it.</summary>
+        public static GameLine Line(float vSpread, int vSpreadOdds, int hSpreadOdds, float total, int overOdds, int underOdds, int vOdds, int hOdds)
+            => new GameLine
             {
                 RawVSpread = vSpread, RawHSpread = -vSpread, RawVSpreadOdds = vSpreadOdds, RawHSpreadOdds = hSpreadOdds,
                 RawTotalOver = total, RawTotalUnder = -total, RawOverOdds = overOdds, RawUnderOdds = underOdds,
@@ -447,7 +453,19 @@ namespace MELNOVIK.StandIn
                 VSpreadOdds = Text(vSpreadOdds), HSpreadOdds = Text(hSpreadOdds),
                 OverPoints = overOdds == 0 ? null : Total(total), UnderPoints = underOdds == 0 ? null : Total(-total),
                 OverOdds = Text(overOdds), UnderOdds = Text(underOdds), VOdds = Text(vOdds), HOdds = Text(hOdds),
-            },
-        };
+            };
+    }
+
+    /// <summary>What a test may do that nothing else can: move a line, as the operator moves it at a real book.</summary>
+    public static class Lines
+    {
+        /// <summary>The game's line is now this one (as Sports.Seed gives it); a selection on the old line gets LineHasChanged.</summary>
+        public static void MoveLine(this StandInServer server, int gameId,
+            float vSpread, int vSpreadOdds, int hSpreadOdds, float total, int overOdds, int underOdds, int vOdds, int hOdds)
+        {
+            var store = server.Store;
+            lock (store)
+                store.Games.First(g => g.Id == gameId).GameLine = Sports.Line(vSpread, vSpreadOdds, hSpreadOdds, total, overOdds, underOdds, vOdds, hOdds);
+        }
     }
 }

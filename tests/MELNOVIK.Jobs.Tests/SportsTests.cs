@@ -116,6 +116,26 @@ namespace MELNOVIK.Jobs.Tests
         }
 
         [Fact]
+        public void A_line_moved_after_the_list_loaded_is_accepted_onto_the_slip()
+        {
+            using var phone = SignedIn();
+            phone.Tap("button \"Sports Pregame\"");
+            phone.Tap("Football");
+            Assert.Contains("Dallas Cowboys", phone.Tap("NFL"));
+            // The operator moves Dallas from +120 to +105; the list still shows +120.
+            server.MoveLine(1002, 2.5f, -105, -115, 47.5f, -110, -110, 105, -125);
+            var asked = phone.Tap("+120");
+
+            Assert.Contains("Line has changed to +105.", asked);
+            Assert.Contains("Add it to the bet slip?", asked);
+            Assert.Contains("+105", phone.Tap("button \"Yes\"")); // the list shows the new line too
+            var slip = phone.Tap("Account");
+            Assert.Contains("Dallas Cowboys @ Washington Commanders", slip);
+            Assert.Contains("+105", slip);
+            Assert.DoesNotContain("+120", slip);
+        }
+
+        [Fact]
         public void A_parlay_pays_the_product_of_its_legs()
         {
             using var phone = SignedIn();
