@@ -203,6 +203,21 @@ namespace MELNOVIK.Jobs.Tests
         }
 
         [Fact]
+        public void A_stake_above_the_balance_is_refused_on_the_results_page()
+        {
+            using var phone = SignedIn();
+            var before = phone.Screen;
+            Pick(phone, "Football", "NFL", "-3½ | -110");
+            phone.Type("Risk amount", "300");
+            var results = Place(phone);
+
+            Assert.Contains("1 Bet(s) Failed", results);
+            Assert.Contains("Insufficient funds.", results);
+            Assert.DoesNotContain("Ticket No.", results);
+            Assert.Equal(Amount(before, "Balance"), Amount(Home(phone), "Balance"));
+        }
+
+        [Fact]
         public void After_a_placed_bet_the_player_rates_the_app_with_feedback()
         {
             using var phone = SignedIn();
