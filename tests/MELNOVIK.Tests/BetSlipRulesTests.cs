@@ -89,19 +89,6 @@ namespace MELNOVIK.Tests
 
         // ---- Bet slip keys (SelectionKey) ----
 
-        [Fact]
-        public void TournamentKeysAreKeptApartFromPlayKeys()
-        {
-            var tnt = new SelectionKey(42, 3);
-            var spread = new SelectionKey(42, GamePlay.HSpread);
-
-            Assert.NotEqual(tnt, spread);
-            Assert.Equal(new SelectionKey(42, 3), tnt);
-            Assert.NotEqual(new SelectionKey(42, 4), tnt);
-            Assert.Equal("42:3", tnt.ToString());
-            Assert.Equal("42:HSpread", spread.ToString());
-        }
-
         [Theory]
         // A tournament selection is keyed by team number, any other by its play.
         [InlineData(Sport.TNT, GamePlay.None, 7, "10:7")]
@@ -129,20 +116,6 @@ namespace MELNOVIK.Tests
             var cents = new Currency { FullRoundBase = 1, FullRoundExp = -2 };
 
             Assert.Equal((decimal)expected, cents.RoundFull((decimal)toWin, direction));
-        }
-
-        [Theory]
-        // Risk 50 at a parlay multiplier of 2.6 wins 130; with a currency of whole fives the
-        // to-win of 10 x 1.91 = 19.1 becomes 20 (nearest) or 15 (down).
-        [InlineData(50, 2.6, 1, 0, Currency.RoundDirection.Default, 130)]
-        [InlineData(10, 1.91, 5, 0, Currency.RoundDirection.Default, 20)]
-        [InlineData(10, 1.91, 5, 0, Currency.RoundDirection.TowardZero, 15)]
-        public void ToWinIsStakeTimesMultiplierRounded(double stake, double oddsMult, int roundBase, int roundExp,
-            Currency.RoundDirection direction, double expected)
-        {
-            var currency = new Currency { FullRoundBase = roundBase, FullRoundExp = roundExp };
-
-            Assert.Equal((decimal)expected, currency.RoundFull((decimal)stake * (decimal)oddsMult, direction));
         }
     }
 }

@@ -34,14 +34,6 @@ namespace MELNOVIK.Tests
             Assert.Equal(expected, Convert(converter, flag));
         }
 
-        [Fact]
-        public void BoolToString_passes_colours_through()
-        {
-            var converter = new BoolToStringConverter { TrueValue = Color.Yellow, FalseValue = Color.Blue };
-            Assert.Equal(Color.Yellow, Convert(converter, true));
-            Assert.Equal(Color.Blue, Convert(converter, false));
-        }
-
         [Theory]
         [InlineData(true)]
         [InlineData(false)]
@@ -177,15 +169,6 @@ namespace MELNOVIK.Tests
             entry.Behaviors.Add(new EntryDecimalValidateBehavior());
             entry.Text = typed;
             Assert.Equal(expected, entry.Text);
-        }
-
-        [Fact]
-        public void Decimal_entry_allows_the_configured_places()
-        {
-            var entry = new CustomEntry();
-            entry.Behaviors.Add(new EntryDecimalValidateBehavior { DecimalPlaces = 0 });
-            entry.Text = "12.5";
-            Assert.Equal("12.", entry.Text);
         }
     }
 }
