@@ -7,7 +7,6 @@ using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Ioc;
 using MELNOVIK.AppServices;
 using MELNOVIK.AppsFlyer;
-using MELNOVIK.Extensions;
 using MELNOVIK.Model;
 using MELNOVIK.Platform;
 using MELNOVIK.ServiceModel;
@@ -18,13 +17,12 @@ using Xamarin.Forms;
 namespace MELNOVIK.ViewModels.Sports
 {
     /// <summary>
-    /// One created (still unsold) wager on the confirm page, with the bet slip bet it came from.
-    /// After the sale it carries the outcome: sold, or the fault text that kept it from selling.
+    /// One created (still unsold) wager on the confirm page, with the bet slip bet it came from
+    /// and, after the sale, whether it sold.
     /// </summary>
     public class ConfirmBetItem : ObservableObject
     {
         private bool _isSold;
-        private string _errorMessage;
 
         public ConfirmBetItem(VmUnsoldWager wager, VmBetBase bet)
         {
@@ -48,31 +46,15 @@ namespace MELNOVIK.ViewModels.Sports
             private set => Set(() => IsSold, ref _isSold, value);
         }
 
-        /// <summary>
-        /// Player text of the fault that failed the sale; null while unsold or once sold.
-        /// </summary>
-        public string ErrorMessage
-        {
-            get => _errorMessage;
-            private set
-            {
-                if (Set(() => ErrorMessage, ref _errorMessage, value))
-                    RaisePropertyChanged(() => HasError);
-            }
-        }
-
-        public bool HasError => !string.IsNullOrEmpty(ErrorMessage);
-
         internal void OnSold(SellBetResp resp)
         {
-            ErrorMessage = null;
             IsSold = true;
             Bet.OnBetSellSucceeded(resp);
         }
 
         /// <summary>
         /// An ApiFault2 is added to the wager's own errors, so the results page shows it with the
-        /// wager; any other error only gives its message.
+        /// wager.
         /// </summary>
         internal void OnSellFailed(object error)
         {
@@ -82,19 +64,6 @@ namespace MELNOVIK.ViewModels.Sports
                 if (Wager.Wager.Errors == null)
                     Wager.Wager.Errors = new List<ApiFault2>();
                 Wager.Wager.Errors.Add(fault);
-                ErrorMessage = fault.ErrorMessage();
-            }
-            else if (error is ApiFaultException2 faultEx)
-            {
-                ErrorMessage = faultEx.ErrorMessage();
-            }
-            else if (error is Exception ex)
-            {
-                ErrorMessage = ex.Message;
-            }
-            else
-            {
-                ErrorMessage = error?.ToString();
             }
             Bet.OnBetSellFailed(Wager.Wager);
         }
