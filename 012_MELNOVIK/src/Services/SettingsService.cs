@@ -377,7 +377,7 @@ namespace MELNOVIK.Services
       {
          get
          {
-            // A missing key defaults to Account; an unknown name throws from Enum.Parse.
+            // A missing key defaults to AcctNumber; an unknown name throws from Enum.Parse.
             return ConfigStore.ContainsKey("MobileService.App.LoginType") ? (LoginType)System.Enum.Parse(typeof(LoginType), ConfigStore["MobileService.App.LoginType"].AsString) : LoginType.AcctNumber;
          }
       }

@@ -30,7 +30,7 @@ namespace MELNOVIK.Controls
         		declaringType: typeof(MenuItem),
                 propertyChanged: CommandPropertyChanged);
         /// <summary>
-        /// The properties here are write-only, so internal code reads values back through GetValue.
+        /// All but Text and IconPath are write-only, so internal code reads values through GetValue.
         /// </summary>
         public ICommand Command
         {

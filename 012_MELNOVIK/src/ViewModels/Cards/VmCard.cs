@@ -550,9 +550,9 @@ namespace MELNOVIK.ViewModels.Cards
                                 switch (line.Play)
                                 {
                                     case GamePlay.Under:
-                                        // An odd/even total pair is kept only when the TotalEven
-                                        // points are above the TotalOdd points. Otherwise the
-                                        // older pick is cleared.
+                                        // An over/under pair is kept only when the Under points
+                                        // are above the Over points. Otherwise the older pick is
+                                        // cleared.
                                         if (line.Points - cardLine.Points <= 0)
                                             line.IsSelected = false;
                                         break;

@@ -32,7 +32,7 @@ namespace MELNOVIK.ViewModels.Contests
             }
 
             int picks = 0;
-            // Picks are only counted for PARLAY contests, leaving out Punt plays and the total score
+            // Picks are only counted for Sports contests, leaving out Punt plays and the total score
             // tie breaker. Other contest types report 0. Every detail must be a
             // ContestWagerDetailSports, or the cast throws.
             if (Contest.ContestType == ContestType.Sports)
