@@ -9,6 +9,8 @@ namespace MELNOVIK.Views.Sports
     {
         private sealed partial class ac
         {
+            internal object[] parentValues;
+
             /// <summary>
             /// Builds one row view for the game list; the bindings have no source here and resolve
             /// against whatever game object becomes the cell's binding context.
@@ -133,15 +135,15 @@ namespace MELNOVIK.Views.Sports
                 // selection path. Column 1 holds the money line, column 2 totals and column 3
                 // spreads; draw exists only as a money line, and totals and spreads have no draw
                 // row.
-                lineGrid.Children.Add(CreateLineButton(0, 1, "HasMoneyLine", null, "VOdds", GamePlay.VisitorMoneyLine, "VmlIsSelected"));
-                lineGrid.Children.Add(CreateLineButton(1, 1, "HasMoneyLine", null, "HOdds", GamePlay.HomeMoneyLine, "HmlIsSelected"));
+                lineGrid.Children.Add(CreateLineButton(0, 1, "HasMoneyLine", null, "VOdds", GamePlay.VML, "VmlIsSelected"));
+                lineGrid.Children.Add(CreateLineButton(1, 1, "HasMoneyLine", null, "HOdds", GamePlay.HML, "HmlIsSelected"));
                 // Money line buttons pass no points path, so PointsProperty is left unbound on
                 // them.
-                lineGrid.Children.Add(CreateLineButton(2, 1, "HasDrawLine", null, "DOdds", GamePlay.DrawMoneyLine, "DrawIsSelected"));
+                lineGrid.Children.Add(CreateLineButton(2, 1, "HasDrawLine", null, "DOdds", GamePlay.Draw, "DrawIsSelected"));
                 lineGrid.Children.Add(CreateLineButton(0, 2, "HasTotal", "OverPoints", "OverOdds", GamePlay.Over, "OverIsSelected"));
                 lineGrid.Children.Add(CreateLineButton(1, 2, "HasTotal", "UnderPoints", "UnderOdds", GamePlay.Under, "UnderIsSelected"));
-                lineGrid.Children.Add(CreateLineButton(0, 3, "HasSpread", "VSpreadPoints", "VSpreadOdds", GamePlay.VisitorSpread, "VSpreadIsSelected"));
-                lineGrid.Children.Add(CreateLineButton(1, 3, "HasSpread", "HSpreadPoints", "HSpreadOdds", GamePlay.HomeSpread, "HSpreadIsSelected"));
+                lineGrid.Children.Add(CreateLineButton(0, 3, "HasSpread", "VSpreadPoints", "VSpreadOdds", GamePlay.VSpread, "VSpreadIsSelected"));
+                lineGrid.Children.Add(CreateLineButton(1, 3, "HasSpread", "HSpreadPoints", "HSpreadOdds", GamePlay.HSpread, "HSpreadIsSelected"));
 
                 gameStack.Children.Add(lineGrid);
                 rootGrid.Children.Add(gameStack);

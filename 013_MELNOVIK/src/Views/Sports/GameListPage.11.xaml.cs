@@ -6,11 +6,7 @@ namespace MELNOVIK.Views.Sports
   using Xamarin.Essentials;
 
   using PELNEREN;
-  using PELNEREN.Xamarin.Maps;
-  using PELNEREN.Xamarin.Maps.Overlays;
   using PELNEREN.MVVM;
-  using PELNEREN.MVVM.Forms;
-  using PELNEREN.MVVM.Mobile;
   using MELNOVIK.Platform;
   using MELNOVIK.Model;
   using MELNOVIK.ServiceModel;
@@ -18,7 +14,6 @@ namespace MELNOVIK.Views.Sports
   using MELNOVIK.ViewModels.Sports;
   using cvt = MELNOVIK.Converters;
 
-  [XamlCompilation( XamlCompilationOptions.Compile )]
   public partial class GameListPage : ContentPage, IPageLifetime
   {
     /// <summary>

@@ -2,18 +2,18 @@ using System.Collections.Generic;
 
 using MELNOVIK.Controls;
 using MELNOVIK.ViewModels;
-using EVROLIN.Model.Core;
 
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace MELNOVIK.Views.Sports
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class GameListPage : ContentPage, IPageLifetime
 	{
 		private sealed partial class TeamCellTemplate
 		{
+			internal object[] parentValues;
+
 			/// <summary>
 			/// Builds one row per team: name and number on the left, a fixed-size odds button on
 			/// the right. Each bound item supplies TeamNumber, TeamName, HasOdds, Odds and

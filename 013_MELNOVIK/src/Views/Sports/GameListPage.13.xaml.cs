@@ -4,24 +4,11 @@ using MELNOVIK.Controls;
 using MELNOVIK.ViewModels;
 using MELNOVIK.ViewModels.Sports;
 using MELNOVIK.Models;
-using MELNOVIK.Models.Sports;
 
 namespace MELNOVIK.Views.Sports
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class GameListPage : ContentPage, IPageLifetime
     {
-        public GameListPage()
-        {
-            InitializeComponent();
-
-            #region Model View
-
-            BindingContext = new GameListViewModel();
-
-            #endregion
-        }
-
         /// <summary>
         /// Builds the group header cell: a 1-unit separator on top, then a tappable row with the
         /// expand icon and the group title. Bindings resolve against each group's binding context,
@@ -85,19 +72,6 @@ namespace MELNOVIK.Views.Sports
 
             cell.View = layout;
             return cell;
-        }
-
-        /// <summary>
-        /// Page resources take precedence over application resources; returns null when neither has
-        /// the key.
-        /// </summary>
-        private object FindResource(string key)
-        {
-            if (Resources != null && Resources.TryGetValue(key, out var value))
-                return value;
-            if (Application.Current?.Resources != null && Application.Current.Resources.TryGetValue(key, out value))
-                return value;
-            return null;
         }
     }
 }

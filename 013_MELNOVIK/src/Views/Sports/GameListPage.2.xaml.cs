@@ -4,39 +4,18 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 namespace MELNOVIK.Views.Sports
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class GameListPage : ContentPage, ViewModels.IPageLifetime
     {
-        /// <summary>
-        /// Cast is unchecked; BindingContext must be a GameListViewModel before the page appears,
-        /// or the lifecycle handlers throw.
-        /// </summary>
-        private GameListViewModel Vm => (GameListViewModel)BindingContext;
-
         public GameListPage()
         {
             InitializeComponent();
-        }
-
-        protected async override void OnAppearing()
-        {
-            // The view model's appearing work finishes before base.OnAppearing runs, so Appearing
-            // subscribers see its results.
-            await Vm.AppearingCommand.WaitExecuteAsync();
-            base.OnAppearing();
-        }
-
-        protected async override void OnDisappearing()
-        {
-            await Vm.DisappearingCommand.WaitExecuteAsync();
-            base.OnDisappearing();
         }
 
         private void InitializeComponent()
         {
             var gameStackStyle = new Style(typeof(StackLayout));
             gameStackStyle.Setters.Add(new Setter { Property = StackLayout.SpacingProperty, Value = 5d });
-            gameStackStyle.Setters.Add(new Setter { Property = Layout.PaddingProperty, Value = new Thickness(5d) });
+            gameStackStyle.Setters.Add(new Setter { Property = Xamarin.Forms.Layout.PaddingProperty, Value = new Thickness(5d) });
             gameStackStyle.Setters.Add(new Setter { Property = VisualElement.BackgroundColorProperty, Value = new Xamarin.Forms.Internals.DynamicResource("ColorBackground") });
 
             var gameGridStyle = new Style(typeof(Grid));

@@ -13,7 +13,7 @@ namespace MELNOVIK.Views.Sports
         /// BindingContext, so the bound game object must expose the named properties, or the bound
         /// values stay empty with no exception.
         /// </summary>
-        public static DataTemplate LoadDataTemplate()
+        public DataTemplate LoadDataTemplate()
         {
             return new DataTemplate(() =>
             {
@@ -52,7 +52,7 @@ namespace MELNOVIK.Views.Sports
 
                 var stack = new StackLayout
                 {
-                    Style = (Style)Application.Current.Resources["GameStackStyle"]
+                    Style = (Style)FindResource("GameStackStyle")
                 };
                 // The row is assigned here, but the stack is added to the grid only after it is
                 // filled further down.
@@ -132,7 +132,7 @@ namespace MELNOVIK.Views.Sports
                 // (64). Both rows are 44 high, so the table is always 88 tall whatever the text.
                 var gridOdds = new Grid
                 {
-                    Style = (Style)Application.Current.Resources["GameGridStyle"],
+                    Style = (Style)FindResource("GameGridStyle"),
                     ColumnDefinitions =
                     {
                         new ColumnDefinition { Width = new GridLength (1, GridUnitType.Star) },

@@ -7,14 +7,8 @@ using MELNOVIK.Model.Sports;
 
 namespace MELNOVIK.Views.Sports
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class GameListPage : ContentPage, IPageLifetime
     {
-        public GameListPage()
-        {
-            InitializeComponent();
-        }
-
         /// <summary>
         /// Looks in the page resources first, then the application resources, and returns null if
         /// neither has the key. Callers cast the result directly, so a missing Color or double key
@@ -118,12 +112,12 @@ namespace MELNOVIK.Views.Sports
             linesGrid.Children.Add(CreateTeamStack(0, "VNum", "VTeam", "VPitch"));
             linesGrid.Children.Add(CreateTeamStack(1, "HNum", "HTeam", "HPitch"));
 
-            linesGrid.Children.Add(CreateLineButton(0, 1, "HasMoneyLine", null, "VOdds", GamePlay.VisitorMoneyLine, "VmlIsSelected"));
-            linesGrid.Children.Add(CreateLineButton(1, 1, "HasMoneyLine", null, "HOdds", GamePlay.HomeMoneyLine, "HmlIsSelected"));
+            linesGrid.Children.Add(CreateLineButton(0, 1, "HasMoneyLine", null, "VOdds", GamePlay.VML, "VmlIsSelected"));
+            linesGrid.Children.Add(CreateLineButton(1, 1, "HasMoneyLine", null, "HOdds", GamePlay.HML, "HmlIsSelected"));
             linesGrid.Children.Add(CreateLineButton(0, 2, "HasTotal", "OverPoints", "OverOdds", GamePlay.Over, "OverIsSelected"));
             linesGrid.Children.Add(CreateLineButton(1, 2, "HasTotal", "UnderPoints", "UnderOdds", GamePlay.Under, "UnderIsSelected"));
-            linesGrid.Children.Add(CreateLineButton(0, 3, "HasSpread", "VSpreadPoints", "VSpreadOdds", GamePlay.VisitorSpread, "VSpreadIsSelected"));
-            linesGrid.Children.Add(CreateLineButton(1, 3, "HasSpread", "HSpreadPoints", "HSpreadOdds", GamePlay.HomeSpread, "HSpreadIsSelected"));
+            linesGrid.Children.Add(CreateLineButton(0, 3, "HasSpread", "VSpreadPoints", "VSpreadOdds", GamePlay.VSpread, "VSpreadIsSelected"));
+            linesGrid.Children.Add(CreateLineButton(1, 3, "HasSpread", "HSpreadPoints", "HSpreadOdds", GamePlay.HSpread, "HSpreadIsSelected"));
 
             gameStack.Children.Add(linesGrid);
             cellGrid.Children.Add(gameStack);

@@ -6,12 +6,6 @@ namespace MELNOVIK.Views.Sports
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class GameListPage : ContentPage, MELNOVIK.ViewModels.IPageLifetime
     {
-        public GameListPage()
-        {
-            // Loads the compiled XAML layout; named elements are unset until this runs.
-            InitializeComponent();
-        }
-
         /// <summary>
         /// Called when the app retires the page; clearing BindingContext drops the data link so the
         /// page can be released.
@@ -20,5 +14,21 @@ namespace MELNOVIK.Views.Sports
         {
             BindingContext = null;
         }
+
+        // The list's templates (GameListPage.2) hand on to the cells its pieces build.
+        private object CreatePsTotMlCell() => LoadDataTemplate().CreateContent();
+
+        private object CreateBaseballCell() => CreateGameCell();
+
+        // No piece builds a matchup cell: the spread/total/money-line cell hides the prices a game lacks.
+        private object CreateMatchupCell() => CreatePsTotMlCell();
+
+        private object CreateSoccerCell() => new ac { parentValues = new object[] { this } }.LoadDataTemplate();
+
+        private object CreateTntCell() => LoadGameCell();
+
+        private object CreateTntLineCell() => new TeamCellTemplate { parentValues = new object[] { this } }.LoadDataTemplate();
+
+        private object CreateGroupHeaderCell() => LoadGroupHeaderTemplate();
     }
 }
