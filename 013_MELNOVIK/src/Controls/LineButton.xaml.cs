@@ -174,13 +174,11 @@ namespace MELNOVIK.Controls
         void OnTapped(object sender, EventArgs e)
         {
             // The command gets what the game list's SelectionCommand expects: a tournament line
-            // is keyed by team number, any other game by play. Without a bound Command the
-            // row's own SelectionCommand runs.
+            // is keyed by team number, any other game by play.
             var args = Game is TntLineModel ? (object) new TntSelectionArgs(Game, TntTeamNum) : new GameSelectionArgs(Game, GamePlay);
-            var command = Command ?? Game?.SelectionCommand;
-            if (command != null && command.CanExecute(args))
+            if (Command != null && Command.CanExecute(args))
             {
-                command.Execute(args);
+                Command.Execute(args);
             }
         }
     }
