@@ -35,7 +35,7 @@ namespace MELNOVIK.Views.Sports
             // Row 1: placed ticket
             var soldPanel = new StackLayout { Spacing = 0 };
             Grid.SetRow(soldPanel, 1);
-            soldPanel.SetBinding(VisualElement.IsVisibleProperty, new Binding("ParlayBet", converter: FindResource<IValueConverter>("ParlayNull")));
+            soldPanel.SetBinding(VisualElement.IsVisibleProperty, new Binding("ParlayBet.IsSold") { FallbackValue = false });
 
             var ticketLabel = new Label();
             ticketLabel.SetBinding(Label.TextProperty, new Binding("ParlayBet.SoldEtsn", stringFormat: "Ticket number {0}"));
@@ -116,7 +116,7 @@ namespace MELNOVIK.Views.Sports
             betErrorsStack.SetBinding(ItemsStack.ItemsSourceProperty, new Binding("ParlayBet.BetErrors"));
             betErrorsStack.SetDynamicResource(VisualElement.BackgroundColorProperty, "ColorError");
             betErrorsStack.SetValue(StackLayout.SpacingProperty, 0d);
-            betErrorsStack.SetValue(Layout.PaddingProperty, new Thickness(8, 2, 8, 4));
+            betErrorsStack.SetValue(Xamarin.Forms.Layout.PaddingProperty, new Thickness(8, 2, 8, 4));
             betErrorsStack.SetValue(ItemsStack.ItemTemplateProperty, new DataTemplate(new BetErrorItemTemplate { root = this }.LoadDataTemplate));
             betPanel.Children.Add(betErrorsStack);
 

@@ -7,14 +7,8 @@ using Xamarin.Forms.Xaml;
 
 namespace MELNOVIK.Views.Sports
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class BetSlipParlayBetView : ContentView
     {
-        public BetSlipParlayBetView()
-        {
-            InitializeComponent();
-        }
-
         private sealed partial class ParlayBetTemplate
         {
             /// <summary>

@@ -8,11 +8,6 @@ namespace MELNOVIK.Views.Sports
 {
     public partial class BetSlipParlayBetView : ContentView
     {
-        public BetSlipParlayBetView()
-        {
-            InitializeComponent();
-        }
-
         private DataTemplate CreateBetErrorTemplate()
         {
             return new DataTemplate(() =>

@@ -3,15 +3,14 @@ using Xamarin.Forms.Xaml;
 
 namespace MELNOVIK.Views.Sports
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class BetSlipParlayBetView : ContentView
     {
         /// <summary>
-        /// Layout comes from the paired XAML, compiled ahead of time by XamlCompilation.
+        /// Layout is built in code by InitializeComponent.
         /// </summary>
         public BetSlipParlayBetView()
         {
-            // Must run first; it builds the child elements from the XAML.
+            // Must run first; it builds the child elements.
             InitializeComponent();
         }
     }

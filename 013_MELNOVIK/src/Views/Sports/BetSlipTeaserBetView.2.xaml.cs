@@ -11,7 +11,6 @@ namespace MELNOVIK.Views.Sports
     /// <summary>
     /// BetSlipTeaserBetView
     /// </summary>
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class BetSlipTeaserBetView
         : ContentView
     {
@@ -171,7 +170,7 @@ namespace MELNOVIK.Views.Sports
             betErrorsStack.SetBinding(ItemsStack.ItemsSourceProperty, new Binding("TeaserBet.BetErrors"));
             betErrorsStack.SetDynamicResource(VisualElement.BackgroundColorProperty, "ColorError");
             betErrorsStack.SetValue(StackLayout.SpacingProperty, 0d);
-            betErrorsStack.SetValue(Layout.PaddingProperty, new Thickness(8d, 2d, 8d, 4d));
+            betErrorsStack.SetValue(Xamarin.Forms.Layout.PaddingProperty, new Thickness(8d, 2d, 8d, 4d));
             var betErrorTemplate = new DataTemplate(new BetErrorTemplateLoader { root = this }.LoadDataTemplate);
             betErrorsStack.SetValue(ItemsStack.ItemTemplateProperty, betErrorTemplate);
             betStack.Children.Add(betErrorsStack);
@@ -352,13 +351,13 @@ namespace MELNOVIK.Views.Sports
         {
             // Moves focus from risk to win entry on the main thread; any exception while focusing
             // is swallowed.
-            Device.BeginInvokeOnMainThread(async () =>
+            Device.BeginInvokeOnMainThread(() =>
             {
                 try
                 {
                     if (RiskAmountEntry != null && WinAmountEntry != null)
                     {
-                        await WinAmountEntry.TryFocusAsync();
+                        WinAmountEntry.Focus();
                     }
                 }
                 catch { }

@@ -1,21 +1,13 @@
 using System.ComponentModel.Design;
-using MELNOVIK.ViewModels.Common;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using MELNOVIK.Controls;
 using MELNOVIK.Converters;
 using MELNOVIK.Extensions;
-using MELNOVIK.Interfaces;
-using MELNOVIK.Interfaces.Common;
-using MELNOVIK.Interfaces.Sports;
-using MELNOVIK.Models.Common.Bets;
-using MELNOVIK.Resources.UI;
 using MELNOVIK.ViewModels.Sports;
-using SL.Models.Common;
 
 namespace MELNOVIK.Views.Sports
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class BetSlipTeaserBetView : ContentView
 	{
 		EntryEx RiskAmountEntry = null, WinAmountEntry = null;

@@ -9,7 +9,6 @@ namespace MELNOVIK.Views.Sports {
 	/// <summary>
 	/// Displays a teaser bet at bet sip.
 	/// </summary>
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class BetSlipTeaserBetView : ContentView {
 
 		/// <summary>
@@ -108,7 +107,7 @@ namespace MELNOVIK.Views.Sports {
 			errorsStack.SetBinding(ItemsStack.ItemsSourceProperty, "SelectionErrors");
 			errorsStack.SetDynamicResource(VisualElement.BackgroundColorProperty, "ColorError");
 			errorsStack.SetValue(StackLayout.SpacingProperty, 0d);
-			errorsStack.SetValue(Layout.PaddingProperty, new Thickness(8, 2, 8, 4));
+			errorsStack.SetValue(Xamarin.Forms.Layout.PaddingProperty, new Thickness(8, 2, 8, 4));
 			// Each item in SelectionErrors gets a fresh view from CreateSelectionErrorView.
 			errorsStack.SetValue(ItemsStack.ItemTemplateProperty, new DataTemplate(CreateSelectionErrorView));
 			legLayout.Children.Add(errorsStack);

@@ -1,30 +1,12 @@
-using MELNOVIK.ViewModels.Sport;
 using PELNEREN.MVVM;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using MELNOVIK.Services.Game;
 using MELNOVIK.ViewModels.Sports;
 
 namespace MELNOVIK.Views.Sports
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class BetSlipTeaserBetView : ContentView
     {
-        public BetSlipTeaserBetView()
-        {
-            InitializeComponent();
-
-            // The tree is built in code instead of XAML and placed into the named "content" host,
-            // so InitializeComponent must run first or "content" is still null.
-            content.Content = (View)new TeaserBetTemplate(this).LoadDataTemplate();
-
-            ViewModelLocator.EventWhenVMChanges(this, BindingContextChanged);
-        }
-
-        private void BindingContextChanged(BetSlipSingleBetViewModel oldVM, BetSlipSingleBetViewModel newVM)
-        {
-        }
-
         private sealed class TeaserBetTemplate
         {
             private readonly BetSlipTeaserBetView owner;
