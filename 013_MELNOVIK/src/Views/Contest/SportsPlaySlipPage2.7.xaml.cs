@@ -13,6 +13,8 @@ namespace MELNOVIK.Views.Contest
     {
         private sealed partial class SelectionPairCellTemplate
         {
+            internal object[] parentValues;
+
             /// <summary>
             /// Builds the visual tree for one pick-sheet row. Each call returns a new ViewCell, so
             /// no control is shared between rows.
@@ -135,7 +137,7 @@ namespace MELNOVIK.Views.Contest
                 totalScoreEntry.Placeholder = "Exact total score";
                 // TwoWay lets typed text flow back into TotalScoreEdit.Value, which drives IsValid
                 // and Errors.
-                totalScoreEntry.SetBinding(Entry.TextProperty, new Binding("TotalScoreEdit.Value", BindingMode.TwoWay));
+                totalScoreEntry.SetBinding(Xamarin.Forms.Entry.TextProperty, new Binding("TotalScoreEdit.Value", BindingMode.TwoWay));
                 totalScoreEntry.SetBinding(EntryEx.IsValidProperty, "TotalScoreEdit.IsValid");
                 totalScoreEntry.ReturnType = ReturnType.Done;
                 stack.Children.Add(totalScoreEntry);

@@ -14,6 +14,22 @@ namespace MELNOVIK.Views.Contest
         public SportsPlaySlipPage2()
         {
             InitializeComponent();
+
+            ListView.GroupHeaderTemplate = LoadDataTemplate(new object[] { ListView, this });
+            var openGameWithTotalScoreTemplate = new SelectionPairCellTemplate { parentValues = new object[] { ListView, this } };
+            ListView.ItemTemplate = new ContestGameListTemplateSelector
+            {
+                ClosedGameTemplate = CreateClosedGameItemTemplate(),
+                OpenGameTemplate = new DataTemplate(CreateSelectionPairCell),
+                OpenGameWithTotalScoreTemplate = new DataTemplate(() =>
+                {
+                    // The game's second pair goes under its first, as in the open game's cell.
+                    var cell = (ViewCell)openGameWithTotalScoreTemplate.LoadDataTemplate();
+                    ((StackLayout)cell.View).Children.Insert(3, CreateSelectionPairGrid("SelectionPair2"));
+                    return cell;
+                })
+            };
+            MandatoryPicksStack.ItemTemplate = CreateMandatorySelectionTemplate();
         }
 
         public void CleanupPage()

@@ -29,6 +29,21 @@ namespace MELNOVIK.Views.Contest
 
             var matchupLabel = new Label { FormattedText = matchupText };
 
+            var layout = new StackLayout
+            {
+                Spacing = 0,
+                Padding = new Thickness(8, 4, 8, 0)
+            };
+            layout.Children.Add(headingLabel);
+            layout.Children.Add(matchupLabel);
+            layout.Children.Add(CreateSelectionPairGrid("SelectionPair1"));
+            layout.Children.Add(CreateSelectionPairGrid("SelectionPair2"));
+
+            return new ViewCell { View = layout };
+        }
+
+        private Grid CreateSelectionPairGrid(string pairPath)
+        {
             var selectionGrid = new Grid
             {
                 Margin = new Thickness(0),
@@ -37,19 +52,9 @@ namespace MELNOVIK.Views.Contest
             };
             selectionGrid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(1, GridUnitType.Star) });
             selectionGrid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(1, GridUnitType.Star) });
-            selectionGrid.Children.Add(CreateSelectionButton(0, "SelectionButtonLeftStyle", "SelectionPair1.LeftItem"));
-            selectionGrid.Children.Add(CreateSelectionButton(1, "SelectionButtonRightStyle", "SelectionPair1.RightItem"));
-
-            var layout = new StackLayout
-            {
-                Spacing = 0,
-                Padding = new Thickness(8, 4, 8, 0)
-            };
-            layout.Children.Add(headingLabel);
-            layout.Children.Add(matchupLabel);
-            layout.Children.Add(selectionGrid);
-
-            return new ViewCell { View = layout };
+            selectionGrid.Children.Add(CreateSelectionButton(0, "SelectionButtonLeftStyle", pairPath + ".LeftItem"));
+            selectionGrid.Children.Add(CreateSelectionButton(1, "SelectionButtonRightStyle", pairPath + ".RightItem"));
+            return selectionGrid;
         }
 
         private global::MELNOVIK.Controls.ButtonEx CreateSelectionButton(int column, string styleKey, string itemPath)
@@ -63,7 +68,7 @@ namespace MELNOVIK.Views.Contest
             button.SetBinding(Button.TextColorProperty,
                 new Binding(itemPath + ".pickSelectionType", converter: (IValueConverter)FindTemplateResource("SelectionForegroundColorConverter")));
             button.SetBinding(Button.BorderColorProperty,
-                new Binding("SelectionPair1.MandatoryPickStatus", converter: (IValueConverter)FindTemplateResource("MandatoryPickStatusColorConverter")));
+                new Binding(itemPath.Remove(itemPath.LastIndexOf('.')) + ".MandatoryPickStatus", converter: (IValueConverter)FindTemplateResource("MandatoryPickStatusColorConverter")));
             button.SetBinding(Button.CommandProperty, itemPath + ".ToggleSelectedCommand");
             return button;
         }

@@ -89,32 +89,7 @@ namespace MELNOVIK.Views.Contest
 
       internal object LoadDataTemplate()
       {
-        var content = new StackLayout
-        {
-          Spacing = 0d,
-          Padding = new Thickness(8d, 4d, 8d, 8d)
-        };
-
-        var heading = new Label();
-        heading.SetBinding(Label.TextProperty, "Heading");
-        heading.SetBinding(IsVisibleProperty, new Binding("Heading", converter: (IValueConverter)root.GetStaticResource("IsNotNullOrEmpty")));
-        heading.SetDynamicResource(Label.TextColorProperty, "ColorForegroundSecondary");
-        heading.FontSize = (double)root.GetStaticResource("FontSizeMicro");
-        content.Children.Add(heading);
-
-        var game = new Label();
-        game.SetBinding(Label.TextProperty, new MultiBinding
-        {
-          Bindings = { new Binding("GameDt"), new Binding("VTeam"), new Binding("HTeam") },
-          StringFormat = "{0:h\\:mm tt} {1} at {2}"
-        });
-        content.Children.Add(game);
-
-        var closed = new Label { Text = "Game is closed", FontAttributes = FontAttributes.Italic };
-        closed.SetDynamicResource(Label.TextColorProperty, "ColorForegroundSecondary");
-        content.Children.Add(closed);
-
-        return new ListViewTemplateCell { View = content };
+        return root.CreateGameCell();
       }
     }
 
