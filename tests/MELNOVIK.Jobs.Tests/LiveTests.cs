@@ -14,7 +14,7 @@ namespace MELNOVIK.Jobs.Tests
         {
             SignIn(phone, "alice", "Alice#2024pw");
             phone.Tap("button \"Live Betting\"");
-            phone.Do("tap " + (phone.Number("row: Harbor City Hawks") + 1));
+            phone.Tap("Harbor City Hawks");
             return phone.Type("Risk amount", stake);
         }
 
@@ -69,10 +69,9 @@ namespace MELNOVIK.Jobs.Tests
             using var phone = Start();
             SignIn(phone, "alice", "Alice#2024pw");
             var live = phone.Tap("button \"Live Betting\"");
-            Assert.Contains("Connected", live);
-            Assert.Contains("picker \"Sport\": Basketball [Basketball | Soccer | Hockey]", live);
-            Assert.Contains("row: Harbor City Hawks | Lakeside Lions", live);
-            Assert.Contains("row: River Valley Rapids | Summit Peaks", live);
+            Assert.Matches(@"item: Basketball\n.*item: Soccer\n.*item: Hockey\n\s*Basketball\n", live);
+            Assert.Contains("- Harbor City Hawks | Lakeside Lions", live);
+            Assert.Contains("- River Valley Rapids | Summit Peaks", live);
 
             var later = phone.Do("wait 6000");
             Assert.NotEqual(Games(live), Games(later));

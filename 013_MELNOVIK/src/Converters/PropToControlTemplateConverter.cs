@@ -15,6 +15,8 @@ namespace MELNOVIK.Converters
     {
         public ControlTemplate EmptyTemplate { get; set; }
         public ControlTemplate TwoWayTemplate { get; set; }
+        public ControlTemplate TwoWayReversedTemplate { get; set; }
+        public ControlTemplate TwoWayInstancedReversedTemplate { get; set; }
         public ControlTemplate ThreeWayTemplate { get; set; }
         public ControlTemplate PointSpreadTemplate { get; set; }
         public ControlTemplate OverUnderTemplate { get; set; }

@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace MELNOVIK.Views.Live
 {
-    [XamlCompilation (XamlCompilationOptions.Compile)]
     public partial class LiveInventoryPage : BaseContentPage, MELNOVIK.ViewModels.IPageLifetime
     {
         ControlTemplate CreatePointsOutcomesTemplate ()

@@ -5,7 +5,6 @@ using MELNOVIK.Views.Live;
 
 namespace MELNOVIK.Views.Live
 {
-	[XamlCompilation (XamlCompilationOptions.Compile)]
 	public partial class LiveInventoryPage : BaseContentPage, IPageLifetime
 	{
 		private View CreateSportMenuItem ()
@@ -44,15 +43,6 @@ namespace MELNOVIK.Views.Live
 			sportMenuItem.Children.Add (selectionMarker);
 
 			return sportMenuItem;
-		}
-
-		private object FindStaticResource (string key)
-		{
-			if (Resources != null && Resources.TryGetValue (key, out var value))
-				return value;
-			// If neither dictionary has the key, this indexer throws; null comes only when no
-			// Application exists.
-			return Application.Current?.Resources[key];
 		}
 	}
 }

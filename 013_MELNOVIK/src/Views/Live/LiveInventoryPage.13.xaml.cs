@@ -4,14 +4,8 @@ using Xamarin.Forms.Xaml;
 
 namespace MELNOVIK.Views.Live
 {
-	[XamlCompilation (XamlCompilationOptions.Compile)]
 	public partial class LiveInventoryPage : BaseContentPage, MELNOVIK.ViewModels.IPageLifetime
 	{
-		public LiveInventoryPage ()
-		{
-			InitializeComponent ();
-		}
-
 		private DataTemplate CreateLeagueHeaderTemplate ()
 		{
 			return new DataTemplate (() =>

@@ -3,20 +3,12 @@ using Xamarin.Forms.Internals;
 using MELNOVIK.ViewModels;
 using MELNOVIK.ViewModels.Live;
 using GalaSoft.MvvmLight.Command;
-using EVROLIN.Model.Core;
 using MELNOVIK.ServiceModel.Live;
-using MELNOVIK.Model.Core;
 using MELNOVIK.Controls;
 using MELNOVIK.Converters;
 
 namespace MELNOVIK.Views.Live {
 	public partial class LiveInventoryPage : BaseContentPage, IPageLifetime {
-		public LiveInventoryPage () {
-			InitializeComponent ();
-
-			NeedOverrideSoftBackButton = true;
-		}
-
 		/// <summary>
 		/// Builds the page in code: named parts, page resources, toolbar, then a three-row grid
 		/// whose later children overlay the game list.
@@ -78,7 +70,7 @@ namespace MELNOVIK.Views.Live {
 			Resources.Add ("PointSpreadOutcomeTemplate", pointSpreadOutcomeTemplate);
 
 			var instanceTemplate = new ControlTemplate ();
-			((IDataTemplate)instanceTemplate).LoadTemplate = new InstanceTemplateLoader { root = this, parentValues = new object[] { instanceTemplate, this } }.LoadDataTemplate;
+			((IDataTemplate)instanceTemplate).LoadTemplate = new PropertySummaryTemplate { root = this, parentValues = new object[] { instanceTemplate, this } }.LoadDataTemplate;
 			Resources.Add ("InstanceTemplate", instanceTemplate);
 
 			// The prop templates are not page resources; they live only as properties of this
@@ -86,7 +78,7 @@ namespace MELNOVIK.Views.Live {
 			var propToControlTemplateConverter = new PropToControlTemplateConverter ();
 
 			var emptyPropTemplate = new ControlTemplate ();
-			((IDataTemplate)emptyPropTemplate).LoadTemplate = new EmptyPropTemplateLoader { root = this, parentValues = new object[] { emptyPropTemplate, propToControlTemplateConverter, this } }.LoadDataTemplate;
+			((IDataTemplate)emptyPropTemplate).LoadTemplate = new EmptyGridTemplate { root = this, parentValues = new object[] { emptyPropTemplate, propToControlTemplateConverter, this } }.LoadDataTemplate;
 			propToControlTemplateConverter.EmptyTemplate = emptyPropTemplate;
 
 			var threeWayPropTemplate = new ControlTemplate ();
@@ -124,7 +116,7 @@ namespace MELNOVIK.Views.Live {
 			};
 			// The command resolves against the page BindingContext, so the toolbar item does
 			// nothing until a view model with MenuCommand is set.
-			menuItem.SetBinding (MenuItem.CommandProperty, "MenuCommand");
+			menuItem.SetBinding (Xamarin.Forms.MenuItem.CommandProperty, "MenuCommand");
 			ToolbarItems.Add (menuItem);
 
 			// Layout
@@ -232,7 +224,7 @@ namespace MELNOVIK.Views.Live {
 
 			// The selector picks an item template per game; it gets an empty template plus one
 			// template per sport.
-			var gameTemplateSelector = new GameListDataTemplateSelector ();
+			var gameTemplateSelector = new Sports.GameListDataTemplateSelector ();
 
 			var emptyGameTemplate = new DataTemplate ();
 			((IDataTemplate)emptyGameTemplate).LoadTemplate = new EmptyGameTemplateLoader { root = this, parentValues = new object[] { emptyGameTemplate, gameTemplateSelector, gameList, mainGrid, this } }.LoadDataTemplate;

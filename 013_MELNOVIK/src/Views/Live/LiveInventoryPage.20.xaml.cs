@@ -1,15 +1,11 @@
-using MvvmHelpers;
 using MELNOVIK.Models;
 using MELNOVIK.ViewModels;
 using MELNOVIK.ViewModels.Live;
-using MELNOVIK.ViewModels.Rights;
-using MELNOVIK.Models.Core;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace MELNOVIK.Views.Live
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class LiveInventoryPage : BaseContentPage, IPageLifetime
 	{
 		private object LoadLiveGameTemplate()

@@ -3,17 +3,14 @@ using Xamarin.Forms.Xaml;
 
 using MELNOVIK.ViewModels.Live;
 using MELNOVIK.ViewModels;
-using MELNOVIK.ViewModels.Map;
-using MELNOVIK.ViewModels.Sketching;
 using MELNOVIK.Effects;
 using PELNEREN.MVVM;
-using MELNOVIK.Communication;
 using Xamarin.Essentials;
-using MELNOVIK.ViewModels.Sketching.FSDR;
 using MELNOVIK.Services;
 
 namespace MELNOVIK.Views.Live
 {
+#if SKETCHING // another app's sketch pad (SketchService, Pad): this page part stays out (README)
 	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class LiveInventoryPage : BaseContentPage, IPageLifetime
 	{
@@ -31,6 +28,7 @@ namespace MELNOVIK.Views.Live
 		}
 		#endregion
 	}
+#endif
 
 	
     public class OutcomeView : ContentView

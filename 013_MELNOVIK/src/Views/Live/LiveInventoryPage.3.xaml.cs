@@ -8,26 +8,7 @@ namespace MELNOVIK.Views.Live {
 	/// <summary>
 	/// LiveInventoryPage provides the live betting inventory display.
 	/// </summary>
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class LiveInventoryPage : BaseContentPage, IPageLifetime {
-		
-		public LiveInventoryPage() {
-			InitializeComponent();
-		}
-
-		/// <summary>
-		/// Looks the key up in the page's own resources first, then in the application's, so a
-		/// page-level entry overrides an app-wide one; a key found in neither yields null.
-		/// </summary>
-		object GetStaticResource(string key) {
-			object value;
-			if (Resources != null && Resources.TryGetValue(key, out value))
-				return value;
-			if (Application.Current != null && Application.Current.Resources != null && Application.Current.Resources.TryGetValue(key, out value))
-				return value;
-			return null;
-		}
-
 		/// <summary>
 		/// Row 0 holds the short name at its natural height; row 1 takes the remaining height and
 		/// is shared by the odds label and the frozen icon.

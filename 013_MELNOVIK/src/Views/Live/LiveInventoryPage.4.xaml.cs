@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace MELNOVIK.Views.Live
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class LiveInventoryPage : BaseContentPage, MELNOVIK.ViewModels.IPageLifetime
     {
 		static ControlTemplate CreateCaptionPointsTemplate()

@@ -6,16 +6,8 @@ using Xamarin.Forms.Xaml;
 
 namespace MELNOVIK.Views.Live
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class LiveInventoryPage : BaseContentPage, MELNOVIK.ViewModels.IPageLifetime
     {
-        public LiveInventoryPage()
-        {
-            InitializeComponent();
-            // The view model binds itself to this page; the page keeps no reference to it.
-            new VMLiveInventory().Bind(this);
-        }
-
         /// <summary>
         /// Every binding here is a TemplateBinding, so the content only works inside a control
         /// template whose templated parent exposes an Outcome property.
@@ -96,19 +88,6 @@ namespace MELNOVIK.Views.Live
                 new TemplateBinding("Outcome.IsSelected", converter: (IValueConverter)LookupResource("SelectionTextColorConverter")));
             label.SetDynamicResource(PulseChangeLabel.TextColorPulsedProperty, "ColorLineChangePulse");
             return label;
-        }
-
-        /// <summary>
-        /// Page resources win over application resources; a key found in neither yields null, which
-        /// the casts at the call sites pass on as a null converter or path.
-        /// </summary>
-        private object LookupResource(string key)
-        {
-            if (Resources != null && Resources.TryGetValue(key, out var value))
-                return value;
-            if (Application.Current != null && Application.Current.Resources.TryGetValue(key, out value))
-                return value;
-            return null;
         }
     }
 }

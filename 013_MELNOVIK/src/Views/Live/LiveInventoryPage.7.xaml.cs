@@ -4,24 +4,13 @@ using Xamarin.Forms.Xaml;
 using EVROLIN.Model;
 using GalaSoft.MvvmLight.Messaging;
 using Permissions = Xamarin.Essentials.Permissions;
-using NotificationDefinition = EVROLIN.Model.NotificationDefinition;
 using MELNOVIK.ViewModels;
 using MELNOVIK.ViewModels.Live;
-using SL.VM.Common;
-using MELNOVIK.ViewModels.Notifications;
-using MELNOVIK.ViewModels.Poll;
-using MELNOVIK.ViewModels.Products;
 
 namespace MELNOVIK.Views.Live
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class LiveInventoryPage : BaseContentPage, IPageLifetime
     {
-        
-        public LiveInventoryPage()
-        {
-            InitializeComponent();
-        }
 
         private DataTemplate CreateThreeOutcomesTemplate()
         {
@@ -58,17 +47,6 @@ namespace MELNOVIK.Views.Live
             // item's binding context.
             outcomeView.SetBinding(OutcomeView.OutcomeProperty, new TemplateBinding(outcomePath));
             grid.Children.Add(outcomeView);
-        }
-
-        private object FindStaticResource(string key)
-        {
-            // Page resources win over application resources. Null comes back when neither holds
-            // the key, and the cast then leaves no template set.
-            if (Resources != null && Resources.TryGetValue(key, out var value))
-                return value;
-            if (Application.Current?.Resources != null && Application.Current.Resources.TryGetValue(key, out value))
-                return value;
-            return null;
         }
         
     }

@@ -1,13 +1,10 @@
 using MELNOVIK.ViewModels.Live;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using MELNOVIK.Helpers.Extensions;
 using MELNOVIK.ViewModels;
-using EVROLIN.Model.Vms.Live;
 
 namespace MELNOVIK.Views.Live
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class LiveInventoryPage : BaseContentPage, IPageLifetime
     {
         private ControlTemplate CreateOutcomesTemplate()
@@ -50,19 +47,6 @@ namespace MELNOVIK.Views.Live
             // swapping the two paths swaps the sides.
             outcomeView.SetBinding(OutcomeView.OutcomeProperty, new TemplateBinding(outcomePath));
             return outcomeView;
-        }
-
-        /// <summary>
-        /// Page resources take precedence over application resources with the same key; returns
-        /// null when neither has it.
-        /// </summary>
-        private object FindStaticResource(string key)
-        {
-            if (Resources != null && Resources.TryGetValue(key, out var value))
-                return value;
-            if (Application.Current?.Resources != null && Application.Current.Resources.TryGetValue(key, out value))
-                return value;
-            return null;
         }
     }
 }

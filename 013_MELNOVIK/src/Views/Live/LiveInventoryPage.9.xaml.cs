@@ -6,7 +6,6 @@ using Xamarin.Forms.Xaml;
 
 namespace MELNOVIK.Views.Live
 {
-    [XamlCompilation (XamlCompilationOptions.Compile)]
     public partial class LiveInventoryPage : BaseContentPage, IPageLifetime
     {
         private DataTemplate CreatePropRowTemplate()
@@ -55,19 +54,6 @@ namespace MELNOVIK.Views.Live
 
                 return grid;
             });
-        }
-
-        /// <summary>
-        /// Page resources take precedence over application resources with the same key. A missing
-        /// key gives null, so the view keeps no control template.
-        /// </summary>
-        private object FindStaticResource(string key)
-        {
-            if (Resources != null && Resources.TryGetValue(key, out var value))
-                return value;
-            if (Application.Current?.Resources != null && Application.Current.Resources.TryGetValue(key, out value))
-                return value;
-            return null;
         }
     }
 }

@@ -6,9 +6,10 @@ namespace MELNOVIK.Views.Live {
     
     
     [global::Xamarin.Forms.Xaml.XamlFilePathAttribute("Views/Live/LiveInventoryPage.xaml")]
-    [global::Xamarin.Forms.Xaml.XamlCompilationAttribute(global::Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
     public partial class LiveInventoryPage : MELNOVIK.Views.BaseContentPage, MELNOVIK.ViewModels.IPageLifetime {
         
+        private bool _InitComplete;
+
         private void __InitComponentRuntime() {
             if (_InitComplete)
                     return;

@@ -6,7 +6,6 @@ using Xamarin.Forms.Xaml;
 
 namespace MELNOVIK.Views.Live
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class LiveInventoryPage : BaseContentPage, IPageLifetime
     {
         public LiveInventoryPage()

@@ -7,20 +7,12 @@ namespace MELNOVIK.Views.Live
     public partial class PropView : ContentView
     {
         /// <summary>
-        /// Bindings write through SetValue and skip the Prop setter, so a bound prop leaves the
-        /// binding context alone; the prop templates reach it with template bindings (Prop.Outcome1).
-        /// </summary>
-        public static readonly BindableProperty PropProperty = BindableProperty.Create(nameof(Prop), typeof(VmProp), typeof(PropView), null);
-
-        /// <summary>
-        /// Setting it from code also replaces the binding context.
+        /// Write-only; setting it only replaces the binding context.
         /// </summary>
         public VmProp Prop
         {
-            get { return (VmProp)GetValue(PropProperty); }
             set
             {
-                SetValue(PropProperty, value);
                 this.BindingContext = value;
             }
         }

@@ -2,6 +2,8 @@ using Xamarin.Forms;
 using MELNOVIK.Model.Sports;
 using MELNOVIK.ViewModels.Sports;
 using MELNOVIK.Models;
+using MELNOVIK.ViewModels.Live;
+using SportType = EVROLIN.Model.SportType;
 
 namespace MELNOVIK.Views.Sports {
 	/// <summary>
@@ -19,7 +21,32 @@ namespace MELNOVIK.Views.Sports {
 		/// </summary>
 		public DataTemplate TntLineTemplate { get; set; }
 
+		// The live page's templates: one per sport of a live game (VmGame), EmptyTemplate for any other sport.
+		public DataTemplate EmptyTemplate { get; set; }
+		public DataTemplate FootballTemplate { get; set; }
+		public DataTemplate BasketballTemplate { get; set; }
+		public DataTemplate HockeyTemplate { get; set; }
+		public DataTemplate TennisTemplate { get; set; }
+		public DataTemplate RugbyTemplate { get; set; }
+		public DataTemplate CricketTemplate { get; set; }
+		public DataTemplate VolleyballTemplate { get; set; }
+
 		protected override DataTemplate OnSelectTemplate(object item, BindableObject container) {
+			if (item is VmGame game) {
+				switch (game.League.Sport.SportType) {
+					case SportType.Soccer: return SoccerTemplate;
+					case SportType.Football: return FootballTemplate;
+					case SportType.Baseball: return BaseballTemplate;
+					case SportType.Basketball: return BasketballTemplate;
+					case SportType.Hockey: return HockeyTemplate;
+					case SportType.Tennis: return TennisTemplate;
+					case SportType.Rugby: return RugbyTemplate;
+					case SportType.Cricket: return CricketTemplate;
+					case SportType.Volleyball: return VolleyballTemplate;
+				}
+				return EmptyTemplate;
+			}
+
 			var vmGameBase = item as VmGameBase;
 			if (vmGameBase == null)
 				return null;
