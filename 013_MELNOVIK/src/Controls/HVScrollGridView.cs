@@ -56,6 +56,12 @@ namespace MELNOVIK.Controls
 
         private static void ItemsSourceChanged(BindableObject bindable, object oldValue, object newValue)
         {
+            var view = (HVScrollGridView)bindable;
+            if (oldValue is INotifyCollectionChanged oldCollection)
+                oldCollection.CollectionChanged -= view.NotifyCollection_CollectionChanged;
+            if (newValue is INotifyCollectionChanged newCollection)
+                newCollection.CollectionChanged += view.NotifyCollection_CollectionChanged;
+            view.SetItems();
         }
 
         /// <summary>
@@ -83,18 +89,47 @@ namespace MELNOVIK.Controls
 
         protected virtual void SetItems()
         {
+            Children.Clear();
+            ColumnDefinitions.Clear();
+            RowDefinitions.Clear();
+            var horizontal = (StackOrientation)GetValue(ListOrientationProperty) == StackOrientation.Horizontal;
+            ColumnSpacing = RowSpacing = (double)GetValue(SpacingProperty);
+            var template = (DataTemplate)GetValue(ItemTemplateProperty);
+            if (!(GetValue(ItemsSourceProperty) is IEnumerable items) || template == null)
+                return;
+            var index = 0;
+            foreach (var item in items)
+            {
+                var view = (View)(template is DataTemplateSelector selector ? selector.SelectTemplate(item, this) : template).CreateContent();
+                view.BindingContext = item;
+                AddGesture(view, new TapGestureRecognizer());
+                if (horizontal)
+                    ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });
+                else
+                    RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
+                Children.Add(view, horizontal ? index : 0, horizontal ? 0 : index);
+                index++;
+            }
         }
 
         private void NotifyCollection_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
+            SetItems();
         }
 
         private void AddGesture(View view, TapGestureRecognizer gesture)
         {
+            gesture.Tapped += (sender, e) => SelectedItem = view.BindingContext;
+            view.GestureRecognizers.Add(gesture);
         }
 
         private static void OnSelectedItemChanged(BindableObject bindable, object oldValue, object newValue)
         {
+            var view = (HVScrollGridView)bindable;
+            view.SelectedItemChanged?.Invoke(view, EventArgs.Empty);
+            var command = (ICommand)view.GetValue(SelectedCommandProperty);
+            if (command != null && command.CanExecute(newValue))
+                command.Execute(newValue);
         }
     }
 }
