@@ -598,18 +598,13 @@ namespace DeviceStandIn
             return view;
         }
 
-        /// <summary>A property's value, read from its bindable property where it has one (its wrapper may be write-only).</summary>
-        static object ValueOf(Element element, string name)
-            => element.GetType().GetField(name + "Property", BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy)?.GetValue(null) is BindableProperty property
-                ? element.GetValue(property) : element.GetType().GetProperty(name)?.GetValue(element);
-
         /// <summary>A control that builds its rows itself from ItemsSource and ItemTemplate and has no children yet.</summary>
         static void VisitTemplatedItems(Element element, List<Node> nodes)
         {
             var type = element.GetType();
-            if (!(ValueOf(element, "ItemsSource") is IEnumerable source))
+            if (!(type.GetProperty("ItemsSource")?.GetValue(element) is IEnumerable source))
                 return;
-            var template = ValueOf(element, "ItemTemplate") as DataTemplate;
+            var template = type.GetProperty("ItemTemplate")?.GetValue(element) as DataTemplate;
             var selectedItem = type.GetProperty("SelectedItem");
             foreach (var item in source) {
                 var children = ItemChildren(element, template, item);
