@@ -69,7 +69,7 @@ namespace MELNOVIK.Jobs.Tests
             using var phone = Start();
             SignIn(phone, "alice", "Alice#2024pw");
             var live = phone.Tap("button \"Live Betting\"");
-            Assert.Matches(@"item: Basketball\n.*item: Soccer\n.*item: Hockey\n\s*Basketball\n", live);
+            Assert.Matches(@"\] Basketball\n.*\] Soccer\n.*\] Hockey\n\s*Basketball\n", live);
             Assert.Contains("- Harbor City Hawks | Lakeside Lions", live);
             Assert.Contains("- River Valley Rapids | Summit Peaks", live);
 
