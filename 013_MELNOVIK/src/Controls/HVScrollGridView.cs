@@ -74,11 +74,12 @@ namespace MELNOVIK.Controls
         }
 
         /// <summary>
-        /// Selection is held as a bindable value, and changes to it route through
-        /// OnSelectedItemChanged.
+        /// Selection is held as a bindable value that the items' markers read, and changes to it
+        /// route through OnSelectedItemChanged.
         /// </summary>
         public object SelectedItem
         {
+            get => GetValue(SelectedItemProperty);
             set => SetValue(SelectedItemProperty, value);
         }
 
