@@ -86,6 +86,8 @@ namespace MELNOVIK.Jobs.Tests
             Assert.Contains("not yet enrolled in Play+", phone.Tap("Play+ is a fast, easy way"));
             phone.Tap("JOIN PLAY+");
             Assert.Contains("Your Play+ balance: 0.00", phone.Tap("button \"Join Play+\""));
+            phone.Do("back");
+            Assert.Matches(@"As of:\s+\d+ seconds? ago", phone.Tap("Play+ is a fast, easy way")); // opened from the menu
 
             phone.Tap("Fund My Play+ Account");
             Assert.Equal(1, Server.SetPaid("alice"));

@@ -42,14 +42,14 @@ namespace MELNOVIK.Controls
         {
             while (true)
             {
-                // Value is read again on every pass, so a new Value appears after the current
-                // delay runs out, up to 5 minutes later.
+                // A new Value shows at once (ValuePropertyChanged), but the next refresh waits out
+                // the delay of the Value read here, up to 5 minutes.
                 DateTimeOffset value = (DateTimeOffset)GetValue(ValueProperty);
 
-                ProcessDefaultFormat(value, out string displayString, out TimeSpan delay);
+                ProcessDefaultFormat(value, out _, out TimeSpan delay);
 
-                // Text is assigned on the main thread.
-                Device.BeginInvokeOnMainThread(() => { this.Text = displayString; });
+                // Text is assigned on the main thread, from the Value current there.
+                Device.BeginInvokeOnMainThread(ValuePropertyChanged);
 
                 await Task.Delay(delay);                
             }
