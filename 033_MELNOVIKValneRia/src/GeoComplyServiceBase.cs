@@ -616,6 +616,8 @@ namespace MELNOVIK.ValneRia
         {
             if (result)
             {
+                // The prompt is shown from inside the fetch, which still holds the flag.
+                _isFetchLocationInProgress = false;
                 FetchLocation(Reason.SportsGamePlay, GCReasonCode.UserDrivenRetry);
             }
             else

@@ -167,6 +167,7 @@ namespace MELNOVIK.Jobs.Tests
             Assert.Contains("Risk: 30.00", results);
             Assert.Contains("To Win: 86.63", results);
             Assert.Contains("1 Bet(s) Successfully Placed", results);
+            Assert.Contains("3 Parlays of 2 Teams", phone.Do("back")); // the slip's sold panel
         }
 
         [Fact]
@@ -175,20 +176,20 @@ namespace MELNOVIK.Jobs.Tests
             using var phone = SignedIn();
             Pick(phone, "Basketball", "NBA", "+4½ | -110", "o229½");
             phone.Tap("tab \"Teaser\"");
-            phone.Do("pick " + phone.Number("picker \"Select a teaser type\"") + " 2 Team 4½ pt Teaser");
-            phone.Type("Risk amount", "12");
+            phone.Do("pick " + phone.Number("picker \"Select a teaser type\"") + " 2 Team 5 pt Teaser");
+            // 2 teams at 5 points pay -130: 13 risks to win 10, on the slip as on the ticket.
+            Assert.Contains("10.00", phone.Type("Risk amount", "13"));
             var results = Place(phone);
 
-            // 2 teams at 4½ points pay -120: 12 risks to win 10.
-            Assert.Contains("Risk: 12.00", results);
+            Assert.Contains("Risk: 13.00", results);
             Assert.Contains("To Win: 10.00", results);
-            Assert.Contains("+9", results);
-            Assert.Contains("OV 225", results);
+            Assert.Contains("+9½", results);
+            Assert.Contains("OV 224½", results);
             Assert.Contains("1 Bet(s) Successfully Placed", results);
         }
 
         [Fact]
-        public void Outside_the_area_the_bet_is_not_placed()
+        public void Outside_the_area_try_again_is_refused_again_and_the_bet_is_not_placed()
         {
             using var phone = SignedIn("--position", "34.05,-118.24");
             Pick(phone, "Football", "NFL", "-3½ | -110");
@@ -197,6 +198,10 @@ namespace MELNOVIK.Jobs.Tests
 
             Assert.Contains("We Cannot Place Your Bet", refused);
             Assert.Contains("outside the permitted area", refused);
+            phone.Tap("button \"Try again\"");
+            var again = phone.Do("wait 2000"); // the location is fetched once more
+            Assert.Contains("We Cannot Place Your Bet", again);
+            Assert.Contains("outside the permitted area", again);
             var slip = phone.Tap("button \"Cancel\"");
             Assert.Contains("button \"Place Bet\"", slip);
             Assert.DoesNotContain("Ticket", slip);

@@ -95,9 +95,9 @@ namespace MELNOVIK.ViewModels.Sports
                 _numParlays = 0;
                 _comboSize = 0;
                 SelectedBetTypeOption = null;
+                BetDescription = ParlayBetTypeOption.CalculateBetDescription(_numParlays, _comboSize);
             }
 
-            BetDescription = ParlayBetTypeOption.CalculateBetDescription(_numParlays, _comboSize);
             // The amount is only reset when an option has given non-zero odds.
             if (Math.Abs(PotentialBet.BetOddsMult) > Double.Epsilon)
             {
@@ -158,6 +158,7 @@ namespace MELNOVIK.ViewModels.Sports
                 else
                 {
                     PotentialBet.BetOddsMult = SelectedBetTypeOption.BetOddsMult;
+                    BetDescription = SelectedBetTypeOption.Description;
                     MinBetAmount = SelectedBetTypeOption.MinBetAmount;
                     MaxBetAmount = SelectedBetTypeOption.MaxBetAmount;
 

@@ -331,7 +331,9 @@ namespace MELNOVIK.ViewModels.Sports
                 {
                     BetAmount = d;
                     RiskAmount = d;
-                    ToWinAmount = Currency.RoundFull(d * (decimal)PotentialBet.BetOddsMult, M.Currency.RoundDirection.TowardZero);
+                    // The product is taken in double and converted once: the conversion keeps 15
+                    // digits, so 33 x 100/110 is 30, not 29.999..., before it is rounded down.
+                    ToWinAmount = Currency.RoundFull((decimal)((double)d * PotentialBet.BetOddsMult), M.Currency.RoundDirection.TowardZero);
 
                     // A MaxPayout of 0 or less means no payout cap. When the cap is applied, the
                     // bet can still be valid while ToWinLimited is shown.
