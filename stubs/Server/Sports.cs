@@ -350,6 +350,8 @@ namespace MELNOVIK.StandIn
                 wager.WinAmount = MaxPayout;
                 wager.WinAmountLimited = true;
             }
+            if (type != WagerType.Straight) // described as the seeded tickets are: "2 Team Parlay, risk 10.00 to win 26.45"
+                wager.CompleteDesc = $"{wager.Desc}, risk {wager.RiskAmount:0.00} to win {wager.WinAmount:0.00}";
             return wager;
         }
 

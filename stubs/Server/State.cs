@@ -298,15 +298,16 @@ namespace MELNOVIK.StandIn
             return settings;
         }
 
-        /// <summary>Brand of each string store environment the brands set (StringStoreEnvironment).</summary>
+        /// <summary>The app's name, as the brand shows it (its AppName, on About), for each string store environment the
+        /// brands set (StringStoreEnvironment).</summary>
         public static readonly Dictionary<string, string> Brands = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
         {
-            ["Mobile_Belvinia"] = "Belvinia",
-            ["Mobile_Bald"] = "Bald",
-            ["Mobile_Ramp"] = "Ramp",
-            ["Mobile_Landetia"] = "Landetia",
-            ["MOBILE_CALTELOR"] = "CalteLor",
-            ["MOBILE_DalneTia"] = "DalneTia",
+            ["Mobile_Belvinia"] = "Belvinia Sports",
+            ["Mobile_Bald"] = "Evritor's",
+            ["Mobile_Ramp"] = "Northwind Play",
+            ["Mobile_Landetia"] = "Harborline Wagering",
+            ["MOBILE_CALTELOR"] = "Harbor Line Gaming",
+            ["MOBILE_DalneTia"] = "Sample Sports Region LLC",
         };
 
         /// <summary>Server strings (they override the app's XAML ones); {Brand} is filled in per environment, {Server} with this server's URL.</summary>

@@ -111,12 +111,12 @@ namespace MELNOVIK.Jobs.Tests
         {
             using var phone = MyAccount("alice", "Alice#2024pw");
             Assert.Contains("1,000.00", phone.Tap("Wallet Transfer"));
-            Assert.Contains("from Master Wallet to Belvinia Wallet", phone.Type("entry \"Enter transfer amount\"", "100"));
+            Assert.Contains("from Master Wallet to Belvinia Sports Wallet", phone.Type("entry \"Enter transfer amount\"", "100"));
             Assert.Contains("The transfer was successful.", phone.Tap("button \"Yes\""));
             Assert.Contains("$350.00", phone.Tap("button \"OK\""));
 
             phone.Tap("Wallet Transfer");
-            Assert.Contains("From\n  Belvinia Wallet", phone.Tap("900.00").Replace("\r", ""));
+            Assert.Contains("From\n  Belvinia Sports Wallet", phone.Tap("900.00").Replace("\r", ""));
             Assert.Contains("Maximum amount is $350.00.", phone.Type("entry \"Enter transfer amount\"", "400"));
             phone.Type("entry \"Enter transfer amount\"", "340"); // more than the unrestricted 330.00
             Assert.Contains("Your account has insufficient funds for this transaction.", phone.Tap("button \"Yes\""));

@@ -61,7 +61,7 @@ namespace MELNOVIK.Jobs.Tests
             {
                 SignIn(phone, "alice", "Alice#2024pw");
                 phone.Tap("menu");
-                Assert.Contains("You are signed out of Belvinia.", phone.Tap("Sign Out"));
+                Assert.Contains("You are signed out of Belvinia Sports.", phone.Tap("Sign Out"));
                 var landing = phone.Tap("button \"OK\"");
                 Assert.Contains("=== Home ===", landing);
                 Assert.Contains("button \"Sign In\"", landing);

@@ -90,7 +90,7 @@ namespace MELNOVIK.Jobs.Tests
             Assert.Contains("$250.00", phone.Tap("menu (open)"));
             Assert.Contains("$250.00", phone.Do("away 10"));
 
-            Assert.Contains("You are signed out of Belvinia.", phone.Do("away 6"));
+            Assert.Contains("You are signed out of Belvinia Sports.", phone.Do("away 6"));
             var landing = phone.Tap("button \"OK\"");
             Assert.Contains("button \"Sign In\"", landing);
             Assert.DoesNotContain("$250.00", landing);
