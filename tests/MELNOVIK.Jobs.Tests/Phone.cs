@@ -50,9 +50,12 @@ namespace MELNOVIK.Jobs.Tests
         }
 
         /// <summary>The number of the element whose line holds the text (or, for a tap area without text, the
-        /// first numbered line after the text).</summary>
+        /// first numbered line after the text); a screen without it is shown again after a wait, for an answer
+        /// the app is still waiting for, up to ten times.</summary>
         public int Number(string text)
         {
+            for (int tries = 0; tries < 10 && !Screen.Contains(text); tries++)
+                Do("wait 1000");
             var lines = Screen.Split('\n');
             for (int i = 0; i < lines.Length; i++)
                 if (lines[i].Contains(text))
