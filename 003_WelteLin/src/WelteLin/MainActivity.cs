@@ -26,8 +26,8 @@ namespace WelteLin
             base.OnCreate(bundle);
             // Compatibility renderers look up drawables and ids through these classes; they are
             // set right after base.OnCreate.
-            Microsoft.Maui.Controls.Compatibility.Platform.Android.ResourceManager.DrawableClass = typeof(Android.Resource.Drawable);
-            Microsoft.Maui.Controls.Compatibility.Platform.Android.ResourceManager.ResourceClass = typeof(Android.Resource.Id);
+            Microsoft.Maui.Controls.Compatibility.Platform.Android.ResourceManager.DrawableClass = typeof(Resource.Drawable);
+            Microsoft.Maui.Controls.Compatibility.Platform.Android.ResourceManager.ResourceClass = typeof(Resource.Id);
             Window.SetStatusBarColor(Android.Graphics.Color.Rgb(41, 42, 46));
 
             // Registers the tracker again here as well as in MainApplication; the tracker library
