@@ -13,7 +13,7 @@ namespace MELNOVIK.AppServices
     
     static ClientBase()
     {
-      Newtonsoft.Json.JsonConvert.DefaultSettings = () => new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.Auto };
+      Newtonsoft.Json.JsonConvert.DefaultSettings = () => new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.Auto, SerializationBinder = new OwnTypesBinder() };
     }
 
     protected ClientBase(string baseAddress, HttpClient client)
@@ -69,6 +69,29 @@ namespace MELNOVIK.AppServices
         throw Newtonsoft.Json.JsonConvert.DeserializeObject<FaultException>(await resp.Content.ReadAsStringAsync());
 
       throw new ServiceResponseException(resp.StatusCode, resp.ReasonPhrase);
+    }
+  }
+
+  /// <summary>
+  /// Lets a "$type" in JSON name only types of the app's own MELNOVIK.* and EVROLIN.* assemblies.
+  /// </summary>
+  internal sealed class OwnTypesBinder : Newtonsoft.Json.Serialization.DefaultSerializationBinder
+  {
+    public override Type BindToType(string assemblyName, string typeName)
+    {
+      var type = base.BindToType(assemblyName, typeName);
+      if (!IsOwn(type))
+        throw new Newtonsoft.Json.JsonSerializationException($"$type '{typeName}, {assemblyName}' is not allowed.");
+      return type;
+    }
+
+    private static bool IsOwn(Type t)
+    {
+      if (t.IsArray)
+        return IsOwn(t.GetElementType());
+      var name = t.Assembly.GetName().Name;
+      return (name.StartsWith("MELNOVIK.", StringComparison.Ordinal) || name.StartsWith("EVROLIN.", StringComparison.Ordinal))
+        && Array.TrueForAll(t.GetGenericArguments(), a => a.IsPrimitive || a == typeof(string) || IsOwn(a));
     }
   }
 }
