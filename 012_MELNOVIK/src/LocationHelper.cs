@@ -126,7 +126,7 @@ namespace MELNOVIK
                             else
                             {
                                 // When GPS is not first, MAC address is tried first. GPS is the
-                                // fallback only if "GPS" is listed in exactly that case.
+                                // fallback only if "GPS" is listed, in any letter case.
                                 var resCheckLocationPermission = await CheckLocationPermission();
                                 if (resCheckLocationPermission)
                                 {
@@ -135,7 +135,7 @@ namespace MELNOVIK
                                     {
                                         posResp = new PositionRequiredResponse(PositionRequiredResult.Success, posResp.Position, posResp.ValidationTypeDetails);
                                     }
-                                    else if (splitValues.Contains("GPS"))
+                                    else if (splitValues.Any(v => v.ToLower() == "GPS".ToLower()))
                                     {
                                         posResp = await locationServiceEx.PositionRequired();
                                         if (posResp == null)
