@@ -31,5 +31,10 @@ namespace MELNOVIK
             var message = new string(buffer, index, count);
             _logger.Info(_tag, message);
         }
+
+        public override void Write(char value)
+        {
+            _logger.Info(_tag, value.ToString());
+        }
     }
 }
