@@ -95,11 +95,15 @@ namespace MELNOVIK.Models
             {
                 game = this.FirstOrDefault(a => a.GameId == gameId);
                 this.Remove(game);
+                foreach (var g in this.Where(a => a.GameId == gameId).ToArray())
+                    this.Remove(g);
             }
             else
             {
                 game = this.CollapsedItems.FirstOrDefault(a => a.GameId == gameId);
                 this.CollapsedItems.Remove(game);
+                foreach (var g in this.CollapsedItems.Where(a => a.GameId == gameId).ToArray())
+                    this.CollapsedItems.Remove(g);
             }
         }
     }
