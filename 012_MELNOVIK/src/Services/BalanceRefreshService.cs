@@ -86,6 +86,7 @@ namespace MELNOVIK.Services
                     {
                         canceled = true;
                     }
+                    canceled |= cancelTokenSource.IsCancellationRequested;
                 }
             }
             while (!canceled);
