@@ -46,7 +46,7 @@ namespace MELNOVIK.Services
 
     public void SetNavigationPage(NavigationPage navPage)
     {
-      (_navSvc as NavigationService<ViewKey>)?.SetNavigationContext(navPage.Navigation);
+      (_navSvc as NavigationService<ViewKey>)?.SetNavigationContext(navPage?.Navigation);
 
       // Unhook the previous page first; otherwise a replaced NavigationPage would keep raising
       // events into this service and clean up pages twice.
