@@ -30,21 +30,22 @@ namespace MELNOVIK.Services
       public async void Start(TimeSpan interval)
       {
          // Already started?
-         if (_cancelTokenSource != null)
+         if (_cancelTokenSource != null && !_cancelTokenSource.IsCancellationRequested)
             return;
 
          var canceled = false;
+         CancellationTokenSource current = null;
          do
          {
             // A fresh token source each pass lets Stop cancel whichever delay is pending; the
-            // field being non-null is also what blocks a second Start.
-            using (_cancelTokenSource = new CancellationTokenSource())
+            // field being non-null and not cancelled is also what blocks a second Start.
+            using (current = _cancelTokenSource = new CancellationTokenSource())
             {
                try
                {
                   // Cancelling during the delay throws here, so no check runs on the pass that was
                   // cancelled.
-                  await Task.Delay(interval, _cancelTokenSource.Token);
+                  await Task.Delay(interval, current.Token);
 
                   Dictionary<string, string> deviceInfo = null;
 
@@ -60,9 +61,9 @@ namespace MELNOVIK.Services
             }
          } while (!canceled);
 
-         // Cleared only after the loop ends, so a resume that arrives before the cancelled loop
-         // finishes returns early from Start.
-         _cancelTokenSource = null;
+         // Cleared only after the loop ends, and only if a later Start has not replaced it.
+         if (_cancelTokenSource == current)
+            _cancelTokenSource = null;
       }
 
       private void Stop()
