@@ -585,8 +585,7 @@ namespace MELNOVIK.Services
       }
 
       /// <summary>
-      /// A null user name resets every per-user value to false or null. LastBetAmountLive is never
-      /// loaded here, so it keeps its previous value across logins.
+      /// A null user name resets every per-user value to false or null.
       /// </summary>
       private void LoadLocalUserSettings(string userName)
       {
@@ -687,6 +686,20 @@ namespace MELNOVIK.Services
             _defaultBetAmountLive4 = null;
          }
          #endregion /* Default Bet Amount Live 4 */
+
+         #region Last Bet Amount Live
+         try
+         {
+            if (userName != null)
+               _lastBetAmountLive = (decimal)(Application.Current.Properties[userName.ToUpper() + ".LastBetAmountLive"]);
+            else
+               _lastBetAmountLive = null;
+         }
+         catch
+         {
+            _lastBetAmountLive = null;
+         }
+         #endregion /* Last Bet Amount Live */
       }
 
       private void OnLoggedIn(object sender, LoginResp args)
