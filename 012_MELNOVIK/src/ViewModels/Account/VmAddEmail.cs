@@ -84,7 +84,7 @@ namespace MELNOVIK.ViewModels.Account
 
         private bool OkCommandCanExecute()
         {
-            return true;
+            return !IsBusy;
         }
 
         /// <summary>
