@@ -200,8 +200,6 @@ namespace MELNOVIK.ViewModels.Account
                 Services.Messaging.Send(this, MessageType.PostResumeSessionValid);
 
                 SetBalance(resp);
-                // Restarted here because OnAppSuspended stopped the timer.
-                _balanceRefreshService.Start(TimeSpan.FromMinutes(5));
             }
             catch (OperationCanceledException)
             {
@@ -217,6 +215,12 @@ namespace MELNOVIK.ViewModels.Account
             finally
             {
                 RemoveBusy("Refreshing balance");
+
+                // Restarted here because OnAppSuspended stopped the timer.
+                if (AcctNum != null)
+                {
+                    _balanceRefreshService.Start(TimeSpan.FromMinutes(5));
+                }
             }
         }
 
