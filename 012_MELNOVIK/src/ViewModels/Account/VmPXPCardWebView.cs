@@ -46,7 +46,7 @@ namespace MELNOVIK.ViewModels.Account
                 args.Cancel = true;
                 // Segments[0] is "/", so Segments[1] is the first path part, e.g. "/success/x"
                 // gives "success/"; "return" and "error" must match that part exactly.
-                if (current.Segments.Length > 0)
+                if (current.Segments.Length > 1)
                 {
                     if (current.Segments[1].ToLower().Equals("return"))
                     {
@@ -65,6 +65,10 @@ namespace MELNOVIK.ViewModels.Account
                     {
                         PostPayment(null);
                     }
+                }
+                else
+                {
+                    PostPayment(null);
                 }
             }
         }
