@@ -258,8 +258,8 @@ namespace MELNOVIK.ViewModels.Account
                             foreach (VIPPreferredAccountInfo data in itm.BankAccounts)
                             {
                                 // Accounts with neither an account nor a routing number are
-                                // skipped; one with only a routing number is kept, and masking its
-                                // null account number would throw.
+                                // skipped; one with only a routing number is kept with an empty
+                                // masked number.
                                 if (!string.IsNullOrEmpty(data.CheckAccountNumber) || !string.IsNullOrEmpty(data.CheckRoutingNumber))
                                 {
                                     UIAccountInfo accountInfo = new UIAccountInfo();
@@ -270,7 +270,7 @@ namespace MELNOVIK.ViewModels.Account
                                     accountInfo.VIPPreferredAccountNumber = data.VIPPreferredAccountNumber;
                                     // Masks all but the last two characters, e.g. "12345678"
                                     // becomes "XXXXXX78"; a one-character number masks nothing.
-                                    accountInfo.MaskedAccountNumber = data.CheckAccountNumber.Mask(0, data.CheckAccountNumber.Length - 2);
+                                    accountInfo.MaskedAccountNumber = string.IsNullOrEmpty(data.CheckAccountNumber) ? string.Empty : data.CheckAccountNumber.Mask(0, Math.Max(0, data.CheckAccountNumber.Length - 2));
                                     AccountsInfo.Add(accountInfo);
                                 }
                             }
@@ -618,7 +618,7 @@ namespace MELNOVIK.ViewModels.Account
                     accountInfo.CheckBankName = data.CheckBankName;
                     accountInfo.CheckRoutingNumber = data.CheckRoutingNumber;
                     accountInfo.VIPPreferredAccountNumber = data.VIPPreferredAccountNumber;
-                    accountInfo.MaskedAccountNumber = data.CheckAccountNumber.Mask(0, data.CheckAccountNumber.Length - 2);
+                    accountInfo.MaskedAccountNumber = string.IsNullOrEmpty(data.CheckAccountNumber) ? string.Empty : data.CheckAccountNumber.Mask(0, Math.Max(0, data.CheckAccountNumber.Length - 2));
                     AccountsInfo.Add(accountInfo);
                 }
             }
