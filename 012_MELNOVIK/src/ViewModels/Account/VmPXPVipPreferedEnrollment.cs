@@ -271,13 +271,13 @@ namespace MELNOVIK.ViewModels.Account
 					// The response is returned even when it is null or its status is not Enrolled.
 					// The success alert appears only for Enrolled, so the caller must check the
 					// status itself.
-					_taskCompletionSource.SetResult(resp);
+					_taskCompletionSource.TrySetResult(resp);
 				}
 				catch (TimeoutException)
 				{
 					await _interact.DisplayAlert("Information", "Its taking longer than usual. Please check your Transaction History or call Global Payment at 1-800-500-1973 for assistance", "Ok");
 					// A timeout ends the screen as cancelled, not with a result.
-					_taskCompletionSource.SetCanceled();
+					_taskCompletionSource.TrySetCanceled();
 					return;
 				}
 				catch (ApiFaultException2 ex)
@@ -288,7 +288,7 @@ namespace MELNOVIK.ViewModels.Account
 						// alert.
 						Messaging.Send(this, MessageType.NotAuthorized);
 						await Task.WhenAll();
-						_taskCompletionSource.SetCanceled();
+						_taskCompletionSource.TrySetCanceled();
 						return;
 					}
 					else if (ex.Reason == ApiFaultReason.InvalidPlayerSession)
@@ -297,7 +297,7 @@ namespace MELNOVIK.ViewModels.Account
 						// only after the alert is dismissed.
 						Messaging.Send(this, MessageType.InvalidPlayerSession);
 						await _interact.DisplayAlert("Invalid Session", "Your session has been logged out.", "OK");
-						_taskCompletionSource.SetCanceled();
+						_taskCompletionSource.TrySetCanceled();
 						return;
 					}
 					else
@@ -315,7 +315,7 @@ namespace MELNOVIK.ViewModels.Account
 					// Any other exception is passed to the notification handler and ends the
 					// screen as cancelled.
 					await _notify.HandleException(exception);
-					_taskCompletionSource.SetCanceled();
+					_taskCompletionSource.TrySetCanceled();
 					return;
 				}
 			}
