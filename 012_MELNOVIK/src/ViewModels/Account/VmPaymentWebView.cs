@@ -118,14 +118,14 @@ namespace MELNOVIK.ViewModels.Account
                 else
                 {
                     await _interact.DisplayAlert("Error", e.Message, "Ok");
-                    // SetCanceled throws if the source is already settled or was never created.
-                    _completionSource.SetCanceled();
+                    // Null-safe because a fault can arrive before a payment has started.
+                    _completionSource?.TrySetCanceled();
                 }                
             }
             catch (Exception e)
             {
                 await _notify.HandleException(e);
-                _completionSource.SetCanceled();
+                _completionSource?.TrySetCanceled();
             }
             finally
             {
