@@ -48,8 +48,8 @@ namespace MELNOVIK.ViewModels.Account
         }
 
         /// <summary>
-        /// CancelCommand uses SetCanceled, which throws if the task already completed; the logout
-        /// handler uses TrySetCanceled so a logout after completion is harmless.
+        /// CancelCommand and the logout handler both use TrySetCanceled so a cancel or logout
+        /// after completion is harmless.
         /// </summary>
         private readonly TaskCompletionSource<bool> _modalCompletionSource = new TaskCompletionSource<bool>();
 
@@ -114,7 +114,7 @@ namespace MELNOVIK.ViewModels.Account
 
         private void CancelCommandExecute()
         {
-            _modalCompletionSource.SetCanceled();
+            _modalCompletionSource.TrySetCanceled();
         }
 
         #endregion
