@@ -412,9 +412,8 @@ namespace MELNOVIK.ViewModels.Account
             try
             {
                 GetSightlineDepositInfoResp response = await _svcFactory.CreateMobileCashierService().GetSightlineDepositInfo();
-                // Only the balance and enrollment info are refreshed here; deposit limits and
-                // CanDeposit keep their previous values.
-                base.Initialize(response.SightlineInfo);
+                // Balance, enrollment info, deposit limits and CanDeposit are all refreshed here.
+                Initialize(response);
             }
             catch (Exception ex)
             {
