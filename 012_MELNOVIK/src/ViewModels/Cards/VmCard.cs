@@ -309,8 +309,8 @@ namespace MELNOVIK.ViewModels.Cards
 
                 GameGroups = gameGroups;
 
-                // _numSelections is not reset here. After a reload, lines that were selected
-                // before still count, even though the new lines all start unselected.
+                // _numSelections is reset here, because the new lines all start unselected.
+                _numSelections = 0;
                 Validate();
             }
             catch (Exception ex)
