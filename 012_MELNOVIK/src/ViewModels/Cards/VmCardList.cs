@@ -96,6 +96,10 @@ namespace MELNOVIK.ViewModels.Cards
 
                 await _nav.NavigateCard(vm);
             }
+            catch (Exception ex)
+            {
+                await _notify.HandleException(ex);
+            }
             finally
             {
                 RemoveBusy("Loading card...");
