@@ -464,7 +464,7 @@ namespace MELNOVIK.ViewModels.Contests
                                 if (response.GCC_GeoLocationResponse.IsRetry)
                                 {
                                     // A retry gets a fresh location fix and sends the request once
-                                    // more. That second response is not checked again before the
+                                    // more. That second response is checked again before the
                                     // confirmation opens.
                                     var isRetry = await _interact.Confirm("We Cannot Place Your Bet", errorMessage, "Try again", "Cancel");
                                     if (isRetry)
@@ -473,6 +473,12 @@ namespace MELNOVIK.ViewModels.Contests
                                         if (isLocationValid)
                                         {
                                             response = await client.CreateSportsBet(request);
+                                            if (!response.GCC_GeoLocationResponse.IsValid)
+                                            {
+                                                await _interact.DisplayAlert("We Cannot Place Your Bet",
+                                                    string.Join("\n\n", response.GCC_GeoLocationResponse.ErrorMessages.Select(x => x.Message)), "Ok");
+                                                return;
+                                            }
                                         }
                                         else
                                         {
@@ -499,6 +505,12 @@ namespace MELNOVIK.ViewModels.Contests
                             if (isLocationValid)
                             {
                                 response = await client.CreateSportsBet(request);
+                                if (!response.GCC_GeoLocationResponse.IsValid)
+                                {
+                                    await _interact.DisplayAlert("We Cannot Place Your Bet",
+                                        string.Join("\n\n", response.GCC_GeoLocationResponse.ErrorMessages.Select(x => x.Message)), "Ok");
+                                    return;
+                                }
                             }
                             else
                             {
