@@ -171,8 +171,8 @@ namespace MELNOVIK.ViewModels.Contests
                         return;
                     }
 
-                    // Error codes other than these two fall through the switch without an alert
-                    // and then return without submitting.
+                    // Error codes other than these two show the generic error text and then
+                    // return without submitting.
                     switch (beaconPackageData.ErrorCode)
                     {
                         case (int)BlueprintErrorCode.BLUETOOTH_DENIED:
@@ -207,6 +207,12 @@ namespace MELNOVIK.ViewModels.Contests
                                 return;
                             }
 
+                            await _interact.DisplayAlert(
+                                Application.Current.Resources["GeoComply.Error"] as string,
+                                Application.Current.Resources["GeoComply.ErrorDescription"] as string,
+                                "OK");
+                            break;
+                        default:
                             await _interact.DisplayAlert(
                                 Application.Current.Resources["GeoComply.Error"] as string,
                                 Application.Current.Resources["GeoComply.ErrorDescription"] as string,
