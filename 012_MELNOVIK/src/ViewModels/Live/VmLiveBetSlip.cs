@@ -241,7 +241,7 @@ namespace MELNOVIK.ViewModels.Live
 				_isCreatingBet = true;
 				_messageQueue.Clear();
 
-				RecreateBet();
+				await RecreateBet();
 
 				_isCreatingBet = false;
 
@@ -366,7 +366,7 @@ namespace MELNOVIK.ViewModels.Live
 					_isCreatingBet = true;
 					_messageQueue.Clear();
 
-					RecreateBet();
+					await RecreateBet();
 					
                     _isCreatingBet = false;
 				    
@@ -673,7 +673,7 @@ namespace MELNOVIK.ViewModels.Live
 		/// </summary>
 		private void ProcessQueuedMessages()
 		{
-			foreach (MessageQueueItem item in _messageQueue)
+			foreach (MessageQueueItem item in _messageQueue.ToList())
 			{
 				switch (item.MessageType)
 				{
@@ -690,7 +690,7 @@ namespace MELNOVIK.ViewModels.Live
 			}
 		}
 
-		private async void RecreateBet()
+		private async Task RecreateBet()
 		{
 			if (Bet == null)
 			{
