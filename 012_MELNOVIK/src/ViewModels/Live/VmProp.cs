@@ -229,6 +229,9 @@ namespace MELNOVIK.ViewModels.Live
                 // HasAllOutcomes is recomputed only when a new position arrives. It counts
                 // positions, so a position outside the market's range still raises the count.
                 HasAllOutcomes = _outcomes.Count == _marketData.NumOutcomes;
+                RaisePropertyChanged(nameof(Outcome1));
+                RaisePropertyChanged(nameof(Outcome2));
+                RaisePropertyChanged(nameof(Outcome3));
             }
 
             // Both steps run on every update so that a newly added outcome gets its label and
