@@ -89,7 +89,7 @@ namespace MELNOVIK.ViewModels.Registration.WorkflowA
             });
 
             // http://emailregex.com/
-            EmailAddress.Validations.Add(new IsValidEmailAddressRule(@"^([a-zA-Z0-9_\-\.]+)@((\[[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\.)|(([a-zA-Z0-9\-]+\.)+))([a-zA-Z]{2,4}|[0-9]{1,3})(\]?)$")
+            EmailAddress.Validations.Add(new IsValidEmailAddressRule(@"^([a-zA-Z0-9_\-\.\+]+)@((\[[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\.)|(([a-zA-Z0-9\-]+\.)+))([a-zA-Z]{2,}|[0-9]{1,3})(\]?)$")
             {
                 ValidationMessage = "Value does not appear to be a valid email address."
             });
