@@ -19,8 +19,8 @@ namespace MELNOVIK.ViewModels.Settings
         RelayCommand _cancelCommand;
 
         /// <summary>
-        /// A TaskCompletionSource completes once only; a second Set call throws, so the modal must
-        /// close after the first command.
+        /// A TaskCompletionSource completes once only; the first command completes it and later
+        /// commands leave it as it is.
         /// </summary>
         readonly TaskCompletionSource<LocationPrefOption> _modalCompletionSource = new TaskCompletionSource<LocationPrefOption>();
 
@@ -66,9 +66,9 @@ namespace MELNOVIK.ViewModels.Settings
         void SelectOptionCommandExecute(LocationPrefOption option)
         {
             SelectedOption = option;
-            // SetResult throws when the task is already finished, for example after a cancel or an
-            // earlier selection.
-            _modalCompletionSource.SetResult(option);
+            // TrySetResult does nothing when the task is already finished, for example after a
+            // cancel or an earlier selection.
+            _modalCompletionSource.TrySetResult(option);
         }
 
         public RelayCommand CancelCommand =>
@@ -78,7 +78,7 @@ namespace MELNOVIK.ViewModels.Settings
         {
             // Canceling faults the awaiting caller with TaskCanceledException rather than
             // returning a null option.
-            _modalCompletionSource.SetCanceled();
+            _modalCompletionSource.TrySetCanceled();
         }
 
         #endregion commands to view
