@@ -453,6 +453,11 @@ namespace MELNOVIK.ViewModels.Sports
                         IsBetAmountValid = false;
                         BetAmountErrorMessage = $"Minimum win amount is {_minWinAmount.ToString(Currency.Format)}.";
                     }
+                    else if (RiskAmount < _minRiskAmount)
+                    {
+                        IsBetAmountValid = false;
+                        BetAmountErrorMessage = $"Minimum risk amount is {_minRiskAmount.ToString(Currency.Format)}.";
+                    }
                     else if (ToWinAmount > _maxWinAmount)
                     {
                         IsBetAmountValid = false;
