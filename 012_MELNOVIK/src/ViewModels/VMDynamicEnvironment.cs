@@ -112,14 +112,14 @@ namespace MELNOVIK.ViewModels
         private RelayCommand _closeCommand;
 
         /// <summary>
-        /// Cancels the dialog task. The completion source can finish only once, so a second close
-        /// or cancel throws.
+        /// Cancels the dialog task. The completion source can finish only once, so a close after
+        /// it has finished is ignored.
         /// </summary>
         public ICommand CloseCommand => _closeCommand ?? (_closeCommand = new RelayCommand(CloseCommandExecute));
 
         private void CloseCommandExecute()
         {
-            _modalCompletionSource.SetCanceled();
+            _modalCompletionSource.TrySetCanceled();
         }
 
         #endregion Relay Commands
@@ -177,8 +177,7 @@ namespace MELNOVIK.ViewModels
             }
             else
             {
-                // Completes the dialog; a later close or cancel on the same instance would then
-                // throw.
+                // Completes the dialog; a later cancel on the same instance would then throw.
                 _modalCompletionSource.SetResult(new EnvironmentDialogResult { ModalResult = EnvironmentDialogModalResult.Environment, EnvironmentResp = environment });
             }
             
