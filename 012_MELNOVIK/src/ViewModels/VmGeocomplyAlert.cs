@@ -11,8 +11,8 @@ namespace MELNOVIK.ViewModels
         public GCC_GeoLocationResponse GeoLocationResponse { get; set; }
         public string CancelText { get; set; }
         /// <summary>
-        /// Completes once per alert. Only the first command to run sets the result, and a second
-        /// SetResult on this source throws InvalidOperationException.
+        /// Completes once per alert. Only the first command to run sets the result, and later
+        /// commands leave it as it is.
         /// </summary>
         readonly TaskCompletionSource<bool> _modalCompletionSource = new TaskCompletionSource<bool>();
 
@@ -56,7 +56,7 @@ namespace MELNOVIK.ViewModels
         void RetryCommandExecute()
         {
             // Reports a retry choice to whoever awaits Execute.
-            _modalCompletionSource.SetResult(true);
+            _modalCompletionSource.TrySetResult(true);
         }
 
         RelayCommand _cancelCommand;
@@ -74,7 +74,7 @@ namespace MELNOVIK.ViewModels
         void CancelCommandExecute()
         {
             // Reports a cancel choice to whoever awaits Execute.
-            _modalCompletionSource.SetResult(false);
+            _modalCompletionSource.TrySetResult(false);
         }
         #endregion
     }
