@@ -201,6 +201,7 @@ namespace MELNOVIK.ViewModels
                     LoginCommand.RaiseCanExecuteChanged();
                     LogoutCommand.RaiseCanExecuteChanged();
                     RegisterCommand.RaiseCanExecuteChanged();
+                    MessagesCommand.RaiseCanExecuteChanged();
                 }
             }
         }
@@ -561,6 +562,7 @@ namespace MELNOVIK.ViewModels
             LogoutCommand.RaiseCanExecuteChanged();
             LoginCommand.RaiseCanExecuteChanged();
             RegisterCommand.RaiseCanExecuteChanged();
+            MessagesCommand.RaiseCanExecuteChanged();
         }
         // ** PRIVATE functions ********************************************* //
 
