@@ -25,7 +25,7 @@ namespace MELNOVIK.Behaviors
         /// </summary>
         void OnEntryTextChanged(object sender, TextChangedEventArgs e)
         {
-            if (e.NewTextValue.Length > MaxLength)
+            if (e.NewTextValue != null && e.NewTextValue.Length > MaxLength)
                 (sender as Entry).Text = e.OldTextValue;
         }
     }
