@@ -120,7 +120,7 @@ namespace MELNOVIK.Controls
             {
                 // An empty or unparsable value is replaced rather than added to, so a preset of
                 // "5" gives "5.00".
-                AmountValue = amtToAdd + ".00";
+                AmountValue = (amtToAdd + 0.00m).ToString();
             }
         }
     }
