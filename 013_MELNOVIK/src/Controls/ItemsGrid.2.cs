@@ -47,7 +47,7 @@ namespace MELNOVIK.Controls
                             // A header is marked "Taken" when the row cell at its column has the
                             // same span as the header, and "Span" otherwise. The last row decides
                             // the mark.
-                            row.Children[(int) header.GetValue(ItemsGridRow.ColumnProperty)].ClassId =
+                            header.ClassId =
                                 (int) row.Children[(int) header.GetValue(ItemsGridRow.ColumnProperty)].GetValue(ItemsGridRow.ColumnSpanProperty) ==
                                 (int) header.GetValue(ItemsGridRow.ColumnSpanProperty) ? "Taken" : "Span";
                         }
@@ -67,13 +67,14 @@ namespace MELNOVIK.Controls
                         header.WidthRequest = Columns[(int)header.GetValue(ItemsGridRow.ColumnProperty)].MinimumWidth;
                     }
                     header.IsVisible = true;
-                    // The right margin and the next left offset read the column at index column
-                    // plus span. For the last column with span 1 that index is equal to Count and
-                    // is out of range.
+                    // The right margin reads the column at index column plus span, or zero when
+                    // that index is past the last column. The next left offset is the running sum
+                    // of the header widths.
+                    var nextIndex = (int)header.GetValue(ItemsGridRow.ColumnProperty) + (int)header.GetValue(ItemsGridRow.ColumnSpanProperty);
                     header.Margin = new Thickness(nextLeft, 0,
-                        Columns[(int)header.GetValue(ItemsGridRow.ColumnProperty) + (int)header.GetValue(ItemsGridRow.ColumnSpanProperty)].Width.Value,
+                        nextIndex < Columns.Count ? Columns[nextIndex].Width.Value : 0,
                         0);
-                    nextLeft = Columns[(int)header.GetValue(ItemsGridRow.ColumnProperty) + (int)header.GetValue(ItemsGridRow.ColumnSpanProperty)].Width.Value;
+                    nextLeft += header.WidthRequest;
                     continue;
                 }
                 else if (header.ClassId == "Span")
