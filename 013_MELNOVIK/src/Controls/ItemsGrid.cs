@@ -44,7 +44,7 @@ namespace MELNOVIK.Controls
 			BindableProperty.Create("HeaderTemplate", typeof(DataTemplate), typeof(ItemsGrid), propertyChanged: (bindable, oldValue, newValue) => (bindable as ItemsGrid).OnHeaderTemplateChanged());
 
 		public static readonly BindableProperty ItemTemplateProperty =
-			BindableProperty.Create("ItemTemplate", typeof(DataTemplate), typeof(ItemsGrid));
+			BindableProperty.Create("ItemTemplate", typeof(DataTemplate), typeof(ItemsGrid), propertyChanged: (bindable, oldValue, newValue) => (bindable as ItemsGrid).OnItemsSourceChanged());
 
 		private readonly Grid _headerGrid;
 		private readonly Grid _itemsGrid;
