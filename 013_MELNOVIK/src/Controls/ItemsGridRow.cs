@@ -6,7 +6,7 @@ namespace MELNOVIK.Controls
     /// Carrier for cells only. LayoutChildren places nothing, and ItemsGrid moves the children into
     /// its own grids using the attached Column and ColumnSpan.
     /// </summary>
-    public class ItemsGridRow : Layout<View>
+    public partial class ItemsGridRow : Layout<View>
     {
 		/// <summary>
 		/// A Column below 0 or a ColumnSpan below 1 is rejected with an ArgumentException.
