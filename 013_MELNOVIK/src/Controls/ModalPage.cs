@@ -21,7 +21,7 @@ namespace MELNOVIK.Controls
             backButton.Margin = new Thickness(15, 15, 0, 0);
             backButton.HorizontalOptions = LayoutOptions.Start;
             backButton.VerticalOptions = LayoutOptions.Start;
-            backButton.RotationX = 180;
+            backButton.RotationY = 180;
 
             backButton.GestureRecognizers.Add(backButtonTap);
 
