@@ -32,7 +32,7 @@ namespace MELNOVIK.Views.Live
 					// reuse it, so rows that were filtered out can come back when the letter
 					// changes.
 					if (_originalData == null)
-						_originalData = ((IEnumerable<object>)inventoryList.ItemsSource).ToList();
+						_originalData = _originalData2 ?? ((IEnumerable<object>)inventoryList.ItemsSource).ToList();
 
 					// Every letter accepted above has a case, so this empty default is always
 					// replaced before it is used.
@@ -68,11 +68,11 @@ namespace MELNOVIK.Views.Live
 				}
 				else
 				{
-					// This snapshot is separate from the category one and is taken the first time
-					// non-letter text is entered; if a category filter is active at that moment,
-					// the snapshot holds only that category's rows.
+					// This snapshot is taken the first time non-letter text is entered; if the
+					// category snapshot already exists it is reused, so it always holds the full
+					// list.
 					if (_originalData2 == null)
-					_originalData2 = ((IEnumerable<object>)inventoryList.ItemsSource).ToList();
+					_originalData2 = _originalData ?? ((IEnumerable<object>)inventoryList.ItemsSource).ToList();
 
 					// Any text that is not exactly one of the six upper-case letters, including an
 					// empty box, hides every group whose Name is one of the six category glyphs.
