@@ -36,7 +36,7 @@ namespace MELNOVIK.Views.Live
                         action = stockImgSrvc.GetProgramLogoByOutcome(Color.White,
                             Width,
                             Height,
-                            value.OutcomeTypeName_TYPEDS);
+                            value?.OutcomeTypeName_TYPEDS);
                     }
                     // The service returns a name without extension; .png is appended here.
                     this.Image.Image = ImageSource.FromFile($"{action}.png");
