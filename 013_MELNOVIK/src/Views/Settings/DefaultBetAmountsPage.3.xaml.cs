@@ -38,17 +38,19 @@ namespace MELNOVIK.Views.Settings
 				if (DesignMode.IsDesignModeEnabled ||
 					DependencyService.Resolve<ISpManager>().GetSetting(SettingConstants.DefaultBetAmountVirtuals, ref defSportsBetAmount))
 				{
-					// Convert.ToDecimal parses with the current thread culture, not App.Culture,
-					// so the two cultures need to agree on the decimal separator or this throws.
-					decimal sportDecAmt = Convert.ToDecimal(defSportsBetAmount);
+					// Parsed with App.Culture, the same culture the amount was formatted with.
+					decimal sportDecAmt = Convert.ToDecimal(defSportsBetAmount, App.Culture);
 					SportsEntry.Value = sportDecAmt;
 					if (DesignMode.IsDesignModeEnabled ||
 						DependencyService.Resolve<ISpManager>().SetSetting(SettingConstants.DefaultBetAmountVirtuals, defSportsBetAmount))
 					{
-						// Returning here skips the cards block, so one Completed on the cards
-						// entry saves only the sports amount when sports is visible.
-						CardsEntry.EmuFocus();
-						return;
+						// When cards is hidden, return here; otherwise fall through so the cards
+						// amount is saved as well.
+						if (!CardsLayout.IsVisible)
+						{
+							CardsEntry.EmuFocus();
+							return;
+						}
 					}
 					else
 						SportsEntry.EmuFocus();
@@ -57,8 +59,8 @@ namespace MELNOVIK.Views.Settings
 					SportsEntry.EmuFocus();
 			}
 
-			// Reached when sports is hidden, or when the sports get or set failed and focus was
-			// already put back on SportsEntry.
+			// Reached when sports is hidden, when the sports amount was saved, or when the sports
+			// get or set failed and focus was already put back on SportsEntry.
 			if (CardsLayout.IsVisible)
 			{
 				string defCardsBetAmount = CardsEntry.Value.ToString(App.Culture);
