@@ -72,7 +72,7 @@ namespace MELNOVIK.Views.Web
                     if ((i = url.IndexOf(';')) != -1)
                         url = url.Substring (0, i);
                     // The file name is URL-encoded before it becomes a Uri.
-                    uri = new Uri(WebUtility.UrlEncode (url));
+                    uri = new Uri(WebUtility.UrlEncode (url), UriKind.RelativeOrAbsolute);
                 }
                 else
                     uri = new Uri(e.Url);
