@@ -71,7 +71,7 @@ namespace MELNOVIK.Views.Web
                     if ((i = url.IndexOf(';')) != -1)
                         url = url.Substring (0, i);
                     // The file name is URL-encoded before it becomes a Uri.
-                    uri = new Uri(WebUtility.UrlEncode (url));
+                    uri = new Uri(WebUtility.UrlEncode (url), UriKind.Relative);
                 }
                 else
                     uri = new Uri(e.Url);
@@ -86,10 +86,13 @@ namespace MELNOVIK.Views.Web
                     // Landing on the duckduckgo base reloads the view model's HTML inside a dark
                     // page.
                     if (e.Url.Contains("duckduckgo")) {
-                        webView.Source = new HtmlWebViewSource {
-                            BaseUrl = "https://duckduckgo.com/",
-                            Html = @"<html><head></head><body style=""background-color:#212121;"">" + vm.UrlSource.Html + @"</body></html>"
-                        };
+                        var html = @"<html><head></head><body style=""background-color:#212121;"">" + vm.UrlSource.Html + @"</body></html>";
+                        var current = webView.Source as HtmlWebViewSource;
+                        if (current == null || current.Html != html)
+                            webView.Source = new HtmlWebViewSource {
+                                BaseUrl = "https://duckduckgo.com/",
+                                Html = html
+                            };
                     }
                 }
             }
