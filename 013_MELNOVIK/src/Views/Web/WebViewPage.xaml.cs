@@ -36,7 +36,7 @@ namespace MELNOVIK.Views.Web
                 // parameter. Other platforms and URLs load directly.
                 if (Device.RuntimePlatform == Device.Android && bc.InitialUrl.Contains(".pdf"))
                 {
-                    WebView.Source = "https://drive.google.com/viewerng/viewer?embedded=true&url=" + bc.InitialUrl;
+                    WebView.Source = "https://drive.google.com/viewerng/viewer?embedded=true&url=" + System.Uri.EscapeDataString(bc.InitialUrl);
                 }
                 else
                 {
