@@ -112,9 +112,6 @@ namespace MELNOVIK.iOS.Controls
                                             baseViewModel.IsCustomBackButtonSet = false;
                                             ViewModelBase.Locator.VmPopup.IsPopupOpen = false;
                                         }
-                                        // Runs after either branch, so a confirmed tap can pop
-                                        // twice: once natively and once through Forms navigation.
-                                        await ViewModelBase.Locator.Navigation.PopAsync();
                                     }
 
                                 };
