@@ -27,8 +27,8 @@ namespace MELNOVIK.iOS.Controls.FormTable
         protected override void OnElementPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             base.OnElementPropertyChanged(sender, e);
-            // The shadow follows HasShadow changes only; it is not applied on first attach or when
-            // the size changes.
+            // The shadow follows HasShadow changes here; Draw applies it on display. It is not
+            // recomputed when the size changes.
             if (e.PropertyName == Section.HasShadowProperty.PropertyName)
                 UpdateShadow();
         }
@@ -36,6 +36,7 @@ namespace MELNOVIK.iOS.Controls.FormTable
         public override void Draw(CGRect rect)
         {
             base.Draw(rect);
+            UpdateShadow();
         }
 
         void UpdateShadow()
