@@ -100,6 +100,7 @@ namespace MELNOVIK.iOS.Controls
                     userController.AddScriptMessageHandler(this, "native~1");
                     userController.AddScriptMessageHandler(this, "native~2");
                     userController.AddScriptMessageHandler(this, "native~3");
+                    userController.AddScriptMessageHandler(this, "invokeAction");
 
                     // This has to be assigned before the WKWebView is built from config, or the
                     // handlers and script are not attached.
@@ -127,6 +128,16 @@ namespace MELNOVIK.iOS.Controls
 
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && userController != null)
+            {
+                foreach (var name in new[] { "native003", "native005", "native505", "native363", "native501", "native502", "native467", "native469", "native401", "native166", "native201", "native205", "native202", "native203", "native770", "native001", "native002", "native004", "native006", "native0142", "native0146", "native0121", "native0147", "native0148", "native0200", "native9994", "native9995", "native9996", "native9999", "native~1", "native~2", "native~3", "invokeAction" })
+                    userController.RemoveScriptMessageHandler(name);
+            }
+            base.Dispose(disposing);
+        }
+
         #region web view
         void _webView_FindJalteRia(object sender, EventArgs e)
         {
@@ -150,9 +161,9 @@ namespace MELNOVIK.iOS.Controls
                     {
                         // The version and max-age are passed as strings in the property
                         // dictionary.
-                        NSDictionary tmpdic = new NSDictionary(NSHttpCookie.KeyName, obj.Name, NSHttpCookie.KeyDomain, obj.Domain, NSHttpCookie.KeyPath, obj.Path, NSHttpCookie.KeyVersion, "1", NSHttpCookie.KeyMaximumAge, "604800", "key2graze", obj.Value);
+                        NSDictionary tmpdic = new NSDictionary(NSHttpCookie.KeyName, obj.Name, NSHttpCookie.KeyDomain, obj.Domain, NSHttpCookie.KeyPath, obj.Path, NSHttpCookie.KeyVersion, "1", NSHttpCookie.KeyMaximumAge, "604800", NSHttpCookie.KeyValue, obj.Value);
                         NSHttpCookie.CookiesWithResponseHeaderFields(tmpdic, NSUrl.FromString(obj.Domain));
-                        Control.Configuration.WebsiteDataStore.HttpCookieStore.SetCookie(NSHttpCookie.CookiesWithResponseHeaderFields(tmpdic, NSUrl.FromString(obj.Domain))[0], null);
+                        Control.Configuration.WebsiteDataStore.HttpCookieStore.SetCookie(new NSHttpCookie(tmpdic), null);
                     }
                 }
             }
@@ -382,7 +393,7 @@ namespace MELNOVIK.iOS.Controls
                 {
                     _renderer?.Element.SendNavigated(new WebNavigationEventArgs()
                     {
-                        Url = webView.Url.ToString(),
+                        Url = webView.Url?.ToString(),
                         NavigationEvent = _renderer?.Element.NavigationEvent ?? Xamarin.Forms.WebNavigationEvent.NewPage,
                         Result = _navigationResult
                     });
