@@ -17,7 +17,8 @@ namespace MELNOVIK.iOS.Controls
         /// </summary>
         public override void WillMoveToParentViewController(UIViewController parent)
         {
-            parent.PreferredContentSize = new CoreGraphics.CGSize(UIScreen.MainScreen.Bounds.Width - 2, UIScreen.MainScreen.Bounds.Height - 2);
+            if (parent != null)
+                parent.PreferredContentSize = new CoreGraphics.CGSize(UIScreen.MainScreen.Bounds.Width - 2, UIScreen.MainScreen.Bounds.Height - 2);
             base.WillMoveToParentViewController(parent);
         }
     }
