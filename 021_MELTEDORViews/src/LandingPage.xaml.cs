@@ -190,15 +190,30 @@ public partial class LandingPage : MELNOVIK.ViewModels.IPageLifetime
     }
 
     /// <summary>
-    /// async void lets the handler await the view model, but Cancel is only set after that await
-    /// completes.
+    /// async void lets the handler await the view model; a navigation it does not answer at once is
+    /// held back and started again only once the view model approves it.
     /// </summary>
     private async void WebView_Navigating(object sender, WebNavigatingEventArgs e)
     {
         if (BindingContext is VmMeltedorMain vm)
         {
-            var success = await vm.OnNavigating(e);
-            e.Cancel = !success;
+            if (_approvedUrl != null && e.Url == _approvedUrl)
+            {
+                _approvedUrl = null;
+                return;
+            }
+            var task = vm.OnNavigating(e);
+            if (task.IsCompleted)
+            {
+                e.Cancel = !task.Result;
+                return;
+            }
+            e.Cancel = true;
+            if (await task)
+            {
+                _approvedUrl = e.Url;
+                meltedorWebView.Source = e.Url;
+            }
         }
     }
 
@@ -373,4 +388,5 @@ public partial class LandingPage : MELNOVIK.ViewModels.IPageLifetime
 
 
     private bool _isLoaded;
+    private string _approvedUrl;
 }
