@@ -61,6 +61,8 @@ public partial class WebWorkflowPage : ContentPage, MELNOVIK.ViewModels.IPageLif
         }
     }
 
+    private string? _approvedUrl;
+
     /// <summary>
     /// WebNavigatingEventArgs.Cancel is read when this handler returns at its first await, so a
     /// value set after an asynchronous OnNavigating completes may come too late to stop the
@@ -70,9 +72,26 @@ public partial class WebWorkflowPage : ContentPage, MELNOVIK.ViewModels.IPageLif
     {
         if (BindingContext is MELTEDOR.ViewModels.VmMeltedorWebWorkflowBase vmx)
         {
-            var r = await vmx.OnNavigating(e);
-            // A false result from the view model cancels this navigation.
-            e.Cancel = !r;
+            if (_approvedUrl != null && _approvedUrl == e.Url)
+            {
+                _approvedUrl = null;
+                return;
+            }
+            var t = vmx.OnNavigating(e);
+            if (t.IsCompleted)
+            {
+                // A false result from the view model cancels this navigation.
+                e.Cancel = !t.Result;
+                return;
+            }
+            // Hold the navigation until the view model answers; an allowed one is started again.
+            e.Cancel = true;
+            var r = await t;
+            if (r)
+            {
+                _approvedUrl = e.Url;
+                WebView.Source = e.Url;
+            }
         }
     }
 
