@@ -37,8 +37,8 @@ namespace MELTEDOR.ViewModels
         private string MaskedEmailAddress;
         /// <summary>
         /// This is completed once: with a result on successful sign-in, or cancelled by
-        /// CancelCommand. SetCanceled throws if the task has already completed, so Cancel must not
-        /// be reached after a successful submit.
+        /// CancelCommand. CancelCommand uses TrySetCanceled, so a cancel after the task has
+        /// completed has no effect.
         /// </summary>
         private readonly TaskCompletionSource<LoginDialogResult> _modalCompletionSource = new TaskCompletionSource<LoginDialogResult>();
         /// <summary>
@@ -359,7 +359,7 @@ namespace MELTEDOR.ViewModels
             _enteredOtp = Value1 + Value2 + Value3 + Value4 + Value5 + Value6;
             _enteredUserName = UserEmail;
             _enteredPassword = Settings.UserPassWord;
-            var res = await _svcFactory.CreateMobilePlayerService().LoginWithOTP(_enteredUserName, _enteredPassword, _enteredOtp,true);
+            var res = await _svcFactory.CreateMobilePlayerService().LoginWithOTP(_enteredUserName, _enteredPassword, _enteredOtp,true).ContinueWith(t => t.Status == TaskStatus.RanToCompletion ? t.Result : null);
             // A null response shows the error state. The res?. checks below keep the null from
             // throwing.
             if (res == null)
@@ -458,7 +458,7 @@ namespace MELTEDOR.ViewModels
         {
             Messaging.Unsubscribe<bool>(this, MessageType.AppSuspendEvent);
             Messaging.Unsubscribe<int>(this, MessageType.AppResumeEvent);
-            _modalCompletionSource.SetCanceled();
+            _modalCompletionSource.TrySetCanceled();
         }
 
         private void RequestOTPCommandExecute()
@@ -588,6 +588,8 @@ namespace MELTEDOR.ViewModels
             }
             catch (Exception ex)
             {
+                LoadingCheck.IsLoading = false;
+                _stopLoop = false;
                 await _interact.DisplayAlert("Multi-factor authentication failed", ex.Message, "OK");
             }
         }
