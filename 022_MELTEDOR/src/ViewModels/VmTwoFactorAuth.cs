@@ -369,7 +369,7 @@ namespace MELTEDOR.ViewModels
                     PropertyID = Convert.ToInt32(MeltedorConfig.SelectedProperty.PropertyID),
                     TwoFAData = new MELNOVIK.ServiceModel.Account.TwoFAData
                     {
-                        DateOfBirth = DateOfBirth.ToString("MM/dd/yyyy"),
+                        DateOfBirth = DateOfBirth.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture),
                         Last4DigitsOfSSN = Last4DigitsOfSSN,
                     },
                 };
@@ -409,6 +409,15 @@ namespace MELTEDOR.ViewModels
                 {
                 }
 
+            }
+            finally
+            {
+                if (!_modalCompletionSource.Task.IsCompleted)
+                {
+                    IsBusy = false;
+                    SubmitCommand.RaiseCanExecuteChanged();
+                    CancelCommand.RaiseCanExecuteChanged();
+                }
             }
         }
         #endregion
