@@ -13,7 +13,7 @@ namespace MELNOVIK.AppServices
     {
         static ApiServiceClientBase()
         {
-            JsonConvert.DefaultSettings = () => new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.Auto };
+            JsonConvert.DefaultSettings = () => new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.Auto, SerializationBinder = new OwnTypesBinder() };
         }
 
         private static Exception ExceptionFromErrorResponse(HttpResponseMessage response)
