@@ -1,4 +1,5 @@
 using MELNOVIK.Model;
+using System;
 using System.Net.Http;
 
 namespace MELNOVIK.AppServices
@@ -11,7 +12,14 @@ namespace MELNOVIK.AppServices
 
         public async void registerAppEvent<T>(T request)
         {
-            await PostAction("", request);
+            try
+            {
+                await PostAction("", request);
+            }
+            catch (Exception)
+            {
+                // App event registration is best-effort; failures must not escape an async void method.
+            }
         }
     }
 }
