@@ -6,7 +6,6 @@ using MELNOVIK.ViewModels;
 
 namespace MELNOVIK.Views.Contest;
 
-[XamlCompilation(XamlCompilationOptions.Compile)]
 public partial class SportsPlaySlipPage2 : BaseContentPage, IPageLifetime
 {
 	void IPageLifetime.OnStart()
