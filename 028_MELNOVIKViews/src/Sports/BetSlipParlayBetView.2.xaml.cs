@@ -43,7 +43,7 @@ public partial class BetSlipParlayBetView : ContentView
         // Sold ticket summary
         var soldPanel = new StackLayout { Spacing = 0d };
         Grid.SetRow(soldPanel, 1);
-        soldPanel.SetBinding(VisualElement.IsVisibleProperty, new Binding("ParlayBet", converter: StaticConverter("ParlayNull")));
+        soldPanel.SetBinding(VisualElement.IsVisibleProperty, new Binding("ParlayBet.IsSold") { FallbackValue = false });
 
         var ticketLabel = new Label();
         ticketLabel.SetBinding(Label.TextProperty, new Binding("ParlayBet.SoldEtsn", stringFormat: "Ticket number {0}"));
