@@ -15,9 +15,9 @@ public partial class BetSlipTabHeaderView : ContentView
     public BetSlipTabHeaderView()
 	{
 		InitializeComponent();
-        // The XAML binds HeaderText to this view itself, so a host binding on IsSelected or
-        // HeaderText without an explicit source also resolves here.
-        BindingContext = this;
+        // The XAML binds HeaderText to this view itself, so only the inner content uses this
+        // view as its binding context; host bindings on this view keep the host's context.
+        Content.BindingContext = this;
     }
 
     public bool IsSelected
