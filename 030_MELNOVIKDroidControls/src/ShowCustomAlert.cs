@@ -26,9 +26,8 @@ namespace MELNOVIK.Droid.Controls
 
         void IShowCustomPlatformAlert.ShowCustomAlert(Xamarin.Forms.View customAlertView)
         {
-            // The cast throws InvalidCastException for a view that is not a ContentView; a null
-            // view shows nothing.
-            if ((ContentView)customAlertView != null)
+            // A null view shows nothing.
+            if (customAlertView != null)
             {
                 // The renderer is built on the application context, while the dialog below uses
                 // the current activity.
