@@ -11,6 +11,7 @@ namespace MELNOVIK.Droid.Controls
     public class TextMeasuremplementation : ITextMeasure
     {
         Typeface textTypeface;
+        string textTypefaceName;
 
         public double MeasureTextSize(string text, double width, double fontSize, string fontName = null)
         {
@@ -31,12 +32,13 @@ namespace MELNOVIK.Droid.Controls
             // A null name always gives the default typeface and never fills the cache.
             if (fontName == null) return Typeface.Default; 
             
-            // Only the first named font is cached, so a later call with a different name still
-            // gets the first typeface.
-            if (textTypeface == null)
+            // Only the last named font is cached, so a call with a different name creates
+            // its own typeface.
+            if (textTypeface == null || textTypefaceName != fontName)
             {
 
                 textTypeface = Typeface.Create(fontName,TypefaceStyle.Normal);
+                textTypefaceName = fontName;
             }
             return textTypeface;
         }
