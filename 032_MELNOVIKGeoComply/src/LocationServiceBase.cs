@@ -96,11 +96,12 @@ namespace MELNOVIK.GeoComply
         {
             Logger.Debug(Tag, nameof(PlayerLogin));
             if (loginResp == null) throw new ArgumentNullException(nameof(loginResp));
-            // Only a warning; the login proceeds and overwrites the stored tokens whatever the
-            // current state is.
+            // A warning, and any pending wait is cancelled; the login proceeds and overwrites the
+            // stored tokens whatever the current state is.
             if (_state != State.Stopped)
             {
                 Logger.Warn(Tag, $"{nameof(PlayerLogin)} called while state=={_state}");
+                _waitAndCheckCancelSource?.Cancel();
             }
             try
             {
@@ -235,7 +236,7 @@ namespace MELNOVIK.GeoComply
                     var updateLocResponse = client.UpdateLocation(new LocationArgs
                     {
                         encryptedGeoComplyResponse = encryptedData,
-                        tokenId = data.tokenId
+                        tokenId = attributes.tokenId
                     });
                     ChangeState(State.PosLocationUpdate);
                     // Any failure after the update is sent, including an unknown command or an
@@ -297,6 +298,13 @@ namespace MELNOVIK.GeoComply
             catch (TaskCanceledException)
             {
                 Logger.Debug(Tag, "A task was canceled.");
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(Tag, $"{nameof(RequestLocation)} failed. Treating like a Kill command.");
+                Logger.Error(Tag, ex);
+                PlatformUninit();
+                ChangeState(State.PosKill);
             }
         }
 
