@@ -46,6 +46,7 @@ namespace MELNOVIK.ValneRia
 
         public bool IsPlayerInValidLocation { get; set; }
         private bool _isFetchLocationInProgress;
+        private int _fetchLocationCount;
 
         protected abstract void PlatformInit();
 
@@ -223,7 +224,7 @@ namespace MELNOVIK.ValneRia
 
             if (!string.IsNullOrEmpty(_geoComplyEssentials.licenseCode))
             {
-                _requestLocationCompletionSource = new TaskCompletionSource<bool>();
+                _requestLocationCompletionSource ??= new TaskCompletionSource<bool>();
                 FetchLocation(Reason.SportsGamePlay, GCReasonCode.PreWager);
 
                 // This waits until some path calls SetRequestLocationTaskResult, or until AppSleep
@@ -354,14 +355,16 @@ namespace MELNOVIK.ValneRia
 
         private async void FetchLocation(Reason reason, GCReasonCode reasonCode)
         {
+            // Only one SDK request runs at a time, and overlapping calls return immediately.
+            // The pending completion source is left for the running fetch to complete.
+            if (_isFetchLocationInProgress)
+            {
+                return;
+            }
+            // A retry started from inside this fetch takes the flag over, so only the latest fetch clears it.
+            var fetchNumber = ++_fetchLocationCount;
             try
             {
-                // Only one SDK request runs at a time, and overlapping calls return immediately.
-                // The pending completion source is left for the running fetch to complete.
-                if (_isFetchLocationInProgress)
-                {
-                    return;
-                }
                 _isFetchLocationInProgress = true;
                 PlatformInit();
                 _geoComplyEssentials.locationReason = reason.ToString();
@@ -448,8 +451,11 @@ namespace MELNOVIK.ValneRia
             finally
             {
                 // The flag is cleared on every exit path, including early returns and caught
-                // exceptions.
-                _isFetchLocationInProgress = false;
+                // exceptions, unless a retry started from this fetch holds it by now.
+                if (fetchNumber == _fetchLocationCount)
+                {
+                    _isFetchLocationInProgress = false;
+                }
             }
         }
 
@@ -605,10 +611,14 @@ namespace MELNOVIK.ValneRia
 
         private async Task DisplayPromptAndDoFetchLocation(string title, string content)
         {
-            // Outside bet placement no prompt is shown and the waiter is not completed here.
+            // Outside bet placement no prompt is shown and the waiter is completed with false.
             if (_isBetPlacement)
             {
                 TryFetchLocationAgain(await _interact.Confirm(title, content, "Try again", "Cancel"));
+            }
+            else
+            {
+                SetRequestLocationTaskResult(false);
             }
         }
 
@@ -800,9 +810,9 @@ namespace MELNOVIK.ValneRia
                     CancelLocationRequest(GCCancelReason.Others, "Player has logged out");
                     goto case State.Stopped;
                 case State.WaitAndCheck:
-                    // In the WaitAndCheck state the cancel source is always set, because it is
-                    // created before this state is entered.
-                    _waitAndCheckCancelSource.Cancel();
+                    // In the WaitAndCheck state the cancel source may already be cleared once the
+                    // wait has finished.
+                    _waitAndCheckCancelSource?.Cancel();
                     goto case State.Stopped;
                 case State.Stopped:
                 case State.PosInit:
