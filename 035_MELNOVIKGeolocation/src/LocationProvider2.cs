@@ -259,7 +259,7 @@ namespace MELNOVIK.Geolocation {
 							}
 							// With the Ask preference nothing is acquired, and the caller must
 							// supply the position manually.
-							if (_userLocationPrefs[_boundaryResult] == LocationPrefOption.Ask) {
+							if (_userLocationPrefs == null || _userLocationPrefs[_boundaryResult] == LocationPrefOption.Ask) {
 								return new PositionRequiredResponse(PositionRequiredResult.ManualPositionRequired);
 							}
 							changeState(LocationProviderState.AcquiringPosition);
@@ -783,6 +783,7 @@ namespace MELNOVIK.Geolocation {
 					}
 					changeState(LocationProviderState.Tracking);
 					OnStateChanged();
+					runTrackingTimer(TimeSpan.FromSeconds(30));
 					return;
 				}
 			}
@@ -817,6 +818,7 @@ namespace MELNOVIK.Geolocation {
 					if (_state == LocationProviderState.PreemptiveFix) {
 						changeState(LocationProviderState.Tracking);
 						OnStateChanged();
+						runTrackingTimer(TimeSpan.FromSeconds(30));
 					}
 				}
 				return;
@@ -828,6 +830,12 @@ namespace MELNOVIK.Geolocation {
 					return;
 				}
 				logger.Debug(TAG, $"{nameof(processPreemptiveFix)}(), Fix.Validation: " + prms.Fix.Validation.ToString());
+				if (!prms.Fix.Validation.IsAgeValid) {
+					changeState(LocationProviderState.Tracking);
+					OnStateChanged();
+					runTrackingTimer(TimeSpan.FromSeconds(30));
+					return;
+				}
 				// The new fix replaces the current best fix, and the boundary and tracking
 				// decision are recomputed from its validation.
 				_currentBestFix = prms.Fix;
