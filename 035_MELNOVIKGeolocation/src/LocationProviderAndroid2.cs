@@ -33,8 +33,9 @@ namespace MELNOVIK.Geolocation
 		public override void Dispose()
 		{
 			logger.Debug(TAG, "Dispose() entered.");
-            // The listeners are only dropped here and are not unregistered. Any listener still
-            // running keeps its own reference to the location manager.
+            // Any running listener is cancelled and unregistered before the listeners are dropped.
+            _gpsListener?.Cancel();
+            _networkListener?.Cancel();
             _gpsListener = null;
             _networkListener = null;
 			if (_locationManager != null)
@@ -365,7 +366,8 @@ namespace MELNOVIK.Geolocation
 				    // Each Run arms a 60-second timeout that completes the task with null rather
 				    // than faulting it. Callers treat a null result as "no fix from this
 				    // provider".
-				    Task.Delay(TimeSpan.FromSeconds(60), _timeoutCancellationTokenSource.Token).ContinueWith(
+				    var timeoutSource = _timeoutCancellationTokenSource;
+				    Task.Delay(TimeSpan.FromSeconds(60), timeoutSource.Token).ContinueWith(
 					    t =>
 					    {
 #pragma warning disable 4014
@@ -374,8 +376,9 @@ namespace MELNOVIK.Geolocation
 							    // The timeout fires only while still listening. Cancel and a
 							    // settled fix both clear _isListening first, so a late
 							    // continuation cannot set a result on a source that was already
-							    // completed.
-							    if (_isListening && t.IsCompleted)
+							    // completed. A continuation from an earlier run leaves a later run
+							    // alone.
+							    if (_isListening && t.IsCompleted && _timeoutCancellationTokenSource == timeoutSource)
 							    {
 								    owner.logger.Warn(TAG, "Timed out");
 								    _completionSource.SetResult(null);
@@ -387,8 +390,11 @@ namespace MELNOVIK.Geolocation
 							    // whether the delay elapsed or was cancelled. Cancel and
 							    // OnLocationChanged therefore only cancel it and never dispose it
 							    // themselves.
-							    _timeoutCancellationTokenSource.Dispose();
-							    _timeoutCancellationTokenSource = null;
+							    timeoutSource.Dispose();
+							    if (_timeoutCancellationTokenSource == timeoutSource)
+							    {
+								    _timeoutCancellationTokenSource = null;
+							    }
 						    }
 #pragma warning restore 4014
 					    });
@@ -561,13 +567,14 @@ namespace MELNOVIK.Geolocation
 							                               Looper.MainLooper);
 
 				    _timeoutCancellationTokenSource = new CancellationTokenSource();
-				    Task.Delay(TimeSpan.FromSeconds(60), _timeoutCancellationTokenSource.Token).ContinueWith(
+				    var timeoutSource = _timeoutCancellationTokenSource;
+				    Task.Delay(TimeSpan.FromSeconds(60), timeoutSource.Token).ContinueWith(
 					    t =>
 					    {
 #pragma warning disable 4014
 						    lock (_lock)
 						    {
-							    if (_isListening && t.IsCompleted)
+							    if (_isListening && t.IsCompleted && _timeoutCancellationTokenSource == timeoutSource)
 							    {
 								    owner.logger.Warn(TAG, "Timed out");
 								    _completionSource.SetResult(null);
@@ -575,8 +582,11 @@ namespace MELNOVIK.Geolocation
 								    locationManager.RemoveUpdates(this);
 								    _isListening = false;
 							    }
-							    _timeoutCancellationTokenSource.Dispose();
-							    _timeoutCancellationTokenSource = null;
+							    timeoutSource.Dispose();
+							    if (_timeoutCancellationTokenSource == timeoutSource)
+							    {
+								    _timeoutCancellationTokenSource = null;
+							    }
 						    }
 #pragma warning restore 4014
 					    });
