@@ -116,6 +116,7 @@ namespace MELNOVIK.Geolocation
 			var maxFixAge = TimeSpan.FromMinutes(10);
 			do
 			{
+				repeatInitialFix = false;
 				_getFixCancelSource = new CancellationTokenSource();
 				FixAcquisitionCompletedParams fixParams;
 				try
@@ -705,7 +706,7 @@ namespace MELNOVIK.Geolocation
 				_boundaryResult = CalculateBoundaryResult(validation);
 
 				// If we are in the boundary and the fix is not accurate enough, we should get a new fix with high accuracy
-				if(_boundaryResult == BoundaryResult.NearOuterBoundary && _currentBestFix.Source == LocationSource.Gps && !validation.IsAccuracyValid)
+				if(_boundaryResult == BoundaryResult.NearOuterBoundary && _currentBestFix.Source != LocationSource.Gps && !validation.IsAccuracyValid)
 				{
 					// Retry with a higher-accuracy fix
 					_preferGpsCount = 5;
@@ -1064,6 +1065,13 @@ namespace MELNOVIK.Geolocation
 					return;
 				}
 				Logger.Debug(Tag, string.Format("processPreemptiveFix(), Fix.Validation: {0}", fixParams.Fix.Validation));
+				if(!fixParams.Fix.Validation.IsAgeValid)
+				{
+					Logger.Debug(Tag, "Preemptive fix validation failed because the fix was too old.");
+					ChangeState(LocationProviderState.Tracking);
+					RunTrackingTimer(TimeSpan.FromSeconds(30));
+					return;
+				}
 				// The preemptive fix becomes the best fix only after validation, so
 				// ProcessCurrentBestFixValidation always has a Validation to use.
 				_currentBestFix = fixParams.Fix;
