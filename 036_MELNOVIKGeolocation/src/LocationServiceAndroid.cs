@@ -78,11 +78,14 @@ namespace MELNOVIK.Geolocation
             wifiDetailsModels = new List<WifiMacAddressDetailsModel>();
             var context = Android.App.Application.Context;
             wifi = (WifiManager)context.GetSystemService(Context.WifiService);
-            wifiReceiver = new WifiReceiver();
-            context.RegisterReceiver(wifiReceiver, new IntentFilter(WifiManager.ScanResultsAvailableAction));
+            if (wifiReceiver == null)
+            {
+                wifiReceiver = new WifiReceiver();
+                context.RegisterReceiver(wifiReceiver, new IntentFilter(WifiManager.ScanResultsAvailableAction));
+            }
             // StartScan only begins a scan. The results read next are whatever the system already
             // holds, and the registered receiver does nothing with the broadcast. The receiver is
-            // registered again on every call.
+            // registered on the first call only and kept for later calls.
             wifi.StartScan();
 
             IList<ScanResult> wifiList = wifi.ScanResults;
@@ -200,7 +203,7 @@ namespace MELNOVIK.Geolocation
                 {
                     Task<LocationFix> completedTask = await Task.WhenAny(runningTasks);
                     runningTasks.Remove(completedTask);
-                    if (completedTask.Result != null)
+                    if (await completedTask != null)
                     {
                         fix = completedTask.Result;
                         // Once the first fix arrives, both listeners are stopped so the other
@@ -279,7 +282,7 @@ namespace MELNOVIK.Geolocation
                 {
                     Task<LocationFix> completedTask = await Task.WhenAny(runningTasks);
                     runningTasks.Remove(completedTask);
-                    if (completedTask.Result != null)
+                    if (await completedTask != null)
                     {
                         fix = completedTask.Result;
                         _gpsListener.Cancel();
@@ -407,7 +410,7 @@ namespace MELNOVIK.Geolocation
                     }
                     _locationManager.RemoveUpdates(this);
                     _isListening = false;
-                    // Setting the task to Canceled makes awaiting completedTask.Result in the
+                    // Setting the task to Canceled makes awaiting completedTask in the
                     // acquisition loop throw. That is how external cancellation exits the loop and
                     // reaches the TaskCanceledException handler.
                     _completionSource.SetCanceled();
