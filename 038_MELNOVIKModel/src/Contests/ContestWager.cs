@@ -36,6 +36,7 @@ namespace MELNOVIK.Model.Contests
     /// Fields shared by every kind of wager detail. WagerId links a detail back to its wager.
     /// </summary>
     [DataContract]
+    [KnownType(typeof(ContestWagerDetailSports))]
     public abstract class ContestWagerDetailBase
     {
         [DataMember]
@@ -47,6 +48,7 @@ namespace MELNOVIK.Model.Contests
     /// <summary>
     /// A sports pick within a wager, with its grading outcome and final scores.
     /// </summary>
+    [DataContract]
     public class ContestWagerDetailSports : ContestWagerDetailBase
     {
         [DataMember]
