@@ -114,7 +114,7 @@ namespace MELNOVIK.Model
 
             // With Default, 2 is below 2.5, so 1237 drops to 1235 and gives 12.35. A remainder of
             // 2.5 or more rounds up.
-            if ((roundDir == RoundDirection.AwayFromZero) ||
+            if ((roundDir == RoundDirection.AwayFromZero && mod != 0) ||
                 (roundDir == RoundDirection.Default && mod >= (decimal)roundBase / 2))
                 rValue = rValue + roundBase - mod;
             else
