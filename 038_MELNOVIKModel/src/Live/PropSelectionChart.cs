@@ -19,7 +19,7 @@ namespace MELNOVIK.Model.Live
             Points = chart.Value<Single>("Points");
             TotalActualPayout = chart.Value<Decimal>("TotalActualPayout");
             TotalBetValue = chart.Value<Decimal>("TotalBetValue");
-            TotalToWin = chart.Value<Decimal>("TotalBetValue");
+            TotalToWin = chart.Value<Decimal>("TotalToWin");
         }
         public Int32 PropId { get; set; }
         public Int32 Position { get; set; }
