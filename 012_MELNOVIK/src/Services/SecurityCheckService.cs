@@ -58,6 +58,7 @@ namespace MELNOVIK.Services
                {
                   canceled = true;
                }
+               canceled |= current.IsCancellationRequested;
             }
          } while (!canceled);
 
