@@ -991,8 +991,7 @@ namespace MELNOVIK.Geolocation
 					return;
 				}
 
-				// A failed preemptive fix still moves to Tracking. No timer is started on this
-				// path, so tracking resumes only through other calls.
+				// A failed preemptive fix still moves to Tracking, and the timer tries again.
 				if(fixParams.Result != FixAcquisitionResult.Success)
 				{
 					switch (fixParams.Result)
@@ -1014,6 +1013,7 @@ namespace MELNOVIK.Geolocation
 							break;
 					}
 					ChangeState(LocationProviderState.Tracking);
+					RunTrackingTimer(TimeSpan.FromSeconds(30));
 					return;
 				}
 			}
@@ -1052,6 +1052,7 @@ namespace MELNOVIK.Geolocation
 					if(_state == LocationProviderState.AcquiringPreemptiveFix)
 					{
 						this.ChangeState(LocationProviderState.Tracking);
+						RunTrackingTimer(TimeSpan.FromSeconds(30));
 					}
 				}
 				return;
