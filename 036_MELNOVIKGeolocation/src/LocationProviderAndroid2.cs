@@ -40,8 +40,9 @@ namespace MELNOVIK.Geolocation
         {
             logger.Debug(TAG, "Dispose() entered.");
 
-            // The listeners are only released, not cancelled here. A run still in progress keeps
-            // its own reference to the location manager.
+            // Any running listener is cancelled and unregistered before the listeners are released.
+            _gpsListener?.Cancel();
+            _networkListener?.Cancel();
             _gpsListener = null;
             _networkListener = null;
 
@@ -394,9 +395,10 @@ namespace MELNOVIK.Geolocation
                     locationManager.RequestLocationUpdates(LocationManager.GpsProvider, 0, 0f, this, Looper.MainLooper);
 
                     _timeoutCancellationTokenSource = new System.Threading.CancellationTokenSource();
+                    var timeoutSource = _timeoutCancellationTokenSource;
 
                     // Gives up after 60 seconds by completing the task with null.
-                    System.Threading.Tasks.Task.Delay(TimeSpan.FromSeconds(60), _timeoutCancellationTokenSource.Token)
+                    System.Threading.Tasks.Task.Delay(TimeSpan.FromSeconds(60), timeoutSource.Token)
                     .ContinueWith(t =>
                         {
                             lock(_lock)
@@ -404,8 +406,9 @@ namespace MELNOVIK.Geolocation
                                 // The continuation runs whether the delay finishes or is
                                 // cancelled. The _isListening guard, checked under the lock, keeps
                                 // a timeout from completing a task that a fix or Cancel has
-                                // already completed.
-                                if (_isListening && t.IsCompleted)
+                                // already completed, and a continuation from an earlier run leaves
+                                // a later run alone.
+                                if (_isListening && t.IsCompleted && _timeoutCancellationTokenSource == timeoutSource)
                                 {
                                     owner.logger.Warn(TAG, "Timed out");
 
@@ -419,8 +422,11 @@ namespace MELNOVIK.Geolocation
                                 // The token source is disposed here in both cases. This is why
                                 // Cancel and the fix path only call Cancel on it and never dispose
                                 // it themselves.
-                                _timeoutCancellationTokenSource.Dispose();
-                                _timeoutCancellationTokenSource = null;
+                                timeoutSource.Dispose();
+                                if (_timeoutCancellationTokenSource == timeoutSource)
+                                {
+                                    _timeoutCancellationTokenSource = null;
+                                }
                             }
                         }
                     );
@@ -599,13 +605,14 @@ namespace MELNOVIK.Geolocation
                     locationManager.RequestLocationUpdates(LocationManager.NetworkProvider, 0, 0f, this, Looper.MainLooper);
 
                     _timeoutCancellationTokenSource = new System.Threading.CancellationTokenSource();
+                    var timeoutSource = _timeoutCancellationTokenSource;
 
-                    System.Threading.Tasks.Task.Delay(TimeSpan.FromSeconds(60), _timeoutCancellationTokenSource.Token)
+                    System.Threading.Tasks.Task.Delay(TimeSpan.FromSeconds(60), timeoutSource.Token)
                     .ContinueWith(t =>
                         {
                             lock(_lock)
                             {
-                                if (_isListening && t.IsCompleted)
+                                if (_isListening && t.IsCompleted && _timeoutCancellationTokenSource == timeoutSource)
                                 {
                                     owner.logger.Warn(TAG, "Timed out");
 
@@ -616,8 +623,11 @@ namespace MELNOVIK.Geolocation
                                     _isListening = false;
                                 }
 
-                                _timeoutCancellationTokenSource.Dispose();
-                                _timeoutCancellationTokenSource = null;
+                                timeoutSource.Dispose();
+                                if (_timeoutCancellationTokenSource == timeoutSource)
+                                {
+                                    _timeoutCancellationTokenSource = null;
+                                }
                             }
                         }
                     );
