@@ -45,7 +45,9 @@ namespace MELNOVIK.Geolocation
         public void Dispose()
         {
             // After Dispose the manager and both listeners are null, so any further call to the
-            // other members will fail.
+            // other members will fail. A running listener is cancelled and unregistered first.
+            _gpsListener?.Cancel();
+            _networkListener?.Cancel();
             _locationManager?.Dispose();
             _locationManager = null;
             _gpsListener = null;
@@ -371,15 +373,17 @@ namespace MELNOVIK.Geolocation
                     // as the provider can deliver them. Callbacks arrive on the main looper.
                     _locationManager.RequestLocationUpdates(LocationManager.GpsProvider, 0, 0, this, Looper.MainLooper);
                     _timeoutCancellationTokenSource = new CancellationTokenSource();
-                    Task.Delay(TimeSpan.FromSeconds(LocationServiceBase.GetLocationTimedOut()), _timeoutCancellationTokenSource.Token).ContinueWith(t =>
+                    var timeoutSource = _timeoutCancellationTokenSource;
+                    Task.Delay(TimeSpan.FromSeconds(LocationServiceBase.GetLocationTimedOut()), timeoutSource.Token).ContinueWith(t =>
                     {
                         lock (_lock)
                         {
                             // This continuation also runs after the token is cancelled, because
                             // ContinueWith has no filter. A cancelled delay ends as Canceled, not
                             // IsCompleted, so only a real timeout completes the task with null.
-                            // Either way the token source is disposed under the lock.
-                            if (_isListening && t.IsCompleted)
+                            // Either way the token source is disposed under the lock. A
+                            // continuation from an earlier run leaves a later run alone.
+                            if (_isListening && t.IsCompleted && _timeoutCancellationTokenSource == timeoutSource)
                             {
                                 _owner.Logger.Warn(Tag, "Timed out");
                                 // A null result means the listener timed out. The acquisition loop
@@ -389,11 +393,15 @@ namespace MELNOVIK.Geolocation
                                 _locationManager.RemoveUpdates(this);
                                 _isListening = false;
                             }
-                            // The token source is disposed and cleared on every path. Cancel and
-                            // OnLocationChanged only call Cancel on it while listening, which is
-                            // before this continuation has run.
-                            _timeoutCancellationTokenSource.Dispose();
-                            _timeoutCancellationTokenSource = null;
+                            // The token source is disposed on every path, and cleared unless a
+                            // later run has replaced it. Cancel and OnLocationChanged only call
+                            // Cancel on it while listening, which is before this continuation has
+                            // run.
+                            timeoutSource.Dispose();
+                            if (_timeoutCancellationTokenSource == timeoutSource)
+                            {
+                                _timeoutCancellationTokenSource = null;
+                            }
                         }
                     });
                     return _completionSource.Task;
@@ -553,11 +561,12 @@ namespace MELNOVIK.Geolocation
                     _owner.Logger.Debug(Tag, string.Format("Requesting location updates from provider \"{0}\"", LocationManager.NetworkProvider));
                     _locationManager.RequestLocationUpdates(LocationManager.NetworkProvider, 0, 0, this, Looper.MainLooper);
                     _timeoutCancellationTokenSource = new CancellationTokenSource();
-                    Task.Delay(TimeSpan.FromSeconds(LocationServiceBase.GetLocationTimedOut()), _timeoutCancellationTokenSource.Token).ContinueWith(t =>
+                    var timeoutSource = _timeoutCancellationTokenSource;
+                    Task.Delay(TimeSpan.FromSeconds(LocationServiceBase.GetLocationTimedOut()), timeoutSource.Token).ContinueWith(t =>
                     {
                         lock (_lock)
                         {
-                            if (_isListening && t.IsCompleted)
+                            if (_isListening && t.IsCompleted && _timeoutCancellationTokenSource == timeoutSource)
                             {
                                 _owner.Logger.Warn(Tag, "Timed out");
                                 _completionSource.SetResult(null);
@@ -565,8 +574,11 @@ namespace MELNOVIK.Geolocation
                                 _locationManager.RemoveUpdates(this);
                                 _isListening = false;
                             }
-                            _timeoutCancellationTokenSource.Dispose();
-                            _timeoutCancellationTokenSource = null;
+                            timeoutSource.Dispose();
+                            if (_timeoutCancellationTokenSource == timeoutSource)
+                            {
+                                _timeoutCancellationTokenSource = null;
+                            }
                         }
                     });
                     return _completionSource.Task;
