@@ -87,10 +87,13 @@ namespace MELNOVIK.Views.Web
                     // Landing on the duckduckgo base reloads the view model's HTML inside a dark
                     // page.
                     if (e.Url.Contains("duckduckgo")) {
-                        webView.Source = new HtmlWebViewSource {
-                            BaseUrl = "https://duckduckgo.com/",
-                            Html = @"<html><head></head><body style=""background-color:#212121;"">" + vm.UrlSource.Html + @"</body></html>"
-                        };
+                        var html = @"<html><head></head><body style=""background-color:#212121;"">" + vm.UrlSource.Html + @"</body></html>";
+                        var current = webView.Source as HtmlWebViewSource;
+                        if (current == null || current.Html != html)
+                            webView.Source = new HtmlWebViewSource {
+                                BaseUrl = "https://duckduckgo.com/",
+                                Html = html
+                            };
                     }
                 }
             }
