@@ -68,7 +68,7 @@ namespace MELNOVIK.Views.Settings
 				if (DesignMode.IsDesignModeEnabled ||
 					DependencyService.Resolve<ISpManager>().GetSetting(SettingConstants.DefaultBetAmountCardsAndCasino, ref defCardsBetAmount))
 				{
-					decimal sportDecAmt = Convert.ToDecimal(defCardsBetAmount);
+					decimal sportDecAmt = Convert.ToDecimal(defCardsBetAmount, App.Culture);
 					CardsEntry.Value = sportDecAmt;
 					if (DesignMode.IsDesignModeEnabled ||
 						DependencyService.Resolve<ISpManager>().SetSetting(SettingConstants.DefaultBetAmountCardsAndCasino, defCardsBetAmount))
@@ -90,7 +90,7 @@ namespace MELNOVIK.Views.Settings
 			if (DesignMode.IsDesignModeEnabled ||
 			    DependencyService.Resolve<ISpManager>().GetSetting(SettingConstants.PresetAmount1, ref presetAmt))
 			{
-				decimal presetDecAmt = Convert.ToDecimal(presetAmt);
+				decimal presetDecAmt = Convert.ToDecimal(presetAmt, App.Culture);
 				LivePreset1.Value = presetDecAmt;
 				if (DesignMode.IsDesignModeEnabled ||
 				    DependencyService.Resolve<ISpManager>().SetSetting(SettingConstants.PresetAmount1, presetAmt)) {
@@ -110,7 +110,7 @@ namespace MELNOVIK.Views.Settings
 			if (DesignMode.IsDesignModeEnabled ||
 				DependencyService.Resolve<ISpManager>().GetSetting(SettingConstants.PresetAmount2, ref presetAmt))
 			{
-				decimal presetDecAmt = Convert.ToDecimal(presetAmt);
+				decimal presetDecAmt = Convert.ToDecimal(presetAmt, App.Culture);
 				LivePreset2.Value = presetDecAmt;
 				if (DesignMode.IsDesignModeEnabled ||
 					DependencyService.Resolve<ISpManager>().SetSetting(SettingConstants.PresetAmount2, presetAmt))
@@ -131,7 +131,7 @@ namespace MELNOVIK.Views.Settings
 			if (DesignMode.IsDesignModeEnabled ||
 				DependencyService.Resolve<ISpManager>().GetSetting(SettingConstants.PresetAmount3, ref presetAmt))
 			{
-				decimal presetDecAmt = Convert.ToDecimal(presetAmt);
+				decimal presetDecAmt = Convert.ToDecimal(presetAmt, App.Culture);
 				LivePreset3.Value = presetDecAmt;
 				if (DesignMode.IsDesignModeEnabled ||
 					DependencyService.Resolve<ISpManager>().SetSetting(SettingConstants.PresetAmount3, presetAmt))
@@ -152,7 +152,7 @@ namespace MELNOVIK.Views.Settings
 			if (DesignMode.IsDesignModeEnabled ||
 				DependencyService.Resolve<ISpManager>().GetSetting(SettingConstants.PresetAmount4, ref presetAmt))
 			{
-				decimal presetDecAmt = Convert.ToDecimal(presetAmt);
+				decimal presetDecAmt = Convert.ToDecimal(presetAmt, App.Culture);
 				LivePreset4.Value = presetDecAmt;
 				if (DesignMode.IsDesignModeEnabled ||
 					DependencyService.Resolve<ISpManager>().SetSetting(SettingConstants.PresetAmount4, presetAmt))
