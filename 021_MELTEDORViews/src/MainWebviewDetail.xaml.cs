@@ -66,11 +66,27 @@ public partial class MainWebviewDetail : ContentPage, IPageLifetime {
 		this.meltedorExternalWebView.Source = args;
 	}
 
+	private string _approvedUrl;
+
 	private async void WebView_Navigating(object sender, WebNavigatingEventArgs e) {
 		if (BindingContext is VmMeltedorMainWebDetailWorkflow vm) {
-			bool flag = await vm.OnNavigating(e);
-			// A false answer from the view model cancels the page load.
-			e.Cancel = !flag;
+			if (_approvedUrl != null && e.Url == _approvedUrl) {
+				_approvedUrl = null;
+				return;
+			}
+			var task = vm.OnNavigating(e);
+			if (task.IsCompleted) {
+				// A false answer from the view model cancels the page load.
+				e.Cancel = !task.Result;
+				return;
+			}
+			// Cancel is read when this handler first awaits, so the load is held until the view
+			// model answers, and an allowed one is started again.
+			e.Cancel = true;
+			if (await task) {
+				_approvedUrl = e.Url;
+				this.meltedorExternalWebView.Source = e.Url;
+			}
 		}
 	}
 
