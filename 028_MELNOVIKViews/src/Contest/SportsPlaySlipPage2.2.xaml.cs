@@ -14,7 +14,6 @@ using PELNEREN.MVVM.Core;
 
 namespace MELNOVIK.Views.Contest
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class SportsPlaySlipPage2 : BaseContentPage, IPageLifetime
 	{
 		/// <summary>
