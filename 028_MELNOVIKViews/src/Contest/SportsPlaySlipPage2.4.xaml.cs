@@ -28,7 +28,6 @@ using MELNOVIK.Views.Excursions;
 
 namespace MELNOVIK.Views.Contest;
 
-[XamlCompilation(XamlCompilationOptions.Compile)]
 public partial class SportsPlaySlipPage2 : BaseContentPage, IPageLifetime
   {
   }
