@@ -198,7 +198,7 @@ namespace MELNOVIK.ViewModels.Account
                     AccountItem.VIPPreferredAccountNumber = bankAccount.VIPPreferredAccountNumber;
                     // Masks all but the last two characters of the account number, e.g. "12345678"
                     // keeps only "78" visible.
-                    AccountItem.MaskedAccountNumber = bankAccount.CheckAccountNumber?.Mask(0, bankAccount.CheckAccountNumber.Length - 2);
+                    AccountItem.MaskedAccountNumber = string.IsNullOrEmpty(bankAccount.CheckAccountNumber) ? string.Empty : bankAccount.CheckAccountNumber.Mask(0, Math.Max(0, bankAccount.CheckAccountNumber.Length - 2));
                     AccountsInfo.Add(AccountItem);
                 }
             }
@@ -348,7 +348,7 @@ namespace MELNOVIK.ViewModels.Account
                                 AccountItem.CheckBankName = bankAccount.CheckBankName;
                                 AccountItem.CheckRoutingNumber = bankAccount.CheckRoutingNumber;
                                 AccountItem.VIPPreferredAccountNumber = bankAccount.VIPPreferredAccountNumber;
-                                AccountItem.MaskedAccountNumber = bankAccount.CheckAccountNumber?.Mask(0, bankAccount.CheckAccountNumber.Length - 2);
+                                AccountItem.MaskedAccountNumber = string.IsNullOrEmpty(bankAccount.CheckAccountNumber) ? string.Empty : bankAccount.CheckAccountNumber.Mask(0, Math.Max(0, bankAccount.CheckAccountNumber.Length - 2));
                                 AccountsInfo.Add(AccountItem);
                             }
                         }
