@@ -141,9 +141,7 @@ namespace MELNOVIK.ViewModels.Account
 
         private void CancelCommandExecute()
         {
-            // SetCanceled throws if the task has already completed; the logout path uses
-            // TrySetCanceled for that reason.
-            _modalCompletionSource.SetCanceled();
+            _modalCompletionSource.TrySetCanceled();
         }
 
         private void OnLoggedOut(object obj)
