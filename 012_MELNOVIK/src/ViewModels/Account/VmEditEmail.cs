@@ -139,8 +139,7 @@ namespace MELNOVIK.ViewModels.Account
 
         private void CancelCommandExecute()
         {
-            // SetCanceled throws if the task was already completed, for example by logout.
-            _modalCompletionSource.SetCanceled();
+            _modalCompletionSource.TrySetCanceled();
         }
 
         private void OnLoggedOut(object obj)
