@@ -168,7 +168,7 @@ namespace MELNOVIK.ViewModels.Account
 
         private void CancelCommandExecute()
         {
-            _modalCompletionSource.SetCanceled();
+            _modalCompletionSource.TrySetCanceled();
         }
 
         public RelayCommand SendNewCodeCommand
