@@ -568,9 +568,8 @@ namespace MELNOVIK.ViewModels.Account
 
 		private void CancelCommandExecute()
 		{
-			// Cancelling completes the caller's task. This holds only while no other path has
-			// already completed it.
-			_taskCompletionSource.SetCanceled();
+			// Cancelling completes the caller's task unless another path has already completed it.
+			_taskCompletionSource.TrySetCanceled();
 		}
 		#endregion
 
