@@ -296,8 +296,7 @@ namespace MELNOVIK.ViewModels.Contests
                                 var errorMessages = resp.GCC_GeoLocationResponse.ErrorMessages.Select(x => x.Message);
                                 var joinedMessages = string.Join("\n\n", errorMessages);
                                 // Only a retryable rejection offers "Try again", and it retries
-                                // just once; the second response goes to the results screen
-                                // whether it is valid or not.
+                                // just once; the second response is checked below.
                                 if (resp.GCC_GeoLocationResponse.IsRetry)
                                 {
                                     if (!await _interact.Confirm(
@@ -344,6 +343,16 @@ namespace MELNOVIK.ViewModels.Contests
                             {
                                 Wager = _picks
                             });
+                        }
+
+                        if (!resp.GCC_GeoLocationResponse.IsValid)
+                        {
+                            await _interact.DisplayAlert(
+                                "We Cannot Place Your Bet",
+                                string.Join("\n\n", resp.GCC_GeoLocationResponse.ErrorMessages.Select(x => x.Message)),
+                                "Ok"
+                            );
+                            return;
                         }
                     }
                     else
