@@ -39,6 +39,21 @@ namespace MELNOVIK.Jobs.Tests
         }
 
         [Fact]
+        public void The_last_live_stake_is_offered_again_after_a_restart()
+        {
+            using (var phone = Start())
+            {
+                SlipWithStake(phone, "20");
+                Assert.Contains("Bet Successfully Placed", phone.Tap("button \"Place Bet\""));
+            }
+
+            using var again = Start();
+            SignIn(again, "alice", "Alice#2024pw");
+            again.Tap("button \"Live Betting\"");
+            Assert.Matches(@"Risk amount\s+\[\d+\] entry """": 20\.00", again.Tap("Harbor City Hawks"));
+        }
+
+        [Fact]
         public void A_live_bet_outside_the_allowed_area_is_refused()
         {
             using var phone = new Phone(Server, "Belvinia", Data, "--position", "48.85,2.35");
