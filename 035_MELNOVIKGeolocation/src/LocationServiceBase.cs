@@ -116,6 +116,7 @@ namespace MELNOVIK.Geolocation
 			var maxFixAge = TimeSpan.FromMinutes(10);
 			do
 			{
+				repeatInitialFix = false;
 				_getFixCancelSource = new CancellationTokenSource();
 				FixAcquisitionCompletedParams fixParams;
 				try
@@ -705,7 +706,7 @@ namespace MELNOVIK.Geolocation
 				_boundaryResult = CalculateBoundaryResult(validation);
 
 				// If we are in the boundary and the fix is not accurate enough, we should get a new fix with high accuracy
-				if(_boundaryResult == BoundaryResult.NearOuterBoundary && _currentBestFix.Source == LocationSource.Gps && !validation.IsAccuracyValid)
+				if(_boundaryResult == BoundaryResult.NearOuterBoundary && _currentBestFix.Source != LocationSource.Gps && !validation.IsAccuracyValid)
 				{
 					// Retry with a higher-accuracy fix
 					_preferGpsCount = 5;
@@ -990,8 +991,7 @@ namespace MELNOVIK.Geolocation
 					return;
 				}
 
-				// A failed preemptive fix still moves to Tracking. No timer is started on this
-				// path, so tracking resumes only through other calls.
+				// A failed preemptive fix still moves to Tracking, and the timer tries again.
 				if(fixParams.Result != FixAcquisitionResult.Success)
 				{
 					switch (fixParams.Result)
@@ -1013,6 +1013,7 @@ namespace MELNOVIK.Geolocation
 							break;
 					}
 					ChangeState(LocationProviderState.Tracking);
+					RunTrackingTimer(TimeSpan.FromSeconds(30));
 					return;
 				}
 			}
@@ -1051,6 +1052,7 @@ namespace MELNOVIK.Geolocation
 					if(_state == LocationProviderState.AcquiringPreemptiveFix)
 					{
 						this.ChangeState(LocationProviderState.Tracking);
+						RunTrackingTimer(TimeSpan.FromSeconds(30));
 					}
 				}
 				return;
@@ -1064,6 +1066,13 @@ namespace MELNOVIK.Geolocation
 					return;
 				}
 				Logger.Debug(Tag, string.Format("processPreemptiveFix(), Fix.Validation: {0}", fixParams.Fix.Validation));
+				if(!fixParams.Fix.Validation.IsAgeValid)
+				{
+					Logger.Debug(Tag, "Preemptive fix validation failed because the fix was too old.");
+					ChangeState(LocationProviderState.Tracking);
+					RunTrackingTimer(TimeSpan.FromSeconds(30));
+					return;
+				}
 				// The preemptive fix becomes the best fix only after validation, so
 				// ProcessCurrentBestFixValidation always has a Validation to use.
 				_currentBestFix = fixParams.Fix;

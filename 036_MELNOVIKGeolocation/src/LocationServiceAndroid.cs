@@ -45,7 +45,9 @@ namespace MELNOVIK.Geolocation
         public void Dispose()
         {
             // After Dispose the manager and both listeners are null, so any further call to the
-            // other members will fail.
+            // other members will fail. A running listener is cancelled and unregistered first.
+            _gpsListener?.Cancel();
+            _networkListener?.Cancel();
             _locationManager?.Dispose();
             _locationManager = null;
             _gpsListener = null;
@@ -78,11 +80,14 @@ namespace MELNOVIK.Geolocation
             wifiDetailsModels = new List<WifiMacAddressDetailsModel>();
             var context = Android.App.Application.Context;
             wifi = (WifiManager)context.GetSystemService(Context.WifiService);
-            wifiReceiver = new WifiReceiver();
-            context.RegisterReceiver(wifiReceiver, new IntentFilter(WifiManager.ScanResultsAvailableAction));
+            if (wifiReceiver == null)
+            {
+                wifiReceiver = new WifiReceiver();
+                context.RegisterReceiver(wifiReceiver, new IntentFilter(WifiManager.ScanResultsAvailableAction));
+            }
             // StartScan only begins a scan. The results read next are whatever the system already
             // holds, and the registered receiver does nothing with the broadcast. The receiver is
-            // registered again on every call.
+            // registered on the first call only and kept for later calls.
             wifi.StartScan();
 
             IList<ScanResult> wifiList = wifi.ScanResults;
@@ -200,7 +205,7 @@ namespace MELNOVIK.Geolocation
                 {
                     Task<LocationFix> completedTask = await Task.WhenAny(runningTasks);
                     runningTasks.Remove(completedTask);
-                    if (completedTask.Result != null)
+                    if (await completedTask != null)
                     {
                         fix = completedTask.Result;
                         // Once the first fix arrives, both listeners are stopped so the other
@@ -279,7 +284,7 @@ namespace MELNOVIK.Geolocation
                 {
                     Task<LocationFix> completedTask = await Task.WhenAny(runningTasks);
                     runningTasks.Remove(completedTask);
-                    if (completedTask.Result != null)
+                    if (await completedTask != null)
                     {
                         fix = completedTask.Result;
                         _gpsListener.Cancel();
@@ -368,15 +373,17 @@ namespace MELNOVIK.Geolocation
                     // as the provider can deliver them. Callbacks arrive on the main looper.
                     _locationManager.RequestLocationUpdates(LocationManager.GpsProvider, 0, 0, this, Looper.MainLooper);
                     _timeoutCancellationTokenSource = new CancellationTokenSource();
-                    Task.Delay(TimeSpan.FromSeconds(LocationServiceBase.GetLocationTimedOut()), _timeoutCancellationTokenSource.Token).ContinueWith(t =>
+                    var timeoutSource = _timeoutCancellationTokenSource;
+                    Task.Delay(TimeSpan.FromSeconds(LocationServiceBase.GetLocationTimedOut()), timeoutSource.Token).ContinueWith(t =>
                     {
                         lock (_lock)
                         {
                             // This continuation also runs after the token is cancelled, because
                             // ContinueWith has no filter. A cancelled delay ends as Canceled, not
                             // IsCompleted, so only a real timeout completes the task with null.
-                            // Either way the token source is disposed under the lock.
-                            if (_isListening && t.IsCompleted)
+                            // Either way the token source is disposed under the lock. A
+                            // continuation from an earlier run leaves a later run alone.
+                            if (_isListening && t.IsCompleted && _timeoutCancellationTokenSource == timeoutSource)
                             {
                                 _owner.Logger.Warn(Tag, "Timed out");
                                 // A null result means the listener timed out. The acquisition loop
@@ -386,11 +393,15 @@ namespace MELNOVIK.Geolocation
                                 _locationManager.RemoveUpdates(this);
                                 _isListening = false;
                             }
-                            // The token source is disposed and cleared on every path. Cancel and
-                            // OnLocationChanged only call Cancel on it while listening, which is
-                            // before this continuation has run.
-                            _timeoutCancellationTokenSource.Dispose();
-                            _timeoutCancellationTokenSource = null;
+                            // The token source is disposed on every path, and cleared unless a
+                            // later run has replaced it. Cancel and OnLocationChanged only call
+                            // Cancel on it while listening, which is before this continuation has
+                            // run.
+                            timeoutSource.Dispose();
+                            if (_timeoutCancellationTokenSource == timeoutSource)
+                            {
+                                _timeoutCancellationTokenSource = null;
+                            }
                         }
                     });
                     return _completionSource.Task;
@@ -407,7 +418,7 @@ namespace MELNOVIK.Geolocation
                     }
                     _locationManager.RemoveUpdates(this);
                     _isListening = false;
-                    // Setting the task to Canceled makes awaiting completedTask.Result in the
+                    // Setting the task to Canceled makes awaiting completedTask in the
                     // acquisition loop throw. That is how external cancellation exits the loop and
                     // reaches the TaskCanceledException handler.
                     _completionSource.SetCanceled();
@@ -550,11 +561,12 @@ namespace MELNOVIK.Geolocation
                     _owner.Logger.Debug(Tag, string.Format("Requesting location updates from provider \"{0}\"", LocationManager.NetworkProvider));
                     _locationManager.RequestLocationUpdates(LocationManager.NetworkProvider, 0, 0, this, Looper.MainLooper);
                     _timeoutCancellationTokenSource = new CancellationTokenSource();
-                    Task.Delay(TimeSpan.FromSeconds(LocationServiceBase.GetLocationTimedOut()), _timeoutCancellationTokenSource.Token).ContinueWith(t =>
+                    var timeoutSource = _timeoutCancellationTokenSource;
+                    Task.Delay(TimeSpan.FromSeconds(LocationServiceBase.GetLocationTimedOut()), timeoutSource.Token).ContinueWith(t =>
                     {
                         lock (_lock)
                         {
-                            if (_isListening && t.IsCompleted)
+                            if (_isListening && t.IsCompleted && _timeoutCancellationTokenSource == timeoutSource)
                             {
                                 _owner.Logger.Warn(Tag, "Timed out");
                                 _completionSource.SetResult(null);
@@ -562,8 +574,11 @@ namespace MELNOVIK.Geolocation
                                 _locationManager.RemoveUpdates(this);
                                 _isListening = false;
                             }
-                            _timeoutCancellationTokenSource.Dispose();
-                            _timeoutCancellationTokenSource = null;
+                            timeoutSource.Dispose();
+                            if (_timeoutCancellationTokenSource == timeoutSource)
+                            {
+                                _timeoutCancellationTokenSource = null;
+                            }
                         }
                     });
                     return _completionSource.Task;

@@ -171,8 +171,8 @@ namespace MELNOVIK.ViewModels.Contests
                         return;
                     }
 
-                    // Error codes other than these two fall through the switch without an alert
-                    // and then return without submitting.
+                    // Error codes other than these two show the generic error text and then
+                    // return without submitting.
                     switch (beaconPackageData.ErrorCode)
                     {
                         case (int)BlueprintErrorCode.BLUETOOTH_DENIED:
@@ -207,6 +207,12 @@ namespace MELNOVIK.ViewModels.Contests
                                 return;
                             }
 
+                            await _interact.DisplayAlert(
+                                Application.Current.Resources["GeoComply.Error"] as string,
+                                Application.Current.Resources["GeoComply.ErrorDescription"] as string,
+                                "OK");
+                            break;
+                        default:
                             await _interact.DisplayAlert(
                                 Application.Current.Resources["GeoComply.Error"] as string,
                                 Application.Current.Resources["GeoComply.ErrorDescription"] as string,
@@ -290,8 +296,7 @@ namespace MELNOVIK.ViewModels.Contests
                                 var errorMessages = resp.GCC_GeoLocationResponse.ErrorMessages.Select(x => x.Message);
                                 var joinedMessages = string.Join("\n\n", errorMessages);
                                 // Only a retryable rejection offers "Try again", and it retries
-                                // just once; the second response goes to the results screen
-                                // whether it is valid or not.
+                                // just once; the second response is checked below.
                                 if (resp.GCC_GeoLocationResponse.IsRetry)
                                 {
                                     if (!await _interact.Confirm(
@@ -338,6 +343,16 @@ namespace MELNOVIK.ViewModels.Contests
                             {
                                 Wager = _picks
                             });
+                        }
+
+                        if (!resp.GCC_GeoLocationResponse.IsValid)
+                        {
+                            await _interact.DisplayAlert(
+                                "We Cannot Place Your Bet",
+                                string.Join("\n\n", resp.GCC_GeoLocationResponse.ErrorMessages.Select(x => x.Message)),
+                                "Ok"
+                            );
+                            return;
                         }
                     }
                     else

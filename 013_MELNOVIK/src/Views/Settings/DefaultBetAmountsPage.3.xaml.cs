@@ -38,17 +38,19 @@ namespace MELNOVIK.Views.Settings
 				if (DesignMode.IsDesignModeEnabled ||
 					DependencyService.Resolve<ISpManager>().GetSetting(SettingConstants.DefaultBetAmountVirtuals, ref defSportsBetAmount))
 				{
-					// Convert.ToDecimal parses with the current thread culture, not App.Culture,
-					// so the two cultures need to agree on the decimal separator or this throws.
-					decimal sportDecAmt = Convert.ToDecimal(defSportsBetAmount);
+					// Parsed with App.Culture, the same culture the amount was formatted with.
+					decimal sportDecAmt = Convert.ToDecimal(defSportsBetAmount, App.Culture);
 					SportsEntry.Value = sportDecAmt;
 					if (DesignMode.IsDesignModeEnabled ||
 						DependencyService.Resolve<ISpManager>().SetSetting(SettingConstants.DefaultBetAmountVirtuals, defSportsBetAmount))
 					{
-						// Returning here skips the cards block, so one Completed on the cards
-						// entry saves only the sports amount when sports is visible.
-						CardsEntry.EmuFocus();
-						return;
+						// When cards is hidden, return here; otherwise fall through so the cards
+						// amount is saved as well.
+						if (!CardsLayout.IsVisible)
+						{
+							CardsEntry.EmuFocus();
+							return;
+						}
 					}
 					else
 						SportsEntry.EmuFocus();
@@ -57,8 +59,8 @@ namespace MELNOVIK.Views.Settings
 					SportsEntry.EmuFocus();
 			}
 
-			// Reached when sports is hidden, or when the sports get or set failed and focus was
-			// already put back on SportsEntry.
+			// Reached when sports is hidden, when the sports amount was saved, or when the sports
+			// get or set failed and focus was already put back on SportsEntry.
 			if (CardsLayout.IsVisible)
 			{
 				string defCardsBetAmount = CardsEntry.Value.ToString(App.Culture);
@@ -66,7 +68,7 @@ namespace MELNOVIK.Views.Settings
 				if (DesignMode.IsDesignModeEnabled ||
 					DependencyService.Resolve<ISpManager>().GetSetting(SettingConstants.DefaultBetAmountCardsAndCasino, ref defCardsBetAmount))
 				{
-					decimal sportDecAmt = Convert.ToDecimal(defCardsBetAmount);
+					decimal sportDecAmt = Convert.ToDecimal(defCardsBetAmount, App.Culture);
 					CardsEntry.Value = sportDecAmt;
 					if (DesignMode.IsDesignModeEnabled ||
 						DependencyService.Resolve<ISpManager>().SetSetting(SettingConstants.DefaultBetAmountCardsAndCasino, defCardsBetAmount))
@@ -88,7 +90,7 @@ namespace MELNOVIK.Views.Settings
 			if (DesignMode.IsDesignModeEnabled ||
 			    DependencyService.Resolve<ISpManager>().GetSetting(SettingConstants.PresetAmount1, ref presetAmt))
 			{
-				decimal presetDecAmt = Convert.ToDecimal(presetAmt);
+				decimal presetDecAmt = Convert.ToDecimal(presetAmt, App.Culture);
 				LivePreset1.Value = presetDecAmt;
 				if (DesignMode.IsDesignModeEnabled ||
 				    DependencyService.Resolve<ISpManager>().SetSetting(SettingConstants.PresetAmount1, presetAmt)) {
@@ -108,7 +110,7 @@ namespace MELNOVIK.Views.Settings
 			if (DesignMode.IsDesignModeEnabled ||
 				DependencyService.Resolve<ISpManager>().GetSetting(SettingConstants.PresetAmount2, ref presetAmt))
 			{
-				decimal presetDecAmt = Convert.ToDecimal(presetAmt);
+				decimal presetDecAmt = Convert.ToDecimal(presetAmt, App.Culture);
 				LivePreset2.Value = presetDecAmt;
 				if (DesignMode.IsDesignModeEnabled ||
 					DependencyService.Resolve<ISpManager>().SetSetting(SettingConstants.PresetAmount2, presetAmt))
@@ -129,7 +131,7 @@ namespace MELNOVIK.Views.Settings
 			if (DesignMode.IsDesignModeEnabled ||
 				DependencyService.Resolve<ISpManager>().GetSetting(SettingConstants.PresetAmount3, ref presetAmt))
 			{
-				decimal presetDecAmt = Convert.ToDecimal(presetAmt);
+				decimal presetDecAmt = Convert.ToDecimal(presetAmt, App.Culture);
 				LivePreset3.Value = presetDecAmt;
 				if (DesignMode.IsDesignModeEnabled ||
 					DependencyService.Resolve<ISpManager>().SetSetting(SettingConstants.PresetAmount3, presetAmt))
@@ -150,7 +152,7 @@ namespace MELNOVIK.Views.Settings
 			if (DesignMode.IsDesignModeEnabled ||
 				DependencyService.Resolve<ISpManager>().GetSetting(SettingConstants.PresetAmount4, ref presetAmt))
 			{
-				decimal presetDecAmt = Convert.ToDecimal(presetAmt);
+				decimal presetDecAmt = Convert.ToDecimal(presetAmt, App.Culture);
 				LivePreset4.Value = presetDecAmt;
 				if (DesignMode.IsDesignModeEnabled ||
 					DependencyService.Resolve<ISpManager>().SetSetting(SettingConstants.PresetAmount4, presetAmt))
