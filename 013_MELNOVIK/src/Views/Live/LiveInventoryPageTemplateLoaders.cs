@@ -4,7 +4,7 @@ using Xamarin.Forms;
 namespace MELNOVIK.Views.Live
 {
 	/// <summary>
-	/// The named parts and template loaders that InitializeComponent (LiveInventoryPage.2) sets and names,
+	/// The named parts and template loaders that InitializeComponent (LiveInventoryPage.InitializeComponent) sets and names,
 	/// each loader handing on to the piece that builds its view.
 	/// </summary>
 	public partial class LiveInventoryPage
