@@ -15,7 +15,7 @@ namespace MELNOVIK.Views.Sports
             BindingContext = null;
         }
 
-        // The list's templates (GameListPage.2) hand on to the cells its pieces build.
+        // The list's templates (GameListPage.InitializeComponent) hand on to the cells its pieces build.
         private object CreatePsTotMlCell() => LoadDataTemplate().CreateContent();
 
         private object CreateBaseballCell() => CreateGameCell();
