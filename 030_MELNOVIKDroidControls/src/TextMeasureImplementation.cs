@@ -4,11 +4,11 @@ using Android.Widget;
 using MELNOVIK.Droid.Controls;
 using MELNOVIK.Services;
 
-[assembly: Xamarin.Forms.Dependency(typeof(TextMeasuremplementation))]
+[assembly: Xamarin.Forms.Dependency(typeof(TextMeasureImplementation))]
 
 namespace MELNOVIK.Droid.Controls
 {
-    public class TextMeasuremplementation : ITextMeasure
+    public class TextMeasureImplementation : ITextMeasure
     {
         Typeface textTypeface;
         string textTypefaceName;
