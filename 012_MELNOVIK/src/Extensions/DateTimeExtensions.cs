@@ -2,7 +2,7 @@ using System;
 
 namespace MELNOVIK.Extensions
 {
- public static class DateTimeExtentions
+ public static class DateTimeExtensions
  {
   /// <summary>
   /// Walks back to the most recent startOfWeek and returns its midnight. Adding 7 keeps the operand
