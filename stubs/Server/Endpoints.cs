@@ -281,7 +281,7 @@ namespace MELNOVIK.StandIn
 
             var distance = DistanceKm(lat, lon, area.Latitude, area.Longitude);
             var toBorder = area.RadiusKm - distance;
-            resp.PrimaryPlayerGeoLocationIdentifiedBy = GCC_PrimayLocation.GPS;
+            resp.PrimaryPlayerGeoLocationIdentifiedBy = GCC_PrimaryLocation.GPS;
             resp.GPS.Lat = lat.ToString(CultureInfo.InvariantCulture);
             resp.GPS.Lon = lon.ToString(CultureInfo.InvariantCulture);
             resp.GPS.Region = area.Name;

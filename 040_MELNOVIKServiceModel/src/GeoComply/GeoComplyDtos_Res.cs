@@ -36,7 +36,7 @@ namespace MELNOVIK.ServiceModel.GeoComply
         /// </summary>
         public TimeSpan RePollingTime { get; set; }//Seconds
         public TimeSpan ExpireTime { get; set; }//Seconds
-        public GCC_PrimayLocation PrimaryPlayerGeoLocationIdentifiedBy { get; set; }
+        public GCC_PrimaryLocation PrimaryPlayerGeoLocationIdentifiedBy { get; set; }
         /// <summary>
         /// IList, so the constructor default can be swapped for any list.
         /// </summary>
