@@ -158,7 +158,7 @@ namespace MELNOVIK.ValneRia.Droid
             }
         }
         
-        private void OnGeoComplyIpChangeFailure(object? sender, GeoComplyClientIpChangeFailurEventArgs e)
+        private void OnGeoComplyIpChangeFailure(object? sender, GeoComplyClientIpChangeFailureEventArgs e)
         {
             OnGeoComplyIpChangeFailure(e.ErrorCode, e.ErrorMessage, e.Timestamp);
         }

@@ -27,7 +27,7 @@ namespace MELNOVIK.ValneRia.Droid
         /// </summary>
         public event EventHandler<GeoComplyClientStopUpdatingEventArgs>? StopUpdatingGeoComply;
         public event EventHandler<GeoComplyClientIpChangeSuccessEventArgs>? GeoComplyIpChangeSuccess;
-        public event EventHandler<GeoComplyClientIpChangeFailurEventArgs>? GeoComplyIpChangeFailure;
+        public event EventHandler<GeoComplyClientIpChangeFailureEventArgs>? GeoComplyIpChangeFailure;
 
         public void OnGeolocationAvailable(string data)
         {
@@ -54,7 +54,7 @@ namespace MELNOVIK.ValneRia.Droid
 
         public void OnMyIpFailure(int errorCode, string errorMessage, long timestamp)
         {
-            GeoComplyIpChangeFailure?.Invoke(this, new GeoComplyClientIpChangeFailurEventArgs(errorCode, errorMessage, timestamp));
+            GeoComplyIpChangeFailure?.Invoke(this, new GeoComplyClientIpChangeFailureEventArgs(errorCode, errorMessage, timestamp));
         }
 
         public void OnMyIpSuccess(string ip)
@@ -120,9 +120,9 @@ namespace MELNOVIK.ValneRia.Droid
     /// Timestamp is passed through unchanged from the IP failure callback, and no unit is applied
     /// to it here.
     /// </summary>
-    public class GeoComplyClientIpChangeFailurEventArgs : EventArgs
+    public class GeoComplyClientIpChangeFailureEventArgs : EventArgs
     {
-        public GeoComplyClientIpChangeFailurEventArgs(int errorCode, string errorMessage, long timestamp)
+        public GeoComplyClientIpChangeFailureEventArgs(int errorCode, string errorMessage, long timestamp)
         {
             ErrorCode = errorCode;
             ErrorMessage = errorMessage;

@@ -6,9 +6,9 @@ namespace MELNOVIK.ValneRia.Droid
     /// The error code here is a plain int, not the SDK Error type, and the timestamp is kept as the
     /// raw long supplied.
     /// </summary>
-    public class GeoComplyClientIpChangeFailurEventArgs : EventArgs
+    public class GeoComplyClientIpChangeFailureEventArgs : EventArgs
     {
-        public GeoComplyClientIpChangeFailurEventArgs(int errorCode, string errorMessage, long timestamp)
+        public GeoComplyClientIpChangeFailureEventArgs(int errorCode, string errorMessage, long timestamp)
         {
             ErrorCode = errorCode;
             ErrorMessage = errorMessage;
