@@ -4,11 +4,11 @@ using System;
 
 namespace MELNOVIK.Validation
 {
-	public class IsFullRounedAmountRule : DecimalStringValidationRule
+	public class IsFullRoundedAmountRule : DecimalStringValidationRule
 	{
 		private readonly Currency _currency;
 
-		public IsFullRounedAmountRule(Currency currency)
+		public IsFullRoundedAmountRule(Currency currency)
 		{
 			_currency = currency ?? throw new ArgumentNullException(nameof(currency));
 		}
