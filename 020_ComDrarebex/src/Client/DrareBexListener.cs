@@ -8,7 +8,7 @@ namespace Com.Drarebex.Client
 	/// Managed peer of the client's listener wrapper on the Java side.
 	/// </summary>
 	[Register("com/drarebex/client/ɨ", DoNotGenerateAcw = true)]
-	public sealed class DrareBexListener : Java.Lang.Object, IDrareBexClientListener
+	public sealed class DrareBexListener : Java.Lang.Object, IGeoComplyClientListener
 	{
 		/// <summary>
 		/// All instances share one JNI member lookup for this Java class. Each method key below
@@ -49,7 +49,7 @@ namespace Com.Drarebex.Client
 		/// </summary>
 		/// <param name="client">Client.</param>
 		[Register(".ctor", "(Lcom/drarebex/client/IDrareBexClient;)V", "")]
-		public unsafe DrareBexListener(IDrareBexClient client) : base(IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+		public unsafe DrareBexListener(IGeoComplyClient client) : base(IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
 			// If a Java handle is already attached, a second Java object must not be created.
 			if (Handle != IntPtr.Zero)
@@ -168,11 +168,11 @@ namespace Com.Drarebex.Client
 		/// </summary>
 		/// <returns>The listener.</returns>
 		[Register("ˋ", "()Lcom/drarebex/client/DrareBexClientListener;", "")]
-		public unsafe IDrareBexClientListener GetListener()
+		public unsafe IGeoComplyClientListener GetListener()
 		{
 			JniObjectReference result = _members.InstanceMethods.InvokeNonvirtualObjectMethod("ˋ.()Lcom/drarebex/client/DrareBexClientListener;", this, null);
 			// The wrapper takes over the returned local reference, so no separate delete follows.
-			return GetObject<IDrareBexClientListener>(result.Handle, JniHandleOwnership.TransferLocalRef);
+			return GetObject<IGeoComplyClientListener>(result.Handle, JniHandleOwnership.TransferLocalRef);
 		}
 
 		/// <summary>
@@ -180,7 +180,7 @@ namespace Com.Drarebex.Client
 		/// </summary>
 		/// <param name="listener">Listener.</param>
 		[Register("ˋ", "(Lcom/drarebex/client/DrareBexClientListener;)V", "")]
-		public unsafe void SetListener(IDrareBexClientListener listener)
+		public unsafe void SetListener(IGeoComplyClientListener listener)
 		{
 			try
 			{

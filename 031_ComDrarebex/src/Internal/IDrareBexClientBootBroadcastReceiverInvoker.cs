@@ -9,7 +9,7 @@ namespace Com.Drarebex.Internal
 	/// managed interface.
 	/// </summary>
 	[global::Android.Runtime.Register ("com/drarebex/internal/DrareBexClientBootBroadcastReceiver", DoNotGenerateAcw=true)]
-	internal class IDrareBexClientBootBroadcastReceiverInvoker : global::Java.Lang.Object, IDrareBexClientBootBroadcastReceiver {
+	internal class IDrareBexClientBootBroadcastReceiverInvoker : global::Java.Lang.Object, IGeoComplyClientBootBroadcastReceiver {
 		static readonly JniPeerMembers _members = new XAPeerMembers ("com/drarebex/internal/DrareBexClientBootBroadcastReceiver", typeof (IDrareBexClientBootBroadcastReceiverInvoker));
 
 		static IntPtr java_class_ref {
@@ -36,9 +36,9 @@ namespace Com.Drarebex.Internal
 
 		IntPtr class_ref;
 
-		public static new IDrareBexClientBootBroadcastReceiver? GetObject (IntPtr handle, JniHandleOwnership transfer)
+		public static new IGeoComplyClientBootBroadcastReceiver? GetObject (IntPtr handle, JniHandleOwnership transfer)
 		{
-			return global::Java.Lang.Object.GetObject<IDrareBexClientBootBroadcastReceiver> (handle, transfer);
+			return global::Java.Lang.Object.GetObject<IGeoComplyClientBootBroadcastReceiver> (handle, transfer);
 		}
 
 		static IntPtr Validate (IntPtr handle)
@@ -83,7 +83,7 @@ namespace Com.Drarebex.Internal
 		/// </summary>
 		static void n_Values_Ljava_net_HttpURLConnection_Lcom_drarebex_interfaces_ILogger_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0, IntPtr native_p1)
 		{
-			var __this = global::Java.Lang.Object.GetObject<Com.Drarebex.Internal.IDrareBexClientBootBroadcastReceiver> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
+			var __this = global::Java.Lang.Object.GetObject<Com.Drarebex.Internal.IGeoComplyClientBootBroadcastReceiver> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 			// Both arguments use DoNotTransfer, so Java keeps ownership of the connection and the
 			// logger.
 			var p0 = global::Java.Lang.Object.GetObject<Java.Net.HttpURLConnection> (native_p0, JniHandleOwnership.DoNotTransfer)!;
