@@ -2,7 +2,7 @@ using System;
 using Android.Runtime;
 using Java.Interop;
 
-namespace Com.Drarebex
+namespace Com.Geocomply
 {
 
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.geocomply']/class[@name='BuildConfig']"

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using Android.StandIn;
 using Android.Util;
-using Com.Drarebex.Client;
+using Com.Geocomply.Client;
 using GalaSoft.MvvmLight.Ioc;
 using MELNOVIK.Platform;
 using Xunit;

@@ -2,18 +2,18 @@ using System;
 using Android.Runtime;
 using Java.Interop;
 
-namespace Com.Drarebex.Client {
+namespace Com.Geocomply.Client {
 	/// <java-name>
-	/// com/drarebex/client/ǃ
+	/// com/geocomply/client/ǃ
 	/// </java-name>
-	[global::Android.Runtime.Register ("com/drarebex/client/ǃ", DoNotGenerateAcw=true)]
+	[global::Android.Runtime.Register ("com/geocomply/client/ǃ", DoNotGenerateAcw=true)]
 	public sealed class ǃ : global::Java.Lang.Enum {
 		/// <summary>
 		/// Every field and method below is looked up through this table by a "name.descriptor"
 		/// string, so the JNI type name here must match the Register attribute on the class
 		/// exactly. A mismatch only shows up at run time, when the first lookup fails.
 		/// </summary>
-		static readonly global::Java.Interop.JniPeerMembers _members = new global::Android.Runtime.XAPeerMembers ("com/drarebex/client/ǃ", typeof (ǃ));
+		static readonly global::Java.Interop.JniPeerMembers _members = new global::Android.Runtime.XAPeerMembers ("com/geocomply/client/ǃ", typeof (ǃ));
 
 		/// <summary>
 		/// Every instance returns the one shared table, so there is no per-object lookup state.
@@ -48,536 +48,536 @@ namespace Com.Drarebex.Client {
 				// reference, and TransferLocalRef hands its release to GetObject. Nothing is
 				// cached, so every read crosses JNI again, but repeated reads name the same Java
 				// enum constant. The remaining properties follow this same pattern.
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ʹ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ʹ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ʻ")]
 		public static ǃ ʻ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ʻ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ʻ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ʻˊ")]
 		public static ǃ ʻˊ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ʻˊ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ʻˊ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ʻˋ")]
 		public static ǃ ʻˋ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ʻˋ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ʻˋ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ʻॱ")]
 		public static ǃ ʻॱ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ʻॱ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ʻॱ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ʻᐝ")]
 		public static ǃ ʻᐝ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ʻᐝ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ʻᐝ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ʼ")]
 		public static ǃ ʼ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ʼ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ʼ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ʼˊ")]
 		public static ǃ ʼˊ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ʼˊ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ʼˊ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ʼˋ")]
 		public static ǃ ʼˋ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ʼˋ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ʼˋ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ʼॱ")]
 		public static ǃ ʼॱ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ʼॱ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ʼॱ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ʼᐝ")]
 		public static ǃ ʼᐝ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ʼᐝ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ʼᐝ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ʽ")]
 		public static ǃ ʽ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ʽ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ʽ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ʽˊ")]
 		public static ǃ ʽˊ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ʽˊ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ʽˊ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ʽˋ")]
 		public static ǃ ʽˋ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ʽˋ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ʽˋ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ʽॱ")]
 		public static ǃ ʽॱ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ʽॱ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ʽॱ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ʽᐝ")]
 		public static ǃ ʽᐝ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ʽᐝ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ʽᐝ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ʾ")]
 		public static ǃ ʾ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ʾ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ʾ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ʾॱ")]
 		public static ǃ ʾॱ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ʾॱ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ʾॱ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ʿ")]
 		public static ǃ ʿ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ʿ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ʿ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ʿॱ")]
 		public static ǃ ʿॱ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ʿॱ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ʿॱ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ˈ")]
 		public static ǃ ˈ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ˈ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ˈ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ˈॱ")]
 		public static ǃ ˈॱ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ˈॱ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ˈॱ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ˉ")]
 		public static ǃ ˉ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ˉ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ˉ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ˉॱ")]
 		public static ǃ ˉॱ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ˉॱ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ˉॱ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ˊʻ")]
 		public static ǃ ˊʻ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ˊʻ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ˊʻ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ˊʼ")]
 		public static ǃ ˊʼ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ˊʼ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ˊʼ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ˊʽ")]
 		public static ǃ ˊʽ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ˊʽ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ˊʽ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ˊˊ")]
 		public static ǃ ˊˊ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ˊˊ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ˊˊ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ˊˋ")]
 		public static ǃ ˊˋ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ˊˋ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ˊˋ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ˊॱ")]
 		public static ǃ ˊॱ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ˊॱ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ˊॱ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ˊᐝ")]
 		public static ǃ ˊᐝ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ˊᐝ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ˊᐝ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ˋʻ")]
 		public static ǃ ˋʻ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ˋʻ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ˋʻ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ˋʼ")]
 		public static ǃ ˋʼ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ˋʼ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ˋʼ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ˋʽ")]
 		public static ǃ ˋʽ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ˋʽ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ˋʽ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ˋˊ")]
 		public static ǃ ˋˊ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ˋˊ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ˋˊ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ˋˋ")]
 		public static ǃ ˋˋ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ˋˋ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ˋˋ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ˋॱ")]
 		public static ǃ ˋॱ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ˋॱ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ˋॱ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ˋᐝ")]
 		public static ǃ ˋᐝ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ˋᐝ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ˋᐝ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ˌ")]
 		public static ǃ ˌ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ˌ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ˌ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ˌॱ")]
 		public static ǃ ˌॱ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ˌॱ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ˌॱ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ˍ")]
 		public static ǃ ˍ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ˍ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ˍ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ˎˎ")]
 		public static ǃ ˎˎ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ˎˎ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ˎˎ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ˎˏ")]
 		public static ǃ ˎˏ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ˎˏ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ˎˏ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ˏˎ")]
 		public static ǃ ˏˎ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ˏˎ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ˏˎ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ˏˏ")]
 		public static ǃ ˏˏ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ˏˏ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ˏˏ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ˏॱ")]
 		public static ǃ ˏॱ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ˏॱ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ˏॱ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ˑ")]
 		public static ǃ ˑ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ˑ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ˑ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ˑॱ")]
 		public static ǃ ˑॱ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ˑॱ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ˑॱ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ͺ")]
 		public static ǃ ͺ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ͺ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ͺ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ͺॱ")]
 		public static ǃ ͺॱ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ͺॱ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ͺॱ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ـ")]
 		public static ǃ ـ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ـ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ـ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ॱʻ")]
 		public static ǃ ॱʻ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ॱʻ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ॱʻ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ॱʼ")]
 		public static ǃ ॱʼ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ॱʼ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ॱʼ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ॱʽ")]
 		public static ǃ ॱʽ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ॱʽ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ॱʽ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ॱˊ")]
 		public static ǃ ॱˊ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ॱˊ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ॱˊ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ॱˋ")]
 		public static ǃ ॱˋ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ॱˋ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ॱˋ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ॱˎ")]
 		public static ǃ ॱˎ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ॱˎ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ॱˎ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ॱͺ")]
 		public static ǃ ॱͺ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ॱͺ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ॱͺ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ॱॱ")]
 		public static ǃ ॱॱ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ॱॱ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ॱॱ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ॱᐝ")]
 		public static ǃ ॱᐝ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ॱᐝ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ॱᐝ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ᐝ")]
 		public static ǃ ᐝ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ᐝ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ᐝ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ᐝˊ")]
 		public static ǃ ᐝˊ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ᐝˊ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ᐝˊ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ᐝˋ")]
 		public static ǃ ᐝˋ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ᐝˋ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ᐝˋ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ᐝॱ")]
 		public static ǃ ᐝॱ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ᐝॱ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ᐝॱ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ᐝᐝ")]
 		public static ǃ ᐝᐝ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ᐝᐝ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ᐝᐝ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ᐧ")]
 		public static ǃ ᐧ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ᐧ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ᐧ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ᐨ")]
 		public static ǃ ᐨ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ᐨ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ᐨ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ᶥ")]
 		public static ǃ ᶥ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ᶥ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ᶥ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ㆍ")]
 		public static ǃ ㆍ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ㆍ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ㆍ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ꓸ")]
 		public static ǃ ꓸ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ꓸ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ꓸ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ꜞ")]
 		public static ǃ ꜞ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ꜞ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ꜞ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ꜟ")]
 		public static ǃ ꜟ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ꜟ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ꜟ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ꞌ")]
 		public static ǃ Ꞌ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ꞌ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ꞌ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ﹳ")]
 		public static ǃ ﹳ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ﹳ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ﹳ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ﾞ")]
 		public static ǃ ﾞ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ﾞ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ﾞ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ﾟ")]
 		public static ǃ ﾟ {
 			get {
-				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ﾟ.Lcom/drarebex/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<ǃ> (_members.StaticFields.GetObjectValue ("ﾟ.Lcom/geocomply/client/ǃ;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
-		// Metadata.xml XPath class reference: path="/api/package[@name='com.drarebex.client']/class[@name='ǃ']"
+		// Metadata.xml XPath class reference: path="/api/package[@name='com.geocomply.client']/class[@name='ǃ']"
 		internal static IntPtr class_ref {
 			// This returns the same class handle that ThresholdClass gives, without making a new
 			// reference.
@@ -595,8 +595,8 @@ namespace Com.Drarebex.Client {
 		{
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.client']/class[@name='ǃ']/method[@name='valueOf' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
-		[global::Android.Runtime.Register ("valueOf", "(Ljava/lang/String;)Lcom/drarebex/client/ǃ;", "")]
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.client']/class[@name='ǃ']/method[@name='valueOf' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
+		[global::Android.Runtime.Register ("valueOf", "(Ljava/lang/String;)Lcom/geocomply/client/ǃ;", "")]
 		public static unsafe ǃ ValueOf (string name)
 		{
 			// NewString makes a Java copy of the name and returns a local reference that this
@@ -609,7 +609,7 @@ namespace Com.Drarebex.Client {
 				// order must follow the parameter order in the descriptor string below.
 				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
 				__args [0] = new JniArgumentValue (native_name);
-				var __rm = _members.StaticMethods.InvokeObjectMethod ("valueOf.(Ljava/lang/String;)Lcom/drarebex/client/ǃ;", __args);
+				var __rm = _members.StaticMethods.InvokeObjectMethod ("valueOf.(Ljava/lang/String;)Lcom/geocomply/client/ǃ;", __args);
 				return global::Java.Lang.Object.GetObject<ǃ> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
 			} finally {
 				// This runs even when valueOf throws. Local references are a limited per-thread
@@ -619,18 +619,18 @@ namespace Com.Drarebex.Client {
 			}
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.client']/class[@name='ǃ']/method[@name='values' and count(parameter)=0]"
-		[global::Android.Runtime.Register ("values", "()[Lcom/drarebex/client/ǃ;", "")]
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.client']/class[@name='ǃ']/method[@name='values' and count(parameter)=0]"
+		[global::Android.Runtime.Register ("values", "()[Lcom/geocomply/client/ǃ;", "")]
 		public static unsafe ǃ[] Values ()
 		{
 			// Java values() returns a fresh array on each call, in declaration order. GetArray
 			// copies it into a new managed array and releases the Java array through
 			// TransferLocalRef. Changing the returned array does not affect later calls or the
 			// constants themselves.
-			return (ǃ[]) global::Android.Runtime.JNIEnv.GetArray(_members.StaticMethods.InvokeObjectMethod ("values.()[Lcom/drarebex/client/ǃ;", null).Handle, JniHandleOwnership.TransferLocalRef, typeof (ǃ));
+			return (ǃ[]) global::Android.Runtime.JNIEnv.GetArray(_members.StaticMethods.InvokeObjectMethod ("values.()[Lcom/geocomply/client/ǃ;", null).Handle, JniHandleOwnership.TransferLocalRef, typeof (ǃ));
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.client']/class[@name='ǃ']/method[@name='ˊ' and count(parameter)=0]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.client']/class[@name='ǃ']/method[@name='ˊ' and count(parameter)=0]"
 		[global::Android.Runtime.Register ("ˊ", "()Ljava/lang/Object;", "")]
 		public unsafe global::Java.Lang.Object ˊ ()
 		{
@@ -640,7 +640,7 @@ namespace Com.Drarebex.Client {
 			return global::Java.Lang.Object.GetObject<global::Java.Lang.Object> (_members.InstanceMethods.InvokeNonvirtualObjectMethod ("ˊ.()Ljava/lang/Object;", this, null).Handle, JniHandleOwnership.TransferLocalRef);
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.client']/class[@name='ǃ']/method[@name='ˋ' and count(parameter)=0]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.client']/class[@name='ǃ']/method[@name='ˋ' and count(parameter)=0]"
 		[global::Android.Runtime.Register ("ˋ", "()I", "")]
 		public unsafe int ˋ ()
 		{
@@ -649,7 +649,7 @@ namespace Com.Drarebex.Client {
 			return _members.InstanceMethods.InvokeNonvirtualInt32Method ("ˋ.()I", this, null);
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.client']/class[@name='ǃ']/method[@name='ˎ' and count(parameter)=0]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.client']/class[@name='ǃ']/method[@name='ˎ' and count(parameter)=0]"
 		[global::Android.Runtime.Register ("ˎ", "()I", "")]
 		public unsafe int ˎ ()
 		{
@@ -658,7 +658,7 @@ namespace Com.Drarebex.Client {
 			return _members.InstanceMethods.InvokeNonvirtualInt32Method ("ˎ.()I", this, null);
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.client']/class[@name='ǃ']/method[@name='ˏ' and count(parameter)=0]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.client']/class[@name='ǃ']/method[@name='ˏ' and count(parameter)=0]"
 		[global::Android.Runtime.Register ("ˏ", "()Ljava/lang/String;", "")]
 		public unsafe string ˏ ()
 		{
@@ -667,7 +667,7 @@ namespace Com.Drarebex.Client {
 			return global::Android.Runtime.JNIEnv.GetString (_members.InstanceMethods.InvokeNonvirtualObjectMethod ("ˏ.()Ljava/lang/String;", this, null).Handle, JniHandleOwnership.TransferLocalRef);
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.client']/class[@name='ǃ']/method[@name='ॱ' and count(parameter)=0]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.client']/class[@name='ǃ']/method[@name='ॱ' and count(parameter)=0]"
 		[global::Android.Runtime.Register ("ॱ", "()I", "")]
 		public unsafe int ॱ ()
 		{

@@ -1,8 +1,8 @@
 using System;
 
-namespace Com.Drarebex.Internal
+namespace Com.Geocomply.Internal
 {
-    [global::Android.Runtime.RegisterAttribute("com/drarebex/internal/Ξ", DoNotGenerateAcw = true)]
+    [global::Android.Runtime.RegisterAttribute("com/geocomply/internal/Ξ", DoNotGenerateAcw = true)]
     public class Ξ : Java.Lang.Object
     {
         internal static new nint class_ref
@@ -64,6 +64,6 @@ namespace Com.Drarebex.Internal
         /// <summary>
         /// The JNI name must match the Register attribute.
         /// </summary>
-        static readonly Java.Interop.JniPeerMembers _members = new Android.Runtime.XAPeerMembers("com/drarebex/internal/Ξ", typeof(Ξ));
+        static readonly Java.Interop.JniPeerMembers _members = new Android.Runtime.XAPeerMembers("com/geocomply/internal/Ξ", typeof(Ξ));
     }
 }

@@ -1,7 +1,7 @@
 // Written to complete the generated binding: this type is referenced by the binding but was declared nowhere.
 using System;
 
-namespace Com.Drarebex.Client {
+namespace Com.Geocomply.Client {
     /// <summary>
     /// Carries the message of an onBluetoothDisable callback, unchanged.
     /// </summary>

@@ -1,7 +1,7 @@
 using Android.Runtime;
 using Java.Interop;
 
-namespace Com.Drarebex.Client {
+namespace Com.Geocomply.Client {
 
 	/// <java-name>
 	/// com/geocomply/client/getInstance

@@ -3,7 +3,7 @@ using System;
 using Android.Runtime;
 using Java.Interop;
 
-namespace Com.Drarebex.Client {
+namespace Com.Geocomply.Client {
 
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.geocomply.client']/class[@name='CustomFields']"
 	[global::Android.Runtime.Register ("com/geocomply/client/CustomFields", DoNotGenerateAcw=true)]

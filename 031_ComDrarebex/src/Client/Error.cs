@@ -3,7 +3,7 @@ using System;
 using Android.Runtime;
 using Java.Interop;
 
-namespace Com.Drarebex.Client {
+namespace Com.Geocomply.Client {
 
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.geocomply.client']/class[@name='Error']"
 	[global::Android.Runtime.Register ("com/geocomply/client/Error", DoNotGenerateAcw=true)]
@@ -56,7 +56,7 @@ namespace Com.Drarebex.Client {
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.client']/class[@name='Error']/method[@name='valueOf' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
 		[Register ("valueOf", "(Ljava/lang/String;)Lcom/geocomply/client/Error;", "")]
-		public static unsafe global::Com.Drarebex.Client.Error ValueOf (string name)
+		public static unsafe global::Com.Geocomply.Client.Error ValueOf (string name)
 		{
 			const string __id = "valueOf.(Ljava/lang/String;)Lcom/geocomply/client/Error;";
 			IntPtr native_name = JNIEnv.NewString (name);
@@ -64,7 +64,7 @@ namespace Com.Drarebex.Client {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
 				__args [0] = new JniArgumentValue (native_name);
 				var __rm = _members.StaticMethods.InvokeObjectMethod (__id, __args);
-				return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Client.Error> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Client.Error> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
 			} finally {
 				JNIEnv.DeleteLocalRef (native_name);
 			}
@@ -72,11 +72,11 @@ namespace Com.Drarebex.Client {
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.client']/class[@name='Error']/method[@name='values' and count(parameter)=0]"
 		[Register ("values", "()[Lcom/geocomply/client/Error;", "")]
-		public static unsafe global::Com.Drarebex.Client.Error[] Values ()
+		public static unsafe global::Com.Geocomply.Client.Error[] Values ()
 		{
 			const string __id = "values.()[Lcom/geocomply/client/Error;";
 			var __rm = _members.StaticMethods.InvokeObjectMethod (__id, null);
-			return (global::Com.Drarebex.Client.Error[]) JNIEnv.GetArray (__rm.Handle, JniHandleOwnership.TransferLocalRef, typeof (global::Com.Drarebex.Client.Error));
+			return (global::Com.Geocomply.Client.Error[]) JNIEnv.GetArray (__rm.Handle, JniHandleOwnership.TransferLocalRef, typeof (global::Com.Geocomply.Client.Error));
 		}
 	}
 }

@@ -10,9 +10,9 @@ using Android.Util;
 using Java.Interop;
 using Java.Util;
 
-namespace Com.Drarebex.Client {
+namespace Com.Geocomply.Client {
 [global::Android.Runtime.Register ("com/geocomply/client/GeoComplyClient", DoNotGenerateAcw=true)]
-public class GeoComplyClient : global::Java.Lang.Object, global::Com.Drarebex.Client.IGeoComplyClient {
+public class GeoComplyClient : global::Java.Lang.Object, global::Com.Geocomply.Client.IGeoComplyClient {
     /// <summary>
     /// Every call below finds its Java member through this table by a "name.signature" string for
     /// the Java class com/geocomply/client/GeoComplyClient. The compiler never checks these
@@ -166,7 +166,7 @@ public class GeoComplyClient : global::Java.Lang.Object, global::Com.Drarebex.Cl
             var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod (__id, this, null);
             // The wrapper adopts and releases the returned local reference, and a null result
             // gives null.
-            return global::Java.Lang.Object.GetObject<Com.Drarebex.Client.CustomFields> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+            return global::Java.Lang.Object.GetObject<Com.Geocomply.Client.CustomFields> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
         }
     }
 
@@ -200,7 +200,7 @@ public class GeoComplyClient : global::Java.Lang.Object, global::Com.Drarebex.Cl
         var __this = global::Java.Lang.Object.GetObject<GeoComplyClient> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
         // DoNotTransfer again, since Java owns this argument. A null from Java becomes a null
         // listener, so calling the Java setter with null clears it through the managed override.
-        var geoComplyClientDeviceConfigListener = global::Java.Lang.Object.GetObject<Com.Drarebex.Client.IGeoComplyClientDeviceConfigListener> (native_geoComplyClientDeviceConfigListener, JniHandleOwnership.DoNotTransfer);
+        var geoComplyClientDeviceConfigListener = global::Java.Lang.Object.GetObject<Com.Geocomply.Client.IGeoComplyClientDeviceConfigListener> (native_geoComplyClientDeviceConfigListener, JniHandleOwnership.DoNotTransfer);
         __this.DeviceConfigEventListener = geoComplyClientDeviceConfigListener;
     }
 #pragma warning restore 0169
@@ -212,7 +212,7 @@ public class GeoComplyClient : global::Java.Lang.Object, global::Com.Drarebex.Cl
             const string __id = "getDeviceConfigEventListener.()Lcom/geocomply/client/GeoComplyClientDeviceConfigListener;";
             
             var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod (__id, this, null);
-            return global::Java.Lang.Object.GetObject<Com.Drarebex.Client.IGeoComplyClientDeviceConfigListener> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+            return global::Java.Lang.Object.GetObject<Com.Geocomply.Client.IGeoComplyClientDeviceConfigListener> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
         }
         [Register ("setDeviceConfigEventListener", "(Lcom/geocomply/client/GeoComplyClientDeviceConfigListener;)V", "GetSetDeviceConfigEventListener_Lcom_geocomply_client_GeoComplyClientDeviceConfigListener_Handler")]
         set {
@@ -259,7 +259,7 @@ public class GeoComplyClient : global::Java.Lang.Object, global::Com.Drarebex.Cl
     {
         var __this = global::Java.Lang.Object.GetObject<GeoComplyClient> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
         // A null argument from Java clears EventListener on the managed side as well.
-        var geoComplyClientListener = global::Java.Lang.Object.GetObject<Com.Drarebex.Client.IGeoComplyClientListener> (native_geoComplyClientListener, JniHandleOwnership.DoNotTransfer);
+        var geoComplyClientListener = global::Java.Lang.Object.GetObject<Com.Geocomply.Client.IGeoComplyClientListener> (native_geoComplyClientListener, JniHandleOwnership.DoNotTransfer);
         __this.EventListener = geoComplyClientListener;
     }
 #pragma warning restore 0169
@@ -271,7 +271,7 @@ public class GeoComplyClient : global::Java.Lang.Object, global::Com.Drarebex.Cl
             const string __id = "getEventListener.()Lcom/geocomply/client/GeoComplyClientListener;";
             
             var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod (__id, this, null);
-            return global::Java.Lang.Object.GetObject<Com.Drarebex.Client.IGeoComplyClientListener> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+            return global::Java.Lang.Object.GetObject<Com.Geocomply.Client.IGeoComplyClientListener> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
         }
         [Register ("setEventListener", "(Lcom/geocomply/client/GeoComplyClientListener;)V", "GetSetEventListener_Lcom_geocomply_client_GeoComplyClientListener_Handler")]
         set {
@@ -494,7 +494,7 @@ public class GeoComplyClient : global::Java.Lang.Object, global::Com.Drarebex.Cl
     {
         var __this = global::Java.Lang.Object.GetObject<GeoComplyClient> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
         // A null listener from Java is forwarded as null to the managed setter.
-        var clientLogListener = global::Java.Lang.Object.GetObject<Com.Drarebex.Client.IGeoComplyClientLogListener> (native_clientLogListener, JniHandleOwnership.DoNotTransfer);
+        var clientLogListener = global::Java.Lang.Object.GetObject<Com.Geocomply.Client.IGeoComplyClientLogListener> (native_clientLogListener, JniHandleOwnership.DoNotTransfer);
         __this.LogEventListener = clientLogListener;
     }
 #pragma warning restore 0169
@@ -507,7 +507,7 @@ public class GeoComplyClient : global::Java.Lang.Object, global::Com.Drarebex.Cl
             const string __id = "getLogEventListener.()Lcom/geocomply/client/GeoComplyClientLogListener;";
             
             var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod (__id, this, null);
-            return global::Java.Lang.Object.GetObject<Com.Drarebex.Client.IGeoComplyClientLogListener> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+            return global::Java.Lang.Object.GetObject<Com.Geocomply.Client.IGeoComplyClientLogListener> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
         }
         [Register ("setLogEventListener", "(Lcom/geocomply/client/GeoComplyClientLogListener;)V", "GetSetLogEventListener_Lcom_geocomply_client_GeoComplyClientLogListener_Handler")]
         set {
@@ -552,7 +552,7 @@ public class GeoComplyClient : global::Java.Lang.Object, global::Com.Drarebex.Cl
     static void n_SetReasonCode_Lcom_geocomply_client_ReasonCode_ (IntPtr jnienv, IntPtr native__this, IntPtr native_reasonCode)
     {
         var __this = global::Java.Lang.Object.GetObject<GeoComplyClient> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
-        var reasonCode = global::Java.Lang.Object.GetObject<Com.Drarebex.Client.ReasonCode> (native_reasonCode, JniHandleOwnership.DoNotTransfer);
+        var reasonCode = global::Java.Lang.Object.GetObject<Com.Geocomply.Client.ReasonCode> (native_reasonCode, JniHandleOwnership.DoNotTransfer);
         __this.ReasonCode = reasonCode;
     }
 #pragma warning restore 0169
@@ -564,7 +564,7 @@ public class GeoComplyClient : global::Java.Lang.Object, global::Com.Drarebex.Cl
             const string __id = "getReasonCode.()Lcom/geocomply/client/ReasonCode;";
             
             var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod (__id, this, null);
-            return global::Java.Lang.Object.GetObject<Com.Drarebex.Client.ReasonCode> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+            return global::Java.Lang.Object.GetObject<Com.Geocomply.Client.ReasonCode> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
         }
         [Register ("setReasonCode", "(Lcom/geocomply/client/ReasonCode;)V", "GetSetReasonCode_Lcom_geocomply_client_ReasonCode_Handler")]
         set {
@@ -760,9 +760,9 @@ public class GeoComplyClient : global::Java.Lang.Object, global::Com.Drarebex.Cl
     static void n_CancelCurrentGeolocation_Lcom_geocomply_client_CancelReason_Ljava_lang_String_Lcom_geocomply_client_GeoComplyClientGeolocationCancellationListener_ (IntPtr jnienv, IntPtr native__this, IntPtr native_reason, IntPtr native_detailMessage, IntPtr native_listener)
     {
         var __this = global::Java.Lang.Object.GetObject<GeoComplyClient> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
-        var reason = global::Java.Lang.Object.GetObject<Com.Drarebex.Client.CancelReason> (native_reason, JniHandleOwnership.DoNotTransfer)!;
+        var reason = global::Java.Lang.Object.GetObject<Com.Geocomply.Client.CancelReason> (native_reason, JniHandleOwnership.DoNotTransfer)!;
         var detailMessage = JNIEnv.GetString (native_detailMessage, JniHandleOwnership.DoNotTransfer);
-        var listener = global::Java.Lang.Object.GetObject<Com.Drarebex.Client.IGeoComplyClientGeolocationCancellationListener> (native_listener, JniHandleOwnership.DoNotTransfer)!;
+        var listener = global::Java.Lang.Object.GetObject<Com.Geocomply.Client.IGeoComplyClientGeolocationCancellationListener> (native_listener, JniHandleOwnership.DoNotTransfer)!;
         // The `!` operators only quiet nullable analysis. A null reason, detail message or
         // listener from Java still reaches the managed override as null.
         __this.CancelCurrentGeolocation (reason, detailMessage!, listener);
@@ -771,7 +771,7 @@ public class GeoComplyClient : global::Java.Lang.Object, global::Com.Drarebex.Cl
 
     // Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.client']/class[@name='GeoComplyClient']/method[@name='cancelCurrentGeolocation' and count(parameter)=3 and parameter[1][@type='com.geocomply.client.CancelReason'] and parameter[2][@type='java.lang.String'] and parameter[3][@type='com.geocomply.client.GeoComplyClientGeolocationCancellationListener']]"
     [Register ("cancelCurrentGeolocation", "(Lcom/geocomply/client/CancelReason;Ljava/lang/String;Lcom/geocomply/client/GeoComplyClientGeolocationCancellationListener;)V", "GetCancelCurrentGeolocation_Lcom_geocomply_client_CancelReason_Ljava_lang_String_Lcom_geocomply_client_GeoComplyClientGeolocationCancellationListener_Handler")]
-    public virtual unsafe void CancelCurrentGeolocation (global::Com.Drarebex.Client.CancelReason reason, string detailMessage, global::Com.Drarebex.Client.IGeoComplyClientGeolocationCancellationListener listener)
+    public virtual unsafe void CancelCurrentGeolocation (global::Com.Geocomply.Client.CancelReason reason, string detailMessage, global::Com.Geocomply.Client.IGeoComplyClientGeolocationCancellationListener listener)
     {
         const string __id = "cancelCurrentGeolocation.(Lcom/geocomply/client/CancelReason;Ljava/lang/String;Lcom/geocomply/client/GeoComplyClientGeolocationCancellationListener;)V";
         IntPtr native_detailMessage = JNIEnv.NewString (detailMessage);
@@ -795,7 +795,7 @@ public class GeoComplyClient : global::Java.Lang.Object, global::Com.Drarebex.Cl
 
     // Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.client']/class[@name='GeoComplyClient']/method[@name='getInstance' and count(parameter)=1 and parameter[1][@type='android.content.Context']]"
     [Register ("getInstance", "(Landroid/content/Context;)Lcom/geocomply/client/GeoComplyClient;", "")]
-    public static unsafe global::Com.Drarebex.Client.GeoComplyClient? GetInstance (global::Android.Content.Context? context)
+    public static unsafe global::Com.Geocomply.Client.GeoComplyClient? GetInstance (global::Android.Content.Context? context)
     {
         const string __id = "getInstance.(Landroid/content/Context;)Lcom/geocomply/client/GeoComplyClient;";
         try {
@@ -804,7 +804,7 @@ public class GeoComplyClient : global::Java.Lang.Object, global::Com.Drarebex.Cl
             // Static call on the Java class, so there is no instance dispatch. A null context goes
             // to Java as null, and a null result comes back as null.
             var __rm = _members.StaticMethods.InvokeObjectMethod (__id, __args);
-            return global::Java.Lang.Object.GetObject<Com.Drarebex.Client.GeoComplyClient> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+            return global::Java.Lang.Object.GetObject<Com.Geocomply.Client.GeoComplyClient> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
         } finally {
             GC.KeepAlive (context);
         }
@@ -866,7 +866,7 @@ public class GeoComplyClient : global::Java.Lang.Object, global::Com.Drarebex.Cl
     {
         var __this = global::Java.Lang.Object.GetObject<GeoComplyClient> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
         // A null service type from Java is passed to the managed override as null.
-        var serviceType = global::Java.Lang.Object.GetObject<Com.Drarebex.Client.IGeoComplyClient.LocationServiceType> (native_serviceType, JniHandleOwnership.DoNotTransfer);
+        var serviceType = global::Java.Lang.Object.GetObject<Com.Geocomply.Client.IGeoComplyClient.LocationServiceType> (native_serviceType, JniHandleOwnership.DoNotTransfer);
         var __ret = __this.IsLocationServicesEnabled (serviceType);
         return __ret;
     }
@@ -874,7 +874,7 @@ public class GeoComplyClient : global::Java.Lang.Object, global::Com.Drarebex.Cl
 
     // Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.client']/class[@name='GeoComplyClient']/method[@name='isLocationServicesEnabled' and count(parameter)=1 and parameter[1][@type='com.geocomply.client.IGeoComplyClient.LocationServiceType']]"
     [Register ("isLocationServicesEnabled", "(Lcom/geocomply/client/IGeoComplyClient$LocationServiceType;)Z", "GetIsLocationServicesEnabled_Lcom_geocomply_client_IGeoComplyClient_LocationServiceType_Handler")]
-    public virtual unsafe bool IsLocationServicesEnabled (global::Com.Drarebex.Client.IGeoComplyClient.LocationServiceType? serviceType)
+    public virtual unsafe bool IsLocationServicesEnabled (global::Com.Geocomply.Client.IGeoComplyClient.LocationServiceType? serviceType)
     {
         // The $ in the descriptor marks LocationServiceType as nested inside IGeoComplyClient. The
         // JNI name needs this form rather than a dot.
@@ -960,7 +960,7 @@ public class GeoComplyClient : global::Java.Lang.Object, global::Com.Drarebex.Cl
     static void n_SetBluetoothListener_Lcom_geocomply_client_GeoComplyClientBluetoothListener_ (IntPtr jnienv, IntPtr native__this, IntPtr native_geoComplyClientBluetoothListener)
     {
         var __this = global::Java.Lang.Object.GetObject<GeoComplyClient> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
-        var geoComplyClientBluetoothListener = global::Java.Lang.Object.GetObject<Com.Drarebex.Client.IGeoComplyClientBluetoothListener> (native_geoComplyClientBluetoothListener, JniHandleOwnership.DoNotTransfer);
+        var geoComplyClientBluetoothListener = global::Java.Lang.Object.GetObject<Com.Geocomply.Client.IGeoComplyClientBluetoothListener> (native_geoComplyClientBluetoothListener, JniHandleOwnership.DoNotTransfer);
         // A null listener from Java is forwarded as null.
         __this.SetBluetoothListener (geoComplyClientBluetoothListener);
     }
@@ -968,7 +968,7 @@ public class GeoComplyClient : global::Java.Lang.Object, global::Com.Drarebex.Cl
 
     // Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.client']/class[@name='GeoComplyClient']/method[@name='setBluetoothListener' and count(parameter)=1 and parameter[1][@type='com.geocomply.client.GeoComplyClientBluetoothListener']]"
     [Register ("setBluetoothListener", "(Lcom/geocomply/client/GeoComplyClientBluetoothListener;)V", "GetSetBluetoothListener_Lcom_geocomply_client_GeoComplyClientBluetoothListener_Handler")]
-    public virtual unsafe void SetBluetoothListener (global::Com.Drarebex.Client.IGeoComplyClientBluetoothListener? geoComplyClientBluetoothListener)
+    public virtual unsafe void SetBluetoothListener (global::Com.Geocomply.Client.IGeoComplyClientBluetoothListener? geoComplyClientBluetoothListener)
     {
         const string __id = "setBluetoothListener.(Lcom/geocomply/client/GeoComplyClientBluetoothListener;)V";
         try {
@@ -1071,7 +1071,7 @@ public class GeoComplyClient : global::Java.Lang.Object, global::Com.Drarebex.Cl
     static void n_SetStopUpdatingListener_Lcom_geocomply_client_GeoComplyClientStopUpdatingListener_ (IntPtr jnienv, IntPtr native__this, IntPtr native_geoComplyClientStopUpdatingListener)
     {
         var __this = global::Java.Lang.Object.GetObject<GeoComplyClient> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
-        var geoComplyClientStopUpdatingListener = global::Java.Lang.Object.GetObject<Com.Drarebex.Client.IGeoComplyClientStopUpdatingListener> (native_geoComplyClientStopUpdatingListener, JniHandleOwnership.DoNotTransfer);
+        var geoComplyClientStopUpdatingListener = global::Java.Lang.Object.GetObject<Com.Geocomply.Client.IGeoComplyClientStopUpdatingListener> (native_geoComplyClientStopUpdatingListener, JniHandleOwnership.DoNotTransfer);
         // Forwards the listener, or null, to the managed override.
         __this.SetStopUpdatingListener (geoComplyClientStopUpdatingListener);
     }
@@ -1079,7 +1079,7 @@ public class GeoComplyClient : global::Java.Lang.Object, global::Com.Drarebex.Cl
 
     // Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.client']/class[@name='GeoComplyClient']/method[@name='setStopUpdatingListener' and count(parameter)=1 and parameter[1][@type='com.geocomply.client.GeoComplyClientStopUpdatingListener']]"
     [Register ("setStopUpdatingListener", "(Lcom/geocomply/client/GeoComplyClientStopUpdatingListener;)V", "GetSetStopUpdatingListener_Lcom_geocomply_client_GeoComplyClientStopUpdatingListener_Handler")]
-    public virtual unsafe void SetStopUpdatingListener (global::Com.Drarebex.Client.IGeoComplyClientStopUpdatingListener? geoComplyClientStopUpdatingListener)
+    public virtual unsafe void SetStopUpdatingListener (global::Com.Geocomply.Client.IGeoComplyClientStopUpdatingListener? geoComplyClientStopUpdatingListener)
     {
         const string __id = "setStopUpdatingListener.(Lcom/geocomply/client/GeoComplyClientStopUpdatingListener;)V";
         try {
@@ -1171,14 +1171,14 @@ public class GeoComplyClient : global::Java.Lang.Object, global::Com.Drarebex.Cl
     {
         var __this = global::Java.Lang.Object.GetObject<GeoComplyClient> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
         // A null change listener from Java is forwarded as null.
-        var ipChangeListener = global::Java.Lang.Object.GetObject<Com.Drarebex.Client.IGeoComplyClientIpChangeListener> (native_ipChangeListener, JniHandleOwnership.DoNotTransfer);
+        var ipChangeListener = global::Java.Lang.Object.GetObject<Com.Geocomply.Client.IGeoComplyClientIpChangeListener> (native_ipChangeListener, JniHandleOwnership.DoNotTransfer);
         __this.StartMyIpService (ipChangeListener);
     }
 #pragma warning restore 0169
 
     // Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.client']/class[@name='GeoComplyClient']/method[@name='startMyIpService' and count(parameter)=1 and parameter[1][@type='com.geocomply.client.GeoComplyClientIpChangeListener']]"
     [Register ("startMyIpService", "(Lcom/geocomply/client/GeoComplyClientIpChangeListener;)V", "GetStartMyIpService_Lcom_geocomply_client_GeoComplyClientIpChangeListener_Handler")]
-    public virtual unsafe void StartMyIpService (global::Com.Drarebex.Client.IGeoComplyClientIpChangeListener? ipChangeListener)
+    public virtual unsafe void StartMyIpService (global::Com.Geocomply.Client.IGeoComplyClientIpChangeListener? ipChangeListener)
     {
         const string __id = "startMyIpService.(Lcom/geocomply/client/GeoComplyClientIpChangeListener;)V";
         try {
@@ -1282,9 +1282,9 @@ public class GeoComplyClient : global::Java.Lang.Object, global::Com.Drarebex.Cl
     /// first handler added to either event creates the implementor and passes it to
     /// SetBluetoothListener. Later handlers attach to that same implementor.
     /// </summary>
-    public event EventHandler<global::Com.Drarebex.Client.BluetoothDisableEventArgs> BluetoothDisable {
+    public event EventHandler<global::Com.Geocomply.Client.BluetoothDisableEventArgs> BluetoothDisable {
         add {
-            global::Java.Interop.EventHelper.AddEventHandler<global::Com.Drarebex.Client.IGeoComplyClientBluetoothListener, global::Com.Drarebex.Client.IGeoComplyClientBluetoothListenerImplementor>(
+            global::Java.Interop.EventHelper.AddEventHandler<global::Com.Geocomply.Client.IGeoComplyClientBluetoothListener, global::Com.Geocomply.Client.IGeoComplyClientBluetoothListenerImplementor>(
                     ref weak_implementor_SetBluetoothListener,
                     __CreateIGeoComplyClientBluetoothListenerImplementor,
                     SetBluetoothListener,
@@ -1294,26 +1294,26 @@ public class GeoComplyClient : global::Java.Lang.Object, global::Com.Drarebex.Cl
             // either event. Removing the last BluetoothDisable handler keeps the Java listener
             // while any BluetoothPermissionNotGranted handler remains.
             remove {
-            global::Java.Interop.EventHelper.RemoveEventHandler<global::Com.Drarebex.Client.IGeoComplyClientBluetoothListener, global::Com.Drarebex.Client.IGeoComplyClientBluetoothListenerImplementor>(
+            global::Java.Interop.EventHelper.RemoveEventHandler<global::Com.Geocomply.Client.IGeoComplyClientBluetoothListener, global::Com.Geocomply.Client.IGeoComplyClientBluetoothListenerImplementor>(
                     ref weak_implementor_SetBluetoothListener,
-                    global::Com.Drarebex.Client.IGeoComplyClientBluetoothListenerImplementor.__IsEmpty,
+                    global::Com.Geocomply.Client.IGeoComplyClientBluetoothListenerImplementor.__IsEmpty,
                     __v => SetBluetoothListener (null),
                     __h => __h.OnBluetoothDisableHandler -= value);
         }
     }
 
-    public event EventHandler<global::Com.Drarebex.Client.BluetoothPermissionNotGrantedEventArgs> BluetoothPermissionNotGranted {
+    public event EventHandler<global::Com.Geocomply.Client.BluetoothPermissionNotGrantedEventArgs> BluetoothPermissionNotGranted {
         add {
-            global::Java.Interop.EventHelper.AddEventHandler<global::Com.Drarebex.Client.IGeoComplyClientBluetoothListener, global::Com.Drarebex.Client.IGeoComplyClientBluetoothListenerImplementor>(
+            global::Java.Interop.EventHelper.AddEventHandler<global::Com.Geocomply.Client.IGeoComplyClientBluetoothListener, global::Com.Geocomply.Client.IGeoComplyClientBluetoothListenerImplementor>(
                     ref weak_implementor_SetBluetoothListener,
                     __CreateIGeoComplyClientBluetoothListenerImplementor,
                     SetBluetoothListener,
                     __h => __h.OnBluetoothPermissionNotGrantedHandler += value);
         }
             remove {
-            global::Java.Interop.EventHelper.RemoveEventHandler<global::Com.Drarebex.Client.IGeoComplyClientBluetoothListener, global::Com.Drarebex.Client.IGeoComplyClientBluetoothListenerImplementor>(
+            global::Java.Interop.EventHelper.RemoveEventHandler<global::Com.Geocomply.Client.IGeoComplyClientBluetoothListener, global::Com.Geocomply.Client.IGeoComplyClientBluetoothListenerImplementor>(
                     ref weak_implementor_SetBluetoothListener,
-                    global::Com.Drarebex.Client.IGeoComplyClientBluetoothListenerImplementor.__IsEmpty,
+                    global::Com.Geocomply.Client.IGeoComplyClientBluetoothListenerImplementor.__IsEmpty,
                     __v => SetBluetoothListener (null),
                     __h => __h.OnBluetoothPermissionNotGrantedHandler -= value);
         }
@@ -1323,9 +1323,9 @@ public class GeoComplyClient : global::Java.Lang.Object, global::Com.Drarebex.Cl
     /// Runs only when no live Bluetooth implementor is held. The new implementor is given this
     /// client.
     /// </summary>
-    private global::Com.Drarebex.Client.IGeoComplyClientBluetoothListenerImplementor __CreateIGeoComplyClientBluetoothListenerImplementor ()
+    private global::Com.Geocomply.Client.IGeoComplyClientBluetoothListenerImplementor __CreateIGeoComplyClientBluetoothListenerImplementor ()
     {
-        return new global::Com.Drarebex.Client.IGeoComplyClientBluetoothListenerImplementor (this);
+        return new global::Com.Geocomply.Client.IGeoComplyClientBluetoothListenerImplementor (this);
     }
 
     private WeakReference? weak_implementor_SetStopUpdatingListener;
@@ -1333,18 +1333,18 @@ public class GeoComplyClient : global::Java.Lang.Object, global::Com.Drarebex.Cl
     /// The implementor is passed to SetStopUpdatingListener on the first add. Removing the last
     /// handler passes null to that setter.
     /// </summary>
-    public event EventHandler<global::Com.Drarebex.Client.GeoComplyClientStopUpdatingEventArgs> StopUpdatingEvent {
+    public event EventHandler<global::Com.Geocomply.Client.GeoComplyClientStopUpdatingEventArgs> StopUpdatingEvent {
         add {
-            global::Java.Interop.EventHelper.AddEventHandler<global::Com.Drarebex.Client.IGeoComplyClientStopUpdatingListener, global::Com.Drarebex.Client.IGeoComplyClientStopUpdatingListenerImplementor>(
+            global::Java.Interop.EventHelper.AddEventHandler<global::Com.Geocomply.Client.IGeoComplyClientStopUpdatingListener, global::Com.Geocomply.Client.IGeoComplyClientStopUpdatingListenerImplementor>(
                     ref weak_implementor_SetStopUpdatingListener,
                     __CreateIGeoComplyClientStopUpdatingListenerImplementor,
                     SetStopUpdatingListener,
                     __h => __h.Handler += value);
         }
             remove {
-            global::Java.Interop.EventHelper.RemoveEventHandler<global::Com.Drarebex.Client.IGeoComplyClientStopUpdatingListener, global::Com.Drarebex.Client.IGeoComplyClientStopUpdatingListenerImplementor>(
+            global::Java.Interop.EventHelper.RemoveEventHandler<global::Com.Geocomply.Client.IGeoComplyClientStopUpdatingListener, global::Com.Geocomply.Client.IGeoComplyClientStopUpdatingListenerImplementor>(
                     ref weak_implementor_SetStopUpdatingListener,
-                    global::Com.Drarebex.Client.IGeoComplyClientStopUpdatingListenerImplementor.__IsEmpty,
+                    global::Com.Geocomply.Client.IGeoComplyClientStopUpdatingListenerImplementor.__IsEmpty,
                     __v => SetStopUpdatingListener (null),
                     __h => __h.Handler -= value);
         }
@@ -1354,9 +1354,9 @@ public class GeoComplyClient : global::Java.Lang.Object, global::Com.Drarebex.Cl
     /// Runs only when no live stop-updating implementor is held. The new implementor is given this
     /// client.
     /// </summary>
-    private global::Com.Drarebex.Client.IGeoComplyClientStopUpdatingListenerImplementor __CreateIGeoComplyClientStopUpdatingListenerImplementor ()
+    private global::Com.Geocomply.Client.IGeoComplyClientStopUpdatingListenerImplementor __CreateIGeoComplyClientStopUpdatingListenerImplementor ()
     {
-        return new global::Com.Drarebex.Client.IGeoComplyClientStopUpdatingListenerImplementor (this);
+        return new global::Com.Geocomply.Client.IGeoComplyClientStopUpdatingListenerImplementor (this);
     }
 
 
@@ -1365,20 +1365,20 @@ public class GeoComplyClient : global::Java.Lang.Object, global::Com.Drarebex.Cl
     /// DeviceConfigEvent registers through the DeviceConfigEventListener property, so it has the
     /// same relation to that property as the geolocation events have to EventListener.
     /// </summary>
-    public event EventHandler<global::Com.Drarebex.Client.GeoComplyClientDeviceConfigEventArgs> DeviceConfigEvent {
+    public event EventHandler<global::Com.Geocomply.Client.GeoComplyClientDeviceConfigEventArgs> DeviceConfigEvent {
         add {
             // Here the setter is a lambda over the DeviceConfigEventListener property, because
             // there is no Set method to pass directly.
-            global::Java.Interop.EventHelper.AddEventHandler<global::Com.Drarebex.Client.IGeoComplyClientDeviceConfigListener, global::Com.Drarebex.Client.IGeoComplyClientDeviceConfigListenerImplementor>(
+            global::Java.Interop.EventHelper.AddEventHandler<global::Com.Geocomply.Client.IGeoComplyClientDeviceConfigListener, global::Com.Geocomply.Client.IGeoComplyClientDeviceConfigListenerImplementor>(
                     ref weak_implementor___SetDeviceConfigEventListener,
                     __CreateIGeoComplyClientDeviceConfigListenerImplementor,
                     __v => DeviceConfigEventListener = __v,
                     __h => __h.Handler += value);
         }
             remove {
-            global::Java.Interop.EventHelper.RemoveEventHandler<global::Com.Drarebex.Client.IGeoComplyClientDeviceConfigListener, global::Com.Drarebex.Client.IGeoComplyClientDeviceConfigListenerImplementor>(
+            global::Java.Interop.EventHelper.RemoveEventHandler<global::Com.Geocomply.Client.IGeoComplyClientDeviceConfigListener, global::Com.Geocomply.Client.IGeoComplyClientDeviceConfigListenerImplementor>(
                     ref weak_implementor___SetDeviceConfigEventListener,
-                    global::Com.Drarebex.Client.IGeoComplyClientDeviceConfigListenerImplementor.__IsEmpty,
+                    global::Com.Geocomply.Client.IGeoComplyClientDeviceConfigListenerImplementor.__IsEmpty,
                     __v => DeviceConfigEventListener = null,
                     __h => __h.Handler -= value);
         }
@@ -1388,9 +1388,9 @@ public class GeoComplyClient : global::Java.Lang.Object, global::Com.Drarebex.Cl
     /// Runs only when no live device-config implementor is held. The new implementor is given this
     /// client.
     /// </summary>
-    private global::Com.Drarebex.Client.IGeoComplyClientDeviceConfigListenerImplementor __CreateIGeoComplyClientDeviceConfigListenerImplementor ()
+    private global::Com.Geocomply.Client.IGeoComplyClientDeviceConfigListenerImplementor __CreateIGeoComplyClientDeviceConfigListenerImplementor ()
     {
-        return new global::Com.Drarebex.Client.IGeoComplyClientDeviceConfigListenerImplementor (this);
+        return new global::Com.Geocomply.Client.IGeoComplyClientDeviceConfigListenerImplementor (this);
     }
 
     private WeakReference? weak_implementor___SetEventListener;
@@ -1400,9 +1400,9 @@ public class GeoComplyClient : global::Java.Lang.Object, global::Com.Drarebex.Cl
     /// the same Java setter, so handlers on these two events no longer sit on the listener Java was
     /// given.
     /// </summary>
-    public event EventHandler<global::Com.Drarebex.Client.GeolocationAvailableEventArgs> GeolocationAvailable {
+    public event EventHandler<global::Com.Geocomply.Client.GeolocationAvailableEventArgs> GeolocationAvailable {
         add {
-            global::Java.Interop.EventHelper.AddEventHandler<global::Com.Drarebex.Client.IGeoComplyClientListener, global::Com.Drarebex.Client.IGeoComplyClientListenerImplementor>(
+            global::Java.Interop.EventHelper.AddEventHandler<global::Com.Geocomply.Client.IGeoComplyClientListener, global::Com.Geocomply.Client.IGeoComplyClientListenerImplementor>(
                     ref weak_implementor___SetEventListener,
                     __CreateIGeoComplyClientListenerImplementor,
                     __v => EventListener = __v,
@@ -1411,26 +1411,26 @@ public class GeoComplyClient : global::Java.Lang.Object, global::Com.Drarebex.Cl
             // EventListener is set to null only after both the available and failed handler lists
             // are empty, because the two events share one implementor.
             remove {
-            global::Java.Interop.EventHelper.RemoveEventHandler<global::Com.Drarebex.Client.IGeoComplyClientListener, global::Com.Drarebex.Client.IGeoComplyClientListenerImplementor>(
+            global::Java.Interop.EventHelper.RemoveEventHandler<global::Com.Geocomply.Client.IGeoComplyClientListener, global::Com.Geocomply.Client.IGeoComplyClientListenerImplementor>(
                     ref weak_implementor___SetEventListener,
-                    global::Com.Drarebex.Client.IGeoComplyClientListenerImplementor.__IsEmpty,
+                    global::Com.Geocomply.Client.IGeoComplyClientListenerImplementor.__IsEmpty,
                     __v => EventListener = null,
                     __h => __h.OnGeolocationAvailableHandler -= value);
         }
     }
 
-    public event EventHandler<global::Com.Drarebex.Client.GeolocationFailedEventArgs> GeolocationFailed {
+    public event EventHandler<global::Com.Geocomply.Client.GeolocationFailedEventArgs> GeolocationFailed {
         add {
-            global::Java.Interop.EventHelper.AddEventHandler<global::Com.Drarebex.Client.IGeoComplyClientListener, global::Com.Drarebex.Client.IGeoComplyClientListenerImplementor>(
+            global::Java.Interop.EventHelper.AddEventHandler<global::Com.Geocomply.Client.IGeoComplyClientListener, global::Com.Geocomply.Client.IGeoComplyClientListenerImplementor>(
                     ref weak_implementor___SetEventListener,
                     __CreateIGeoComplyClientListenerImplementor,
                     __v => EventListener = __v,
                     __h => __h.OnGeolocationFailedHandler += value);
         }
             remove {
-            global::Java.Interop.EventHelper.RemoveEventHandler<global::Com.Drarebex.Client.IGeoComplyClientListener, global::Com.Drarebex.Client.IGeoComplyClientListenerImplementor>(
+            global::Java.Interop.EventHelper.RemoveEventHandler<global::Com.Geocomply.Client.IGeoComplyClientListener, global::Com.Geocomply.Client.IGeoComplyClientListenerImplementor>(
                     ref weak_implementor___SetEventListener,
-                    global::Com.Drarebex.Client.IGeoComplyClientListenerImplementor.__IsEmpty,
+                    global::Com.Geocomply.Client.IGeoComplyClientListenerImplementor.__IsEmpty,
                     __v => EventListener = null,
                     __h => __h.OnGeolocationFailedHandler -= value);
         }
@@ -1440,9 +1440,9 @@ public class GeoComplyClient : global::Java.Lang.Object, global::Com.Drarebex.Cl
     /// One implementor serves both the available and failed events. It is created only when none is
     /// held.
     /// </summary>
-    private global::Com.Drarebex.Client.IGeoComplyClientListenerImplementor __CreateIGeoComplyClientListenerImplementor ()
+    private global::Com.Geocomply.Client.IGeoComplyClientListenerImplementor __CreateIGeoComplyClientListenerImplementor ()
     {
-        return new global::Com.Drarebex.Client.IGeoComplyClientListenerImplementor (this);
+        return new global::Com.Geocomply.Client.IGeoComplyClientListenerImplementor (this);
     }
 
     private WeakReference? weak_implementor___SetLogEventListener;
@@ -1450,20 +1450,20 @@ public class GeoComplyClient : global::Java.Lang.Object, global::Com.Drarebex.Cl
     /// Subscribing here goes through the obsolete LogEventListener property. Adding or removing
     /// handlers therefore calls the deprecated Java setter.
     /// </summary>
-    public event EventHandler<global::Com.Drarebex.Client.GeoComplyClientLogEventArgs> LogEvent {
+    public event EventHandler<global::Com.Geocomply.Client.GeoComplyClientLogEventArgs> LogEvent {
         add {
             // The lambda assigns the obsolete property, so the deprecated Java setter receives the
             // implementor.
-            global::Java.Interop.EventHelper.AddEventHandler<global::Com.Drarebex.Client.IGeoComplyClientLogListener, global::Com.Drarebex.Client.IGeoComplyClientLogListenerImplementor>(
+            global::Java.Interop.EventHelper.AddEventHandler<global::Com.Geocomply.Client.IGeoComplyClientLogListener, global::Com.Geocomply.Client.IGeoComplyClientLogListenerImplementor>(
                     ref weak_implementor___SetLogEventListener,
                     __CreateIGeoComplyClientLogListenerImplementor,
                     __v => LogEventListener = __v,
                     __h => __h.Handler += value);
         }
             remove {
-            global::Java.Interop.EventHelper.RemoveEventHandler<global::Com.Drarebex.Client.IGeoComplyClientLogListener, global::Com.Drarebex.Client.IGeoComplyClientLogListenerImplementor>(
+            global::Java.Interop.EventHelper.RemoveEventHandler<global::Com.Geocomply.Client.IGeoComplyClientLogListener, global::Com.Geocomply.Client.IGeoComplyClientLogListenerImplementor>(
                     ref weak_implementor___SetLogEventListener,
-                    global::Com.Drarebex.Client.IGeoComplyClientLogListenerImplementor.__IsEmpty,
+                    global::Com.Geocomply.Client.IGeoComplyClientLogListenerImplementor.__IsEmpty,
                     __v => LogEventListener = null,
                     __h => __h.Handler -= value);
         }
@@ -1472,9 +1472,9 @@ public class GeoComplyClient : global::Java.Lang.Object, global::Com.Drarebex.Cl
     /// <summary>
     /// Runs only when no live log implementor is held. The new implementor is given this client.
     /// </summary>
-    private global::Com.Drarebex.Client.IGeoComplyClientLogListenerImplementor __CreateIGeoComplyClientLogListenerImplementor ()
+    private global::Com.Geocomply.Client.IGeoComplyClientLogListenerImplementor __CreateIGeoComplyClientLogListenerImplementor ()
     {
-        return new global::Com.Drarebex.Client.IGeoComplyClientLogListenerImplementor (this);
+        return new global::Com.Geocomply.Client.IGeoComplyClientLogListenerImplementor (this);
     }
 }
 }

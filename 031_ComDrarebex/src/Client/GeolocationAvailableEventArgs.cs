@@ -1,6 +1,6 @@
 using System;
 
-namespace Com.Drarebex.Client {
+namespace Com.Geocomply.Client {
     /// <summary>
     /// Carries the single value of a location result.
     /// </summary>

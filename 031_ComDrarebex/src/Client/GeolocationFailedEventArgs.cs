@@ -1,6 +1,6 @@
 using System;
 
-namespace Com.Drarebex.Client {
+namespace Com.Geocomply.Client {
     /// <summary>
     /// Carries the failure's Error value and its accompanying text, unchanged.
     /// </summary>

@@ -3,7 +3,7 @@ using Java.Lang;
 using Java.Interop;
 using System;
 
-namespace Com.Drarebex.Client {
+namespace Com.Geocomply.Client {
     /// <summary>
     /// Binds the client interface only for its nested enum; this file declares no members on the
     /// interface itself.
@@ -17,20 +17,20 @@ namespace Com.Drarebex.Client {
         public sealed class LocationServiceType : global::Java.Lang.Enum {
 
             [Register ("GPS_LOCATION")]
-            public static global::Com.Drarebex.Client.IGeoComplyClient.LocationServiceType GpsLocation {
+            public static global::Com.Geocomply.Client.IGeoComplyClient.LocationServiceType GpsLocation {
                 get {
                     // Each read performs a JNI static field lookup and returns a wrapper; compare
                     // values with Equals rather than by reference.
-                    return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Client.IGeoComplyClient.LocationServiceType> (members.StaticFields.GetObjectValue ("GPS_LOCATION.Lcom/geocomply/client/IGeoComplyClient$LocationServiceType;").Handle, JniHandleOwnership.TransferLocalRef);
+                    return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Client.IGeoComplyClient.LocationServiceType> (members.StaticFields.GetObjectValue ("GPS_LOCATION.Lcom/geocomply/client/IGeoComplyClient$LocationServiceType;").Handle, JniHandleOwnership.TransferLocalRef);
                 }
             }
 
             [Register ("WIFI_AND_MOBILE_NETWORK_LOCATION")]
-            public static global::Com.Drarebex.Client.IGeoComplyClient.LocationServiceType WifiAndMobileNetworkLocation {
+            public static global::Com.Geocomply.Client.IGeoComplyClient.LocationServiceType WifiAndMobileNetworkLocation {
                 get {
                     // The constant name in the key must match the Java constant exactly, including
                     // case and underscores.
-                    return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Client.IGeoComplyClient.LocationServiceType> (members.StaticFields.GetObjectValue ("WIFI_AND_MOBILE_NETWORK_LOCATION.Lcom/geocomply/client/IGeoComplyClient$LocationServiceType;").Handle, JniHandleOwnership.TransferLocalRef);
+                    return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Client.IGeoComplyClient.LocationServiceType> (members.StaticFields.GetObjectValue ("WIFI_AND_MOBILE_NETWORK_LOCATION.Lcom/geocomply/client/IGeoComplyClient$LocationServiceType;").Handle, JniHandleOwnership.TransferLocalRef);
                 }
             }
 
@@ -38,7 +38,7 @@ namespace Com.Drarebex.Client {
             /// The JNI class path uses a dollar sign because the enum is nested inside the Java
             /// interface.
             /// </summary>
-            private static readonly global::Java.Interop.JniPeerMembers members = new global::Android.Runtime.XAPeerMembers ("com/geocomply/client/IGeoComplyClient$LocationServiceType", typeof (global::Com.Drarebex.Client.IGeoComplyClient.LocationServiceType));
+            private static readonly global::Java.Interop.JniPeerMembers members = new global::Android.Runtime.XAPeerMembers ("com/geocomply/client/IGeoComplyClient$LocationServiceType", typeof (global::Com.Geocomply.Client.IGeoComplyClient.LocationServiceType));
 
             /// <summary>
             /// Raw class handle for generated code elsewhere that needs this enum's Java class.
@@ -79,7 +79,7 @@ namespace Com.Drarebex.Client {
             /// property name GpsLocation.
             /// </summary>
             [Register ("valueOf", "(Ljava/lang/String;)Lcom/geocomply/client/IGeoComplyClient$LocationServiceType;", "")]
-            public static unsafe global::Com.Drarebex.Client.IGeoComplyClient.LocationServiceType ValueOf (string name)
+            public static unsafe global::Com.Geocomply.Client.IGeoComplyClient.LocationServiceType ValueOf (string name)
             {
                 // A null name is passed through as a null Java string; Java's valueOf rejects that
                 // with an exception.
@@ -91,7 +91,7 @@ namespace Com.Drarebex.Client {
                     var __rm = members.StaticMethods.InvokeObjectMethod ("valueOf.(Ljava/lang/String;)Lcom/geocomply/client/IGeoComplyClient$LocationServiceType;", __args);
                     // The returned local reference is transferred to the wrapper, so it is not
                     // freed separately here.
-                    return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Client.IGeoComplyClient.LocationServiceType> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+                    return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Client.IGeoComplyClient.LocationServiceType> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
                 } finally {
                     // Always frees the temporary Java string, on success and on a thrown Java
                     // exception alike.
@@ -104,11 +104,11 @@ namespace Com.Drarebex.Client {
             /// is set by the Java side.
             /// </summary>
             [Register ("values", "()[Lcom/geocomply/client/IGeoComplyClient$LocationServiceType;", "")]
-            public static unsafe global::Com.Drarebex.Client.IGeoComplyClient.LocationServiceType[] Values ()
+            public static unsafe global::Com.Geocomply.Client.IGeoComplyClient.LocationServiceType[] Values ()
             {
                 // The cast is needed because GetArray returns a plain Array typed by the element
                 // type passed last.
-                return (global::Com.Drarebex.Client.IGeoComplyClient.LocationServiceType[]) JNIEnv.GetArray (members.StaticMethods.InvokeObjectMethod ("values.()[Lcom/geocomply/client/IGeoComplyClient$LocationServiceType;", null).Handle, JniHandleOwnership.TransferLocalRef, typeof (global::Com.Drarebex.Client.IGeoComplyClient.LocationServiceType));
+                return (global::Com.Geocomply.Client.IGeoComplyClient.LocationServiceType[]) JNIEnv.GetArray (members.StaticMethods.InvokeObjectMethod ("values.()[Lcom/geocomply/client/IGeoComplyClient$LocationServiceType;", null).Handle, JniHandleOwnership.TransferLocalRef, typeof (global::Com.Geocomply.Client.IGeoComplyClient.LocationServiceType));
             }
         }
     }
@@ -123,7 +123,7 @@ namespace Com.Drarebex.Client {
         /// stay in step with it.
         /// </summary>
         [Register ("onLogUpdated", "(Lcom/geocomply/client/GeoComplyClientLogListener$LogLevel;Ljava/lang/String;)V", "GetOnLogUpdated_Lcom_geocomply_client_GeoComplyClientLogListener_LogLevel_Ljava_lang_String_Handler:Com.Geocomply.Client.IGeoComplyClientLogListenerInvoker, MELNOVIK.GCCoreSDKBinding.Droid")]
-        void OnLogUpdated (global::Com.Drarebex.Client.IGeoComplyClientLogListener.LogLevel p0, string p1);
+        void OnLogUpdated (global::Com.Geocomply.Client.IGeoComplyClientLogListener.LogLevel p0, string p1);
 
         /// <summary>
         /// LogLevel has three constants (ERROR, INFO, WARNING), fewer than ILogger.Level, so the
@@ -133,28 +133,28 @@ namespace Com.Drarebex.Client {
         public sealed class LogLevel : global::Java.Lang.Enum {
 
             [Register ("ERROR")]
-            public static global::Com.Drarebex.Client.IGeoComplyClientLogListener.LogLevel Error {
+            public static global::Com.Geocomply.Client.IGeoComplyClientLogListener.LogLevel Error {
                 get {
                     // Each getter does a fresh JNI lookup and wraps the result.
-                    return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Client.IGeoComplyClientLogListener.LogLevel> (members.StaticFields.GetObjectValue ("ERROR.Lcom/geocomply/client/GeoComplyClientLogListener$LogLevel;").Handle, JniHandleOwnership.TransferLocalRef);
+                    return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Client.IGeoComplyClientLogListener.LogLevel> (members.StaticFields.GetObjectValue ("ERROR.Lcom/geocomply/client/GeoComplyClientLogListener$LogLevel;").Handle, JniHandleOwnership.TransferLocalRef);
                 }
             }
 
             [Register ("INFO")]
-            public static global::Com.Drarebex.Client.IGeoComplyClientLogListener.LogLevel Info {
+            public static global::Com.Geocomply.Client.IGeoComplyClientLogListener.LogLevel Info {
                 get {
-                    return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Client.IGeoComplyClientLogListener.LogLevel> (members.StaticFields.GetObjectValue ("INFO.Lcom/geocomply/client/GeoComplyClientLogListener$LogLevel;").Handle, JniHandleOwnership.TransferLocalRef);
+                    return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Client.IGeoComplyClientLogListener.LogLevel> (members.StaticFields.GetObjectValue ("INFO.Lcom/geocomply/client/GeoComplyClientLogListener$LogLevel;").Handle, JniHandleOwnership.TransferLocalRef);
                 }
             }
 
             [Register ("WARNING")]
-            public static global::Com.Drarebex.Client.IGeoComplyClientLogListener.LogLevel Warning {
+            public static global::Com.Geocomply.Client.IGeoComplyClientLogListener.LogLevel Warning {
                 get {
-                    return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Client.IGeoComplyClientLogListener.LogLevel> (members.StaticFields.GetObjectValue ("WARNING.Lcom/geocomply/client/GeoComplyClientLogListener$LogLevel;").Handle, JniHandleOwnership.TransferLocalRef);
+                    return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Client.IGeoComplyClientLogListener.LogLevel> (members.StaticFields.GetObjectValue ("WARNING.Lcom/geocomply/client/GeoComplyClientLogListener$LogLevel;").Handle, JniHandleOwnership.TransferLocalRef);
                 }
             }
 
-            private static readonly global::Java.Interop.JniPeerMembers members = new global::Android.Runtime.XAPeerMembers ("com/geocomply/client/GeoComplyClientLogListener$LogLevel", typeof (global::Com.Drarebex.Client.IGeoComplyClientLogListener.LogLevel));
+            private static readonly global::Java.Interop.JniPeerMembers members = new global::Android.Runtime.XAPeerMembers ("com/geocomply/client/GeoComplyClientLogListener$LogLevel", typeof (global::Com.Geocomply.Client.IGeoComplyClientLogListener.LogLevel));
 
             /// <summary>
             /// Raw class handle used by other generated code.
@@ -185,7 +185,7 @@ namespace Com.Drarebex.Client {
             /// The name must be a Java constant name such as "ERROR".
             /// </summary>
             [Register ("valueOf", "(Ljava/lang/String;)Lcom/geocomply/client/GeoComplyClientLogListener$LogLevel;", "")]
-            public static unsafe global::Com.Drarebex.Client.IGeoComplyClientLogListener.LogLevel ValueOf (string name)
+            public static unsafe global::Com.Geocomply.Client.IGeoComplyClientLogListener.LogLevel ValueOf (string name)
             {
                 // The Java string is a local reference that the finally block below frees.
                 IntPtr native_name = JNIEnv.NewString (name);
@@ -194,7 +194,7 @@ namespace Com.Drarebex.Client {
                     __args [0] = new JniArgumentValue (native_name);
                     var __rm = members.StaticMethods.InvokeObjectMethod ("valueOf.(Ljava/lang/String;)Lcom/geocomply/client/GeoComplyClientLogListener$LogLevel;", __args);
                     // Ownership of the result passes to the wrapper.
-                    return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Client.IGeoComplyClientLogListener.LogLevel> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+                    return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Client.IGeoComplyClientLogListener.LogLevel> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
                 } finally {
                     JNIEnv.DeleteLocalRef (native_name);
                 }
@@ -204,9 +204,9 @@ namespace Com.Drarebex.Client {
             /// Copies the Java array of constants into a managed array.
             /// </summary>
             [Register ("values", "()[Lcom/geocomply/client/GeoComplyClientLogListener$LogLevel;", "")]
-            public static unsafe global::Com.Drarebex.Client.IGeoComplyClientLogListener.LogLevel[] Values ()
+            public static unsafe global::Com.Geocomply.Client.IGeoComplyClientLogListener.LogLevel[] Values ()
             {
-                return (global::Com.Drarebex.Client.IGeoComplyClientLogListener.LogLevel[]) JNIEnv.GetArray (members.StaticMethods.InvokeObjectMethod ("values.()[Lcom/geocomply/client/GeoComplyClientLogListener$LogLevel;", null).Handle, JniHandleOwnership.TransferLocalRef, typeof (global::Com.Drarebex.Client.IGeoComplyClientLogListener.LogLevel));
+                return (global::Com.Geocomply.Client.IGeoComplyClientLogListener.LogLevel[]) JNIEnv.GetArray (members.StaticMethods.InvokeObjectMethod ("values.()[Lcom/geocomply/client/GeoComplyClientLogListener$LogLevel;", null).Handle, JniHandleOwnership.TransferLocalRef, typeof (global::Com.Geocomply.Client.IGeoComplyClientLogListener.LogLevel));
             }
         }
     }

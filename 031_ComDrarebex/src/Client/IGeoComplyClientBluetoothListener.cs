@@ -3,7 +3,7 @@ using Java.Lang;
 using Java.Interop;
 using System;
 
-namespace Com.Drarebex.Client {
+namespace Com.Geocomply.Client {
     /// <summary>
     /// Implementations receive these callbacks from Java through the invoker registered here; the
     /// string argument is passed through unchanged.

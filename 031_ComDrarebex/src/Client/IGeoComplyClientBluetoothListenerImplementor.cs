@@ -2,7 +2,7 @@
 using System;
 using Android.Runtime;
 
-namespace Com.Drarebex.Client {
+namespace Com.Geocomply.Client {
     [global::Android.Runtime.RegisterAttribute("mono/com/geocomply/client/GeoComplyClientBluetoothListenerImplementor")]
     internal sealed class IGeoComplyClientBluetoothListenerImplementor : global::Java.Lang.Object, IGeoComplyClientBluetoothListener {
         object sender;

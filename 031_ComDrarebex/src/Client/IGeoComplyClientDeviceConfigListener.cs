@@ -2,7 +2,7 @@ using Android.Runtime;
 using Java.Lang;
 using Java.Interop;
 
-namespace Com.Drarebex.Client {
+namespace Com.Geocomply.Client {
     /// <summary>
     /// Implemented by the app to be told which location services are off.
     /// </summary>
@@ -14,7 +14,7 @@ namespace Com.Drarebex.Client {
         /// elements may be null, and the boolean result goes back to the Java caller.
         /// </summary>
         [Register ("onLocationServicesDisabled", "(Ljava/util/Set;)Z", "GetOnLocationServicesDisabled_Ljava_util_Set_Handler:Com.Geocomply.Client.IGeoComplyClientDeviceConfigListenerInvoker, MELNOVIK.GCCoreSDKBinding.Droid")]
-        bool OnLocationServicesDisabled (global::System.Collections.Generic.ICollection<global::Com.Drarebex.Client.IGeoComplyClient.LocationServiceType?>? p0);
+        bool OnLocationServicesDisabled (global::System.Collections.Generic.ICollection<global::Com.Geocomply.Client.IGeoComplyClient.LocationServiceType?>? p0);
 
     }
 }

@@ -2,7 +2,7 @@
 using System;
 using Android.Runtime;
 
-namespace Com.Drarebex.Client {
+namespace Com.Geocomply.Client {
     [global::Android.Runtime.RegisterAttribute("mono/com/geocomply/client/GeoComplyClientDeviceConfigListenerImplementor")]
     internal sealed class IGeoComplyClientDeviceConfigListenerImplementor : global::Java.Lang.Object, IGeoComplyClientDeviceConfigListener {
         object sender;
@@ -24,7 +24,7 @@ namespace Com.Drarebex.Client {
 #pragma warning disable 0169
         public EventHandler<GeoComplyClientDeviceConfigEventArgs> Handler;
 #pragma warning restore 0169
-        public bool OnLocationServicesDisabled (global::System.Collections.Generic.ICollection<global::Com.Drarebex.Client.IGeoComplyClient.LocationServiceType> p0)
+        public bool OnLocationServicesDisabled (global::System.Collections.Generic.ICollection<global::Com.Geocomply.Client.IGeoComplyClient.LocationServiceType> p0)
         {
             var __h = Handler;
             if (__h == null)

@@ -3,7 +3,7 @@ using Java.Lang;
 using Java.Interop;
 using System;
 
-namespace Com.Drarebex.Client {
+namespace Com.Geocomply.Client {
     /// <summary>
     /// Callback raised when a geolocation cancellation completes.
     /// </summary>

@@ -3,7 +3,7 @@ using Java.Lang;
 using Java.Interop;
 using System;
 
-namespace Com.Drarebex.Client {
+namespace Com.Geocomply.Client {
     /// <summary>
     /// Callbacks for the IP check, one for failure and one for success.
     /// </summary>

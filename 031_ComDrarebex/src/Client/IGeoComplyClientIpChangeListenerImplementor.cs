@@ -1,7 +1,7 @@
 using System;
 using Android.Runtime;
 
-namespace Com.Drarebex.Client {
+namespace Com.Geocomply.Client {
     [global::Android.Runtime.RegisterAttribute("mono/com/geocomply/client/GeoComplyClientIpChangeListenerImplementor")]
     internal sealed class IGeoComplyClientIpChangeListenerImplementor : global::Java.Lang.Object, IGeoComplyClientIpChangeListener {
         object sender;

@@ -3,7 +3,7 @@ using Java.Lang;
 using Java.Interop;
 using System;
 
-namespace Com.Drarebex.Client {
+namespace Com.Geocomply.Client {
     /// <summary>
     /// Main result listener; a request ends in either the available or the failed callback.
     /// </summary>
@@ -20,7 +20,7 @@ namespace Com.Drarebex.Client {
         /// A failure carries an Error wrapper together with a string.
         /// </summary>
         [Register ("onGeolocationFailed", "(Lcom/geocomply/client/Error;Ljava/lang/String;)V", "GetOnGeolocationFailed_Lcom_geocomply_client_Error_Ljava_lang_String_Handler:Com.Geocomply.Client.IGeoComplyClientListenerInvoker, MELNOVIK.GCCoreSDKBinding.Droid")]
-        void OnGeolocationFailed (global::Com.Drarebex.Client.Error p0, string p1);
+        void OnGeolocationFailed (global::Com.Geocomply.Client.Error p0, string p1);
 
     }
 }

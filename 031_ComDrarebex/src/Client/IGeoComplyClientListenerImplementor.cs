@@ -1,7 +1,7 @@
 using System;
 using Android.Runtime;
 
-namespace Com.Drarebex.Client {
+namespace Com.Geocomply.Client {
     [global::Android.Runtime.RegisterAttribute("mono/com/geocomply/client/GeoComplyClientListenerImplementor")]
     internal sealed class IGeoComplyClientListenerImplementor : global::Java.Lang.Object, IGeoComplyClientListener {
         object sender;

@@ -2,7 +2,7 @@
 using System;
 using Android.Runtime;
 
-namespace Com.Drarebex.Client {
+namespace Com.Geocomply.Client {
     [global::Android.Runtime.RegisterAttribute("mono/com/geocomply/client/GeoComplyClientLogListenerImplementor")]
     internal sealed class IGeoComplyClientLogListenerImplementor : global::Java.Lang.Object, IGeoComplyClientLogListener {
         object sender;
@@ -24,7 +24,7 @@ namespace Com.Drarebex.Client {
 #pragma warning disable 0169
         public EventHandler<GeoComplyClientLogEventArgs> Handler;
 #pragma warning restore 0169
-        public void OnLogUpdated (global::Com.Drarebex.Client.IGeoComplyClientLogListener.LogLevel p0, string p1)
+        public void OnLogUpdated (global::Com.Geocomply.Client.IGeoComplyClientLogListener.LogLevel p0, string p1)
         {
             var __h = Handler;
             if (__h != null)

@@ -2,7 +2,7 @@
 using System;
 using Android.Runtime;
 
-namespace Com.Drarebex.Client {
+namespace Com.Geocomply.Client {
     [global::Android.Runtime.RegisterAttribute("mono/com/geocomply/client/GeoComplyClientStopUpdatingListenerImplementor")]
     internal sealed class IGeoComplyClientStopUpdatingListenerImplementor : global::Java.Lang.Object, IGeoComplyClientStopUpdatingListener {
         object sender;

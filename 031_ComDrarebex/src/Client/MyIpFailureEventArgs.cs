@@ -1,6 +1,6 @@
 using System;
 
-namespace Com.Drarebex.Client {
+namespace Com.Geocomply.Client {
     /// <summary>
     /// Immutable snapshot of one failed address lookup; the three values are passed through exactly
     /// as the callback received them.

@@ -1,14 +1,14 @@
-// Written to complete the generated binding: this type (class Ӏ, Java com/drarebex/client/Ӏ) is referenced by the binding but was declared nowhere.
+// Written to complete the generated binding: this type (class Ӏ, Java com/geocomply/client/Ӏ) is referenced by the binding but was declared nowhere.
 using System;
 using Android.Runtime;
 using Java.Interop;
 
-namespace Com.Drarebex.Client {
+namespace Com.Geocomply.Client {
 
-	// Metadata.xml XPath class reference: path="/api/package[@name='com.drarebex.client']/class[@name='Ӏ']"
-	[global::Android.Runtime.Register ("com/drarebex/client/Ӏ", DoNotGenerateAcw=true)]
+	// Metadata.xml XPath class reference: path="/api/package[@name='com.geocomply.client']/class[@name='Ӏ']"
+	[global::Android.Runtime.Register ("com/geocomply/client/Ӏ", DoNotGenerateAcw=true)]
 	public sealed partial class Ӏ : global::Java.Lang.Object {
-		static readonly JniPeerMembers _members = new XAPeerMembers ("com/drarebex/client/Ӏ", typeof (Ӏ));
+		static readonly JniPeerMembers _members = new XAPeerMembers ("com/geocomply/client/Ӏ", typeof (Ӏ));
 
 		internal static IntPtr class_ref {
 			get { return _members.JniPeerType.PeerReference.Handle; }

@@ -3,10 +3,10 @@ using System;
 using Android.Runtime;
 using Java.Interop;
 
-namespace Com.Drarebex.Core {
+namespace Com.Geocomply.Core {
 
 	// Metadata.xml XPath interface reference: path="/api/package[@name='com.geocomply.core']/interface[@name='Resources']"
-	[Register ("com/geocomply/core/Resources", "", "Com.Drarebex.Core.IResourcesInvoker")]
+	[Register ("com/geocomply/core/Resources", "", "Com.Geocomply.Core.IResourcesInvoker")]
 	public partial interface IResources : IJavaObject, IJavaPeerable {
 	}
 }

@@ -3,7 +3,7 @@ using System.Text;
 using Android.Runtime;
 using Java.Interop;
 
-namespace Com.Drarebex.Core
+namespace Com.Geocomply.Core
 {
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.geocomply.core']/class[@name='Resources']"
 	[global::Android.Runtime.Register ("com/geocomply/core/Resources", DoNotGenerateAcw=true)]

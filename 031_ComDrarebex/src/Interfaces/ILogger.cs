@@ -3,7 +3,7 @@ using Java.Lang;
 using Java.Interop;
 using System;
 
-namespace Com.Drarebex.Interfaces {
+namespace Com.Geocomply.Interfaces {
     /// <summary>
     /// Binds the Java interface to managed code; the third Register argument names the invoker type
     /// that wraps Java-side implementations, so renaming that class breaks lookup at runtime.
@@ -16,14 +16,14 @@ namespace Com.Drarebex.Interfaces {
         /// return), or the call resolves to nothing and fails when first used.
         /// </summary>
         [Register ("BuildConfig", "(Lcom/geocomply/interfaces/ILogger$Level;Ljava/lang/String;Ljava/lang/String;)V", "GetBuildConfig_Lcom_geocomply_interfaces_ILogger_Level_Ljava_lang_String_Ljava_lang_String_Handler:Com.Geocomply.Interfaces.ILoggerInvoker, MELNOVIK.GCCoreSDKBinding.Droid")]
-        void BuildConfig (global::Com.Drarebex.Interfaces.ILogger.Level p0, string p1, string p2);
+        void BuildConfig (global::Com.Geocomply.Interfaces.ILogger.Level p0, string p1, string p2);
 
         /// <summary>
         /// Here the Z in the signature marks the middle argument as a Java boolean, which maps to
         /// the C# bool parameter.
         /// </summary>
         [Register ("getCode", "(Lcom/geocomply/interfaces/ILogger$Level;ZLjava/lang/String;)V", "GetGetCode_Lcom_geocomply_interfaces_ILogger_Level_ZLjava_lang_String_Handler:Com.Geocomply.Interfaces.ILoggerInvoker, MELNOVIK.GCCoreSDKBinding.Droid")]
-        void GetCode (global::Com.Drarebex.Interfaces.ILogger.Level p0, bool p1, string p2);
+        void GetCode (global::Com.Geocomply.Interfaces.ILogger.Level p0, bool p1, string p2);
 
         /// <summary>
         /// The handler name encodes the parameter list; it has to keep matching the JNI signature
@@ -40,40 +40,40 @@ namespace Com.Drarebex.Interfaces {
         public sealed class Level : global::Java.Lang.Enum {
 
             [Register ("CRITICAL")]
-            public static global::Com.Drarebex.Interfaces.ILogger.Level Critical {
+            public static global::Com.Geocomply.Interfaces.ILogger.Level Critical {
                 get {
                     // The field key is the constant name, a dot, then its JNI type descriptor; a
                     // wrong descriptor makes the field lookup fail. TransferLocalRef hands the
                     // local reference to the wrapper, which then releases it.
-                    return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Interfaces.ILogger.Level> (members.StaticFields.GetObjectValue ("CRITICAL.Lcom/geocomply/interfaces/ILogger$Level;").Handle, JniHandleOwnership.TransferLocalRef);
+                    return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Interfaces.ILogger.Level> (members.StaticFields.GetObjectValue ("CRITICAL.Lcom/geocomply/interfaces/ILogger$Level;").Handle, JniHandleOwnership.TransferLocalRef);
                 }
             }
 
             [Register ("ERROR")]
-            public static global::Com.Drarebex.Interfaces.ILogger.Level Error {
+            public static global::Com.Geocomply.Interfaces.ILogger.Level Error {
                 get {
-                    return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Interfaces.ILogger.Level> (members.StaticFields.GetObjectValue ("ERROR.Lcom/geocomply/interfaces/ILogger$Level;").Handle, JniHandleOwnership.TransferLocalRef);
+                    return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Interfaces.ILogger.Level> (members.StaticFields.GetObjectValue ("ERROR.Lcom/geocomply/interfaces/ILogger$Level;").Handle, JniHandleOwnership.TransferLocalRef);
                 }
             }
 
             [Register ("EXCEPTION")]
-            public static global::Com.Drarebex.Interfaces.ILogger.Level Exception {
+            public static global::Com.Geocomply.Interfaces.ILogger.Level Exception {
                 get {
-                    return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Interfaces.ILogger.Level> (members.StaticFields.GetObjectValue ("EXCEPTION.Lcom/geocomply/interfaces/ILogger$Level;").Handle, JniHandleOwnership.TransferLocalRef);
+                    return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Interfaces.ILogger.Level> (members.StaticFields.GetObjectValue ("EXCEPTION.Lcom/geocomply/interfaces/ILogger$Level;").Handle, JniHandleOwnership.TransferLocalRef);
                 }
             }
 
             [Register ("INFO")]
-            public static global::Com.Drarebex.Interfaces.ILogger.Level Info {
+            public static global::Com.Geocomply.Interfaces.ILogger.Level Info {
                 get {
-                    return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Interfaces.ILogger.Level> (members.StaticFields.GetObjectValue ("INFO.Lcom/geocomply/interfaces/ILogger$Level;").Handle, JniHandleOwnership.TransferLocalRef);
+                    return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Interfaces.ILogger.Level> (members.StaticFields.GetObjectValue ("INFO.Lcom/geocomply/interfaces/ILogger$Level;").Handle, JniHandleOwnership.TransferLocalRef);
                 }
             }
 
             [Register ("WARNING")]
-            public static global::Com.Drarebex.Interfaces.ILogger.Level Warning {
+            public static global::Com.Geocomply.Interfaces.ILogger.Level Warning {
                 get {
-                    return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Interfaces.ILogger.Level> (members.StaticFields.GetObjectValue ("WARNING.Lcom/geocomply/interfaces/ILogger$Level;").Handle, JniHandleOwnership.TransferLocalRef);
+                    return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Interfaces.ILogger.Level> (members.StaticFields.GetObjectValue ("WARNING.Lcom/geocomply/interfaces/ILogger$Level;").Handle, JniHandleOwnership.TransferLocalRef);
                 }
             }
 
@@ -81,7 +81,7 @@ namespace Com.Drarebex.Interfaces {
             /// One peer-members instance serves all static field and method lookups for this enum;
             /// its JNI class name must match the Register attribute above.
             /// </summary>
-            private static readonly global::Java.Interop.JniPeerMembers members = new global::Android.Runtime.XAPeerMembers ("com/geocomply/interfaces/ILogger$Level", typeof (global::Com.Drarebex.Interfaces.ILogger.Level));
+            private static readonly global::Java.Interop.JniPeerMembers members = new global::Android.Runtime.XAPeerMembers ("com/geocomply/interfaces/ILogger$Level", typeof (global::Com.Geocomply.Interfaces.ILogger.Level));
 
             /// <summary>
             /// Exposes the raw class handle for other generated code that calls into this enum.
@@ -110,7 +110,7 @@ namespace Com.Drarebex.Interfaces {
 
 
             [Register ("valueOf", "(Ljava/lang/String;)Lcom/geocomply/interfaces/ILogger$Level;", "")]
-            public static unsafe global::Com.Drarebex.Interfaces.ILogger.Level ValueOf (string name)
+            public static unsafe global::Com.Geocomply.Interfaces.ILogger.Level ValueOf (string name)
             {
                 // The managed string is copied into a new Java string, which is a local reference
                 // the method must free itself.
@@ -123,7 +123,7 @@ namespace Com.Drarebex.Interfaces {
                     // Java's valueOf throws for a name that matches no constant; that exception
                     // surfaces here as a managed Java exception.
                     var __rm = members.StaticMethods.InvokeObjectMethod ("valueOf.(Ljava/lang/String;)Lcom/geocomply/interfaces/ILogger$Level;", __args);
-                    return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Interfaces.ILogger.Level> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+                    return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Interfaces.ILogger.Level> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
                 } finally {
                     // Runs even when valueOf throws, so the Java string never outlives the call.
                     JNIEnv.DeleteLocalRef (native_name);
@@ -131,11 +131,11 @@ namespace Com.Drarebex.Interfaces {
             }
 
             [Register ("values", "()[Lcom/geocomply/interfaces/ILogger$Level;", "")]
-            public static unsafe global::Com.Drarebex.Interfaces.ILogger.Level[] Values ()
+            public static unsafe global::Com.Geocomply.Interfaces.ILogger.Level[] Values ()
             {
                 // values() returns a new Java array on each call; GetArray copies it into a
                 // managed array and takes ownership of the local reference.
-                return (global::Com.Drarebex.Interfaces.ILogger.Level[]) JNIEnv.GetArray (members.StaticMethods.InvokeObjectMethod ("values.()[Lcom/geocomply/interfaces/ILogger$Level;", null).Handle, JniHandleOwnership.TransferLocalRef, typeof (global::Com.Drarebex.Interfaces.ILogger.Level));
+                return (global::Com.Geocomply.Interfaces.ILogger.Level[]) JNIEnv.GetArray (members.StaticMethods.InvokeObjectMethod ("values.()[Lcom/geocomply/interfaces/ILogger$Level;", null).Handle, JniHandleOwnership.TransferLocalRef, typeof (global::Com.Geocomply.Interfaces.ILogger.Level));
             }
         }
     }

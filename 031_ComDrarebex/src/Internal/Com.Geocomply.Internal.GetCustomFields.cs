@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using Android.Runtime;
 using Java.Interop;
 
-namespace Com.Drarebex.Internal {
+namespace Com.Geocomply.Internal {
 
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.geocomply.internal']/class[@name='getCustomFields']"
 	[global::Android.Runtime.Register ("com/geocomply/internal/getCustomFields", DoNotGenerateAcw=true)]
@@ -146,7 +146,7 @@ namespace Com.Drarebex.Internal {
 			"IL2075:UnrecognizedReflectionPattern, DynamicallyAccessedMethodTypes.PublicMethods",
 			Justification = "the registered method is marked as preserved")]
 		[global::Android.Runtime.Register ("BuildConfig", "(Ljava/lang/String;Ljava/lang/String;)Lcom/geocomply/internal/getCustomFields;", "")]
-		public static unsafe global::Com.Drarebex.Internal.GetCustomFields? BuildConfig (string? p0, string? p1)
+		public static unsafe global::Com.Geocomply.Internal.GetCustomFields? BuildConfig (string? p0, string? p1)
 		{
 			const string __id = "BuildConfig.(Ljava/lang/String;Ljava/lang/String;)Lcom/geocomply/internal/getCustomFields;";
 			// Each string becomes a Java string local reference. Both are deleted in the finally
@@ -162,7 +162,7 @@ namespace Com.Drarebex.Internal {
 				var __rm = _members.StaticMethods.InvokeObjectMethod (__id, __args);
 				// GetObject takes over that local reference and returns a GetCustomFields wrapper
 				// for it.
-				return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Internal.GetCustomFields> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Internal.GetCustomFields> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
 			} finally {
 				JNIEnv.DeleteLocalRef (native_p0);
 				JNIEnv.DeleteLocalRef (native_p1);

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Android.Runtime;
 using Java.Interop;
 
-namespace Com.Drarebex.Internal {
+namespace Com.Geocomply.Internal {
 
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.geocomply.internal']/class[@name='getMessage']"
 	[global::Android.Runtime.Register ("com/geocomply/internal/getMessage", DoNotGenerateAcw=true)]
@@ -285,7 +285,7 @@ namespace Com.Drarebex.Internal {
 			"IL2075:UnrecognizedReflectionPattern, DynamicallyAccessedMethodTypes.PublicMethods",
 			Justification = "the registered method is marked as preserved")]
 		[global::Android.Runtime.Register ("values", "(Ljava/util/List;I)Ljava/util/List;", "")]
-		public static unsafe global::System.Collections.Generic.IList<global::Com.Drarebex.Internal.GetMessage>? Values (global::System.Collections.Generic.IList<string?>? p0, int p1)
+		public static unsafe global::System.Collections.Generic.IList<global::Com.Geocomply.Internal.GetMessage>? Values (global::System.Collections.Generic.IList<string?>? p0, int p1)
 		{
 			const string __id = "values.(Ljava/util/List;I)Ljava/util/List;";
 			// Turns p0 into a Java list and returns a local reference that this method owns. The
@@ -299,7 +299,7 @@ namespace Com.Drarebex.Internal {
 				var __rm = _members.StaticMethods.InvokeObjectMethod (__id, __args);
 				// The returned Java list is wrapped so that its elements are read as GetMessage.
 				// The wrapper takes over the local reference.
-				return global::Android.Runtime.JavaList<global::Com.Drarebex.Internal.GetMessage>.FromJniHandle (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Android.Runtime.JavaList<global::Com.Geocomply.Internal.GetMessage>.FromJniHandle (__rm.Handle, JniHandleOwnership.TransferLocalRef);
 			} finally {
 				JNIEnv.DeleteLocalRef (native_p0);
 				// p0 stays reachable until the local reference to its Java list has been released.

@@ -2,7 +2,7 @@ using System;
 using Android.Runtime;
 using Java.Interop;
 
-namespace Com.Drarebex.Internal {
+namespace Com.Geocomply.Internal {
 
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.geocomply.internal']/class[@name='getReason']"
 	[global::Android.Runtime.Register ("com/geocomply/internal/getReason", DoNotGenerateAcw=true)]

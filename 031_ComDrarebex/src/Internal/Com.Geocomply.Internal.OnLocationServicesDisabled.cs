@@ -3,11 +3,11 @@ using System.Collections.Generic;
 using Android.Runtime;
 using Java.Interop;
 
-namespace Com.Drarebex.Internal {
+namespace Com.Geocomply.Internal {
 	/// <summary>
 	/// The Java class already exists, so no Java wrapper class is emitted for this type.
 	/// </summary>
-	[global::Android.Runtime.Register ("com/drarebex/internal/onLocationServicesDisabled", DoNotGenerateAcw=true)]
+	[global::Android.Runtime.Register ("com/geocomply/internal/onLocationServicesDisabled", DoNotGenerateAcw=true)]
 	[global::Java.Interop.JavaTypeParameters (new string [] {"Params", "Progress", "Result"})]
 	public abstract class OnLocationServicesDisabled : global::Java.Lang.Object {
 		// Each delegate is cached for the life of the process. Java holds a native pointer to it,
@@ -21,13 +21,13 @@ namespace Com.Drarebex.Internal {
 
 		// This name must match the Register attribute. Every field and method lookup below
 		// resolves against it.
-		static readonly JniPeerMembers _members = new XAPeerMembers ("com/drarebex/internal/onLocationServicesDisabled", typeof (OnLocationServicesDisabled));
+		static readonly JniPeerMembers _members = new XAPeerMembers ("com/geocomply/internal/onLocationServicesDisabled", typeof (OnLocationServicesDisabled));
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.internal']/class[@name='onLocationServicesDisabled']/method[@name='valueOf' and count(parameter)=1 and parameter[1][@type='java.lang.Object...']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.internal']/class[@name='onLocationServicesDisabled']/method[@name='valueOf' and count(parameter)=1 and parameter[1][@type='java.lang.Object...']]"
 		[global::Android.Runtime.Register ("valueOf", "([Ljava/lang/Object;)Ljava/lang/Object;", "GetValueOf_arrayLjava_lang_Object_Handler")]
 		public abstract global::Java.Lang.Object? ValueOf (params global::Java.Lang.Object?[]? p0);
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.internal']/class[@name='onLocationServicesDisabled']/field[@name='clear']"
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.internal']/class[@name='onLocationServicesDisabled']/field[@name='clear']"
 		[global::Android.Runtime.Register ("clear")]
 		public static global::Java.Util.Concurrent.IExecutor? Clear {
 			get {
@@ -36,7 +36,7 @@ namespace Com.Drarebex.Internal {
 				return global::Java.Lang.Object.GetObject<global::Java.Util.Concurrent.IExecutor> (_members.StaticFields.GetObjectValue ("clear.Ljava/util/concurrent/Executor;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.internal']/class[@name='onLocationServicesDisabled']/field[@name='get']"
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.internal']/class[@name='onLocationServicesDisabled']/field[@name='get']"
 		[global::Android.Runtime.Register ("get")]
 		public static unsafe global::System.Collections.Generic.IList<char>? Get {
 			get {
@@ -53,7 +53,7 @@ namespace Com.Drarebex.Internal {
 				}
 			}
 		}
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.internal']/class[@name='onLocationServicesDisabled']/field[@name='getCustomFields']"
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.internal']/class[@name='onLocationServicesDisabled']/field[@name='getCustomFields']"
 		[global::Android.Runtime.Register ("getCustomFields")]
 		public static string? GetCustomFields {
 			get {
@@ -62,7 +62,7 @@ namespace Com.Drarebex.Internal {
 				return global::Android.Runtime.JNIEnv.GetString (_members.StaticFields.GetObjectValue ("getCustomFields.Ljava/lang/String;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.internal']/class[@name='onLocationServicesDisabled']/field[@name='keySet']"
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.internal']/class[@name='onLocationServicesDisabled']/field[@name='keySet']"
 		[global::Android.Runtime.Register ("keySet")]
 		public static char KeySet {
 			get {
@@ -131,11 +131,11 @@ namespace Com.Drarebex.Internal {
 		static void n_BuildConfig (IntPtr jnienv, IntPtr native__this)
 		{
 			// DoNotTransfer is used because the JNI caller still owns native__this.
-			global::Com.Drarebex.Internal.OnLocationServicesDisabled __this = global::Java.Lang.Object.GetObject<global::Com.Drarebex.Internal.OnLocationServicesDisabled> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
+			global::Com.Geocomply.Internal.OnLocationServicesDisabled __this = global::Java.Lang.Object.GetObject<global::Com.Geocomply.Internal.OnLocationServicesDisabled> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 			__this.BuildConfig ();
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.internal']/class[@name='onLocationServicesDisabled']/method[@name='BuildConfig' and count(parameter)=0]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.internal']/class[@name='onLocationServicesDisabled']/method[@name='BuildConfig' and count(parameter)=0]"
 		[global::Android.Runtime.Register ("BuildConfig", "()V", "GetBuildConfigHandler")]
 		public virtual unsafe void BuildConfig ()
 		{
@@ -151,11 +151,11 @@ namespace Com.Drarebex.Internal {
 
 		static bool n_BuildConfig_Z (IntPtr jnienv, IntPtr native__this, bool p0)
 		{
-			global::Com.Drarebex.Internal.OnLocationServicesDisabled __this = global::Java.Lang.Object.GetObject<global::Com.Drarebex.Internal.OnLocationServicesDisabled> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
+			global::Com.Geocomply.Internal.OnLocationServicesDisabled __this = global::Java.Lang.Object.GetObject<global::Com.Geocomply.Internal.OnLocationServicesDisabled> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 			return __this.BuildConfig (p0);
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.internal']/class[@name='onLocationServicesDisabled']/method[@name='BuildConfig' and count(parameter)=1 and parameter[1][@type='boolean']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.internal']/class[@name='onLocationServicesDisabled']/method[@name='BuildConfig' and count(parameter)=1 and parameter[1][@type='boolean']]"
 		[global::Android.Runtime.Register ("BuildConfig", "(Z)Z", "GetBuildConfig_ZHandler")]
 		public virtual unsafe bool BuildConfig (bool p0)
 		{
@@ -177,13 +177,13 @@ namespace Com.Drarebex.Internal {
 
 		static void n_BuildConfig_Ljava_lang_Object_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
 		{
-			global::Com.Drarebex.Internal.OnLocationServicesDisabled __this = global::Java.Lang.Object.GetObject<global::Com.Drarebex.Internal.OnLocationServicesDisabled> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
+			global::Com.Geocomply.Internal.OnLocationServicesDisabled __this = global::Java.Lang.Object.GetObject<global::Com.Geocomply.Internal.OnLocationServicesDisabled> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 			// Java may pass null here, which arrives as a null p0.
 			global::Java.Lang.Object? p0 = global::Java.Lang.Object.GetObject<global::Java.Lang.Object> (native_p0, JniHandleOwnership.DoNotTransfer);
 			__this.BuildConfig (p0);
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.internal']/class[@name='onLocationServicesDisabled']/method[@name='BuildConfig' and count(parameter)=1 and parameter[1][@type='java.lang.Object']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.internal']/class[@name='onLocationServicesDisabled']/method[@name='BuildConfig' and count(parameter)=1 and parameter[1][@type='java.lang.Object']]"
 		[global::Android.Runtime.Register ("BuildConfig", "(Ljava/lang/Object;)V", "GetBuildConfig_Ljava_lang_Object_Handler")]
 		public virtual unsafe void BuildConfig (global::Java.Lang.Object? p0)
 		{
@@ -202,7 +202,7 @@ namespace Com.Drarebex.Internal {
 			}
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.internal']/class[@name='onLocationServicesDisabled']/method[@name='CancelReason' and count(parameter)=0]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.internal']/class[@name='onLocationServicesDisabled']/method[@name='CancelReason' and count(parameter)=0]"
 		[global::Android.Runtime.Register ("CancelReason", "()Z", "")]
 		public unsafe bool CancelReason ()
 		{
@@ -221,12 +221,12 @@ namespace Com.Drarebex.Internal {
 
 		static void n_GetCode_Ljava_lang_Object_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
 		{
-			global::Com.Drarebex.Internal.OnLocationServicesDisabled __this = global::Java.Lang.Object.GetObject<global::Com.Drarebex.Internal.OnLocationServicesDisabled> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
+			global::Com.Geocomply.Internal.OnLocationServicesDisabled __this = global::Java.Lang.Object.GetObject<global::Com.Geocomply.Internal.OnLocationServicesDisabled> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 			global::Java.Lang.Object? p0 = global::Java.Lang.Object.GetObject<global::Java.Lang.Object> (native_p0, JniHandleOwnership.DoNotTransfer);
 			__this.GetCode (p0);
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.internal']/class[@name='onLocationServicesDisabled']/method[@name='getCode' and count(parameter)=1 and parameter[1][@type='java.lang.Object']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.internal']/class[@name='onLocationServicesDisabled']/method[@name='getCode' and count(parameter)=1 and parameter[1][@type='java.lang.Object']]"
 		[global::Android.Runtime.Register ("getCode", "(Ljava/lang/Object;)V", "GetGetCode_Ljava_lang_Object_Handler")]
 		public virtual unsafe void GetCode (global::Java.Lang.Object? p0)
 		{
@@ -251,11 +251,11 @@ namespace Com.Drarebex.Internal {
 
 		static void n_ValueOf (IntPtr jnienv, IntPtr native__this)
 		{
-			global::Com.Drarebex.Internal.OnLocationServicesDisabled __this = global::Java.Lang.Object.GetObject<global::Com.Drarebex.Internal.OnLocationServicesDisabled> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
+			global::Com.Geocomply.Internal.OnLocationServicesDisabled __this = global::Java.Lang.Object.GetObject<global::Com.Geocomply.Internal.OnLocationServicesDisabled> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 			__this.ValueOf ();
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.internal']/class[@name='onLocationServicesDisabled']/method[@name='valueOf' and count(parameter)=0]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.internal']/class[@name='onLocationServicesDisabled']/method[@name='valueOf' and count(parameter)=0]"
 		[global::Android.Runtime.Register ("valueOf", "()V", "GetValueOfHandler")]
 		public virtual unsafe void ValueOf ()
 		{
@@ -271,7 +271,7 @@ namespace Com.Drarebex.Internal {
 
 		static IntPtr n_ValueOf_arrayLjava_lang_Object_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
 		{
-			global::Com.Drarebex.Internal.OnLocationServicesDisabled __this = global::Java.Lang.Object.GetObject<global::Com.Drarebex.Internal.OnLocationServicesDisabled> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
+			global::Com.Geocomply.Internal.OnLocationServicesDisabled __this = global::Java.Lang.Object.GetObject<global::Com.Geocomply.Internal.OnLocationServicesDisabled> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 			// A null Java array becomes a null p0. Otherwise the elements are copied into a new
 			// managed array.
 			global::Java.Lang.Object?[]? p0 = (global::Java.Lang.Object?[]?) JNIEnv.GetArray (native_p0, JniHandleOwnership.DoNotTransfer, typeof (global::Java.Lang.Object));
@@ -285,7 +285,7 @@ namespace Com.Drarebex.Internal {
 			return __ret;
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.internal']/class[@name='onLocationServicesDisabled']/method[@name='values' and count(parameter)=2 and parameter[1][@type='java.util.concurrent.Executor'] and parameter[2][@type='java.lang.Object...']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.internal']/class[@name='onLocationServicesDisabled']/method[@name='values' and count(parameter)=2 and parameter[1][@type='java.util.concurrent.Executor'] and parameter[2][@type='java.lang.Object...']]"
 		[global::Android.Runtime.Register ("values", "(Ljava/util/concurrent/Executor;[Ljava/lang/Object;)V", "")]
 		public unsafe void Values (global::Java.Util.Concurrent.IExecutor? p0, params global::Java.Lang.Object?[]? p1)
 		{
@@ -312,7 +312,7 @@ namespace Com.Drarebex.Internal {
 			}
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.internal']/class[@name='onLocationServicesDisabled']/method[@name='values' and count(parameter)=1 and parameter[1][@type='java.lang.Object...']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.internal']/class[@name='onLocationServicesDisabled']/method[@name='values' and count(parameter)=1 and parameter[1][@type='java.lang.Object...']]"
 		[global::Android.Runtime.Register ("values", "([Ljava/lang/Object;)V", "")]
 		public unsafe void Values (params global::Java.Lang.Object?[]? p0)
 		{
@@ -337,8 +337,8 @@ namespace Com.Drarebex.Internal {
 	/// This wraps Java instances whose concrete class has no managed type. It supplies the abstract
 	/// ValueOf by calling straight into Java.
 	/// </summary>
-	[global::Android.Runtime.Register ("com/drarebex/internal/onLocationServicesDisabled", DoNotGenerateAcw=true)]
-	internal class OnLocationServicesDisabledInvoker : Com.Drarebex.Internal.OnLocationServicesDisabled {
+	[global::Android.Runtime.Register ("com/geocomply/internal/onLocationServicesDisabled", DoNotGenerateAcw=true)]
+	internal class OnLocationServicesDisabledInvoker : Com.Geocomply.Internal.OnLocationServicesDisabled {
 
 		public OnLocationServicesDisabledInvoker (IntPtr handle, JniHandleOwnership transfer) : base (handle, transfer) {}
 
@@ -346,7 +346,7 @@ namespace Com.Drarebex.Internal {
 		/// This has its own member table keyed to the invoker type. Calls on wrapped Java instances
 		/// then dispatch virtually to the Java implementation.
 		/// </summary>
-		static readonly JniPeerMembers _members = new XAPeerMembers ("com/drarebex/internal/onLocationServicesDisabled", typeof (OnLocationServicesDisabledInvoker));
+		static readonly JniPeerMembers _members = new XAPeerMembers ("com/geocomply/internal/onLocationServicesDisabled", typeof (OnLocationServicesDisabledInvoker));
 
 		[global::System.Diagnostics.CodeAnalysis.SuppressMessage ("Trimming", "IL2072:Target parameter argument does not satisfy 'DynamicallyAccessedMembersAttribute' in call to target method. The return value of the source method does not have matching annotations.", Justification = "Trimming doesn't currently support trimming values assigned to fields, properties, and array elements. https://github.com/dotnet/runtime/issues/100276")]
 		[global::System.Diagnostics.DebuggerBrowsable (global::System.Diagnostics.DebuggerBrowsableState.Never)]
@@ -362,7 +362,7 @@ namespace Com.Drarebex.Internal {
 			get { return _members.ManagedPeerType; }
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.internal']/class[@name='onLocationServicesDisabled']/method[@name='valueOf' and count(parameter)=1 and parameter[1][@type='java.lang.Object...']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.internal']/class[@name='onLocationServicesDisabled']/method[@name='valueOf' and count(parameter)=1 and parameter[1][@type='java.lang.Object...']]"
 		[global::Android.Runtime.Register ("valueOf", "([Ljava/lang/Object;)Ljava/lang/Object;", "GetValueOf_arrayLjava_lang_Object_Handler")]
 		public override unsafe global::Java.Lang.Object? ValueOf (params global::Java.Lang.Object?[]? p0)
 		{

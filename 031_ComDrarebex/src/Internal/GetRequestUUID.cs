@@ -2,20 +2,20 @@ using System;
 using Android.Runtime;
 using Java.Interop;
 
-namespace Com.Drarebex.Internal
+namespace Com.Geocomply.Internal
 {
 	/// <summary>
 	/// Binds this type to the SDK's Java class. With DoNotGenerateAcw no Java wrapper is generated,
 	/// so the Java class must already exist in the SDK.
 	/// </summary>
-	[global::Android.Runtime.Register("com/drarebex/internal/getRequestUUID", DoNotGenerateAcw=true)]
+	[global::Android.Runtime.Register("com/geocomply/internal/getRequestUUID", DoNotGenerateAcw=true)]
 	public sealed class GetRequestUUID : global::Java.Lang.Object
 	{
 		/// <summary>
 		/// Caches the class lookup and the member IDs. Every "name.signature" key used below must
 		/// match the Java member exactly, or the lookup fails when the call is first made.
 		/// </summary>
-		static readonly global::Java.Interop.JniPeerMembers _members = new XAPeerMembers ("com/drarebex/internal/getRequestUUID", typeof (GetRequestUUID));
+		static readonly global::Java.Interop.JniPeerMembers _members = new XAPeerMembers ("com/geocomply/internal/getRequestUUID", typeof (GetRequestUUID));
 		internal static new nint class_ref {
 			get {
 				return _members.JniPeerType.PeerReference.Handle;
@@ -48,7 +48,7 @@ namespace Com.Drarebex.Internal
 		/// </summary>
 		internal GetRequestUUID (nint javaReference, global::Android.Runtime.JniHandleOwnership transfer) : base (javaReference, transfer) {}
 
-		// Metadata.xml XPath constructor reference: path="/api/package[@name='com.drarebex.internal']/class[@name='getRequestUUID']/constructor[@name='getRequestUUID' and count(parameter)=0]"
+		// Metadata.xml XPath constructor reference: path="/api/package[@name='com.geocomply.internal']/class[@name='getRequestUUID']/constructor[@name='getRequestUUID' and count(parameter)=0]"
 		[global::Android.Runtime.Register (".ctor", "()V", "")]
 		public unsafe GetRequestUUID () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
@@ -67,7 +67,7 @@ namespace Com.Drarebex.Internal
 			}
 		}
 
-		// Metadata.xml XPath constructor reference: path="/api/package[@name='com.drarebex.internal']/class[@name='getRequestUUID']/constructor[@name='getRequestUUID' and count(parameter)=3 and parameter[1][@type='java.lang.String'] and parameter[2][@type='java.lang.String'] and parameter[3][@type='int']]"
+		// Metadata.xml XPath constructor reference: path="/api/package[@name='com.geocomply.internal']/class[@name='getRequestUUID']/constructor[@name='getRequestUUID' and count(parameter)=3 and parameter[1][@type='java.lang.String'] and parameter[2][@type='java.lang.String'] and parameter[3][@type='int']]"
 		[global::Android.Runtime.Register (".ctor", "(Ljava/lang/String;Ljava/lang/String;I)V", "")]
 		public unsafe GetRequestUUID (string? p0, string? p1, int p2) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
@@ -93,7 +93,7 @@ namespace Com.Drarebex.Internal
 			}
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.internal']/class[@name='getRequestUUID']/method[@name='CancelReason' and count(parameter)=1 and parameter[1][@type='int']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.internal']/class[@name='getRequestUUID']/method[@name='CancelReason' and count(parameter)=1 and parameter[1][@type='int']]"
 		[global::Android.Runtime.Register ("CancelReason", "(I)Z", "")]
 		public unsafe bool CancelReason (int p0)
 		{
@@ -104,18 +104,18 @@ namespace Com.Drarebex.Internal
 			return _members.InstanceMethods.InvokeNonvirtualBooleanMethod ("CancelReason.(I)Z", this, __args);
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.internal']/class[@name='getRequestUUID']/method[@name='valueOf' and count(parameter)=1 and parameter[1][@type='com.drarebex.internal.getRequestUUID$values']]"
-		[global::Android.Runtime.Register ("valueOf", "(Lcom/drarebex/internal/getRequestUUID$values;)Lcom/drarebex/internal/startMyIpService;", "")]
-		public static unsafe global::Com.Drarebex.Internal.IStartMyIpService? ValueOf (global::Com.Drarebex.Internal.GetRequestUUID.Values? p0)
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.internal']/class[@name='getRequestUUID']/method[@name='valueOf' and count(parameter)=1 and parameter[1][@type='com.geocomply.internal.getRequestUUID$values']]"
+		[global::Android.Runtime.Register ("valueOf", "(Lcom/geocomply/internal/getRequestUUID$values;)Lcom/geocomply/internal/startMyIpService;", "")]
+		public static unsafe global::Com.Geocomply.Internal.IStartMyIpService? ValueOf (global::Com.Geocomply.Internal.GetRequestUUID.Values? p0)
 		{
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
 				__args [0] = new JniArgumentValue (p0 == null ? IntPtr.Zero : ((global::Java.Lang.Object) p0).Handle);
 				// Static call with no receiver. A null p0 is sent as a Java null, and the result
 				// may be null.
-				var __rm = _members.StaticMethods.InvokeObjectMethod ("valueOf.(Lcom/drarebex/internal/getRequestUUID$values;)Lcom/drarebex/internal/startMyIpService;", __args);
+				var __rm = _members.StaticMethods.InvokeObjectMethod ("valueOf.(Lcom/geocomply/internal/getRequestUUID$values;)Lcom/geocomply/internal/startMyIpService;", __args);
 				// TransferLocalRef lets the wrapper take over the returned local reference.
-				return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Internal.IStartMyIpService> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Internal.IStartMyIpService> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
 			} finally {
 				// Keeps p0's wrapper alive until the Java call returns, so its handle stays valid
 				// during the call.
@@ -123,7 +123,7 @@ namespace Com.Drarebex.Internal
 			}
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.internal']/class[@name='getRequestUUID']/method[@name='valueOf' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.internal']/class[@name='getRequestUUID']/method[@name='valueOf' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
 		[global::Android.Runtime.Register ("valueOf", "(Ljava/lang/String;)Z", "")]
 		public unsafe bool ValueOf (string? p0)
 		{
@@ -139,7 +139,7 @@ namespace Com.Drarebex.Internal
 			}
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.internal']/class[@name='getRequestUUID']/method[@name='values' and count(parameter)=0]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.internal']/class[@name='getRequestUUID']/method[@name='values' and count(parameter)=0]"
 		[global::Android.Runtime.Register ("values", "()Ljava/lang/String;", "")]
 		public unsafe string? InvokeValues ()
 		{
@@ -156,10 +156,10 @@ namespace Com.Drarebex.Internal
 		/// <summary>
 		/// The '$' marks a class nested in getRequestUUID, bound here as a nested managed class.
 		/// </summary>
-		[global::Android.Runtime.Register ("com/drarebex/internal/getRequestUUID$values", DoNotGenerateAcw=true)]
+		[global::Android.Runtime.Register ("com/geocomply/internal/getRequestUUID$values", DoNotGenerateAcw=true)]
 		public sealed class Values : global::Java.Lang.Object
 		{
-			static readonly global::Java.Interop.JniPeerMembers _members = new XAPeerMembers ("com/drarebex/internal/getRequestUUID$values", typeof (Values));
+			static readonly global::Java.Interop.JniPeerMembers _members = new XAPeerMembers ("com/geocomply/internal/getRequestUUID$values", typeof (Values));
 			internal static new nint class_ref {
 				get {
 					return _members.JniPeerType.PeerReference.Handle;
@@ -188,7 +188,7 @@ namespace Com.Drarebex.Internal
 
 			internal Values (nint javaReference, global::Android.Runtime.JniHandleOwnership transfer) : base (javaReference, transfer) {}
 
-			// Metadata.xml XPath constructor reference: path="/api/package[@name='com.drarebex.internal']/class[@name='getRequestUUID.values']/constructor[@name='getRequestUUID.values' and count(parameter)=0]"
+			// Metadata.xml XPath constructor reference: path="/api/package[@name='com.geocomply.internal']/class[@name='getRequestUUID.values']/constructor[@name='getRequestUUID.values' and count(parameter)=0]"
 			[global::Android.Runtime.Register (".ctor", "()V", "")]
 			public unsafe Values () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 			{
@@ -203,35 +203,35 @@ namespace Com.Drarebex.Internal
 				}
 			}
 
-			// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.internal']/class[@name='getRequestUUID.values']/method[@name='getCode' and count(parameter)=1 and parameter[1][@type='android.content.Context']]"
-			[global::Android.Runtime.Register ("getCode", "(Landroid/content/Context;)Lcom/drarebex/internal/getRequestUUID$values;", "")]
-			public unsafe global::Com.Drarebex.Internal.GetRequestUUID.Values GetCode (global::Android.Content.Context? p0)
+			// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.internal']/class[@name='getRequestUUID.values']/method[@name='getCode' and count(parameter)=1 and parameter[1][@type='android.content.Context']]"
+			[global::Android.Runtime.Register ("getCode", "(Landroid/content/Context;)Lcom/geocomply/internal/getRequestUUID$values;", "")]
+			public unsafe global::Com.Geocomply.Internal.GetRequestUUID.Values GetCode (global::Android.Content.Context? p0)
 			{
-				const string __id = "getCode.(Landroid/content/Context;)Lcom/drarebex/internal/getRequestUUID$values;";
+				const string __id = "getCode.(Landroid/content/Context;)Lcom/geocomply/internal/getRequestUUID$values;";
 
 				try {
 					JniArgumentValue* __args = stackalloc JniArgumentValue [1];
 					// A null context is sent to Java as a null reference.
 					__args [0] = new JniArgumentValue (p0 == null ? IntPtr.Zero : ((global::Java.Lang.Object) p0).Handle);
 					var __rm = _members.InstanceMethods.InvokeNonvirtualObjectMethod (__id, this, __args);
-					return global::Java.Lang.Object.GetObject<Com.Drarebex.Internal.GetRequestUUID.Values> (__rm.Handle, JniHandleOwnership.TransferLocalRef)!;
+					return global::Java.Lang.Object.GetObject<Com.Geocomply.Internal.GetRequestUUID.Values> (__rm.Handle, JniHandleOwnership.TransferLocalRef)!;
 				} finally {
 					// Keeps the context wrapper alive until the Java call has returned.
 					global::System.GC.KeepAlive (p0);
 				}
 			}
 
-			// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.internal']/class[@name='getRequestUUID.values']/method[@name='valueOf' and count(parameter)=1 and parameter[1][@type='org.w3c.dom.Document']]"
-			[global::Android.Runtime.Register ("valueOf", "(Lorg/w3c/dom/Document;)Lcom/drarebex/internal/getRequestUUID$values;", "")]
-			public unsafe global::Com.Drarebex.Internal.GetRequestUUID.Values ValueOf (global::Org.W3c.Dom.IDocument? p0)
+			// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.internal']/class[@name='getRequestUUID.values']/method[@name='valueOf' and count(parameter)=1 and parameter[1][@type='org.w3c.dom.Document']]"
+			[global::Android.Runtime.Register ("valueOf", "(Lorg/w3c/dom/Document;)Lcom/geocomply/internal/getRequestUUID$values;", "")]
+			public unsafe global::Com.Geocomply.Internal.GetRequestUUID.Values ValueOf (global::Org.W3c.Dom.IDocument? p0)
 			{
-				const string __id = "valueOf.(Lorg/w3c/dom/Document;)Lcom/drarebex/internal/getRequestUUID$values;";
+				const string __id = "valueOf.(Lorg/w3c/dom/Document;)Lcom/geocomply/internal/getRequestUUID$values;";
 
 				try {
 					JniArgumentValue* __args = stackalloc JniArgumentValue [1];
 					__args [0] = new JniArgumentValue (p0 == null ? IntPtr.Zero : ((global::Java.Lang.Object) p0).Handle);
 					var __rm = _members.InstanceMethods.InvokeNonvirtualObjectMethod (__id, this, __args);
-					return global::Java.Lang.Object.GetObject<Com.Drarebex.Internal.GetRequestUUID.Values> (__rm.Handle, JniHandleOwnership.TransferLocalRef)!;
+					return global::Java.Lang.Object.GetObject<Com.Geocomply.Internal.GetRequestUUID.Values> (__rm.Handle, JniHandleOwnership.TransferLocalRef)!;
 				} finally {
 					global::System.GC.KeepAlive (p0);
 				}

@@ -2,16 +2,16 @@ using System;
 using Android.Runtime;
 using Java.Interop;
 
-namespace Com.Drarebex.Internal
+namespace Com.Geocomply.Internal
 {
-	[global::Android.Runtime.Register ("com/drarebex/internal/getWorkInfosLiveData", DoNotGenerateAcw=true)]
+	[global::Android.Runtime.Register ("com/geocomply/internal/getWorkInfosLiveData", DoNotGenerateAcw=true)]
 	public sealed class GetWorkInfosLiveData : global::Java.Lang.Object
 	{
 		/// <summary>
 		/// This class exposes only static fields. Its only constructor is internal, so instances
 		/// come from Java alone.
 		/// </summary>
-		static readonly global::Java.Interop.JniPeerMembers _members = new XAPeerMembers ("com/drarebex/internal/getWorkInfosLiveData", typeof (GetWorkInfosLiveData));
+		static readonly global::Java.Interop.JniPeerMembers _members = new XAPeerMembers ("com/geocomply/internal/getWorkInfosLiveData", typeof (GetWorkInfosLiveData));
 		/// <summary>
 		/// Constant: BuildConfig
 		/// Type: int

@@ -2,7 +2,7 @@ using Android.Runtime;
 using Java.Lang;
 using Java.Interop;
 
-namespace Com.Drarebex.Internal {
+namespace Com.Geocomply.Internal {
     /// <summary>
     /// Each member returns a Java executor; a managed caller gets an interface wrapper rather than
     /// a .NET scheduler.

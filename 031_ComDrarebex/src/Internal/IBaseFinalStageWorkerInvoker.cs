@@ -2,15 +2,15 @@ using System;
 using Android.Runtime;
 using Java.Interop;
 
-namespace Com.Drarebex.Internal
+namespace Com.Geocomply.Internal
 {
 	/// <summary>
 	/// Wraps any Java object implementing BaseFinalStageWorker, so it can be used through
 	/// IBaseFinalStageWorker.
 	/// </summary>
-	[global::Android.Runtime.Register ("com/drarebex/internal/BaseFinalStageWorker", DoNotGenerateAcw=true)]
+	[global::Android.Runtime.Register ("com/geocomply/internal/BaseFinalStageWorker", DoNotGenerateAcw=true)]
 	internal class IBaseFinalStageWorkerInvoker : global::Java.Lang.Object, IBaseFinalStageWorker {
-		static readonly JniPeerMembers _members = new XAPeerMembers ("com/drarebex/internal/BaseFinalStageWorker", typeof (IBaseFinalStageWorkerInvoker));
+		static readonly JniPeerMembers _members = new XAPeerMembers ("com/geocomply/internal/BaseFinalStageWorker", typeof (IBaseFinalStageWorkerInvoker));
 
 		static IntPtr java_class_ref {
 			get { return _members.JniPeerType.PeerReference.Handle; }
@@ -51,7 +51,7 @@ namespace Com.Drarebex.Internal
 			// Runs before the base constructor, so a wrong object throws InvalidCastException
 			// before this wrapper takes its handle.
 			if (!global::Android.Runtime.JNIEnv.IsInstanceOf (handle, java_class_ref))
-				throw new InvalidCastException ($"Unable to convert instance of type '{(global::Android.Runtime.JNIEnv.GetClassNameFromInstance (handle))}' to type 'com.drarebex.internal.BaseFinalStageWorker'.");
+				throw new InvalidCastException ($"Unable to convert instance of type '{(global::Android.Runtime.JNIEnv.GetClassNameFromInstance (handle))}' to type 'com.geocomply.internal.BaseFinalStageWorker'.");
 			return handle;
 		}
 
@@ -87,7 +87,7 @@ namespace Com.Drarebex.Internal
 		static IntPtr n_BuildConfig (IntPtr jnienv, IntPtr native__this)
 		{
 			// DoNotTransfer leaves the reference with Java, which still owns native__this.
-			var __this = global::Java.Lang.Object.GetObject<Com.Drarebex.Internal.IBaseFinalStageWorker> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
+			var __this = global::Java.Lang.Object.GetObject<Com.Geocomply.Internal.IBaseFinalStageWorker> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 			// Returns a new local reference that Java takes over.
 			return global::Android.Runtime.JNIEnv.ToLocalJniHandle (__this.BuildConfig ());
 		}
@@ -114,7 +114,7 @@ namespace Com.Drarebex.Internal
 
 		static IntPtr n_CancelReason (IntPtr jnienv, IntPtr native__this)
 		{
-			var __this = global::Java.Lang.Object.GetObject<Com.Drarebex.Internal.IBaseFinalStageWorker> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
+			var __this = global::Java.Lang.Object.GetObject<Com.Geocomply.Internal.IBaseFinalStageWorker> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 			return global::Android.Runtime.JNIEnv.ToLocalJniHandle (__this.CancelReason ());
 		}
 #pragma warning restore 0169
@@ -138,7 +138,7 @@ namespace Com.Drarebex.Internal
 
 		static IntPtr n_Values (IntPtr jnienv, IntPtr native__this)
 		{
-			var __this = global::Java.Lang.Object.GetObject<Com.Drarebex.Internal.IBaseFinalStageWorker> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
+			var __this = global::Java.Lang.Object.GetObject<Com.Geocomply.Internal.IBaseFinalStageWorker> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 			return global::Android.Runtime.JNIEnv.ToLocalJniHandle (__this.Values ());
 		}
 #pragma warning restore 0169

@@ -2,9 +2,9 @@ using Android.Runtime;
 using Java.Lang;
 using Java.Interop;
 using Java.Net;
-using Com.Drarebex.Interfaces;
+using Com.Geocomply.Interfaces;
 
-namespace Com.Drarebex.Internal {
+namespace Com.Geocomply.Internal {
     /// <summary>
     /// Takes a Java HttpURLConnection and a logger; both may be null.
     /// </summary>
@@ -15,7 +15,7 @@ namespace Com.Drarebex.Internal {
         /// Both parameters are nullable on the managed side, and the method returns nothing.
         /// </summary>
         [Register ("values", "(Ljava/net/HttpURLConnection;Lcom/geocomply/interfaces/ILogger;)V", "GetValues_Ljava_net_HttpURLConnection_Lcom_geocomply_interfaces_ILogger_Handler:Com.Geocomply.Internal.IGeoComplyClientBootBroadcastReceiverInvoker, MELNOVIK.GCCoreSDKBinding.Droid")]
-        void Values (global::Java.Net.HttpURLConnection? p0, global::Com.Drarebex.Interfaces.ILogger? p1);
+        void Values (global::Java.Net.HttpURLConnection? p0, global::Com.Geocomply.Interfaces.ILogger? p1);
 
     }
 }

@@ -3,10 +3,10 @@ using Java.Lang;
 using Java.Interop;
 using System;
 using System.IO;
-using Com.Drarebex.Client;
-using Com.Drarebex.Interfaces;
+using Com.Geocomply.Client;
+using Com.Geocomply.Interfaces;
 
-namespace Com.Drarebex.Internal {
+namespace Com.Geocomply.Internal {
     /// <summary>
     /// The Java type name starts with a lowercase letter and is kept as the Java side declares it.
     /// </summary>
@@ -18,7 +18,7 @@ namespace Com.Drarebex.Internal {
         /// are nullable.
         /// </summary>
         [Register ("CancelReason", "(Ljava/io/InputStream;Lcom/geocomply/client/Error;Ljava/lang/String;Lcom/geocomply/client/fromCode;Lcom/geocomply/interfaces/ILogger;)Ljava/lang/Object;", "GetCancelReason_Ljava_io_InputStream_Lcom_geocomply_client_Error_Ljava_lang_String_Lcom_geocomply_client_fromCode_Lcom_geocomply_interfaces_ILogger_Handler:Com.Geocomply.Internal.IIsMyIpServiceRunningInvoker, MELNOVIK.GCCoreSDKBinding.Droid")]
-        global::Java.Lang.Object? CancelReason (global::System.IO.Stream? p0, global::Com.Drarebex.Client.Error? p1, string? p2, global::Com.Drarebex.Client.FromCode? p3, global::Com.Drarebex.Interfaces.ILogger? p4);
+        global::Java.Lang.Object? CancelReason (global::System.IO.Stream? p0, global::Com.Geocomply.Client.Error? p1, string? p2, global::Com.Geocomply.Client.FromCode? p3, global::Com.Geocomply.Interfaces.ILogger? p4);
 
     }
 }

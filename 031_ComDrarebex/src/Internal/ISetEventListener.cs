@@ -3,10 +3,10 @@ using System;
 using Android.Runtime;
 using Java.Interop;
 
-namespace Com.Drarebex.Internal {
+namespace Com.Geocomply.Internal {
 
 	// Metadata.xml XPath interface reference: path="/api/package[@name='com.geocomply.internal']/interface[@name='setEventListener']"
-	[Register ("com/geocomply/internal/setEventListener", "", "Com.Drarebex.Internal.ISetEventListenerInvoker")]
+	[Register ("com/geocomply/internal/setEventListener", "", "Com.Geocomply.Internal.ISetEventListenerInvoker")]
 	public partial interface ISetEventListener : IJavaObject, IJavaPeerable {
 	}
 }

@@ -3,10 +3,10 @@ using System;
 using Android.Runtime;
 using Java.Interop;
 
-namespace Com.Drarebex.Internal {
+namespace Com.Geocomply.Internal {
 
 	// Metadata.xml XPath interface reference: path="/api/package[@name='com.geocomply.internal']/interface[@name='setLicense']"
-	[Register ("com/geocomply/internal/setLicense", "", "Com.Drarebex.Internal.ISetLicenseInvoker")]
+	[Register ("com/geocomply/internal/setLicense", "", "Com.Geocomply.Internal.ISetLicenseInvoker")]
 	public partial interface ISetLicense : IJavaObject, IJavaPeerable {
 	}
 }

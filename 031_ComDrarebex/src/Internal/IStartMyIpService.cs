@@ -1,40 +1,40 @@
 using System;
 using Android.Runtime;
 using Java.Interop;
-using Com.Drarebex.Workmanager.Datatypes;
+using Com.Geocomply.Workmanager.Datatypes;
 using Java.Util;
 
-namespace Com.Drarebex.Internal;
+namespace Com.Geocomply.Internal;
 
 /// <summary>
 /// The third Register argument names the managed invoker type that wraps Java objects implementing
 /// this interface. That type must exist in this assembly under exactly that name.
 /// </summary>
-[global::Android.Runtime.Register("com/drarebex/internal/startMyIpService", "", "Com.Drarebex.Internal.IStartMyIpServiceInvoker")]
+[global::Android.Runtime.Register("com/geocomply/internal/startMyIpService", "", "Com.Geocomply.Internal.IStartMyIpServiceInvoker")]
 public interface IStartMyIpService: IJavaObject, IJavaPeerable
 {
-    [global::Android.Runtime.Register("CancelReason", "()Z", "GetCancelReasonHandler:Com.Drarebex.Internal.IStartMyIpServiceInvoker, MELNOVIK.GCCoreSDKBinding.Droid")]
+    [global::Android.Runtime.Register("CancelReason", "()Z", "GetCancelReasonHandler:Com.Geocomply.Internal.IStartMyIpServiceInvoker, MELNOVIK.GCCoreSDKBinding.Droid")]
     bool CancelReason();
 
     /// <summary>
     /// This overload has the same Java name as the parameterless one. The JNI signature string
     /// alone tells the two apart, so it must match the Java method exactly.
     /// </summary>
-    [global::Android.Runtime.Register("CancelReason", "(Ljava/util/UUID;Lcom/drarebex/internal/startMyIpService$BuildConfig;)Z", "GetCancelReason_Ljava_util_UUID_Lcom_drarebex_internal_startMyIpService_BuildConfig_Handler:Com.Drarebex.Internal.IStartMyIpServiceInvoker, MELNOVIK.GCCoreSDKBinding.Droid")]
+    [global::Android.Runtime.Register("CancelReason", "(Ljava/util/UUID;Lcom/geocomply/internal/startMyIpService$BuildConfig;)Z", "GetCancelReason_Ljava_util_UUID_Lcom_geocomply_internal_startMyIpService_BuildConfig_Handler:Com.Geocomply.Internal.IStartMyIpServiceInvoker, MELNOVIK.GCCoreSDKBinding.Droid")]
     bool CancelReason(UUID p0, IStartMyIpService.IBuildConfig p1);
 
     /// <summary>
     /// The J in the signature is a Java long, which maps to the C# long parameter. Changing p1 to
     /// int would break the match with the Java method.
     /// </summary>
-    [global::Android.Runtime.Register("getCode", "(Lcom/drarebex/internal/isGeolocationInProgress;J)Ljava/util/UUID;", "GetGetCode_Lcom_drarebex_internal_isGeolocationInProgress_JHandler:Com.Drarebex.Internal.IStartMyIpServiceInvoker, MELNOVIK.GCCoreSDKBinding.Droid")]
+    [global::Android.Runtime.Register("getCode", "(Lcom/geocomply/internal/isGeolocationInProgress;J)Ljava/util/UUID;", "GetGetCode_Lcom_geocomply_internal_isGeolocationInProgress_JHandler:Com.Geocomply.Internal.IStartMyIpServiceInvoker, MELNOVIK.GCCoreSDKBinding.Droid")]
     UUID GetCode(IsGeolocationInProgress p0, long p1);
 
     /// <summary>
     /// DoNotGenerateAcw stops a Java callable wrapper being generated. This class only wraps Java
     /// objects that already exist and is never instantiated from the Java side.
     /// </summary>
-    [global::Android.Runtime.Register("com/drarebex/internal/startMyIpService$BuildConfig", DoNotGenerateAcw = true)]
+    [global::Android.Runtime.Register("com/geocomply/internal/startMyIpService$BuildConfig", DoNotGenerateAcw = true)]
     internal class IBuildConfigInvoker:
         global::Java.Lang.Object,
         IStartMyIpService.IBuildConfig
@@ -46,7 +46,7 @@ public interface IStartMyIpService: IJavaObject, IJavaPeerable
         /// </summary>
         nint class_ref;
 
-        static readonly global::Java.Interop.JniPeerMembers _members = new XAPeerMembers("com/drarebex/internal/startMyIpService$BuildConfig", typeof(IStartMyIpService.IBuildConfigInvoker));
+        static readonly global::Java.Interop.JniPeerMembers _members = new XAPeerMembers("com/geocomply/internal/startMyIpService$BuildConfig", typeof(IStartMyIpService.IBuildConfigInvoker));
 
         static nint java_class_ref {
             get => _members.JniPeerType.PeerReference.Handle;
@@ -91,7 +91,7 @@ public interface IStartMyIpService: IJavaObject, IJavaPeerable
             if (!global::Android.Runtime.JNIEnv.IsInstanceOf (handle, java_class_ref))
                 throw new global::System.InvalidCastException (string.Format (global::System.Globalization.CultureInfo.CurrentCulture, "Unable to convert instance of type '{0}' to type '{1}'.",
                         global::Android.Runtime.JNIEnv.GetClassNameFromInstance (handle),
-                        "com.drarebex.internal.startMyIpService.BuildConfig"));
+                        "com.geocomply.internal.startMyIpService.BuildConfig"));
             return handle;
         }
 
@@ -163,10 +163,10 @@ public interface IStartMyIpService: IJavaObject, IJavaPeerable
 
     }
 
-	[global::Android.Runtime.Register ("com/drarebex/internal/startMyIpService$BuildConfig", "", "Com.Drarebex.Internal.IStartMyIpService/IBuildConfigInvoker")]
+	[global::Android.Runtime.Register ("com/geocomply/internal/startMyIpService$BuildConfig", "", "Com.Geocomply.Internal.IStartMyIpService/IBuildConfigInvoker")]
 	interface IBuildConfig : IJavaObject, IJavaPeerable {
 
-		[global::Android.Runtime.Register ("values", "(Ljava/util/HashMap;II)V", "GetValues_Ljava_util_HashMap_IIHandler:Com.Drarebex.Internal.IStartMyIpService/IBuildConfigInvoker, MELNOVIK.GCCoreSDKBinding.Droid")]
+		[global::Android.Runtime.Register ("values", "(Ljava/util/HashMap;II)V", "GetValues_Ljava_util_HashMap_IIHandler:Com.Geocomply.Internal.IStartMyIpService/IBuildConfigInvoker, MELNOVIK.GCCoreSDKBinding.Droid")]
 		void Values (global::System.Collections.Generic.IDictionary<string, global::Java.Lang.Object>? p0, int p1, int p2);
 	}
 }

@@ -1,50 +1,50 @@
 using System;
 using Android.Runtime;
 using Java.Interop;
-using Com.Drarebex.Workmanager.Datatypes;
+using Com.Geocomply.Workmanager.Datatypes;
 using Java.Util;
 
-namespace Com.Drarebex.Internal;
+namespace Com.Geocomply.Internal;
 
-[global::Android.Runtime.Register("com/drarebex/internal/stopMyIpService", "", "Com.Drarebex.Internal.IStopMyIpServiceInvoker")]
+[global::Android.Runtime.Register("com/geocomply/internal/stopMyIpService", "", "Com.Geocomply.Internal.IStopMyIpServiceInvoker")]
 public interface IStopMyIpService: IJavaObject, IJavaPeerable
 {
     /// <summary>
     /// The managed name InvokeBuildConfig keeps this member from clashing with the nested
     /// BuildConfig type. The Java name stays BuildConfig.
     /// </summary>
-    [global::Android.Runtime.Register("BuildConfig", "(Lcom/drarebex/workmanager/datatypes/Data;)Ljava/util/UUID;", "GetInvokeBuildConfig_Lcom_drarebex_workmanager_datatypes_Data_Handler:Com.Drarebex.Internal.IStopMyIpServiceInvoker, MELNOVIK.GCCoreSDKBinding.Droid")]
+    [global::Android.Runtime.Register("BuildConfig", "(Lcom/geocomply/workmanager/datatypes/Data;)Ljava/util/UUID;", "GetInvokeBuildConfig_Lcom_geocomply_workmanager_datatypes_Data_Handler:Com.Geocomply.Internal.IStopMyIpServiceInvoker, MELNOVIK.GCCoreSDKBinding.Droid")]
     UUID InvokeBuildConfig(Data p0);
 
-    [global::Android.Runtime.Register("CancelReason", "(Lcom/drarebex/workmanager/datatypes/Data;)Ljava/util/UUID;", "GetCancelReason_Lcom_drarebex_workmanager_datatypes_Data_Handler:Com.Drarebex.Internal.IStopMyIpServiceInvoker, MELNOVIK.GCCoreSDKBinding.Droid")]
+    [global::Android.Runtime.Register("CancelReason", "(Lcom/geocomply/workmanager/datatypes/Data;)Ljava/util/UUID;", "GetCancelReason_Lcom_geocomply_workmanager_datatypes_Data_Handler:Com.Geocomply.Internal.IStopMyIpServiceInvoker, MELNOVIK.GCCoreSDKBinding.Droid")]
     UUID CancelReason(Data p0);
 
-    [global::Android.Runtime.Register("valueOf", "(Lcom/drarebex/workmanager/datatypes/Data;)Ljava/util/UUID;", "GetValueOf_Lcom_drarebex_workmanager_datatypes_Data_Handler:Com.Drarebex.Internal.IStopMyIpServiceInvoker, MELNOVIK.GCCoreSDKBinding.Droid")]
+    [global::Android.Runtime.Register("valueOf", "(Lcom/geocomply/workmanager/datatypes/Data;)Ljava/util/UUID;", "GetValueOf_Lcom_geocomply_workmanager_datatypes_Data_Handler:Com.Geocomply.Internal.IStopMyIpServiceInvoker, MELNOVIK.GCCoreSDKBinding.Droid")]
     UUID ValueOf(Data p0);
 
     /// <summary>
     /// This is a Java enum bound as a sealed class. Each constant is fetched from a Java static
     /// field, not defined in C#.
     /// </summary>
-    [global::Android.Runtime.Register("com/drarebex/internal/stopMyIpService$BuildConfig", DoNotGenerateAcw = true)]
+    [global::Android.Runtime.Register("com/geocomply/internal/stopMyIpService$BuildConfig", DoNotGenerateAcw = true)]
     public sealed class BuildConfig: global::Java.Lang.Enum
     {
-        static readonly JniPeerMembers _members = new XAPeerMembers("com/drarebex/internal/stopMyIpService$BuildConfig", typeof(BuildConfig));
+        static readonly JniPeerMembers _members = new XAPeerMembers("com/geocomply/internal/stopMyIpService$BuildConfig", typeof(BuildConfig));
 
         [global::Android.Runtime.Register("BuildConfig")]
-        public static global::Com.Drarebex.Internal.IStopMyIpService.BuildConfig ABuildConfig {
+        public static global::Com.Geocomply.Internal.IStopMyIpService.BuildConfig ABuildConfig {
             get {
                 // Each read of this property fetches the static field again. TransferLocalRef
                 // hands the returned local ref to the peer machinery, so the caller does not
                 // delete it.
-                return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Internal.IStopMyIpService.BuildConfig>(_members.StaticFields.GetObjectValue ("BuildConfig.Lcom/drarebex/internal/stopMyIpService$BuildConfig;").Handle, ((global::Android.Runtime.JniHandleOwnership) (global::Android.Runtime.JniHandleOwnership.TransferLocalRef)));
+                return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Internal.IStopMyIpService.BuildConfig>(_members.StaticFields.GetObjectValue ("BuildConfig.Lcom/geocomply/internal/stopMyIpService$BuildConfig;").Handle, ((global::Android.Runtime.JniHandleOwnership) (global::Android.Runtime.JniHandleOwnership.TransferLocalRef)));
             }
         }
 
         [global::Android.Runtime.Register("CancelReason")]
-        public static global::Com.Drarebex.Internal.IStopMyIpService.BuildConfig CancelReason {
+        public static global::Com.Geocomply.Internal.IStopMyIpService.BuildConfig CancelReason {
             get {
-                return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Internal.IStopMyIpService.BuildConfig>(_members.StaticFields.GetObjectValue ("CancelReason.Lcom/drarebex/internal/stopMyIpService$BuildConfig;").Handle, ((global::Android.Runtime.JniHandleOwnership) (global::Android.Runtime.JniHandleOwnership.TransferLocalRef)));
+                return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Internal.IStopMyIpService.BuildConfig>(_members.StaticFields.GetObjectValue ("CancelReason.Lcom/geocomply/internal/stopMyIpService$BuildConfig;").Handle, ((global::Android.Runtime.JniHandleOwnership) (global::Android.Runtime.JniHandleOwnership.TransferLocalRef)));
             }
         }
 
@@ -91,8 +91,8 @@ public interface IStopMyIpService: IJavaObject, IJavaPeerable
         /// The empty third Register argument means there is no connector. Java never calls this
         /// method back into managed code.
         /// </summary>
-        [global::Android.Runtime.Register("valueOf", "(Ljava/lang/String;)Lcom/drarebex/internal/stopMyIpService$BuildConfig;", "")]
-        public static new unsafe global::Com.Drarebex.Internal.IStopMyIpService.BuildConfig ValueOf(string name)
+        [global::Android.Runtime.Register("valueOf", "(Ljava/lang/String;)Lcom/geocomply/internal/stopMyIpService$BuildConfig;", "")]
+        public static new unsafe global::Com.Geocomply.Internal.IStopMyIpService.BuildConfig ValueOf(string name)
         {
 			// The Java string is a local ref owned by this method. The finally block deletes it
 			// even when the Java call throws.
@@ -100,20 +100,20 @@ public interface IStopMyIpService: IJavaObject, IJavaPeerable
             try {
                 JniArgumentValue* __args = stackalloc JniArgumentValue [1];
                 __args[0] = new JniArgumentValue(native_name);
-                var __rm = _members.StaticMethods.InvokeObjectMethod("valueOf.(Ljava/lang/String;)Lcom/drarebex/internal/stopMyIpService$BuildConfig;", __args);
-                return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Internal.IStopMyIpService.BuildConfig>(__rm.Handle, ((global::Android.Runtime.JniHandleOwnership) (global::Android.Runtime.JniHandleOwnership.TransferLocalRef)));
+                var __rm = _members.StaticMethods.InvokeObjectMethod("valueOf.(Ljava/lang/String;)Lcom/geocomply/internal/stopMyIpService$BuildConfig;", __args);
+                return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Internal.IStopMyIpService.BuildConfig>(__rm.Handle, ((global::Android.Runtime.JniHandleOwnership) (global::Android.Runtime.JniHandleOwnership.TransferLocalRef)));
             }
 			finally {
             global::Android.Runtime.JNIEnv.DeleteLocalRef(native_name);
             }
         }
 
-        [global::Android.Runtime.Register("values", "()[Lcom/drarebex/internal/stopMyIpService$BuildConfig;", "")]
-        public static new unsafe global::Com.Drarebex.Internal.IStopMyIpService.BuildConfig[] Values()
+        [global::Android.Runtime.Register("values", "()[Lcom/geocomply/internal/stopMyIpService$BuildConfig;", "")]
+        public static new unsafe global::Com.Geocomply.Internal.IStopMyIpService.BuildConfig[] Values()
         {
             // Calls the enum's static values method and converts the returned Java array into a
             // managed array. TransferLocalRef lets the conversion consume the array's local ref.
-            return (global::Com.Drarebex.Internal.IStopMyIpService.BuildConfig[]) global::Android.Runtime.JNIEnv.GetArray(_members.StaticMethods.InvokeObjectMethod("values.()[Lcom/drarebex/internal/stopMyIpService$BuildConfig;", null).Handle, ((global::Android.Runtime.JniHandleOwnership) (global::Android.Runtime.JniHandleOwnership.TransferLocalRef)), typeof(global::Com.Drarebex.Internal.IStopMyIpService.BuildConfig));
+            return (global::Com.Geocomply.Internal.IStopMyIpService.BuildConfig[]) global::Android.Runtime.JNIEnv.GetArray(_members.StaticMethods.InvokeObjectMethod("values.()[Lcom/geocomply/internal/stopMyIpService$BuildConfig;", null).Handle, ((global::Android.Runtime.JniHandleOwnership) (global::Android.Runtime.JniHandleOwnership.TransferLocalRef)), typeof(global::Com.Geocomply.Internal.IStopMyIpService.BuildConfig));
         }
 
     }

@@ -3,12 +3,12 @@ using System;
 using Android.Runtime;
 using Java.Interop;
 
-namespace Com.Drarebex.Internal {
+namespace Com.Geocomply.Internal {
 
-	// Metadata.xml XPath class reference: path="/api/package[@name='com.drarebex.internal']/class[@name='isGeolocationInProgress']"
-	[global::Android.Runtime.Register ("com/drarebex/internal/isGeolocationInProgress", DoNotGenerateAcw=true)]
+	// Metadata.xml XPath class reference: path="/api/package[@name='com.geocomply.internal']/class[@name='isGeolocationInProgress']"
+	[global::Android.Runtime.Register ("com/geocomply/internal/isGeolocationInProgress", DoNotGenerateAcw=true)]
 	public sealed partial class IsGeolocationInProgress : global::Java.Lang.Object {
-		static readonly JniPeerMembers _members = new XAPeerMembers ("com/drarebex/internal/isGeolocationInProgress", typeof (IsGeolocationInProgress));
+		static readonly JniPeerMembers _members = new XAPeerMembers ("com/geocomply/internal/isGeolocationInProgress", typeof (IsGeolocationInProgress));
 
 		internal static IntPtr class_ref {
 			get { return _members.JniPeerType.PeerReference.Handle; }

@@ -1,6 +1,6 @@
 using Android.Runtime;
-using Com.Drarebex.Workmanager;
-using Com.Drarebex.Workmanager.Datatypes;
+using Com.Geocomply.Workmanager;
+using Com.Geocomply.Workmanager.Datatypes;
 using Java.Interop;
 using Java.Lang;
 using Java.Util;
@@ -9,14 +9,14 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
 
-namespace Com.Drarebex.Internal
+namespace Com.Geocomply.Internal
 {
     /// <summary>
     /// Maps this type onto the Java class com/geocomply/internal/onBind. DoNotGenerateAcw means no
     /// Java callable wrapper is emitted, so the Java class must come from the bound library itself.
     /// </summary>
     [global::Android.Runtime.Register("com/geocomply/internal/onBind", DoNotGenerateAcw = true)]
-    public sealed class OnBind : global::Com.Drarebex.Workmanager.WorkManager
+    public sealed class OnBind : global::Com.Geocomply.Workmanager.WorkManager
     {
         /// <summary>
         /// Caches the jclass and the method IDs looked up from each __id string. An __id must match
@@ -78,7 +78,7 @@ namespace Com.Drarebex.Internal
         /// </summary>
         internal OnBind(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
-        public unsafe global::Com.Drarebex.Internal.OnCreate Code
+        public unsafe global::Com.Geocomply.Internal.OnCreate Code
         {
             // Reads the no-argument getCode(). GetCode(string) further down binds a separate Java
             // overload that returns boolean.
@@ -91,7 +91,7 @@ namespace Com.Drarebex.Internal
                 var __rm = _members.InstanceMethods.InvokeNonvirtualObjectMethod(__id, this, null);
                 // TransferLocalRef hands the returned local reference to the wrapper, which
                 // deletes it. A null Java result gives null here.
-                return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Internal.OnCreate>(__rm.Handle, JniHandleOwnership.TransferLocalRef);
+                return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Internal.OnCreate>(__rm.Handle, JniHandleOwnership.TransferLocalRef);
             }
         }
 
@@ -100,18 +100,18 @@ namespace Com.Drarebex.Internal
         /// apart, so each __id must keep its own signature.
         /// </summary>
         [global::Android.Runtime.Register("BuildConfig", "()Lcom/geocomply/internal/onDestroy;", "")]
-        public unsafe global::Com.Drarebex.Internal.OnDestroy BuildConfig()
+        public unsafe global::Com.Geocomply.Internal.OnDestroy BuildConfig()
         {
             const string __id = "BuildConfig.()Lcom/geocomply/internal/onDestroy;";
             var __rm = _members.InstanceMethods.InvokeNonvirtualObjectMethod(__id, this, null);
-            return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Internal.OnDestroy>(__rm.Handle, JniHandleOwnership.TransferLocalRef);
+            return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Internal.OnDestroy>(__rm.Handle, JniHandleOwnership.TransferLocalRef);
         }
 
         /// <summary>
         /// This overload is static, so it goes through StaticMethods and needs no instance.
         /// </summary>
         [global::Android.Runtime.Register("BuildConfig", "(Landroid/content/Context;Lcom/geocomply/internal/BaseFinalStageWorker;)V", "")]
-        public static unsafe void BuildConfig(global::Android.Content.Context p0, global::Com.Drarebex.Internal.IBaseFinalStageWorker p1)
+        public static unsafe void BuildConfig(global::Android.Content.Context p0, global::Com.Geocomply.Internal.IBaseFinalStageWorker p1)
         {
             const string __id = "BuildConfig.(Landroid/content/Context;Lcom/geocomply/internal/BaseFinalStageWorker;)V";
             try
@@ -133,7 +133,7 @@ namespace Com.Drarebex.Internal
         }
 
         [global::Android.Runtime.Register("BuildConfig", "(Ljava/lang/String;)Lcom/geocomply/internal/onCreate$valueOf;", "")]
-        public unsafe global::Com.Drarebex.Internal.OnCreate.ValueOf BuildConfig(string p0)
+        public unsafe global::Com.Geocomply.Internal.OnCreate.ValueOf BuildConfig(string p0)
         {
             // This local reference belongs to this method, and the finally block deletes it even
             // when the Java call throws.
@@ -144,7 +144,7 @@ namespace Com.Drarebex.Internal
                 __args[0] = new JniArgumentValue(native_p0);
                 const string __id = "BuildConfig.(Ljava/lang/String;)Lcom/geocomply/internal/onCreate$valueOf;";
                 var __rm = _members.InstanceMethods.InvokeNonvirtualObjectMethod(__id, this, __args);
-                return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Internal.OnCreate.ValueOf>(__rm.Handle, JniHandleOwnership.TransferLocalRef);
+                return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Internal.OnCreate.ValueOf>(__rm.Handle, JniHandleOwnership.TransferLocalRef);
             }
             finally
             {
@@ -176,10 +176,10 @@ namespace Com.Drarebex.Internal
         /// already a Java object, so it is only kept alive.
         /// </summary>
         [global::Android.Runtime.Register("beginUniqueWork", "(Ljava/lang/String;Lcom/geocomply/workmanager/datatypes/ExistingWorkPolicy;Ljava/util/List;)Lcom/geocomply/workmanager/WorkContinuation;", "")]
-        public override unsafe global::Com.Drarebex.Workmanager.WorkContinuation BeginUniqueWork(string uniqueWorkName, global::Com.Drarebex.Workmanager.Datatypes.ExistingWorkPolicy existingWorkPolicy, global::System.Collections.Generic.IList<global::Com.Drarebex.Workmanager.OneTimeWorkRequest>? work)
+        public override unsafe global::Com.Geocomply.Workmanager.WorkContinuation BeginUniqueWork(string uniqueWorkName, global::Com.Geocomply.Workmanager.Datatypes.ExistingWorkPolicy existingWorkPolicy, global::System.Collections.Generic.IList<global::Com.Geocomply.Workmanager.OneTimeWorkRequest>? work)
         {
             IntPtr native_uniqueWorkName = JNIEnv.NewString(uniqueWorkName);
-            IntPtr native_work = JavaList<global::Com.Drarebex.Workmanager.OneTimeWorkRequest>.ToLocalJniHandle(work);
+            IntPtr native_work = JavaList<global::Com.Geocomply.Workmanager.OneTimeWorkRequest>.ToLocalJniHandle(work);
             try
             {
                 JniArgumentValue* __args = stackalloc JniArgumentValue[3];
@@ -188,7 +188,7 @@ namespace Com.Drarebex.Internal
                 __args[2] = new JniArgumentValue(native_work);
                 const string __id = "beginUniqueWork.(Ljava/lang/String;Lcom/geocomply/workmanager/datatypes/ExistingWorkPolicy;Ljava/util/List;)Lcom/geocomply/workmanager/WorkContinuation;";
                 var __rm = _members.InstanceMethods.InvokeNonvirtualObjectMethod(__id, this, __args);
-                return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Workmanager.WorkContinuation>(__rm.Handle, JniHandleOwnership.TransferLocalRef);
+                return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Workmanager.WorkContinuation>(__rm.Handle, JniHandleOwnership.TransferLocalRef);
             }
             finally
             {
@@ -202,17 +202,17 @@ namespace Com.Drarebex.Internal
         }
 
         [global::Android.Runtime.Register("beginWith", "(Ljava/util/List;)Lcom/geocomply/workmanager/WorkContinuation;", "")]
-        public override unsafe global::Com.Drarebex.Workmanager.WorkContinuation BeginWith(global::System.Collections.Generic.IList<global::Com.Drarebex.Workmanager.OneTimeWorkRequest>? work)
+        public override unsafe global::Com.Geocomply.Workmanager.WorkContinuation BeginWith(global::System.Collections.Generic.IList<global::Com.Geocomply.Workmanager.OneTimeWorkRequest>? work)
         {
             // Handles the list the same way as BeginUniqueWork, without a name or policy.
-            IntPtr native_work = JavaList<global::Com.Drarebex.Workmanager.OneTimeWorkRequest>.ToLocalJniHandle(work);
+            IntPtr native_work = JavaList<global::Com.Geocomply.Workmanager.OneTimeWorkRequest>.ToLocalJniHandle(work);
             try
             {
                 JniArgumentValue* __args = stackalloc JniArgumentValue[1];
                 __args[0] = new JniArgumentValue(native_work);
                 const string __id = "beginWith.(Ljava/util/List;)Lcom/geocomply/workmanager/WorkContinuation;";
                 var __rm = _members.InstanceMethods.InvokeNonvirtualObjectMethod(__id, this, __args);
-                return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Workmanager.WorkContinuation>(__rm.Handle, JniHandleOwnership.TransferLocalRef);
+                return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Workmanager.WorkContinuation>(__rm.Handle, JniHandleOwnership.TransferLocalRef);
             }
             finally
             {
@@ -281,9 +281,9 @@ namespace Com.Drarebex.Internal
         }
 
         [global::Android.Runtime.Register("enqueue", "(Ljava/util/List;)V", "")]
-        public override unsafe void Enqueue(global::System.Collections.Generic.IList<global::Com.Drarebex.Workmanager.WorkRequest> workRequests)
+        public override unsafe void Enqueue(global::System.Collections.Generic.IList<global::Com.Geocomply.Workmanager.WorkRequest> workRequests)
         {
-            IntPtr native_workRequests = JavaList<global::Com.Drarebex.Workmanager.WorkRequest>.ToLocalJniHandle(workRequests);
+            IntPtr native_workRequests = JavaList<global::Com.Geocomply.Workmanager.WorkRequest>.ToLocalJniHandle(workRequests);
             try
             {
                 JniArgumentValue* __args = stackalloc JniArgumentValue[1];
@@ -320,15 +320,15 @@ namespace Com.Drarebex.Internal
         }
 
         [global::Android.Runtime.Register("values", "()Lcom/geocomply/internal/onBind;", "")]
-        public static unsafe global::Com.Drarebex.Internal.OnBind Values()
+        public static unsafe global::Com.Geocomply.Internal.OnBind Values()
         {
             const string __id = "values.()Lcom/geocomply/internal/onBind;";
             var __rm = _members.StaticMethods.InvokeObjectMethod(__id, null);
-            return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Internal.OnBind>(__rm.Handle, JniHandleOwnership.TransferLocalRef);
+            return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Internal.OnBind>(__rm.Handle, JniHandleOwnership.TransferLocalRef);
         }
 
         [global::Android.Runtime.Register("values", "(Ljava/util/List;Lcom/geocomply/workmanager/datatypes/ObserversOnOpt;)Lcom/geocomply/internal/onCreate$valueOf;", "")]
-        public unsafe global::Com.Drarebex.Internal.OnCreate.ValueOf Values(global::System.Collections.Generic.IList<string> p0, global::Com.Drarebex.Workmanager.Datatypes.ObserversOnOpt p1)
+        public unsafe global::Com.Geocomply.Internal.OnCreate.ValueOf Values(global::System.Collections.Generic.IList<string> p0, global::Com.Geocomply.Workmanager.Datatypes.ObserversOnOpt p1)
         {
             // The string list is turned into a java.util.List local reference, which is deleted
             // below. p1 is passed by handle and only kept alive.
@@ -340,7 +340,7 @@ namespace Com.Drarebex.Internal
                 __args[1] = new JniArgumentValue((p1 == null) ? IntPtr.Zero : ((global::Java.Lang.Object)p1).Handle);
                 const string __id = "values.(Ljava/util/List;Lcom/geocomply/workmanager/datatypes/ObserversOnOpt;)Lcom/geocomply/internal/onCreate$valueOf;";
                 var __rm = _members.InstanceMethods.InvokeNonvirtualObjectMethod(__id, this, __args);
-                return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Internal.OnCreate.ValueOf>(__rm.Handle, JniHandleOwnership.TransferLocalRef);
+                return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Internal.OnCreate.ValueOf>(__rm.Handle, JniHandleOwnership.TransferLocalRef);
             }
             finally
             {

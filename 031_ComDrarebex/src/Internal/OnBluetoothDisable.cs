@@ -1,5 +1,5 @@
 using Android.Runtime;
-using Com.Drarebex.Interfaces;
+using Com.Geocomply.Interfaces;
 using Java.Interop;
 using Java.Lang;
 using Java.Net;
@@ -9,7 +9,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
 
-namespace Com.Drarebex.Internal
+namespace Com.Geocomply.Internal
 {
     /// <summary>
     /// Unlike onBind, this class is not sealed and its three methods are virtual. A managed
@@ -81,11 +81,11 @@ namespace Com.Drarebex.Internal
         /// </summary>
         static IntPtr n_InvokeValues_Ljava_net_HttpURLConnection_Lcom_geocomply_internal_isMyIpServiceRunning_Lcom_geocomply_interfaces_ILogger_(IntPtr jnienv, IntPtr native__this, IntPtr native_p0, IntPtr native_p1, IntPtr native_p2)
         {
-            global::Com.Drarebex.Internal.OnBluetoothDisable __this = global::Java.Lang.Object.GetObject<global::Com.Drarebex.Internal.OnBluetoothDisable>(jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
+            global::Com.Geocomply.Internal.OnBluetoothDisable __this = global::Java.Lang.Object.GetObject<global::Com.Geocomply.Internal.OnBluetoothDisable>(jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
             // The ! only silences nullable warnings. A null Java argument still arrives as null.
             global::Java.Net.HttpURLConnection? p0 = global::Java.Lang.Object.GetObject<global::Java.Net.HttpURLConnection>(native_p0, JniHandleOwnership.DoNotTransfer)!;
-            global::Com.Drarebex.Internal.IIsMyIpServiceRunning? p1 = global::Java.Lang.Object.GetObject<global::Com.Drarebex.Internal.IIsMyIpServiceRunning>(native_p1, JniHandleOwnership.DoNotTransfer)!;
-            global::Com.Drarebex.Interfaces.ILogger? p2 = global::Java.Lang.Object.GetObject<global::Com.Drarebex.Interfaces.ILogger>(native_p2, JniHandleOwnership.DoNotTransfer)!;
+            global::Com.Geocomply.Internal.IIsMyIpServiceRunning? p1 = global::Java.Lang.Object.GetObject<global::Com.Geocomply.Internal.IIsMyIpServiceRunning>(native_p1, JniHandleOwnership.DoNotTransfer)!;
+            global::Com.Geocomply.Interfaces.ILogger? p2 = global::Java.Lang.Object.GetObject<global::Com.Geocomply.Interfaces.ILogger>(native_p2, JniHandleOwnership.DoNotTransfer)!;
             // This is a virtual call, so a managed override runs rather than the bound Java
             // method.
             IntPtr __ret = JNIEnv.ToLocalJniHandle(__this.InvokeValues(p0, p1, p2));
@@ -109,7 +109,7 @@ namespace Com.Drarebex.Internal
         /// recursing into the override.
         /// </summary>
         [global::Android.Runtime.Register("InvokeValues", "(Ljava/net/HttpURLConnection;Lcom/geocomply/internal/isMyIpServiceRunning;Lcom/geocomply/interfaces/ILogger;)Ljava/net/HttpURLConnection;", "GetInvokeValues_Ljava_net_HttpURLConnection_Lcom_geocomply_internal_isMyIpServiceRunning_Lcom_geocomply_interfaces_ILogger_Handler")]
-        public virtual unsafe global::Java.Net.HttpURLConnection? InvokeValues(global::Java.Net.HttpURLConnection? p0, global::Com.Drarebex.Internal.IIsMyIpServiceRunning? p1, global::Com.Drarebex.Interfaces.ILogger? p2)
+        public virtual unsafe global::Java.Net.HttpURLConnection? InvokeValues(global::Java.Net.HttpURLConnection? p0, global::Com.Geocomply.Internal.IIsMyIpServiceRunning? p1, global::Com.Geocomply.Interfaces.ILogger? p2)
         {
             const string __id = "InvokeValues.(Ljava/net/HttpURLConnection;Lcom/geocomply/internal/isMyIpServiceRunning;Lcom/geocomply/interfaces/ILogger;)Ljava/net/HttpURLConnection;";
             try
@@ -140,10 +140,10 @@ namespace Com.Drarebex.Internal
         /// </summary>
         static IntPtr n_Values_Ljava_net_HttpURLConnection_Lcom_geocomply_internal_isMyIpServiceRunning_Lcom_geocomply_interfaces_ILogger_(IntPtr jnienv, IntPtr native__this, IntPtr native_p0, IntPtr native_p1, IntPtr native_p2)
         {
-            global::Com.Drarebex.Internal.OnBluetoothDisable __this = global::Java.Lang.Object.GetObject<global::Com.Drarebex.Internal.OnBluetoothDisable>(jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
+            global::Com.Geocomply.Internal.OnBluetoothDisable __this = global::Java.Lang.Object.GetObject<global::Com.Geocomply.Internal.OnBluetoothDisable>(jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
             global::Java.Net.HttpURLConnection? p0 = global::Java.Lang.Object.GetObject<global::Java.Net.HttpURLConnection>(native_p0, JniHandleOwnership.DoNotTransfer)!;
-            global::Com.Drarebex.Internal.IIsMyIpServiceRunning? p1 = global::Java.Lang.Object.GetObject<global::Com.Drarebex.Internal.IIsMyIpServiceRunning>(native_p1, JniHandleOwnership.DoNotTransfer)!;
-            global::Com.Drarebex.Interfaces.ILogger? p2 = global::Java.Lang.Object.GetObject<global::Com.Drarebex.Interfaces.ILogger>(native_p2, JniHandleOwnership.DoNotTransfer)!;
+            global::Com.Geocomply.Internal.IIsMyIpServiceRunning? p1 = global::Java.Lang.Object.GetObject<global::Com.Geocomply.Internal.IIsMyIpServiceRunning>(native_p1, JniHandleOwnership.DoNotTransfer)!;
+            global::Com.Geocomply.Interfaces.ILogger? p2 = global::Java.Lang.Object.GetObject<global::Com.Geocomply.Interfaces.ILogger>(native_p2, JniHandleOwnership.DoNotTransfer)!;
             IntPtr __ret = JNIEnv.ToLocalJniHandle(__this.Values(p0, p1, p2));
             return __ret;
         }
@@ -160,7 +160,7 @@ namespace Com.Drarebex.Internal
         /// it themselves.
         /// </summary>
         [global::Android.Runtime.Register("values", "(Ljava/net/HttpURLConnection;Lcom/geocomply/internal/isMyIpServiceRunning;Lcom/geocomply/interfaces/ILogger;)Ljava/lang/Object;", "GetValues_Ljava_net_HttpURLConnection_Lcom_geocomply_internal_isMyIpServiceRunning_Lcom_geocomply_interfaces_ILogger_Handler")]
-        public virtual unsafe global::Java.Lang.Object? Values(global::Java.Net.HttpURLConnection? p0, global::Com.Drarebex.Internal.IIsMyIpServiceRunning? p1, global::Com.Drarebex.Interfaces.ILogger? p2)
+        public virtual unsafe global::Java.Lang.Object? Values(global::Java.Net.HttpURLConnection? p0, global::Com.Geocomply.Internal.IIsMyIpServiceRunning? p1, global::Com.Geocomply.Interfaces.ILogger? p2)
         {
             const string __id = "values.(Ljava/net/HttpURLConnection;Lcom/geocomply/internal/isMyIpServiceRunning;Lcom/geocomply/interfaces/ILogger;)Ljava/lang/Object;";
             try
@@ -188,14 +188,14 @@ namespace Com.Drarebex.Internal
         /// </summary>
         static IntPtr n_BuildConfig_Ljava_lang_String_Ljava_util_Map_Ljava_lang_String_Ljava_lang_String_Lcom_geocomply_internal_onBluetoothPermissionNotGranted_values_Lcom_geocomply_internal_isMyIpServiceRunning_Lcom_geocomply_interfaces_ILogger_(IntPtr jnienv, IntPtr native__this, IntPtr native_p0, IntPtr native_p1, IntPtr native_p2, IntPtr native_p3, IntPtr native_p4, IntPtr native_p5, IntPtr native_p6)
         {
-            global::Com.Drarebex.Internal.OnBluetoothDisable __this = global::Java.Lang.Object.GetObject<global::Com.Drarebex.Internal.OnBluetoothDisable>(jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
+            global::Com.Geocomply.Internal.OnBluetoothDisable __this = global::Java.Lang.Object.GetObject<global::Com.Geocomply.Internal.OnBluetoothDisable>(jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
             string? p0 = JNIEnv.GetString(native_p0, JniHandleOwnership.DoNotTransfer)!;
             global::System.Collections.Generic.IDictionary<string, string>? p1 = global::Android.Runtime.JavaDictionary<string, string>.FromJniHandle(native_p1, JniHandleOwnership.DoNotTransfer)!;
             string? p2 = JNIEnv.GetString(native_p2, JniHandleOwnership.DoNotTransfer)!;
             string? p3 = JNIEnv.GetString(native_p3, JniHandleOwnership.DoNotTransfer)!;
-            global::Com.Drarebex.Internal.OnBluetoothPermissionNotGranted.Values? p4 = global::Java.Lang.Object.GetObject<global::Com.Drarebex.Internal.OnBluetoothPermissionNotGranted.Values>(native_p4, JniHandleOwnership.DoNotTransfer)!;
-            global::Com.Drarebex.Internal.IIsMyIpServiceRunning? p5 = global::Java.Lang.Object.GetObject<global::Com.Drarebex.Internal.IIsMyIpServiceRunning>(native_p5, JniHandleOwnership.DoNotTransfer)!;
-            global::Com.Drarebex.Interfaces.ILogger? p6 = global::Java.Lang.Object.GetObject<global::Com.Drarebex.Interfaces.ILogger>(native_p6, JniHandleOwnership.DoNotTransfer)!;
+            global::Com.Geocomply.Internal.OnBluetoothPermissionNotGranted.Values? p4 = global::Java.Lang.Object.GetObject<global::Com.Geocomply.Internal.OnBluetoothPermissionNotGranted.Values>(native_p4, JniHandleOwnership.DoNotTransfer)!;
+            global::Com.Geocomply.Internal.IIsMyIpServiceRunning? p5 = global::Java.Lang.Object.GetObject<global::Com.Geocomply.Internal.IIsMyIpServiceRunning>(native_p5, JniHandleOwnership.DoNotTransfer)!;
+            global::Com.Geocomply.Interfaces.ILogger? p6 = global::Java.Lang.Object.GetObject<global::Com.Geocomply.Interfaces.ILogger>(native_p6, JniHandleOwnership.DoNotTransfer)!;
             IntPtr __ret = JNIEnv.ToLocalJniHandle(__this.BuildConfig(p0, p1, p2, p3, p4, p5, p6));
             return __ret;
         }
@@ -212,7 +212,7 @@ namespace Com.Drarebex.Internal
         /// converted to Java strings and a java.util.Map.
         /// </summary>
         [global::Android.Runtime.Register("BuildConfig", "(Ljava/lang/String;Ljava/util/Map;Ljava/lang/String;Ljava/lang/String;Lcom/geocomply/internal/onBluetoothPermissionNotGranted$values;Lcom/geocomply/internal/isMyIpServiceRunning;Lcom/geocomply/interfaces/ILogger;)Ljava/lang/Object;", "GetBuildConfig_Ljava_lang_String_Ljava_util_Map_Ljava_lang_String_Ljava_lang_String_Lcom_geocomply_internal_onBluetoothPermissionNotGranted_values_Lcom_geocomply_internal_isMyIpServiceRunning_Lcom_geocomply_interfaces_ILogger_Handler")]
-        public virtual unsafe global::Java.Lang.Object? BuildConfig(string? p0, global::System.Collections.Generic.IDictionary<string, string>? p1, string? p2, string? p3, global::Com.Drarebex.Internal.OnBluetoothPermissionNotGranted.Values? p4, global::Com.Drarebex.Internal.IIsMyIpServiceRunning? p5, global::Com.Drarebex.Interfaces.ILogger? p6)
+        public virtual unsafe global::Java.Lang.Object? BuildConfig(string? p0, global::System.Collections.Generic.IDictionary<string, string>? p1, string? p2, string? p3, global::Com.Geocomply.Internal.OnBluetoothPermissionNotGranted.Values? p4, global::Com.Geocomply.Internal.IIsMyIpServiceRunning? p5, global::Com.Geocomply.Interfaces.ILogger? p6)
         {
             const string __id = "BuildConfig.(Ljava/lang/String;Ljava/util/Map;Ljava/lang/String;Ljava/lang/String;Lcom/geocomply/internal/onBluetoothPermissionNotGranted$values;Lcom/geocomply/internal/isMyIpServiceRunning;Lcom/geocomply/interfaces/ILogger;)Ljava/lang/Object;";
             // Four local references are made here and all four are deleted in finally. Each

@@ -3,7 +3,7 @@ using System;
 using Android.Runtime;
 using Java.Interop;
 
-namespace Com.Drarebex.Internal {
+namespace Com.Geocomply.Internal {
 
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.geocomply.internal']/class[@name='onBluetoothPermissionNotGranted']"
 	[global::Android.Runtime.Register ("com/geocomply/internal/onBluetoothPermissionNotGranted", DoNotGenerateAcw=true)]

@@ -1,7 +1,7 @@
-namespace Com.Drarebex.Internal
+namespace Com.Geocomply.Internal
 {
-    /// <java-name>com/drarebex/internal/setInitialDelay</java-name>
-    [global::Android.Runtime.Register("com/drarebex/internal/setInitialDelay", DoNotGenerateAcw = true)]
+    /// <java-name>com/geocomply/internal/setInitialDelay</java-name>
+    [global::Android.Runtime.Register("com/geocomply/internal/setInitialDelay", DoNotGenerateAcw = true)]
     public sealed class SetInitialDelay : global::Java.Lang.Object
     {
         [global::Android.Runtime.Register("BuildConfig")]
@@ -109,6 +109,6 @@ namespace Com.Drarebex.Internal
         /// The JNI name must equal the one in the Register attribute. Every field accessor above
         /// resolves through this object.
         /// </summary>
-        static readonly global::Java.Interop.JniPeerMembers _members = new global::Android.Runtime.XAPeerMembers("com/drarebex/internal/setInitialDelay", typeof(SetInitialDelay));
+        static readonly global::Java.Interop.JniPeerMembers _members = new global::Android.Runtime.XAPeerMembers("com/geocomply/internal/setInitialDelay", typeof(SetInitialDelay));
     }
 }

@@ -3,7 +3,7 @@ using System;
 using Android.Runtime;
 using Java.Interop;
 
-namespace Com.Drarebex.Internal {
+namespace Com.Geocomply.Internal {
 
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.geocomply.internal']/class[@name='setUserPhoneNumber']"
 	[global::Android.Runtime.Register ("com/geocomply/internal/setUserPhoneNumber", DoNotGenerateAcw=true)]
@@ -66,7 +66,7 @@ namespace Com.Drarebex.Internal {
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.internal']/class[@name='setUserPhoneNumber']/method[@name='CancelReason' and count(parameter)=7]"
 		[Register ("CancelReason", "(Ljava/lang/String;Ljava/util/Map;Ljava/lang/String;Ljava/lang/String;Lcom/geocomply/internal/setUserPhoneNumber$values;Lcom/geocomply/internal/setLicense;Lcom/geocomply/interfaces/ILogger;)V", "")]
-		public virtual unsafe void CancelReason (string p0, global::System.Collections.Generic.IDictionary<string, string> p1, string p2, string p3, global::Com.Drarebex.Internal.SetUserPhoneNumber.Values p4, global::Com.Drarebex.Internal.ISetLicense p5, global::Com.Drarebex.Interfaces.ILogger p6)
+		public virtual unsafe void CancelReason (string p0, global::System.Collections.Generic.IDictionary<string, string> p1, string p2, string p3, global::Com.Geocomply.Internal.SetUserPhoneNumber.Values p4, global::Com.Geocomply.Internal.ISetLicense p5, global::Com.Geocomply.Interfaces.ILogger p6)
 		{
 			const string __id = "CancelReason.(Ljava/lang/String;Ljava/util/Map;Ljava/lang/String;Ljava/lang/String;Lcom/geocomply/internal/setUserPhoneNumber$values;Lcom/geocomply/internal/setLicense;Lcom/geocomply/interfaces/ILogger;)V";
 			IntPtr native_p0 = JNIEnv.NewString (p0);
@@ -97,7 +97,7 @@ namespace Com.Drarebex.Internal {
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.internal']/class[@name='setUserPhoneNumber']/method[@name='getCode' and count(parameter)=3]"
 		[Register ("getCode", "(Ljava/net/HttpURLConnection;Lcom/geocomply/internal/setLicense;Lcom/geocomply/interfaces/ILogger;)Ljava/lang/Object;", "")]
-		public virtual unsafe global::Java.Lang.Object GetCode (global::Java.Net.HttpURLConnection p0, global::Com.Drarebex.Internal.ISetLicense p1, global::Com.Drarebex.Interfaces.ILogger p2)
+		public virtual unsafe global::Java.Lang.Object GetCode (global::Java.Net.HttpURLConnection p0, global::Com.Geocomply.Internal.ISetLicense p1, global::Com.Geocomply.Interfaces.ILogger p2)
 		{
 			const string __id = "getCode.(Ljava/net/HttpURLConnection;Lcom/geocomply/internal/setLicense;Lcom/geocomply/interfaces/ILogger;)Ljava/lang/Object;";
 			try {

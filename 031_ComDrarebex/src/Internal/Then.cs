@@ -1,7 +1,7 @@
-namespace Com.Drarebex.Internal
+namespace Com.Geocomply.Internal
 {
-    /// <java-name>com/drarebex/internal/then</java-name>
-    [global::Android.Runtime.Register("com/drarebex/internal/then", DoNotGenerateAcw = true)]
+    /// <java-name>com/geocomply/internal/then</java-name>
+    [global::Android.Runtime.Register("com/geocomply/internal/then", DoNotGenerateAcw = true)]
     public sealed class Then : global::Java.Lang.Object
     {
         [global::Android.Runtime.Register("getCode")]
@@ -109,6 +109,6 @@ namespace Com.Drarebex.Internal
         /// This name must match the Register attribute on the class. All static field access goes
         /// through it.
         /// </summary>
-        static readonly global::Java.Interop.JniPeerMembers _members = new global::Android.Runtime.XAPeerMembers("com/drarebex/internal/then", typeof(Then));
+        static readonly global::Java.Interop.JniPeerMembers _members = new global::Android.Runtime.XAPeerMembers("com/geocomply/internal/then", typeof(Then));
     }
 }

@@ -2,12 +2,12 @@ using System;
 using Android.Runtime;
 using Java.Interop;
 
-namespace Com.Drarebex.Workmanager
+namespace Com.Geocomply.Workmanager
 {
 
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.geocomply.workmanager']/class[@name='CombineContinuationsWorker']"
 	[global::Android.Runtime.RegisterAttribute ("com/geocomply/workmanager/CombineContinuationsWorker", DoNotGenerateAcw=true)]
-	public class CombineContinuationsWorker : global::Com.Drarebex.Workmanager.Worker {
+	public class CombineContinuationsWorker : global::Com.Geocomply.Workmanager.Worker {
 		/// <summary>
 		/// Peer table for the worker's Java class, used for its constructor and for calling doWork.
 		/// </summary>
@@ -46,7 +46,7 @@ namespace Com.Drarebex.Workmanager
 		}
 
 		[global::Android.Runtime.Register (".ctor", "(Landroid/content/Context;Lcom/geocomply/workmanager/datatypes/WorkerParameters;)V", "")]
-		public unsafe CombineContinuationsWorker (global::Android.Content.Context context, global::Com.Drarebex.Workmanager.Datatypes.WorkerParameters workerParams) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+		public unsafe CombineContinuationsWorker (global::Android.Content.Context context, global::Com.Geocomply.Workmanager.Datatypes.WorkerParameters workerParams) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
 			// Skips Java construction when a handle is already set, such as when the Java side
 			// created this object first.
@@ -78,13 +78,13 @@ namespace Com.Drarebex.Workmanager
 		/// </summary>
 		static IntPtr n_DoWork (IntPtr jnienv, IntPtr native__this)
 		{
-			return global::Android.Runtime.JNIEnv.ToLocalJniHandle (global::Java.Lang.Object.GetObject<global::Com.Drarebex.Workmanager.CombineContinuationsWorker> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!.DoWork ());
+			return global::Android.Runtime.JNIEnv.ToLocalJniHandle (global::Java.Lang.Object.GetObject<global::Com.Geocomply.Workmanager.CombineContinuationsWorker> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!.DoWork ());
 		}
 #pragma warning restore val
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.workmanager']/class[@name='CombineContinuationsWorker']/method[@name='doWork' and count(parameter)=0]"
 		[global::Android.Runtime.Register ("doWork", "()Lcom/geocomply/workmanager/Worker$Result;", "GetDoWorkHandler")]
-		public override unsafe global::Com.Drarebex.Workmanager.Worker.Result DoWork ()
+		public override unsafe global::Com.Geocomply.Workmanager.Worker.Result DoWork ()
 		{
 			const string __id = "doWork.()Lcom/geocomply/workmanager/Worker$Result;";
 			try {
@@ -92,7 +92,7 @@ namespace Com.Drarebex.Workmanager
 				var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod (__id, this, null);
 				// Takes over the local reference returned by Java so it is released with the
 				// wrapper.
-				return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Workmanager.Worker.Result> (__rm.Handle, JniHandleOwnership.TransferLocalRef)!;
+				return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Workmanager.Worker.Result> (__rm.Handle, JniHandleOwnership.TransferLocalRef)!;
 			} finally {
 			}
 		}

@@ -2,7 +2,7 @@ using System;
 using Android.Runtime;
 using Java.Interop;
 
-namespace Com.Drarebex.Workmanager
+namespace Com.Geocomply.Workmanager
 {
 
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.geocomply.workmanager']/class[@name='WorkContinuation']"
@@ -74,7 +74,7 @@ namespace Com.Drarebex.Workmanager
 		/// </summary>
 		static IntPtr n_GetWorkInfosLiveData (IntPtr jnienv, IntPtr native__this)
 		{
-			return global::Android.Runtime.JNIEnv.ToLocalJniHandle (global::Java.Lang.Object.GetObject<global::Com.Drarebex.Workmanager.WorkContinuation> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!.WorkInfosLiveData);
+			return global::Android.Runtime.JNIEnv.ToLocalJniHandle (global::Java.Lang.Object.GetObject<global::Com.Geocomply.Workmanager.WorkContinuation> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!.WorkInfosLiveData);
 		}
 #pragma warning restore val
 
@@ -93,25 +93,25 @@ namespace Com.Drarebex.Workmanager
 		/// </summary>
 		static bool n_CancelWorkContinuation (IntPtr jnienv, IntPtr native__this)
 		{
-			return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Workmanager.WorkContinuation> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!.CancelWorkContinuation ();
+			return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Workmanager.WorkContinuation> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!.CancelWorkContinuation ();
 		}
 #pragma warning restore val
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.workmanager']/class[@name='WorkContinuation']/method[@name='combine' and count(parameter)=1 and parameter[1][@type='java.util.List&lt;com.geocomply.workmanager.WorkContinuation&gt;']]"
 		[global::Android.Runtime.Register ("combine", "(Ljava/util/List;)Lcom/geocomply/workmanager/WorkContinuation;", "")]
-		public static unsafe global::Com.Drarebex.Workmanager.WorkContinuation Combine (global::System.Collections.Generic.IList<global::Com.Drarebex.Workmanager.WorkContinuation> continuations)
+		public static unsafe global::Com.Geocomply.Workmanager.WorkContinuation Combine (global::System.Collections.Generic.IList<global::Com.Geocomply.Workmanager.WorkContinuation> continuations)
 		{
 			const string __id = "combine.(Ljava/util/List;)Lcom/geocomply/workmanager/WorkContinuation;";
 			// The managed list is turned into a Java list before the call; this local reference
 			// must be deleted in the finally block.
-			IntPtr native_continuations = global::Android.Runtime.JavaList<global::Com.Drarebex.Workmanager.WorkContinuation>.ToLocalJniHandle (continuations);
+			IntPtr native_continuations = global::Android.Runtime.JavaList<global::Com.Geocomply.Workmanager.WorkContinuation>.ToLocalJniHandle (continuations);
 			try {
 				var __args = stackalloc JniArgumentValue [1];
 				__args [0] = new JniArgumentValue (native_continuations);
 				// Static call, so no instance is needed; a combined continuation is returned for
 				// the whole list.
 				var __rm = _members.StaticMethods.InvokeObjectMethod (__id, __args);
-				return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Workmanager.WorkContinuation> (__rm.Handle, JniHandleOwnership.TransferLocalRef)!;
+				return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Workmanager.WorkContinuation> (__rm.Handle, JniHandleOwnership.TransferLocalRef)!;
 			} finally {
 				// Deleting the local reference right away keeps repeated calls from filling the
 				// JNI local reference table.
@@ -132,7 +132,7 @@ namespace Com.Drarebex.Workmanager
 
 		static void n_Enqueue (IntPtr jnienv, IntPtr native__this)
 		{
-			global::Java.Lang.Object.GetObject<global::Com.Drarebex.Workmanager.WorkContinuation> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!.Enqueue ();
+			global::Java.Lang.Object.GetObject<global::Com.Geocomply.Workmanager.WorkContinuation> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!.Enqueue ();
 		}
 #pragma warning restore val
 
@@ -147,7 +147,7 @@ namespace Com.Drarebex.Workmanager
 
 		static bool n_StartWorkContinuation (IntPtr jnienv, IntPtr native__this)
 		{
-			return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Workmanager.WorkContinuation> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!.StartWorkContinuation ();
+			return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Workmanager.WorkContinuation> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!.StartWorkContinuation ();
 		}
 #pragma warning restore val
 
@@ -162,7 +162,7 @@ namespace Com.Drarebex.Workmanager
 
 		static bool n_StopWorkContinuation (IntPtr jnienv, IntPtr native__this)
 		{
-			return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Workmanager.WorkContinuation> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!.StopWorkContinuation ();
+			return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Workmanager.WorkContinuation> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!.StopWorkContinuation ();
 		}
 #pragma warning restore val
 
@@ -177,10 +177,10 @@ namespace Com.Drarebex.Workmanager
 
 		static IntPtr n_Then_Ljava_util_List_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
 		{
-			var __this = global::Java.Lang.Object.GetObject<global::Com.Drarebex.Workmanager.WorkContinuation> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
+			var __this = global::Java.Lang.Object.GetObject<global::Com.Geocomply.Workmanager.WorkContinuation> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 			// The Java list is wrapped without taking ownership, because Java still owns the
 			// argument reference.
-			var p0 = global::Android.Runtime.JavaList<global::Com.Drarebex.Workmanager.OneTimeWorkRequest>.FromJniHandle (native_p0, JniHandleOwnership.DoNotTransfer)!;
+			var p0 = global::Android.Runtime.JavaList<global::Com.Geocomply.Workmanager.OneTimeWorkRequest>.FromJniHandle (native_p0, JniHandleOwnership.DoNotTransfer)!;
 			// Returns a new local reference, so Java receives a handle that is valid after this
 			// method returns.
 			return global::Android.Runtime.JNIEnv.ToLocalJniHandle (__this.Then (p0));
@@ -189,7 +189,7 @@ namespace Com.Drarebex.Workmanager
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.workmanager']/class[@name='WorkContinuation']/method[@name='then' and count(parameter)=1 and parameter[1][@type='com.geocomply.workmanager.OneTimeWorkRequest']]"
 		[global::Android.Runtime.Register ("then", "(Lcom/geocomply/workmanager/OneTimeWorkRequest;)Lcom/geocomply/workmanager/WorkContinuation;", "")]
-		public unsafe global::Com.Drarebex.Workmanager.WorkContinuation Then (global::Com.Drarebex.Workmanager.OneTimeWorkRequest work)
+		public unsafe global::Com.Geocomply.Workmanager.WorkContinuation Then (global::Com.Geocomply.Workmanager.OneTimeWorkRequest work)
 		{
 			const string __id = "then.(Lcom/geocomply/workmanager/OneTimeWorkRequest;)Lcom/geocomply/workmanager/WorkContinuation;";
 			try {
@@ -199,7 +199,7 @@ namespace Com.Drarebex.Workmanager
 				// Non-virtual call, so the base Java then(OneTimeWorkRequest) runs even if a
 				// subclass overrides it.
 				var __rm = _members.InstanceMethods.InvokeNonvirtualObjectMethod (__id, this, __args);
-				return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Workmanager.WorkContinuation> (__rm.Handle, JniHandleOwnership.TransferLocalRef)!;
+				return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Workmanager.WorkContinuation> (__rm.Handle, JniHandleOwnership.TransferLocalRef)!;
 			} finally {
 				// Keeps the request alive until the Java call finishes, since only its handle
 				// crossed over.
@@ -218,9 +218,9 @@ namespace Com.Drarebex.Workmanager
 
 		static IntPtr n_ValueOf_Ljava_util_List_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
 		{
-			var __this = global::Java.Lang.Object.GetObject<global::Com.Drarebex.Workmanager.WorkContinuation> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
+			var __this = global::Java.Lang.Object.GetObject<global::Com.Geocomply.Workmanager.WorkContinuation> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 			// Wraps the Java list argument without taking ownership of Java's reference.
-			var p0 = global::Android.Runtime.JavaList<global::Com.Drarebex.Workmanager.WorkContinuation>.FromJniHandle (native_p0, JniHandleOwnership.DoNotTransfer)!;
+			var p0 = global::Android.Runtime.JavaList<global::Com.Geocomply.Workmanager.WorkContinuation>.FromJniHandle (native_p0, JniHandleOwnership.DoNotTransfer)!;
 			return global::Android.Runtime.JNIEnv.ToLocalJniHandle (__this.ValueOf (p0));
 		}
 #pragma warning restore val
@@ -228,7 +228,7 @@ namespace Com.Drarebex.Workmanager
 		/// <summary>
 		/// Abstract in Java, so Java-created instances are served through the invoker subclass.
 		/// </summary>
-		public abstract global::Com.Drarebex.Internal.OnCreate.ValueOf WorkInfosLiveData {
+		public abstract global::Com.Geocomply.Internal.OnCreate.ValueOf WorkInfosLiveData {
 			[global::Android.Runtime.Register ("getWorkInfosLiveData", "()Lcom/geocomply/internal/onCreate$valueOf;", "GetGetWorkInfosLiveDataHandler")]
 			get;
 		}
@@ -251,14 +251,14 @@ namespace Com.Drarebex.Workmanager
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.workmanager']/class[@name='WorkContinuation']/method[@name='then' and count(parameter)=1 and parameter[1][@type='java.util.List&lt;com.geocomply.workmanager.OneTimeWorkRequest&gt;']]"
 		[global::Android.Runtime.Register ("then", "(Ljava/util/List;)Lcom/geocomply/workmanager/WorkContinuation;", "GetThen_Ljava_util_List_Handler")]
-		public abstract global::Com.Drarebex.Workmanager.WorkContinuation Then (global::System.Collections.Generic.IList<global::Com.Drarebex.Workmanager.OneTimeWorkRequest> p0);
+		public abstract global::Com.Geocomply.Workmanager.WorkContinuation Then (global::System.Collections.Generic.IList<global::Com.Geocomply.Workmanager.OneTimeWorkRequest> p0);
 
 		/// <summary>
 		/// Protected on the managed side even though it is registered with Java, so Java callbacks
 		/// can still reach subclass overrides.
 		/// </summary>
 		[global::Android.Runtime.Register ("valueOf", "(Ljava/util/List;)Lcom/geocomply/workmanager/WorkContinuation;", "GetValueOf_Ljava_util_List_Handler")]
-		protected abstract global::Com.Drarebex.Workmanager.WorkContinuation ValueOf (global::System.Collections.Generic.IList<global::Com.Drarebex.Workmanager.WorkContinuation> p0);
+		protected abstract global::Com.Geocomply.Workmanager.WorkContinuation ValueOf (global::System.Collections.Generic.IList<global::Com.Geocomply.Workmanager.WorkContinuation> p0);
 	}
 
 	/// <summary>
@@ -266,7 +266,7 @@ namespace Com.Drarebex.Workmanager
 	/// unbound subclasses, get a concrete managed wrapper.
 	/// </summary>
 	[global::Android.Runtime.Register ("com/geocomply/workmanager/WorkContinuation", DoNotGenerateAcw=true)]
-	internal class WorkContinuationInvoker : global::Com.Drarebex.Workmanager.WorkContinuation {
+	internal class WorkContinuationInvoker : global::Com.Geocomply.Workmanager.WorkContinuation {
 
 		/// <summary>
 		/// Built only by the runtime when wrapping an existing Java reference; it never creates a
@@ -293,7 +293,7 @@ namespace Com.Drarebex.Workmanager
 		}
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.workmanager']/class[@name='WorkContinuation']/method[@name='getWorkInfosLiveData' and count(parameter)=0]"
-		public override unsafe global::Com.Drarebex.Internal.OnCreate.ValueOf WorkInfosLiveData {
+		public override unsafe global::Com.Geocomply.Internal.OnCreate.ValueOf WorkInfosLiveData {
 			[global::Android.Runtime.Register ("getWorkInfosLiveData", "()Lcom/geocomply/internal/onCreate$valueOf;", "GetGetWorkInfosLiveDataHandler")]
 			get {
 				const string __id = "getWorkInfosLiveData.()Lcom/geocomply/internal/onCreate$valueOf;";
@@ -302,7 +302,7 @@ namespace Com.Drarebex.Workmanager
 					var __rm = _members.InstanceMethods.InvokeAbstractObjectMethod (__id, this, null);
 					// Takes over the returned local reference; a null result from Java becomes a
 					// null wrapper despite the null-forgiving operator.
-					return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Internal.OnCreate.ValueOf> (__rm.Handle, JniHandleOwnership.TransferLocalRef)!;
+					return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Internal.OnCreate.ValueOf> (__rm.Handle, JniHandleOwnership.TransferLocalRef)!;
 				} finally {
 				}
 			}
@@ -360,18 +360,18 @@ namespace Com.Drarebex.Workmanager
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.workmanager']/class[@name='WorkContinuation']/method[@name='then' and count(parameter)=1 and parameter[1][@type='java.util.List&lt;com.geocomply.workmanager.OneTimeWorkRequest&gt;']]"
 		[global::Android.Runtime.Register ("then", "(Ljava/util/List;)Lcom/geocomply/workmanager/WorkContinuation;", "GetThen_Ljava_util_List_Handler")]
-		public override unsafe global::Com.Drarebex.Workmanager.WorkContinuation Then (global::System.Collections.Generic.IList<global::Com.Drarebex.Workmanager.OneTimeWorkRequest> p0)
+		public override unsafe global::Com.Geocomply.Workmanager.WorkContinuation Then (global::System.Collections.Generic.IList<global::Com.Geocomply.Workmanager.OneTimeWorkRequest> p0)
 		{
 			const string __id = "then.(Ljava/util/List;)Lcom/geocomply/workmanager/WorkContinuation;";
 			// The managed list is turned into a Java list whose local reference is released in the
 			// finally block.
-			IntPtr native_p0 = global::Android.Runtime.JavaList<global::Com.Drarebex.Workmanager.OneTimeWorkRequest>.ToLocalJniHandle (p0);
+			IntPtr native_p0 = global::Android.Runtime.JavaList<global::Com.Geocomply.Workmanager.OneTimeWorkRequest>.ToLocalJniHandle (p0);
 			try {
 				var __args = stackalloc JniArgumentValue [1];
 				__args [0] = new JniArgumentValue (native_p0);
 				// Dispatches to the Java implementation of then(List) on the actual runtime class.
 				var __rm = _members.InstanceMethods.InvokeAbstractObjectMethod (__id, this, __args);
-				return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Workmanager.WorkContinuation> (__rm.Handle, JniHandleOwnership.TransferLocalRef)!;
+				return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Workmanager.WorkContinuation> (__rm.Handle, JniHandleOwnership.TransferLocalRef)!;
 			} finally {
 				// Deleting the list reference here avoids filling the local reference table when
 				// Then is called in a loop.
@@ -382,17 +382,17 @@ namespace Com.Drarebex.Workmanager
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.workmanager']/class[@name='WorkContinuation']/method[@name='valueOf' and count(parameter)=1 and parameter[1][@type='java.util.List&lt;com.geocomply.workmanager.WorkContinuation&gt;']]"
 		[global::Android.Runtime.Register ("valueOf", "(Ljava/util/List;)Lcom/geocomply/workmanager/WorkContinuation;", "GetValueOf_Ljava_util_List_Handler")]
-		protected override unsafe global::Com.Drarebex.Workmanager.WorkContinuation ValueOf (global::System.Collections.Generic.IList<global::Com.Drarebex.Workmanager.WorkContinuation> p0)
+		protected override unsafe global::Com.Geocomply.Workmanager.WorkContinuation ValueOf (global::System.Collections.Generic.IList<global::Com.Geocomply.Workmanager.WorkContinuation> p0)
 		{
 			const string __id = "valueOf.(Ljava/util/List;)Lcom/geocomply/workmanager/WorkContinuation;";
 			// Turns the managed list into a Java list; it is released after the call in the
 			// finally block.
-			IntPtr native_p0 = global::Android.Runtime.JavaList<global::Com.Drarebex.Workmanager.WorkContinuation>.ToLocalJniHandle (p0);
+			IntPtr native_p0 = global::Android.Runtime.JavaList<global::Com.Geocomply.Workmanager.WorkContinuation>.ToLocalJniHandle (p0);
 			try {
 				var __args = stackalloc JniArgumentValue [1];
 				__args [0] = new JniArgumentValue (native_p0);
 				var __rm = _members.InstanceMethods.InvokeAbstractObjectMethod (__id, this, __args);
-				return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Workmanager.WorkContinuation> (__rm.Handle, JniHandleOwnership.TransferLocalRef)!;
+				return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Workmanager.WorkContinuation> (__rm.Handle, JniHandleOwnership.TransferLocalRef)!;
 			} finally {
 				// Releases the Java list reference on every path, including when the Java call
 				// throws.

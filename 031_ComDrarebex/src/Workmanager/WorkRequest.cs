@@ -3,7 +3,7 @@ using System;
 using Android.Runtime;
 using Java.Interop;
 
-namespace Com.Drarebex.Workmanager {
+namespace Com.Geocomply.Workmanager {
 
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.geocomply.workmanager']/class[@name='WorkRequest']"
 	[global::Android.Runtime.Register ("com/geocomply/workmanager/WorkRequest", DoNotGenerateAcw=true)]

@@ -3,7 +3,7 @@ using System;
 using Android.Runtime;
 using Java.Interop;
 
-namespace Com.Drarebex.Workmanager {
+namespace Com.Geocomply.Workmanager {
 
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.geocomply.workmanager']/class[@name='Worker']"
 	[global::Android.Runtime.Register ("com/geocomply/workmanager/Worker", DoNotGenerateAcw=true)]
@@ -66,6 +66,6 @@ namespace Com.Drarebex.Workmanager {
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.workmanager']/class[@name='Worker']/method[@name='doWork' and count(parameter)=0]"
 		[Register ("doWork", "()Lcom/geocomply/workmanager/Worker$Result;", "GetDoWorkHandler")]
-		public abstract global::Com.Drarebex.Workmanager.Worker.Result DoWork ();
+		public abstract global::Com.Geocomply.Workmanager.Worker.Result DoWork ();
 	}
 }

@@ -4,9 +4,9 @@ using Android.Content;
 using Android.Runtime;
 using Java.Interop;
 using Java.Util;
-using Com.Drarebex.Workmanager.Datatypes;
+using Com.Geocomply.Workmanager.Datatypes;
 
-namespace Com.Drarebex.Workmanager
+namespace Com.Geocomply.Workmanager
 {
     /// <summary>
     /// No Java callable wrapper is generated, because the Java class already exists in the

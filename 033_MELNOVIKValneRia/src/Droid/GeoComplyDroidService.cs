@@ -1,6 +1,6 @@
 using System.Threading.Tasks;
 using Android.App;
-using Com.Drarebex.Client;
+using Com.Geocomply.Client;
 
 namespace MELNOVIK.ValneRia.Droid
 {

@@ -1,5 +1,5 @@
 using System;
-using Com.Drarebex.Client;
+using Com.Geocomply.Client;
 
 namespace MELNOVIK.ValneRia.Droid
 {

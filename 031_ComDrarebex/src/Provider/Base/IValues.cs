@@ -3,7 +3,7 @@ using Java.Lang;
 using Java.Interop;
 using System;
 
-namespace Com.Drarebex.Provider.Base {
+namespace Com.Geocomply.Provider.Base {
     /// <summary>
     /// The binding is generic in Java (type parameter DataOutput) but erased here, so the argument
     /// is a plain Java object.

@@ -3,23 +3,23 @@ using System.Collections.Generic;
 using Android.Runtime;
 using Java.Interop;
 
-namespace Com.Drarebex.Workmanager.Datatypes {
+namespace Com.Geocomply.Workmanager.Datatypes {
 	/// <summary>
 	/// <para>This class is used to store a mapping of key-value pairs.</para>
 	/// </summary>
 	/// <java-name>
-	/// com/drarebex/workmanager/datatypes/Data
+	/// com/geocomply/workmanager/datatypes/Data
 	/// </java-name>
-	[global::Android.Runtime.Register ("com/drarebex/workmanager/datatypes/Data", DoNotGenerateAcw=true)]
+	[global::Android.Runtime.Register ("com/geocomply/workmanager/datatypes/Data", DoNotGenerateAcw=true)]
 	public sealed class Data : global::Java.Lang.Object {
 
 		[global::Android.Runtime.Register ("EMPTY")]
-		public static global::Com.Drarebex.Workmanager.Datatypes.Data Empty {
+		public static global::Com.Geocomply.Workmanager.Datatypes.Data Empty {
 			get {
 				// Reads the Java static field on every access and wraps the returned local
 				// reference. TransferLocalRef makes the wrapper own it, so the caller must not
 				// release the raw handle.
-				return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Workmanager.Datatypes.Data> (_members.StaticFields.GetObjectValue ("EMPTY.Lcom/drarebex/workmanager/datatypes/Data;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Workmanager.Datatypes.Data> (_members.StaticFields.GetObjectValue ("EMPTY.Lcom/geocomply/workmanager/datatypes/Data;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
@@ -70,10 +70,10 @@ namespace Com.Drarebex.Workmanager.Datatypes {
 		/// compile time.
 		/// </summary>
 		static readonly global::Java.Interop.JniPeerMembers _members =
-			new XAPeerMembers ("com/drarebex/workmanager/datatypes/Data", typeof (Data));
+			new XAPeerMembers ("com/geocomply/workmanager/datatypes/Data", typeof (Data));
 
-		[global::Android.Runtime.Register (".ctor", "(Lcom/drarebex/workmanager/datatypes/Data;)V", "")]
-		public unsafe Data (global::Com.Drarebex.Workmanager.Datatypes.Data? other) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+		[global::Android.Runtime.Register (".ctor", "(Lcom/geocomply/workmanager/datatypes/Data;)V", "")]
+		public unsafe Data (global::Com.Geocomply.Workmanager.Datatypes.Data? other) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
 			// A handle is already present when the managed peer is being made for a Java object
 			// that already exists. Creating a second Java instance here would leave the first one
@@ -86,7 +86,7 @@ namespace Com.Drarebex.Workmanager.Datatypes {
 				// A null source passes a zero handle; how the Java constructor treats that is
 				// decided on the Java side.
 				__args [0] = new JniArgumentValue ((other == null) ? IntPtr.Zero : ((global::Java.Lang.Object) other).Handle);
-				var __r = _members.InstanceMethods.StartCreateInstance ("(Lcom/drarebex/workmanager/datatypes/Data;)V", GetType (), __args);
+				var __r = _members.InstanceMethods.StartCreateInstance ("(Lcom/geocomply/workmanager/datatypes/Data;)V", GetType (), __args);
 				// The handle has to be set before FinishCreateInstance runs the Java constructor.
 				// Any callback into managed code during that constructor then finds this peer
 				// instead of creating another. TransferLocalRef hands the local reference to this
@@ -94,7 +94,7 @@ namespace Com.Drarebex.Workmanager.Datatypes {
 				SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
 				// Runs the Java constructor with the same signature used in StartCreateInstance;
 				// the two strings must match or the constructor lookup fails at run time.
-				_members.InstanceMethods.FinishCreateInstance ("(Lcom/drarebex/workmanager/datatypes/Data;)V", this, __args);
+				_members.InstanceMethods.FinishCreateInstance ("(Lcom/geocomply/workmanager/datatypes/Data;)V", this, __args);
 			} finally {
 				// Keeps the managed wrapper of other reachable until the Java call returns.
 				// Without it the wrapper could be collected and its Java reference released while
@@ -104,7 +104,7 @@ namespace Com.Drarebex.Workmanager.Datatypes {
 		}
 
 		public unsafe global::System.Collections.Generic.IDictionary<string, global::Java.Lang.Object> KeyValueMap {
-			// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.workmanager.datatypes']/class[@name='Data']/method[@name='getKeyValueMap' and count(parameter)=0]"
+			// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.workmanager.datatypes']/class[@name='Data']/method[@name='getKeyValueMap' and count(parameter)=0]"
 			[global::Android.Runtime.Register ("getKeyValueMap", "()Ljava/util/Map;", "")]
 			get {
 				const string __id = "getKeyValueMap.()Ljava/util/Map;";
@@ -120,7 +120,7 @@ namespace Com.Drarebex.Workmanager.Datatypes {
 			}
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.workmanager.datatypes']/class[@name='Data']/method[@name='equals' and count(parameter)=1 and parameter[1][@type='java.lang.Object']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.workmanager.datatypes']/class[@name='Data']/method[@name='equals' and count(parameter)=1 and parameter[1][@type='java.lang.Object']]"
 		[global::Android.Runtime.Register ("equals", "(Ljava/lang/Object;)Z", "")]
 		public sealed override unsafe bool Equals (global::Java.Lang.Object? o)
 		{
@@ -139,7 +139,7 @@ namespace Com.Drarebex.Workmanager.Datatypes {
 			}
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.workmanager.datatypes']/class[@name='Data']/method[@name='getBoolean' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='boolean']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.workmanager.datatypes']/class[@name='Data']/method[@name='getBoolean' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='boolean']]"
 		[global::Android.Runtime.Register ("getBoolean", "(Ljava/lang/String;Z)Z", "")]
 		public unsafe bool GetBoolean (string? key, bool defaultValue)
 		{
@@ -163,7 +163,7 @@ namespace Com.Drarebex.Workmanager.Datatypes {
 			}
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.workmanager.datatypes']/class[@name='Data']/method[@name='getBooleanArray' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.workmanager.datatypes']/class[@name='Data']/method[@name='getBooleanArray' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
 		[global::Android.Runtime.Register ("getBooleanArray", "(Ljava/lang/String;)[Z", "")]
 		public unsafe bool[]? GetBooleanArray (string? key)
 		{
@@ -182,7 +182,7 @@ namespace Com.Drarebex.Workmanager.Datatypes {
 			}
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.workmanager.datatypes']/class[@name='Data']/method[@name='getDouble' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='double']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.workmanager.datatypes']/class[@name='Data']/method[@name='getDouble' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='double']]"
 		[global::Android.Runtime.Register ("getDouble", "(Ljava/lang/String;D)D", "")]
 		public unsafe double GetDouble (string? key, double defaultValue)
 		{
@@ -199,7 +199,7 @@ namespace Com.Drarebex.Workmanager.Datatypes {
 			}
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.workmanager.datatypes']/class[@name='Data']/method[@name='getDoubleArray' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.workmanager.datatypes']/class[@name='Data']/method[@name='getDoubleArray' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
 		[global::Android.Runtime.Register ("getDoubleArray", "(Ljava/lang/String;)[D", "")]
 		public unsafe double[]? GetDoubleArray (string? key)
 		{
@@ -217,7 +217,7 @@ namespace Com.Drarebex.Workmanager.Datatypes {
 			}
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.workmanager.datatypes']/class[@name='Data']/method[@name='getFloat' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='float']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.workmanager.datatypes']/class[@name='Data']/method[@name='getFloat' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='float']]"
 		[global::Android.Runtime.Register ("getFloat", "(Ljava/lang/String;F)F", "")]
 		public unsafe float GetFloat (string? key, float defaultValue)
 		{
@@ -234,7 +234,7 @@ namespace Com.Drarebex.Workmanager.Datatypes {
 			}
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.workmanager.datatypes']/class[@name='Data']/method[@name='getFloatArray' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.workmanager.datatypes']/class[@name='Data']/method[@name='getFloatArray' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
 		[global::Android.Runtime.Register ("getFloatArray", "(Ljava/lang/String;)[F", "")]
 		public unsafe float[]? GetFloatArray (string? key)
 		{
@@ -252,7 +252,7 @@ namespace Com.Drarebex.Workmanager.Datatypes {
 			}
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.workmanager.datatypes']/class[@name='Data']/method[@name='getInt' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='int']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.workmanager.datatypes']/class[@name='Data']/method[@name='getInt' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='int']]"
 		[global::Android.Runtime.Register ("getInt", "(Ljava/lang/String;I)I", "")]
 		public unsafe int GetInt (string? key, int defaultValue)
 		{
@@ -269,7 +269,7 @@ namespace Com.Drarebex.Workmanager.Datatypes {
 			}
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.workmanager.datatypes']/class[@name='Data']/method[@name='getIntArray' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.workmanager.datatypes']/class[@name='Data']/method[@name='getIntArray' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
 		[global::Android.Runtime.Register ("getIntArray", "(Ljava/lang/String;)[I", "")]
 		public unsafe int[]? GetIntArray (string? key)
 		{
@@ -287,7 +287,7 @@ namespace Com.Drarebex.Workmanager.Datatypes {
 			}
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.workmanager.datatypes']/class[@name='Data']/method[@name='getLong' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='long']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.workmanager.datatypes']/class[@name='Data']/method[@name='getLong' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='long']]"
 		[global::Android.Runtime.Register ("getLong", "(Ljava/lang/String;J)J", "")]
 		public unsafe long GetLong (string? key, long defaultValue)
 		{
@@ -304,7 +304,7 @@ namespace Com.Drarebex.Workmanager.Datatypes {
 			}
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.workmanager.datatypes']/class[@name='Data']/method[@name='getLongArray' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.workmanager.datatypes']/class[@name='Data']/method[@name='getLongArray' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
 		[global::Android.Runtime.Register ("getLongArray", "(Ljava/lang/String;)[J", "")]
 		public unsafe long[]? GetLongArray (string? key)
 		{
@@ -322,7 +322,7 @@ namespace Com.Drarebex.Workmanager.Datatypes {
 			}
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.workmanager.datatypes']/class[@name='Data']/method[@name='getObject' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.workmanager.datatypes']/class[@name='Data']/method[@name='getObject' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
 		[global::Android.Runtime.Register ("getObject", "(Ljava/lang/String;)Ljava/lang/Object;", "")]
 		[global::Java.Interop.JavaTypeParameters (new string [] {"T"})]
 		public unsafe global::Java.Lang.Object? GetObject (string? key)
@@ -341,7 +341,7 @@ namespace Com.Drarebex.Workmanager.Datatypes {
 			}
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.workmanager.datatypes']/class[@name='Data']/method[@name='getString' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.workmanager.datatypes']/class[@name='Data']/method[@name='getString' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
 		[global::Android.Runtime.Register ("getString", "(Ljava/lang/String;)Ljava/lang/String;", "")]
 		public unsafe string? GetString (string? key)
 		{
@@ -359,7 +359,7 @@ namespace Com.Drarebex.Workmanager.Datatypes {
 			}
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.workmanager.datatypes']/class[@name='Data']/method[@name='getStringArray' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.workmanager.datatypes']/class[@name='Data']/method[@name='getStringArray' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
 		[global::Android.Runtime.Register ("getStringArray", "(Ljava/lang/String;)[Ljava/lang/String;", "")]
 		public unsafe string?[]? GetStringArray (string? key)
 		{
@@ -377,7 +377,7 @@ namespace Com.Drarebex.Workmanager.Datatypes {
 			}
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.workmanager.datatypes']/class[@name='Data']/method[@name='hashCode' and count(parameter)=0]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.workmanager.datatypes']/class[@name='Data']/method[@name='hashCode' and count(parameter)=0]"
 		[global::Android.Runtime.Register ("hashCode", "()I", "")]
 		public sealed override unsafe int GetHashCode ()
 		{
@@ -391,12 +391,12 @@ namespace Com.Drarebex.Workmanager.Datatypes {
 			}
 		}
 		/// <summary>
-		/// <para>Builder for <see cref="Com.Drarebex.Workmanager.Datatypes.Data"/>.</para>
+		/// <para>Builder for <see cref="Com.Geocomply.Workmanager.Datatypes.Data"/>.</para>
 		/// </summary>
 		/// <java-name>
-		/// com/drarebex/workmanager/datatypes/Data$Builder
+		/// com/geocomply/workmanager/datatypes/Data$Builder
 		/// </java-name>
-		[global::Android.Runtime.Register ("com/drarebex/workmanager/datatypes/Data$Builder", DoNotGenerateAcw=true)]
+		[global::Android.Runtime.Register ("com/geocomply/workmanager/datatypes/Data$Builder", DoNotGenerateAcw=true)]
 		public sealed class Builder : global::Java.Lang.Object {
 
 			internal static new IntPtr class_ref {
@@ -437,9 +437,9 @@ namespace Com.Drarebex.Workmanager.Datatypes {
 			/// nested classes and must stay.
 			/// </summary>
 			static readonly global::Java.Interop.JniPeerMembers _members =
-				new XAPeerMembers ("com/drarebex/workmanager/datatypes/Data$Builder", typeof (Builder));
+				new XAPeerMembers ("com/geocomply/workmanager/datatypes/Data$Builder", typeof (Builder));
 
-			// Metadata.xml XPath constructor reference: path="/api/package[@name='com.drarebex.workmanager.datatypes']/class[@name='Data.Builder']/constructor[@name='Data.Builder' and count(parameter)=0]"
+			// Metadata.xml XPath constructor reference: path="/api/package[@name='com.geocomply.workmanager.datatypes']/class[@name='Data.Builder']/constructor[@name='Data.Builder' and count(parameter)=0]"
 			[global::Android.Runtime.Register (".ctor", "()V", "")]
 			public unsafe Builder () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 			{
@@ -458,24 +458,24 @@ namespace Com.Drarebex.Workmanager.Datatypes {
 				}
 			}
 
-			[global::Android.Runtime.Register ("build", "()Lcom/drarebex/workmanager/datatypes/Data;", "")]
-			public unsafe global::Com.Drarebex.Workmanager.Datatypes.Data? Build ()
+			[global::Android.Runtime.Register ("build", "()Lcom/geocomply/workmanager/datatypes/Data;", "")]
+			public unsafe global::Com.Geocomply.Workmanager.Datatypes.Data? Build ()
 			{
-				const string __id = "build.()Lcom/drarebex/workmanager/datatypes/Data;";
+				const string __id = "build.()Lcom/geocomply/workmanager/datatypes/Data;";
 				try {
 					var __rm = _members.InstanceMethods.InvokeNonvirtualObjectMethod (__id, this, null);
 					// Returns a wrapper for the Data that Java builds. The builder's own state is
 					// left to the Java side.
-					return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Workmanager.Datatypes.Data> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+					return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Workmanager.Datatypes.Data> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
 				} finally {
 				}
 			}
 
-			// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.workmanager.datatypes']/class[@name='Data.Builder']/method[@name='put' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='java.lang.Object']]"
-			[global::Android.Runtime.Register ("put", "(Ljava/lang/String;Ljava/lang/Object;)Lcom/drarebex/workmanager/datatypes/Data$Builder;", "")]
-			public unsafe global::Com.Drarebex.Workmanager.Datatypes.Data.Builder? Put (string? key, global::Java.Lang.Object? value)
+			// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.workmanager.datatypes']/class[@name='Data.Builder']/method[@name='put' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='java.lang.Object']]"
+			[global::Android.Runtime.Register ("put", "(Ljava/lang/String;Ljava/lang/Object;)Lcom/geocomply/workmanager/datatypes/Data$Builder;", "")]
+			public unsafe global::Com.Geocomply.Workmanager.Datatypes.Data.Builder? Put (string? key, global::Java.Lang.Object? value)
 			{
-				const string __id = "put.(Ljava/lang/String;Ljava/lang/Object;)Lcom/drarebex/workmanager/datatypes/Data$Builder;";
+				const string __id = "put.(Ljava/lang/String;Ljava/lang/Object;)Lcom/geocomply/workmanager/datatypes/Data$Builder;";
 				IntPtr native_key = global::Android.Runtime.JNIEnv.NewString (key);
 				try {
 					JniArgumentValue* __args = stackalloc JniArgumentValue [2];
@@ -486,7 +486,7 @@ namespace Com.Drarebex.Workmanager.Datatypes {
 					var __rm = _members.InstanceMethods.InvokeNonvirtualObjectMethod (__id, this, __args);
 					// Each put returns the builder so calls can be chained. The returned reference
 					// is wrapped with ownership taken over.
-					return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Workmanager.Datatypes.Data.Builder> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+					return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Workmanager.Datatypes.Data.Builder> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
 				} finally {
 					global::Android.Runtime.JNIEnv.DeleteLocalRef (native_key);
 					// Keeps value reachable until Java has stored it, since only its raw handle
@@ -495,16 +495,16 @@ namespace Com.Drarebex.Workmanager.Datatypes {
 				}
 			}
 
-			// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.workmanager.datatypes']/class[@name='Data.Builder']/method[@name='putAll' and count(parameter)=1 and parameter[1][@type='com.drarebex.workmanager.datatypes.Data']]"
-			[global::Android.Runtime.Register ("putAll", "(Lcom/drarebex/workmanager/datatypes/Data;)Lcom/drarebex/workmanager/datatypes/Data$Builder;", "")]
-			public unsafe global::Com.Drarebex.Workmanager.Datatypes.Data.Builder? PutAll (global::Com.Drarebex.Workmanager.Datatypes.Data? data)
+			// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.workmanager.datatypes']/class[@name='Data.Builder']/method[@name='putAll' and count(parameter)=1 and parameter[1][@type='com.geocomply.workmanager.datatypes.Data']]"
+			[global::Android.Runtime.Register ("putAll", "(Lcom/geocomply/workmanager/datatypes/Data;)Lcom/geocomply/workmanager/datatypes/Data$Builder;", "")]
+			public unsafe global::Com.Geocomply.Workmanager.Datatypes.Data.Builder? PutAll (global::Com.Geocomply.Workmanager.Datatypes.Data? data)
 			{
-				const string __id = "putAll.(Lcom/drarebex/workmanager/datatypes/Data;)Lcom/drarebex/workmanager/datatypes/Data$Builder;";
+				const string __id = "putAll.(Lcom/geocomply/workmanager/datatypes/Data;)Lcom/geocomply/workmanager/datatypes/Data$Builder;";
 				try {
 					JniArgumentValue* __args = stackalloc JniArgumentValue [1];
 					__args [0] = new JniArgumentValue ((data == null) ? IntPtr.Zero : ((global::Java.Lang.Object) data).Handle);
 					var __rm = _members.InstanceMethods.InvokeNonvirtualObjectMethod (__id, this, __args);
-					return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Workmanager.Datatypes.Data.Builder> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+					return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Workmanager.Datatypes.Data.Builder> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
 				} finally {
 					// Keeps data reachable until putAll has returned, because only its raw handle
 					// went into the argument list.
@@ -512,11 +512,11 @@ namespace Com.Drarebex.Workmanager.Datatypes {
 				}
 			}
 
-			// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.workmanager.datatypes']/class[@name='Data.Builder']/method[@name='putAll' and count(parameter)=1 and parameter[1][@type='java.util.Map']]"
-			[global::Android.Runtime.Register ("putAll", "(Ljava/util/Map;)Lcom/drarebex/workmanager/datatypes/Data$Builder;", "")]
-			public unsafe global::Com.Drarebex.Workmanager.Datatypes.Data.Builder? PutAll (global::System.Collections.Generic.IDictionary<string, global::Java.Lang.Object>? values)
+			// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.workmanager.datatypes']/class[@name='Data.Builder']/method[@name='putAll' and count(parameter)=1 and parameter[1][@type='java.util.Map']]"
+			[global::Android.Runtime.Register ("putAll", "(Ljava/util/Map;)Lcom/geocomply/workmanager/datatypes/Data$Builder;", "")]
+			public unsafe global::Com.Geocomply.Workmanager.Datatypes.Data.Builder? PutAll (global::System.Collections.Generic.IDictionary<string, global::Java.Lang.Object>? values)
 			{
-				const string __id = "putAll.(Ljava/util/Map;)Lcom/drarebex/workmanager/datatypes/Data$Builder;";
+				const string __id = "putAll.(Ljava/util/Map;)Lcom/geocomply/workmanager/datatypes/Data$Builder;";
 				// Builds a local Java map reference for the dictionary. It is owned here and has
 				// to be released in the finally block, whether or not the call throws.
 				IntPtr native_values = global::Android.Runtime.JavaDictionary<string, global::Java.Lang.Object>.ToLocalJniHandle (values);
@@ -524,7 +524,7 @@ namespace Com.Drarebex.Workmanager.Datatypes {
 					JniArgumentValue* __args = stackalloc JniArgumentValue [1];
 					__args [0] = new JniArgumentValue (native_values);
 					var __rm = _members.InstanceMethods.InvokeNonvirtualObjectMethod (__id, this, __args);
-					return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Workmanager.Datatypes.Data.Builder> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+					return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Workmanager.Datatypes.Data.Builder> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
 				} finally {
 					// Releases the local map reference made above. Local references are limited
 					// per thread, so leaving them until the thread returns to Java could overflow
@@ -536,11 +536,11 @@ namespace Com.Drarebex.Workmanager.Datatypes {
 				}
 			}
 
-			// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.workmanager.datatypes']/class[@name='Data.Builder']/method[@name='putBoolean' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='boolean']]"
-			[global::Android.Runtime.Register ("putBoolean", "(Ljava/lang/String;Z)Lcom/drarebex/workmanager/datatypes/Data$Builder;", "")]
-			public unsafe global::Com.Drarebex.Workmanager.Datatypes.Data.Builder? PutBoolean (string? key, bool value)
+			// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.workmanager.datatypes']/class[@name='Data.Builder']/method[@name='putBoolean' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='boolean']]"
+			[global::Android.Runtime.Register ("putBoolean", "(Ljava/lang/String;Z)Lcom/geocomply/workmanager/datatypes/Data$Builder;", "")]
+			public unsafe global::Com.Geocomply.Workmanager.Datatypes.Data.Builder? PutBoolean (string? key, bool value)
 			{
-				const string __id = "putBoolean.(Ljava/lang/String;Z)Lcom/drarebex/workmanager/datatypes/Data$Builder;";
+				const string __id = "putBoolean.(Ljava/lang/String;Z)Lcom/geocomply/workmanager/datatypes/Data$Builder;";
 				IntPtr native_key = global::Android.Runtime.JNIEnv.NewString (key);
 				try {
 					JniArgumentValue* __args = stackalloc JniArgumentValue [2];
@@ -549,17 +549,17 @@ namespace Com.Drarebex.Workmanager.Datatypes {
 					// and only the key needs releasing.
 					__args [1] = new JniArgumentValue (value);
 					var __rm = _members.InstanceMethods.InvokeNonvirtualObjectMethod (__id, this, __args);
-					return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Workmanager.Datatypes.Data.Builder> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+					return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Workmanager.Datatypes.Data.Builder> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
 				} finally {
 					global::Android.Runtime.JNIEnv.DeleteLocalRef (native_key);
 				}
 			}
 
-			// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.workmanager.datatypes']/class[@name='Data.Builder']/method[@name='putBooleanArray' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='boolean[]']]"
-			[global::Android.Runtime.Register ("putBooleanArray", "(Ljava/lang/String;[Z)Lcom/drarebex/workmanager/datatypes/Data$Builder;", "")]
-			public unsafe global::Com.Drarebex.Workmanager.Datatypes.Data.Builder? PutBooleanArray (string? key, bool[]? value)
+			// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.workmanager.datatypes']/class[@name='Data.Builder']/method[@name='putBooleanArray' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='boolean[]']]"
+			[global::Android.Runtime.Register ("putBooleanArray", "(Ljava/lang/String;[Z)Lcom/geocomply/workmanager/datatypes/Data$Builder;", "")]
+			public unsafe global::Com.Geocomply.Workmanager.Datatypes.Data.Builder? PutBooleanArray (string? key, bool[]? value)
 			{
-				const string __id = "putBooleanArray.(Ljava/lang/String;[Z)Lcom/drarebex/workmanager/datatypes/Data$Builder;";
+				const string __id = "putBooleanArray.(Ljava/lang/String;[Z)Lcom/geocomply/workmanager/datatypes/Data$Builder;";
 				IntPtr native_key = global::Android.Runtime.JNIEnv.NewString (key);
 				// Makes a new Java array from the managed one before the call. It is released in
 				// the finally block after its contents have been copied back.
@@ -569,7 +569,7 @@ namespace Com.Drarebex.Workmanager.Datatypes {
 					__args [0] = new JniArgumentValue (native_key);
 					__args [1] = new JniArgumentValue (native_value);
 					var __rm = _members.InstanceMethods.InvokeNonvirtualObjectMethod (__id, this, __args);
-					return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Workmanager.Datatypes.Data.Builder> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+					return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Workmanager.Datatypes.Data.Builder> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
 				} finally {
 					global::Android.Runtime.JNIEnv.DeleteLocalRef (native_key);
 					if (value != null) {
@@ -584,28 +584,28 @@ namespace Com.Drarebex.Workmanager.Datatypes {
 				}
 			}
 
-			// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.workmanager.datatypes']/class[@name='Data.Builder']/method[@name='putDouble' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='double']]"
-			[global::Android.Runtime.Register ("putDouble", "(Ljava/lang/String;D)Lcom/drarebex/workmanager/datatypes/Data$Builder;", "")]
-			public unsafe global::Com.Drarebex.Workmanager.Datatypes.Data.Builder? PutDouble (string? key, double value)
+			// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.workmanager.datatypes']/class[@name='Data.Builder']/method[@name='putDouble' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='double']]"
+			[global::Android.Runtime.Register ("putDouble", "(Ljava/lang/String;D)Lcom/geocomply/workmanager/datatypes/Data$Builder;", "")]
+			public unsafe global::Com.Geocomply.Workmanager.Datatypes.Data.Builder? PutDouble (string? key, double value)
 			{
-				const string __id = "putDouble.(Ljava/lang/String;D)Lcom/drarebex/workmanager/datatypes/Data$Builder;";
+				const string __id = "putDouble.(Ljava/lang/String;D)Lcom/geocomply/workmanager/datatypes/Data$Builder;";
 				IntPtr native_key = global::Android.Runtime.JNIEnv.NewString (key);
 				try {
 					JniArgumentValue* __args = stackalloc JniArgumentValue [2];
 					__args [0] = new JniArgumentValue (native_key);
 					__args [1] = new JniArgumentValue (value);
 					var __rm = _members.InstanceMethods.InvokeNonvirtualObjectMethod (__id, this, __args);
-					return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Workmanager.Datatypes.Data.Builder> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+					return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Workmanager.Datatypes.Data.Builder> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
 				} finally {
 					global::Android.Runtime.JNIEnv.DeleteLocalRef (native_key);
 				}
 			}
 
-			// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.workmanager.datatypes']/class[@name='Data.Builder']/method[@name='putDoubleArray' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='double[]']]"
-			[global::Android.Runtime.Register ("putDoubleArray", "(Ljava/lang/String;[D)Lcom/drarebex/workmanager/datatypes/Data$Builder;", "")]
-			public unsafe global::Com.Drarebex.Workmanager.Datatypes.Data.Builder? PutDoubleArray (string? key, double[]? value)
+			// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.workmanager.datatypes']/class[@name='Data.Builder']/method[@name='putDoubleArray' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='double[]']]"
+			[global::Android.Runtime.Register ("putDoubleArray", "(Ljava/lang/String;[D)Lcom/geocomply/workmanager/datatypes/Data$Builder;", "")]
+			public unsafe global::Com.Geocomply.Workmanager.Datatypes.Data.Builder? PutDoubleArray (string? key, double[]? value)
 			{
-				const string __id = "putDoubleArray.(Ljava/lang/String;[D)Lcom/drarebex/workmanager/datatypes/Data$Builder;";
+				const string __id = "putDoubleArray.(Ljava/lang/String;[D)Lcom/geocomply/workmanager/datatypes/Data$Builder;";
 				IntPtr native_key = global::Android.Runtime.JNIEnv.NewString (key);
 				// Makes a new Java array from the managed one; it is copied back and released in
 				// the finally block.
@@ -615,7 +615,7 @@ namespace Com.Drarebex.Workmanager.Datatypes {
 					__args [0] = new JniArgumentValue (native_key);
 					__args [1] = new JniArgumentValue (native_value);
 					var __rm = _members.InstanceMethods.InvokeNonvirtualObjectMethod (__id, this, __args);
-					return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Workmanager.Datatypes.Data.Builder> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+					return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Workmanager.Datatypes.Data.Builder> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
 				} finally {
 					global::Android.Runtime.JNIEnv.DeleteLocalRef (native_key);
 					if (value != null) {
@@ -629,28 +629,28 @@ namespace Com.Drarebex.Workmanager.Datatypes {
 				}
 			}
 
-			// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.workmanager.datatypes']/class[@name='Data.Builder']/method[@name='putFloat' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='float']]"
-			[global::Android.Runtime.Register ("putFloat", "(Ljava/lang/String;F)Lcom/drarebex/workmanager/datatypes/Data$Builder;", "")]
-			public unsafe global::Com.Drarebex.Workmanager.Datatypes.Data.Builder? PutFloat (string? key, float value)
+			// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.workmanager.datatypes']/class[@name='Data.Builder']/method[@name='putFloat' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='float']]"
+			[global::Android.Runtime.Register ("putFloat", "(Ljava/lang/String;F)Lcom/geocomply/workmanager/datatypes/Data$Builder;", "")]
+			public unsafe global::Com.Geocomply.Workmanager.Datatypes.Data.Builder? PutFloat (string? key, float value)
 			{
-				const string __id = "putFloat.(Ljava/lang/String;F)Lcom/drarebex/workmanager/datatypes/Data$Builder;";
+				const string __id = "putFloat.(Ljava/lang/String;F)Lcom/geocomply/workmanager/datatypes/Data$Builder;";
 				IntPtr native_key = global::Android.Runtime.JNIEnv.NewString (key);
 				try {
 					JniArgumentValue* __args = stackalloc JniArgumentValue [2];
 					__args [0] = new JniArgumentValue (native_key);
 					__args [1] = new JniArgumentValue (value);
 					var __rm = _members.InstanceMethods.InvokeNonvirtualObjectMethod (__id, this, __args);
-					return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Workmanager.Datatypes.Data.Builder> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+					return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Workmanager.Datatypes.Data.Builder> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
 				} finally {
 					global::Android.Runtime.JNIEnv.DeleteLocalRef (native_key);
 				}
 			}
 
-			// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.workmanager.datatypes']/class[@name='Data.Builder']/method[@name='putFloatArray' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='float[]']]"
-			[global::Android.Runtime.Register ("putFloatArray", "(Ljava/lang/String;[F)Lcom/drarebex/workmanager/datatypes/Data$Builder;", "")]
-			public unsafe global::Com.Drarebex.Workmanager.Datatypes.Data.Builder? PutFloatArray (string? key, float[]? value)
+			// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.workmanager.datatypes']/class[@name='Data.Builder']/method[@name='putFloatArray' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='float[]']]"
+			[global::Android.Runtime.Register ("putFloatArray", "(Ljava/lang/String;[F)Lcom/geocomply/workmanager/datatypes/Data$Builder;", "")]
+			public unsafe global::Com.Geocomply.Workmanager.Datatypes.Data.Builder? PutFloatArray (string? key, float[]? value)
 			{
-				const string __id = "putFloatArray.(Ljava/lang/String;[F)Lcom/drarebex/workmanager/datatypes/Data$Builder;";
+				const string __id = "putFloatArray.(Ljava/lang/String;[F)Lcom/geocomply/workmanager/datatypes/Data$Builder;";
 				IntPtr native_key = global::Android.Runtime.JNIEnv.NewString (key);
 				// Makes a new Java array from the managed one; it is copied back and released in
 				// the finally block.
@@ -660,7 +660,7 @@ namespace Com.Drarebex.Workmanager.Datatypes {
 					__args [0] = new JniArgumentValue (native_key);
 					__args [1] = new JniArgumentValue (native_value);
 					var __rm = _members.InstanceMethods.InvokeNonvirtualObjectMethod (__id, this, __args);
-					return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Workmanager.Datatypes.Data.Builder> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+					return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Workmanager.Datatypes.Data.Builder> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
 				} finally {
 					global::Android.Runtime.JNIEnv.DeleteLocalRef (native_key);
 					if (value != null) {
@@ -674,28 +674,28 @@ namespace Com.Drarebex.Workmanager.Datatypes {
 				}
 			}
 
-			// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.workmanager.datatypes']/class[@name='Data.Builder']/method[@name='putInt' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='int']]"
-			[global::Android.Runtime.Register ("putInt", "(Ljava/lang/String;I)Lcom/drarebex/workmanager/datatypes/Data$Builder;", "")]
-			public unsafe global::Com.Drarebex.Workmanager.Datatypes.Data.Builder? PutInt (string? key, int value)
+			// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.workmanager.datatypes']/class[@name='Data.Builder']/method[@name='putInt' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='int']]"
+			[global::Android.Runtime.Register ("putInt", "(Ljava/lang/String;I)Lcom/geocomply/workmanager/datatypes/Data$Builder;", "")]
+			public unsafe global::Com.Geocomply.Workmanager.Datatypes.Data.Builder? PutInt (string? key, int value)
 			{
-				const string __id = "putInt.(Ljava/lang/String;I)Lcom/drarebex/workmanager/datatypes/Data$Builder;";
+				const string __id = "putInt.(Ljava/lang/String;I)Lcom/geocomply/workmanager/datatypes/Data$Builder;";
 				IntPtr native_key = global::Android.Runtime.JNIEnv.NewString (key);
 				try {
 					JniArgumentValue* __args = stackalloc JniArgumentValue [2];
 					__args [0] = new JniArgumentValue (native_key);
 					__args [1] = new JniArgumentValue (value);
 					var __rm = _members.InstanceMethods.InvokeNonvirtualObjectMethod (__id, this, __args);
-					return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Workmanager.Datatypes.Data.Builder> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+					return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Workmanager.Datatypes.Data.Builder> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
 				} finally {
 					global::Android.Runtime.JNIEnv.DeleteLocalRef (native_key);
 				}
 			}
 
-			// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.workmanager.datatypes']/class[@name='Data.Builder']/method[@name='putIntArray' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='int[]']]"
-			[global::Android.Runtime.Register ("putIntArray", "(Ljava/lang/String;[I)Lcom/drarebex/workmanager/datatypes/Data$Builder;", "")]
-			public unsafe global::Com.Drarebex.Workmanager.Datatypes.Data.Builder? PutIntArray (string? key, int[]? value)
+			// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.workmanager.datatypes']/class[@name='Data.Builder']/method[@name='putIntArray' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='int[]']]"
+			[global::Android.Runtime.Register ("putIntArray", "(Ljava/lang/String;[I)Lcom/geocomply/workmanager/datatypes/Data$Builder;", "")]
+			public unsafe global::Com.Geocomply.Workmanager.Datatypes.Data.Builder? PutIntArray (string? key, int[]? value)
 			{
-				const string __id = "putIntArray.(Ljava/lang/String;[I)Lcom/drarebex/workmanager/datatypes/Data$Builder;";
+				const string __id = "putIntArray.(Ljava/lang/String;[I)Lcom/geocomply/workmanager/datatypes/Data$Builder;";
 				IntPtr native_key = global::Android.Runtime.JNIEnv.NewString (key);
 				// Makes a new Java array from the managed one; it is copied back and released in
 				// the finally block.
@@ -705,7 +705,7 @@ namespace Com.Drarebex.Workmanager.Datatypes {
 					__args [0] = new JniArgumentValue (native_key);
 					__args [1] = new JniArgumentValue (native_value);
 					var __rm = _members.InstanceMethods.InvokeNonvirtualObjectMethod (__id, this, __args);
-					return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Workmanager.Datatypes.Data.Builder> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+					return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Workmanager.Datatypes.Data.Builder> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
 				} finally {
 					global::Android.Runtime.JNIEnv.DeleteLocalRef (native_key);
 					if (value != null) {
@@ -718,28 +718,28 @@ namespace Com.Drarebex.Workmanager.Datatypes {
 				}
 			}
 
-			// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.workmanager.datatypes']/class[@name='Data.Builder']/method[@name='putLong' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='long']]"
-			[global::Android.Runtime.Register ("putLong", "(Ljava/lang/String;J)Lcom/drarebex/workmanager/datatypes/Data$Builder;", "")]
-			public unsafe global::Com.Drarebex.Workmanager.Datatypes.Data.Builder? PutLong (string? key, long value)
+			// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.workmanager.datatypes']/class[@name='Data.Builder']/method[@name='putLong' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='long']]"
+			[global::Android.Runtime.Register ("putLong", "(Ljava/lang/String;J)Lcom/geocomply/workmanager/datatypes/Data$Builder;", "")]
+			public unsafe global::Com.Geocomply.Workmanager.Datatypes.Data.Builder? PutLong (string? key, long value)
 			{
-				const string __id = "putLong.(Ljava/lang/String;J)Lcom/drarebex/workmanager/datatypes/Data$Builder;";
+				const string __id = "putLong.(Ljava/lang/String;J)Lcom/geocomply/workmanager/datatypes/Data$Builder;";
 				IntPtr native_key = global::Android.Runtime.JNIEnv.NewString (key);
 				try {
 					JniArgumentValue* __args = stackalloc JniArgumentValue [2];
 					__args [0] = new JniArgumentValue (native_key);
 					__args [1] = new JniArgumentValue (value);
 					var __rm = _members.InstanceMethods.InvokeNonvirtualObjectMethod (__id, this, __args);
-					return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Workmanager.Datatypes.Data.Builder> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+					return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Workmanager.Datatypes.Data.Builder> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
 				} finally {
 					global::Android.Runtime.JNIEnv.DeleteLocalRef (native_key);
 				}
 			}
 
-			// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.workmanager.datatypes']/class[@name='Data.Builder']/method[@name='putLongArray' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='long[]']]"
-			[global::Android.Runtime.Register ("putLongArray", "(Ljava/lang/String;[J)Lcom/drarebex/workmanager/datatypes/Data$Builder;", "")]
-			public unsafe global::Com.Drarebex.Workmanager.Datatypes.Data.Builder? PutLongArray (string? key, long[]? value)
+			// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.workmanager.datatypes']/class[@name='Data.Builder']/method[@name='putLongArray' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='long[]']]"
+			[global::Android.Runtime.Register ("putLongArray", "(Ljava/lang/String;[J)Lcom/geocomply/workmanager/datatypes/Data$Builder;", "")]
+			public unsafe global::Com.Geocomply.Workmanager.Datatypes.Data.Builder? PutLongArray (string? key, long[]? value)
 			{
-				const string __id = "putLongArray.(Ljava/lang/String;[J)Lcom/drarebex/workmanager/datatypes/Data$Builder;";
+				const string __id = "putLongArray.(Ljava/lang/String;[J)Lcom/geocomply/workmanager/datatypes/Data$Builder;";
 				IntPtr native_key = global::Android.Runtime.JNIEnv.NewString (key);
 				// Makes a new Java array from the managed one; it is copied back and released in
 				// the finally block.
@@ -749,7 +749,7 @@ namespace Com.Drarebex.Workmanager.Datatypes {
 					__args [0] = new JniArgumentValue (native_key);
 					__args [1] = new JniArgumentValue (native_value);
 					var __rm = _members.InstanceMethods.InvokeNonvirtualObjectMethod (__id, this, __args);
-					return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Workmanager.Datatypes.Data.Builder> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+					return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Workmanager.Datatypes.Data.Builder> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
 				} finally {
 					global::Android.Runtime.JNIEnv.DeleteLocalRef (native_key);
 					if (value != null) {
@@ -762,11 +762,11 @@ namespace Com.Drarebex.Workmanager.Datatypes {
 				}
 			}
 
-			// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.workmanager.datatypes']/class[@name='Data.Builder']/method[@name='putString' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='java.lang.String']]"
-			[global::Android.Runtime.Register ("putString", "(Ljava/lang/String;Ljava/lang/String;)Lcom/drarebex/workmanager/datatypes/Data$Builder;", "")]
-			public unsafe global::Com.Drarebex.Workmanager.Datatypes.Data.Builder? PutString (string? key, string? value)
+			// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.workmanager.datatypes']/class[@name='Data.Builder']/method[@name='putString' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='java.lang.String']]"
+			[global::Android.Runtime.Register ("putString", "(Ljava/lang/String;Ljava/lang/String;)Lcom/geocomply/workmanager/datatypes/Data$Builder;", "")]
+			public unsafe global::Com.Geocomply.Workmanager.Datatypes.Data.Builder? PutString (string? key, string? value)
 			{
-				const string __id = "putString.(Ljava/lang/String;Ljava/lang/String;)Lcom/drarebex/workmanager/datatypes/Data$Builder;";
+				const string __id = "putString.(Ljava/lang/String;Ljava/lang/String;)Lcom/geocomply/workmanager/datatypes/Data$Builder;";
 				IntPtr native_key = global::Android.Runtime.JNIEnv.NewString (key);
 				// Both key and value become local Java strings owned here, and both are released
 				// after the call.
@@ -776,7 +776,7 @@ namespace Com.Drarebex.Workmanager.Datatypes {
 					__args [0] = new JniArgumentValue (native_key);
 					__args [1] = new JniArgumentValue (native_value);
 					var __rm = _members.InstanceMethods.InvokeNonvirtualObjectMethod (__id, this, __args);
-					return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Workmanager.Datatypes.Data.Builder> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+					return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Workmanager.Datatypes.Data.Builder> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
 				} finally {
 					global::Android.Runtime.JNIEnv.DeleteLocalRef (native_key);
 					// Both strings are released unconditionally in the finally block, whether or
@@ -785,11 +785,11 @@ namespace Com.Drarebex.Workmanager.Datatypes {
 				}
 			}
 
-			// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.workmanager.datatypes']/class[@name='Data.Builder']/method[@name='putStringArray' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='java.lang.String[]']]"
-			[global::Android.Runtime.Register ("putStringArray", "(Ljava/lang/String;[Ljava/lang/String;)Lcom/drarebex/workmanager/datatypes/Data$Builder;", "")]
-			public unsafe global::Com.Drarebex.Workmanager.Datatypes.Data.Builder? PutStringArray (string? key, string?[]? value)
+			// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.workmanager.datatypes']/class[@name='Data.Builder']/method[@name='putStringArray' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='java.lang.String[]']]"
+			[global::Android.Runtime.Register ("putStringArray", "(Ljava/lang/String;[Ljava/lang/String;)Lcom/geocomply/workmanager/datatypes/Data$Builder;", "")]
+			public unsafe global::Com.Geocomply.Workmanager.Datatypes.Data.Builder? PutStringArray (string? key, string?[]? value)
 			{
-				const string __id = "putStringArray.(Ljava/lang/String;[Ljava/lang/String;)Lcom/drarebex/workmanager/datatypes/Data$Builder;";
+				const string __id = "putStringArray.(Ljava/lang/String;[Ljava/lang/String;)Lcom/geocomply/workmanager/datatypes/Data$Builder;";
 				IntPtr native_key = global::Android.Runtime.JNIEnv.NewString (key);
 				// Makes a Java string array from the managed one. Null elements are carried over,
 				// and the array is copied back and released in the finally block.
@@ -799,7 +799,7 @@ namespace Com.Drarebex.Workmanager.Datatypes {
 					__args [0] = new JniArgumentValue (native_key);
 					__args [1] = new JniArgumentValue (native_value);
 					var __rm = _members.InstanceMethods.InvokeNonvirtualObjectMethod (__id, this, __args);
-					return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Workmanager.Datatypes.Data.Builder> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+					return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Workmanager.Datatypes.Data.Builder> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
 				} finally {
 					global::Android.Runtime.JNIEnv.DeleteLocalRef (native_key);
 					if (value != null) {

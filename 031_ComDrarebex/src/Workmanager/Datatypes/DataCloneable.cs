@@ -5,9 +5,9 @@ using System.Diagnostics.CodeAnalysis;
 using Android.Runtime;
 using Java.Interop;
 
-namespace Com.Drarebex.Workmanager.Datatypes {
-	// Metadata.xml XPath interface reference: path="/api/package[@name='com.drarebex.workmanager.datatypes']/interface[@name='DataCloneable']"
-	[Register ("com/drarebex/workmanager/datatypes/DataCloneable", DoNotGenerateAcw=true)]
+namespace Com.Geocomply.Workmanager.Datatypes {
+	// Metadata.xml XPath interface reference: path="/api/package[@name='com.geocomply.workmanager.datatypes']/interface[@name='DataCloneable']"
+	[Register ("com/geocomply/workmanager/datatypes/DataCloneable", DoNotGenerateAcw=true)]
 	internal class IDataCloneableInvoker : global::Java.Lang.Object, IDataCloneable {
 
 		static IntPtr java_class_ref {
@@ -43,7 +43,7 @@ namespace Com.Drarebex.Workmanager.Datatypes {
 			// implement DataCloneable is rejected with InvalidCastException and is never wrapped.
 			if (!JNIEnv.IsInstanceOf (handle, java_class_ref))
 				throw new InvalidCastException (string.Format ("Unable to convert instance of type '{0}' to type '{1}'.",
-						JNIEnv.GetClassNameFromInstance (handle), "com.drarebex.workmanager.datatypes.DataCloneable"));
+						JNIEnv.GetClassNameFromInstance (handle), "com.geocomply.workmanager.datatypes.DataCloneable"));
 			return handle;
 		}
 
@@ -87,7 +87,7 @@ namespace Com.Drarebex.Workmanager.Datatypes {
 		/// </summary>
 		static IntPtr n_Clone (IntPtr jnienv, IntPtr native__this)
 		{
-			var __this = global::Java.Lang.Object.GetObject<Com.Drarebex.Workmanager.Datatypes.IDataCloneable> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
+			var __this = global::Java.Lang.Object.GetObject<Com.Geocomply.Workmanager.Datatypes.IDataCloneable> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 			var __ret = __this.Clone ();
 			return JNIEnv.ToLocalJniHandle (__ret);
 		}
@@ -103,6 +103,6 @@ namespace Com.Drarebex.Workmanager.Datatypes {
 			return global::Java.Lang.Object.GetObject<global::Java.Lang.Object> (JNIEnv.CallObjectMethod (Handle, id_clone), JniHandleOwnership.TransferLocalRef)!;
 		}
 
-		static readonly JniPeerMembers _members = new XAPeerMembers ("com/drarebex/workmanager/datatypes/DataCloneable", typeof (IDataCloneableInvoker));
+		static readonly JniPeerMembers _members = new XAPeerMembers ("com/geocomply/workmanager/datatypes/DataCloneable", typeof (IDataCloneableInvoker));
 	}
 }

@@ -5,27 +5,27 @@ using System.Diagnostics.CodeAnalysis;
 using Android.Runtime;
 using Java.Interop;
 
-namespace Com.Drarebex.Workmanager.Datatypes {
-	[Register ("com/drarebex/workmanager/datatypes/ExistingWorkPolicy", DoNotGenerateAcw=true)]
+namespace Com.Geocomply.Workmanager.Datatypes {
+	[Register ("com/geocomply/workmanager/datatypes/ExistingWorkPolicy", DoNotGenerateAcw=true)]
 	public sealed partial class ExistingWorkPolicy : global::Java.Lang.Enum {
 
 
-		// Metadata.xml XPath field reference: path="/api/package[@name='com.drarebex.workmanager.datatypes']/class[@name='ExistingWorkPolicy']/field[@name='KEEP']"
+		// Metadata.xml XPath field reference: path="/api/package[@name='com.geocomply.workmanager.datatypes']/class[@name='ExistingWorkPolicy']/field[@name='KEEP']"
 		[Register ("KEEP")]
-		public static global::Com.Drarebex.Workmanager.Datatypes.ExistingWorkPolicy Keep {
+		public static global::Com.Geocomply.Workmanager.Datatypes.ExistingWorkPolicy Keep {
 			get {
 				// The field is read through JNI on every access and nothing is cached here.
 				// TransferLocalRef hands the returned local reference to the wrapper, so it is
 				// released once wrapped.
-				return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Workmanager.Datatypes.ExistingWorkPolicy> (_members.StaticFields.GetObjectValue ("KEEP.Lcom/drarebex/workmanager/datatypes/ExistingWorkPolicy;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Workmanager.Datatypes.ExistingWorkPolicy> (_members.StaticFields.GetObjectValue ("KEEP.Lcom/geocomply/workmanager/datatypes/ExistingWorkPolicy;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
-		// Metadata.xml XPath field reference: path="/api/package[@name='com.drarebex.workmanager.datatypes']/class[@name='ExistingWorkPolicy']/field[@name='REPLACE']"
+		// Metadata.xml XPath field reference: path="/api/package[@name='com.geocomply.workmanager.datatypes']/class[@name='ExistingWorkPolicy']/field[@name='REPLACE']"
 		[Register ("REPLACE")]
-		public static global::Com.Drarebex.Workmanager.Datatypes.ExistingWorkPolicy Replace {
+		public static global::Com.Geocomply.Workmanager.Datatypes.ExistingWorkPolicy Replace {
 			get {
-				return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Workmanager.Datatypes.ExistingWorkPolicy> (_members.StaticFields.GetObjectValue ("REPLACE.Lcom/drarebex/workmanager/datatypes/ExistingWorkPolicy;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Workmanager.Datatypes.ExistingWorkPolicy> (_members.StaticFields.GetObjectValue ("REPLACE.Lcom/geocomply/workmanager/datatypes/ExistingWorkPolicy;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
@@ -61,8 +61,8 @@ namespace Com.Drarebex.Workmanager.Datatypes {
 		{
 		}
 
-		[Register ("valueOf", "(Ljava/lang/String;)Lcom/drarebex/workmanager/datatypes/ExistingWorkPolicy;", "")]
-		public static unsafe global::Com.Drarebex.Workmanager.Datatypes.ExistingWorkPolicy ValueOf (string? name)
+		[Register ("valueOf", "(Ljava/lang/String;)Lcom/geocomply/workmanager/datatypes/ExistingWorkPolicy;", "")]
+		public static unsafe global::Com.Geocomply.Workmanager.Datatypes.ExistingWorkPolicy ValueOf (string? name)
 		{
 			// The name is turned into a Java string local reference. A name that matches no
 			// constant makes Java's valueOf throw, and that surfaces here as an exception.
@@ -70,25 +70,25 @@ namespace Com.Drarebex.Workmanager.Datatypes {
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
 				__args [0] = new JniArgumentValue (native_name);
-				var __rm = _members.StaticMethods.InvokeObjectMethod ("valueOf.(Ljava/lang/String;)Lcom/drarebex/workmanager/datatypes/ExistingWorkPolicy;", __args);
-				return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Workmanager.Datatypes.ExistingWorkPolicy> (__rm.Handle, JniHandleOwnership.TransferLocalRef)!;
+				var __rm = _members.StaticMethods.InvokeObjectMethod ("valueOf.(Ljava/lang/String;)Lcom/geocomply/workmanager/datatypes/ExistingWorkPolicy;", __args);
+				return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Workmanager.Datatypes.ExistingWorkPolicy> (__rm.Handle, JniHandleOwnership.TransferLocalRef)!;
 			} finally {
 				// Runs even when valueOf throws, so the string's local reference never leaks.
 				JNIEnv.DeleteLocalRef (native_name);
 			}
 		}
 
-		[Register ("values", "()[Lcom/drarebex/workmanager/datatypes/ExistingWorkPolicy;", "")]
-		public static unsafe global::Com.Drarebex.Workmanager.Datatypes.ExistingWorkPolicy[] Values ()
+		[Register ("values", "()[Lcom/geocomply/workmanager/datatypes/ExistingWorkPolicy;", "")]
+		public static unsafe global::Com.Geocomply.Workmanager.Datatypes.ExistingWorkPolicy[] Values ()
 		{
 			// Each call asks Java for values() and converts the result into a new managed array.
-			return (global::Com.Drarebex.Workmanager.Datatypes.ExistingWorkPolicy[]) JNIEnv.GetArray (_members.StaticMethods.InvokeObjectMethod ("values.()[Lcom/drarebex/workmanager/datatypes/ExistingWorkPolicy;", null).Handle, JniHandleOwnership.TransferLocalRef, typeof (global::Com.Drarebex.Workmanager.Datatypes.ExistingWorkPolicy));
+			return (global::Com.Geocomply.Workmanager.Datatypes.ExistingWorkPolicy[]) JNIEnv.GetArray (_members.StaticMethods.InvokeObjectMethod ("values.()[Lcom/geocomply/workmanager/datatypes/ExistingWorkPolicy;", null).Handle, JniHandleOwnership.TransferLocalRef, typeof (global::Com.Geocomply.Workmanager.Datatypes.ExistingWorkPolicy));
 		}
 
 		/// <summary>
 		/// The JNI class path must match the Register attribute on this class. Every field and
 		/// method lookup above resolves against it.
 		/// </summary>
-		static readonly JniPeerMembers _members = new XAPeerMembers ("com/drarebex/workmanager/datatypes/ExistingWorkPolicy", typeof (ExistingWorkPolicy));
+		static readonly JniPeerMembers _members = new XAPeerMembers ("com/geocomply/workmanager/datatypes/ExistingWorkPolicy", typeof (ExistingWorkPolicy));
 	}
 }

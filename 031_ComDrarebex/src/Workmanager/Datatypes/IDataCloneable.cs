@@ -3,7 +3,7 @@ using Java.Lang;
 using Java.Interop;
 using System;
 
-namespace Com.Drarebex.Workmanager.Datatypes {
+namespace Com.Geocomply.Workmanager.Datatypes {
     /// <summary>
     /// Binds Java's clone(); the result is an untyped Java object that callers must cast.
     /// </summary>

@@ -5,13 +5,13 @@ using System.Diagnostics.CodeAnalysis;
 using Android.Runtime;
 using Java.Interop;
 
-namespace Com.Drarebex.Workmanager.Datatypes {
-	// Metadata.xml XPath class reference: path="/api/package[@name='com.drarebex.workmanager.datatypes']/class[@name='Pair']"
-	[Register ("com/drarebex/workmanager/datatypes/Pair", DoNotGenerateAcw=true)]
+namespace Com.Geocomply.Workmanager.Datatypes {
+	// Metadata.xml XPath class reference: path="/api/package[@name='com.geocomply.workmanager.datatypes']/class[@name='Pair']"
+	[Register ("com/geocomply/workmanager/datatypes/Pair", DoNotGenerateAcw=true)]
 	[global::Java.Interop.JavaTypeParameters (new string [] {"F","S"})]
 	public partial class Pair : global::Java.Lang.Object {
 
-		// Metadata.xml XPath field reference: path="/api/package[@name='com.drarebex.workmanager.datatypes']/class[@name='Pair']/field[@name='first']"
+		// Metadata.xml XPath field reference: path="/api/package[@name='com.geocomply.workmanager.datatypes']/class[@name='Pair']/field[@name='first']"
 		[Register ("first")]
 		public global::Java.Lang.Object First {
 			get {
@@ -31,7 +31,7 @@ namespace Com.Drarebex.Workmanager.Datatypes {
 			}
 		}
 
-		// Metadata.xml XPath field reference: path="/api/package[@name='com.drarebex.workmanager.datatypes']/class[@name='Pair']/field[@name='second']"
+		// Metadata.xml XPath field reference: path="/api/package[@name='com.geocomply.workmanager.datatypes']/class[@name='Pair']/field[@name='second']"
 		[Register ("second")]
 		public global::Java.Lang.Object Second {
 			get {
@@ -76,7 +76,7 @@ namespace Com.Drarebex.Workmanager.Datatypes {
 		{
 		}
 
-		// Metadata.xml XPath constructor reference: path="/api/package[@name='com.drarebex.workmanager.datatypes']/class[@name='Pair']/constructor[@name='Pair' and count(parameter)=2 and parameter[1][@type='F'] and parameter[2][@type='S']]"
+		// Metadata.xml XPath constructor reference: path="/api/package[@name='com.geocomply.workmanager.datatypes']/class[@name='Pair']/constructor[@name='Pair' and count(parameter)=2 and parameter[1][@type='F'] and parameter[2][@type='S']]"
 		[Register (".ctor", "(Ljava/lang/Object;Ljava/lang/Object;)V", "")]
 		public unsafe Pair (global::Java.Lang.Object first, global::Java.Lang.Object second)
 			: base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
@@ -109,10 +109,10 @@ namespace Com.Drarebex.Workmanager.Datatypes {
 			}
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.workmanager.datatypes']/class[@name='Pair']/method[@name='create' and count(parameter)=2 and parameter[1][@type='A'] and parameter[2][@type='B'] and count(typeArguments/typeArgument)=2 and typeArguments/typeArgument[1][@generic-type='A'] and typeArguments/typeArgument[2][@generic-type='B']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.workmanager.datatypes']/class[@name='Pair']/method[@name='create' and count(parameter)=2 and parameter[1][@type='A'] and parameter[2][@type='B'] and count(typeArguments/typeArgument)=2 and typeArguments/typeArgument[1][@generic-type='A'] and typeArguments/typeArgument[2][@generic-type='B']]"
 		[global::Java.Interop.JavaTypeParameters (new string [] {"A","B"})]
-		[Register ("create", "(Ljava/lang/Object;Ljava/lang/Object;)Lcom/drarebex/workmanager/datatypes/Pair;", "")]
-		public static unsafe global::Com.Drarebex.Workmanager.Datatypes.Pair Create (global::Java.Lang.Object a, global::Java.Lang.Object b)
+		[Register ("create", "(Ljava/lang/Object;Ljava/lang/Object;)Lcom/geocomply/workmanager/datatypes/Pair;", "")]
+		public static unsafe global::Com.Geocomply.Workmanager.Datatypes.Pair Create (global::Java.Lang.Object a, global::Java.Lang.Object b)
 		{
 			// Static factory on the Java side, separate from the constructor. The type parameters
 			// A and B are erased, so any Java.Lang.Object may be passed.
@@ -122,8 +122,8 @@ namespace Com.Drarebex.Workmanager.Datatypes {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [2];
 				__args [0] = new JniArgumentValue (local_a);
 				__args [1] = new JniArgumentValue (local_b);
-				var __rm = _members.StaticMethods.InvokeObjectMethod ("create.(Ljava/lang/Object;Ljava/lang/Object;)Lcom/drarebex/workmanager/datatypes/Pair;", __args);
-				return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Workmanager.Datatypes.Pair> (__rm.Handle, JniHandleOwnership.TransferLocalRef)!;
+				var __rm = _members.StaticMethods.InvokeObjectMethod ("create.(Ljava/lang/Object;Ljava/lang/Object;)Lcom/geocomply/workmanager/datatypes/Pair;", __args);
+				return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Workmanager.Datatypes.Pair> (__rm.Handle, JniHandleOwnership.TransferLocalRef)!;
 			} finally {
 				JNIEnv.DeleteLocalRef (local_a);
 				JNIEnv.DeleteLocalRef (local_b);
@@ -132,6 +132,6 @@ namespace Com.Drarebex.Workmanager.Datatypes {
 			}
 		}
 
-		static readonly JniPeerMembers _members = new XAPeerMembers ("com/drarebex/workmanager/datatypes/Pair", typeof (Pair));
+		static readonly JniPeerMembers _members = new XAPeerMembers ("com/geocomply/workmanager/datatypes/Pair", typeof (Pair));
 	}
 }

@@ -1,5 +1,5 @@
 using Android.Runtime;
-using Com.Drarebex.Workmanager.Datatypes;
+using Com.Geocomply.Workmanager.Datatypes;
 using Java.Interop;
 using System;
 using System.Collections.Generic;
@@ -7,10 +7,10 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 
-namespace Com.Drarebex.Workmanager.Datatypes {
+namespace Com.Geocomply.Workmanager.Datatypes {
 
-	// Metadata.xml XPath class reference: path="/api/package[@name='com.drarebex.workmanager.datatypes']/class[@name='WorkerParameters']"
-	[Register ("com/drarebex/workmanager/datatypes/WorkerParameters", DoNotGenerateAcw=true)]
+	// Metadata.xml XPath class reference: path="/api/package[@name='com.geocomply.workmanager.datatypes']/class[@name='WorkerParameters']"
+	[Register ("com/geocomply/workmanager/datatypes/WorkerParameters", DoNotGenerateAcw=true)]
 	public sealed partial class WorkerParameters : global::Java.Lang.Object {
 
 		internal static new IntPtr class_ref {
@@ -41,9 +41,9 @@ namespace Com.Drarebex.Workmanager.Datatypes {
 		{
 		}
 
-		// Metadata.xml XPath constructor reference: path="/api/package[@name='com.drarebex.workmanager.datatypes']/class[@name='WorkerParameters']/constructor[@name='WorkerParameters' and count(parameter)=4 and parameter[1][@type='java.util.UUID'] and parameter[2][@type='com.drarebex.workmanager.datatypes.Data'] and parameter[3][@type='java.util.Collection&lt;java.lang.String&gt;'] and parameter[4][@type='int']]"
-		[Register (".ctor", "(Ljava/util/UUID;Lcom/drarebex/workmanager/datatypes/Data;Ljava/util/Collection;I)V", "")]
-		public unsafe WorkerParameters (global::Java.Util.UUID? id, global::Com.Drarebex.Workmanager.Datatypes.Data? inputData, global::System.Collections.Generic.ICollection<string>? tags, int runAttemptCount)
+		// Metadata.xml XPath constructor reference: path="/api/package[@name='com.geocomply.workmanager.datatypes']/class[@name='WorkerParameters']/constructor[@name='WorkerParameters' and count(parameter)=4 and parameter[1][@type='java.util.UUID'] and parameter[2][@type='com.geocomply.workmanager.datatypes.Data'] and parameter[3][@type='java.util.Collection&lt;java.lang.String&gt;'] and parameter[4][@type='int']]"
+		[Register (".ctor", "(Ljava/util/UUID;Lcom/geocomply/workmanager/datatypes/Data;Ljava/util/Collection;I)V", "")]
+		public unsafe WorkerParameters (global::Java.Util.UUID? id, global::Com.Geocomply.Workmanager.Datatypes.Data? inputData, global::System.Collections.Generic.ICollection<string>? tags, int runAttemptCount)
 			: base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
 			// If a handle is already present, the Java object was made elsewhere and only needs
@@ -64,9 +64,9 @@ namespace Com.Drarebex.Workmanager.Datatypes {
 				// runAttemptCount is passed unchanged as a Java int, with no range check on this
 				// side.
 				__args [3] = new JniArgumentValue (runAttemptCount);
-				var __r = _members.InstanceMethods.StartCreateInstance ("(Ljava/util/UUID;Lcom/drarebex/workmanager/datatypes/Data;Ljava/util/Collection;I)V", ((object) this).GetType (), __args);
+				var __r = _members.InstanceMethods.StartCreateInstance ("(Ljava/util/UUID;Lcom/geocomply/workmanager/datatypes/Data;Ljava/util/Collection;I)V", ((object) this).GetType (), __args);
 				SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
-				_members.InstanceMethods.FinishCreateInstance ("(Ljava/util/UUID;Lcom/drarebex/workmanager/datatypes/Data;Ljava/util/Collection;I)V", this, __args);
+				_members.InstanceMethods.FinishCreateInstance ("(Ljava/util/UUID;Lcom/geocomply/workmanager/datatypes/Data;Ljava/util/Collection;I)V", this, __args);
 			} finally {
 				JNIEnv.DeleteLocalRef (native_tags);
 				GC.KeepAlive (id);
@@ -75,7 +75,7 @@ namespace Com.Drarebex.Workmanager.Datatypes {
 			}
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.workmanager.datatypes']/class[@name='WorkerParameters']/method[@name='getId' and count(parameter)=0]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.workmanager.datatypes']/class[@name='WorkerParameters']/method[@name='getId' and count(parameter)=0]"
 		public unsafe global::Java.Util.UUID Id {
 			[Register ("getId", "()Ljava/util/UUID;", "")]
 			get {
@@ -87,18 +87,18 @@ namespace Com.Drarebex.Workmanager.Datatypes {
 			}
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.workmanager.datatypes']/class[@name='WorkerParameters']/method[@name='getInputData' and count(parameter)=0]"
-		public unsafe global::Com.Drarebex.Workmanager.Datatypes.Data? InputData {
-			[Register ("getInputData", "()Lcom/drarebex/workmanager/datatypes/Data;", "")]
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.workmanager.datatypes']/class[@name='WorkerParameters']/method[@name='getInputData' and count(parameter)=0]"
+		public unsafe global::Com.Geocomply.Workmanager.Datatypes.Data? InputData {
+			[Register ("getInputData", "()Lcom/geocomply/workmanager/datatypes/Data;", "")]
 			get {
-				const string __id = "getInputData.()Lcom/drarebex/workmanager/datatypes/Data;";
+				const string __id = "getInputData.()Lcom/geocomply/workmanager/datatypes/Data;";
 				var __rm = _members.InstanceMethods.InvokeNonvirtualObjectMethod (__id, this, null);
 				// The getter is nullable, so a Java null comes back as null instead of a wrapper.
-				return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Workmanager.Datatypes.Data> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Workmanager.Datatypes.Data> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.workmanager.datatypes']/class[@name='WorkerParameters']/method[@name='getRunAttemptCount' and count(parameter)=0]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.workmanager.datatypes']/class[@name='WorkerParameters']/method[@name='getRunAttemptCount' and count(parameter)=0]"
 		public unsafe int RunAttemptCount {
 			[Register ("getRunAttemptCount", "()I", "")]
 			get {
@@ -109,7 +109,7 @@ namespace Com.Drarebex.Workmanager.Datatypes {
 			}
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.drarebex.workmanager.datatypes']/class[@name='WorkerParameters']/method[@name='getTags' and count(parameter)=0]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.workmanager.datatypes']/class[@name='WorkerParameters']/method[@name='getTags' and count(parameter)=0]"
 		public unsafe global::System.Collections.Generic.ICollection<string> Tags {
 			// getTags returns a java.util.Set, not the Collection the constructor accepted.
 			[Register ("getTags", "()Ljava/util/Set;", "")]
@@ -123,6 +123,6 @@ namespace Com.Drarebex.Workmanager.Datatypes {
 			}
 		}
 
-		static readonly JniPeerMembers _members = new XAPeerMembers ("com/drarebex/workmanager/datatypes/WorkerParameters", typeof (WorkerParameters));
+		static readonly JniPeerMembers _members = new XAPeerMembers ("com/geocomply/workmanager/datatypes/WorkerParameters", typeof (WorkerParameters));
 	}
 }

@@ -3,7 +3,7 @@ using System.Text;
 using Android.Runtime;
 using Java.Interop;
 
-namespace Com.Drarebex.Client {
+namespace Com.Geocomply.Client {
 	/// <summary>
 	/// The Java class already exists in the library, so no Android callable wrapper is generated.
 	/// The registered name keeps the lowercase "fromCode" spelling, and it must match the name
@@ -12,61 +12,61 @@ namespace Com.Drarebex.Client {
 	[global::Android.Runtime.Register ("com/geocomply/client/fromCode", DoNotGenerateAcw=true)]
 	public sealed class FromCode : global::Java.Lang.Enum {
 		[global::Android.Runtime.Register ("clear")]
-		public static Com.Drarebex.Client.FromCode Clear {
+		public static Com.Geocomply.Client.FromCode Clear {
 			get {
 				// Each read looks up the static field over JNI again; nothing is cached.
 				// TransferLocalRef hands the returned local reference to the wrapper, so it must
 				// not be deleted here.
-				return global::Java.Lang.Object.GetObject<Com.Drarebex.Client.FromCode> (_members.StaticFields.GetObjectValue ("clear.Lcom/geocomply/client/fromCode;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<Com.Geocomply.Client.FromCode> (_members.StaticFields.GetObjectValue ("clear.Lcom/geocomply/client/fromCode;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("ClientDeviceConfigListenerNotFoundException")]
-		public static Com.Drarebex.Client.FromCode ClientDeviceConfigListenerNotFoundException {
+		public static Com.Geocomply.Client.FromCode ClientDeviceConfigListenerNotFoundException {
 			get {
-				return global::Java.Lang.Object.GetObject<Com.Drarebex.Client.FromCode> (_members.StaticFields.GetObjectValue ("ClientDeviceConfigListenerNotFoundException.Lcom/geocomply/client/fromCode;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<Com.Geocomply.Client.FromCode> (_members.StaticFields.GetObjectValue ("ClientDeviceConfigListenerNotFoundException.Lcom/geocomply/client/fromCode;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("CustomFields")]
-		public static Com.Drarebex.Client.FromCode CustomFields {
+		public static Com.Geocomply.Client.FromCode CustomFields {
 			get {
-				return global::Java.Lang.Object.GetObject<Com.Drarebex.Client.FromCode> (_members.StaticFields.GetObjectValue ("CustomFields.Lcom/geocomply/client/fromCode;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<Com.Geocomply.Client.FromCode> (_members.StaticFields.GetObjectValue ("CustomFields.Lcom/geocomply/client/fromCode;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("DependenciesNotFoundException")]
-		public static Com.Drarebex.Client.FromCode DependenciesNotFoundException {
+		public static Com.Geocomply.Client.FromCode DependenciesNotFoundException {
 			get {
-				return global::Java.Lang.Object.GetObject<Com.Drarebex.Client.FromCode> (_members.StaticFields.GetObjectValue ("DependenciesNotFoundException.Lcom/geocomply/client/fromCode;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<Com.Geocomply.Client.FromCode> (_members.StaticFields.GetObjectValue ("DependenciesNotFoundException.Lcom/geocomply/client/fromCode;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("DisabledBluetoothException")]
-		public static Com.Drarebex.Client.FromCode DisabledBluetoothException {
+		public static Com.Geocomply.Client.FromCode DisabledBluetoothException {
 			get {
-				return global::Java.Lang.Object.GetObject<Com.Drarebex.Client.FromCode> (_members.StaticFields.GetObjectValue ("DisabledBluetoothException.Lcom/geocomply/client/fromCode;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<Com.Geocomply.Client.FromCode> (_members.StaticFields.GetObjectValue ("DisabledBluetoothException.Lcom/geocomply/client/fromCode;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("DisabledIndoorGeolocationException")]
-		public static Com.Drarebex.Client.FromCode DisabledIndoorGeolocationException {
+		public static Com.Geocomply.Client.FromCode DisabledIndoorGeolocationException {
 			get {
-				return global::Java.Lang.Object.GetObject<Com.Drarebex.Client.FromCode> (_members.StaticFields.GetObjectValue ("DisabledIndoorGeolocationException.Lcom/geocomply/client/fromCode;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<Com.Geocomply.Client.FromCode> (_members.StaticFields.GetObjectValue ("DisabledIndoorGeolocationException.Lcom/geocomply/client/fromCode;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("EncryptRequestException")]
-		public static Com.Drarebex.Client.FromCode EncryptRequestException {
+		public static Com.Geocomply.Client.FromCode EncryptRequestException {
 			get {
-				return global::Java.Lang.Object.GetObject<Com.Drarebex.Client.FromCode> (_members.StaticFields.GetObjectValue ("EncryptRequestException.Lcom/geocomply/client/fromCode;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<Com.Geocomply.Client.FromCode> (_members.StaticFields.GetObjectValue ("EncryptRequestException.Lcom/geocomply/client/fromCode;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("Error")]
-		public static Com.Drarebex.Client.FromCode Error {
+		public static Com.Geocomply.Client.FromCode Error {
 			get {
-				return global::Java.Lang.Object.GetObject<Com.Drarebex.Client.FromCode> (_members.StaticFields.GetObjectValue ("Error.Lcom/geocomply/client/fromCode;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<Com.Geocomply.Client.FromCode> (_members.StaticFields.GetObjectValue ("Error.Lcom/geocomply/client/fromCode;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
@@ -75,107 +75,107 @@ namespace Com.Drarebex.Client {
 		/// so it is exposed as FC.
 		/// </summary>
 		[global::Android.Runtime.Register ("fromCode")]
-		public static Com.Drarebex.Client.FromCode FC {
+		public static Com.Geocomply.Client.FromCode FC {
 			get {
-				return global::Java.Lang.Object.GetObject<Com.Drarebex.Client.FromCode> (_members.StaticFields.GetObjectValue ("fromCode.Lcom/geocomply/client/fromCode;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<Com.Geocomply.Client.FromCode> (_members.StaticFields.GetObjectValue ("fromCode.Lcom/geocomply/client/fromCode;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("GameCode")]
-		public static Com.Drarebex.Client.FromCode GameCode {
+		public static Com.Geocomply.Client.FromCode GameCode {
 			get {
-				return global::Java.Lang.Object.GetObject<Com.Drarebex.Client.FromCode> (_members.StaticFields.GetObjectValue ("GameCode.Lcom/geocomply/client/fromCode;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<Com.Geocomply.Client.FromCode> (_members.StaticFields.GetObjectValue ("GameCode.Lcom/geocomply/client/fromCode;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("get")]
-		public static Com.Drarebex.Client.FromCode Get {
+		public static Com.Geocomply.Client.FromCode Get {
 			get {
-				return global::Java.Lang.Object.GetObject<Com.Drarebex.Client.FromCode> (_members.StaticFields.GetObjectValue ("get.Lcom/geocomply/client/fromCode;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<Com.Geocomply.Client.FromCode> (_members.StaticFields.GetObjectValue ("get.Lcom/geocomply/client/fromCode;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("getCustomFields")]
-		public static Com.Drarebex.Client.FromCode GetCustomFields {
+		public static Com.Geocomply.Client.FromCode GetCustomFields {
 			get {
-				return global::Java.Lang.Object.GetObject<Com.Drarebex.Client.FromCode> (_members.StaticFields.GetObjectValue ("getCustomFields.Lcom/geocomply/client/fromCode;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<Com.Geocomply.Client.FromCode> (_members.StaticFields.GetObjectValue ("getCustomFields.Lcom/geocomply/client/fromCode;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("getGame")]
-		public static Com.Drarebex.Client.FromCode GetGame {
+		public static Com.Geocomply.Client.FromCode GetGame {
 			get {
-				return global::Java.Lang.Object.GetObject<Com.Drarebex.Client.FromCode> (_members.StaticFields.GetObjectValue ("getGame.Lcom/geocomply/client/fromCode;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<Com.Geocomply.Client.FromCode> (_members.StaticFields.GetObjectValue ("getGame.Lcom/geocomply/client/fromCode;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("getInstance")]
-		public static Com.Drarebex.Client.FromCode GetInstance {
+		public static Com.Geocomply.Client.FromCode GetInstance {
 			get {
-				return global::Java.Lang.Object.GetObject<Com.Drarebex.Client.FromCode> (_members.StaticFields.GetObjectValue ("getInstance.Lcom/geocomply/client/fromCode;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<Com.Geocomply.Client.FromCode> (_members.StaticFields.GetObjectValue ("getInstance.Lcom/geocomply/client/fromCode;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("getMessage")]
-		public static Com.Drarebex.Client.FromCode GetMessage {
+		public static Com.Geocomply.Client.FromCode GetMessage {
 			get {
-				return global::Java.Lang.Object.GetObject<Com.Drarebex.Client.FromCode> (_members.StaticFields.GetObjectValue ("getMessage.Lcom/geocomply/client/fromCode;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<Com.Geocomply.Client.FromCode> (_members.StaticFields.GetObjectValue ("getMessage.Lcom/geocomply/client/fromCode;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("getUserId")]
-		public static Com.Drarebex.Client.FromCode GetUserId {
+		public static Com.Geocomply.Client.FromCode GetUserId {
 			get {
-				return global::Java.Lang.Object.GetObject<Com.Drarebex.Client.FromCode> (_members.StaticFields.GetObjectValue ("getUserId.Lcom/geocomply/client/fromCode;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<Com.Geocomply.Client.FromCode> (_members.StaticFields.GetObjectValue ("getUserId.Lcom/geocomply/client/fromCode;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("isNeedRetry")]
-		public static Com.Drarebex.Client.FromCode IsNeedRetry {
+		public static Com.Geocomply.Client.FromCode IsNeedRetry {
 			get {
-				return global::Java.Lang.Object.GetObject<Com.Drarebex.Client.FromCode> (_members.StaticFields.GetObjectValue ("isNeedRetry.Lcom/geocomply/client/fromCode;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<Com.Geocomply.Client.FromCode> (_members.StaticFields.GetObjectValue ("isNeedRetry.Lcom/geocomply/client/fromCode;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("keySet")]
-		public static Com.Drarebex.Client.FromCode KeySet {
+		public static Com.Geocomply.Client.FromCode KeySet {
 			get {
-				return global::Java.Lang.Object.GetObject<Com.Drarebex.Client.FromCode> (_members.StaticFields.GetObjectValue ("keySet.Lcom/geocomply/client/fromCode;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<Com.Geocomply.Client.FromCode> (_members.StaticFields.GetObjectValue ("keySet.Lcom/geocomply/client/fromCode;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("put")]
-		public static Com.Drarebex.Client.FromCode Put {
+		public static Com.Geocomply.Client.FromCode Put {
 			get {
-				return global::Java.Lang.Object.GetObject<Com.Drarebex.Client.FromCode> (_members.StaticFields.GetObjectValue ("put.Lcom/geocomply/client/fromCode;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<Com.Geocomply.Client.FromCode> (_members.StaticFields.GetObjectValue ("put.Lcom/geocomply/client/fromCode;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("remove")]
-		public static Com.Drarebex.Client.FromCode Remove {
+		public static Com.Geocomply.Client.FromCode Remove {
 			get {
-				return global::Java.Lang.Object.GetObject<Com.Drarebex.Client.FromCode> (_members.StaticFields.GetObjectValue ("remove.Lcom/geocomply/client/fromCode;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<Com.Geocomply.Client.FromCode> (_members.StaticFields.GetObjectValue ("remove.Lcom/geocomply/client/fromCode;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("setData")]
-		public static Com.Drarebex.Client.FromCode SetData {
+		public static Com.Geocomply.Client.FromCode SetData {
 			get {
-				return global::Java.Lang.Object.GetObject<Com.Drarebex.Client.FromCode> (_members.StaticFields.GetObjectValue ("setData.Lcom/geocomply/client/fromCode;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<Com.Geocomply.Client.FromCode> (_members.StaticFields.GetObjectValue ("setData.Lcom/geocomply/client/fromCode;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("setUserId")]
-		public static Com.Drarebex.Client.FromCode SetUserId {
+		public static Com.Geocomply.Client.FromCode SetUserId {
 			get {
-				return global::Java.Lang.Object.GetObject<Com.Drarebex.Client.FromCode> (_members.StaticFields.GetObjectValue ("setUserId.Lcom/geocomply/client/fromCode;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<Com.Geocomply.Client.FromCode> (_members.StaticFields.GetObjectValue ("setUserId.Lcom/geocomply/client/fromCode;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("toString")]
-		public static Com.Drarebex.Client.FromCode ToString {
+		public static Com.Geocomply.Client.FromCode ToString {
 			get {
-				return global::Java.Lang.Object.GetObject<Com.Drarebex.Client.FromCode> (_members.StaticFields.GetObjectValue ("toString.Lcom/geocomply/client/fromCode;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<Com.Geocomply.Client.FromCode> (_members.StaticFields.GetObjectValue ("toString.Lcom/geocomply/client/fromCode;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
@@ -283,14 +283,14 @@ namespace Com.Drarebex.Client {
 		/// the Code property call different Java methods that share the name getCode.
 		/// </summary>
 		[global::Android.Runtime.Register ("getCode", "(I)Lcom/geocomply/client/fromCode;", "")]
-		public static unsafe global::Com.Drarebex.Client.FromCode GetCode (int p0)
+		public static unsafe global::Com.Geocomply.Client.FromCode GetCode (int p0)
 		{
 			const string __id = "getCode.(I)Lcom/geocomply/client/fromCode;";
 			JniArgumentValue* __args = stackalloc JniArgumentValue [1];
 			__args [0] = new JniArgumentValue (p0);
 			// Static methods are invoked without an instance, through StaticMethods.
 			var __rm = _members.StaticMethods.InvokeObjectMethod (__id, __args);
-			return global::Java.Lang.Object.GetObject<Com.Drarebex.Client.FromCode> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+			return global::Java.Lang.Object.GetObject<Com.Geocomply.Client.FromCode> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
 		}
 
 		[global::Android.Runtime.Register ("getCode", "(Ljava/lang/String;)V", "")]
@@ -312,7 +312,7 @@ namespace Com.Drarebex.Client {
 		/// IllegalArgumentException when no constant has that name.
 		/// </summary>
 		[global::Android.Runtime.Register ("valueOf", "(Ljava/lang/String;)Lcom/geocomply/client/fromCode;", "")]
-		public static unsafe global::Com.Drarebex.Client.FromCode ValueOf (string name)
+		public static unsafe global::Com.Geocomply.Client.FromCode ValueOf (string name)
 		{
 			const string __id = "valueOf.(Ljava/lang/String;)Lcom/geocomply/client/fromCode;";
 			IntPtr native_name = JNIEnv.NewString (name);
@@ -322,7 +322,7 @@ namespace Com.Drarebex.Client {
 				var __rm = _members.StaticMethods.InvokeObjectMethod (__id, __args);
 				// The result is wrapped before the finally block frees the name string, so both
 				// references are handled on every path.
-				return global::Java.Lang.Object.GetObject<Com.Drarebex.Client.FromCode> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<Com.Geocomply.Client.FromCode> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
 			} finally {
 				JNIEnv.DeleteLocalRef (native_name);
 			}
@@ -333,11 +333,11 @@ namespace Com.Drarebex.Client {
 		/// then copies it into a managed array, so changing the result does not affect the enum.
 		/// </summary>
 		[global::Android.Runtime.Register ("values", "()[Lcom/geocomply/client/fromCode;", "")]
-		public static unsafe Com.Drarebex.Client.FromCode[] Values ()
+		public static unsafe Com.Geocomply.Client.FromCode[] Values ()
 		{
 			const string __id = "values.()[Lcom/geocomply/client/fromCode;";
 			var __rm = _members.StaticMethods.InvokeObjectMethod (__id, null);
-			return (Com.Drarebex.Client.FromCode[]) JNIEnv.GetArray (__rm.Handle, JniHandleOwnership.TransferLocalRef, typeof (Com.Drarebex.Client.FromCode));
+			return (Com.Geocomply.Client.FromCode[]) JNIEnv.GetArray (__rm.Handle, JniHandleOwnership.TransferLocalRef, typeof (Com.Geocomply.Client.FromCode));
 		}
 
 	}

@@ -4,7 +4,7 @@ using System.Diagnostics;
 using Android.Runtime;
 using Java.Interop;
 
-namespace Com.Drarebex.Client {
+namespace Com.Geocomply.Client {
     // Metadata.xml XPath class reference: path="/api/package[@name='com.geocomply.client']/class[@name='GameCode']"
     [global::Android.Runtime.Register("com/geocomply/client/GameCode", DoNotGenerateAcw=true)]
     public sealed class GameCode : global::Java.Lang.Enum {
@@ -82,7 +82,7 @@ namespace Com.Drarebex.Client {
 				const string __id = "fromCode.(I)Lcom/geocomply/client/GameCode;";
 				var __rm = _members.StaticMethods.InvokeObjectMethod (__id, __args);
 				// The wrapper returned here takes over the local reference from the static call.
-				return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Client.GameCode> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Client.GameCode> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
@@ -96,7 +96,7 @@ namespace Com.Drarebex.Client {
 				__args [0] = new JniArgumentValue (native_name);
 				const string __id = "valueOf.(Ljava/lang/String;)Lcom/geocomply/client/GameCode;";
 				var __rm = _members.StaticMethods.InvokeObjectMethod (__id, __args);
-				return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Client.GameCode> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Client.GameCode> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
 			} finally {
 				// The Java string made from the name is deleted in finally, so it is also released
 				// when valueOf throws for a name that matches no constant.
@@ -126,7 +126,7 @@ namespace Com.Drarebex.Client {
 				// Each access reads the static Java field again and wraps it; nothing is cached on
 				// the managed side. The field key is the constant name, a dot, then its type
 				// signature.
-				return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Client.GameCode> (_members.StaticFields.GetObjectValue ("BINGO.Lcom/geocomply/client/GameCode;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Client.GameCode> (_members.StaticFields.GetObjectValue ("BINGO.Lcom/geocomply/client/GameCode;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
@@ -134,7 +134,7 @@ namespace Com.Drarebex.Client {
 		[Register ("CASINO")]
 		public static GameCode Casino {
 			get {
-				return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Client.GameCode> (_members.StaticFields.GetObjectValue ("CASINO.Lcom/geocomply/client/GameCode;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Client.GameCode> (_members.StaticFields.GetObjectValue ("CASINO.Lcom/geocomply/client/GameCode;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
@@ -142,7 +142,7 @@ namespace Com.Drarebex.Client {
 		[Register ("DFS")]
 		public static GameCode Dfs {
 			get {
-				return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Client.GameCode> (_members.StaticFields.GetObjectValue ("DFS.Lcom/geocomply/client/GameCode;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Client.GameCode> (_members.StaticFields.GetObjectValue ("DFS.Lcom/geocomply/client/GameCode;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
@@ -150,7 +150,7 @@ namespace Com.Drarebex.Client {
 		[Register ("OTHER")]
 		public static GameCode Other {
 			get {
-				return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Client.GameCode> (_members.StaticFields.GetObjectValue ("OTHER.Lcom/geocomply/client/GameCode;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Client.GameCode> (_members.StaticFields.GetObjectValue ("OTHER.Lcom/geocomply/client/GameCode;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
@@ -158,7 +158,7 @@ namespace Com.Drarebex.Client {
 		[Register ("P2P")]
 		public static GameCode P2p {
 			get {
-				return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Client.GameCode> (_members.StaticFields.GetObjectValue ("P2P.Lcom/geocomply/client/GameCode;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Client.GameCode> (_members.StaticFields.GetObjectValue ("P2P.Lcom/geocomply/client/GameCode;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
@@ -166,7 +166,7 @@ namespace Com.Drarebex.Client {
 		[Register ("ROULETTE")]
 		public static GameCode Roulette {
 			get {
-				return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Client.GameCode> (_members.StaticFields.GetObjectValue ("ROULETTE.Lcom/geocomply/client/GameCode;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Client.GameCode> (_members.StaticFields.GetObjectValue ("ROULETTE.Lcom/geocomply/client/GameCode;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
@@ -174,7 +174,7 @@ namespace Com.Drarebex.Client {
 		[Register ("SKILL_GAME")]
 		public static GameCode SkillGame {
 			get {
-				return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Client.GameCode> (_members.StaticFields.GetObjectValue ("SKILL_GAME.Lcom/geocomply/client/GameCode;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Client.GameCode> (_members.StaticFields.GetObjectValue ("SKILL_GAME.Lcom/geocomply/client/GameCode;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
@@ -182,7 +182,7 @@ namespace Com.Drarebex.Client {
 		[Register ("SLOT")]
 		public static GameCode Slot {
 			get {
-				return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Client.GameCode> (_members.StaticFields.GetObjectValue ("SLOT.Lcom/geocomply/client/GameCode;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Client.GameCode> (_members.StaticFields.GetObjectValue ("SLOT.Lcom/geocomply/client/GameCode;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
@@ -190,7 +190,7 @@ namespace Com.Drarebex.Client {
 		[Register ("SPORTS")]
 		public static GameCode Sports {
 			get {
-				return global::Java.Lang.Object.GetObject<global::Com.Drarebex.Client.GameCode> (_members.StaticFields.GetObjectValue ("SPORTS.Lcom/geocomply/client/GameCode;").Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::Com.Geocomply.Client.GameCode> (_members.StaticFields.GetObjectValue ("SPORTS.Lcom/geocomply/client/GameCode;").Handle, JniHandleOwnership.TransferLocalRef);
 			}
 		}
 	}

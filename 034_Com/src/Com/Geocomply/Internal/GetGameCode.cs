@@ -5,7 +5,7 @@ using System.Diagnostics;
 using Android.Runtime;
 using Java.Interop;
 
-namespace Com.Drarebex.Internal
+namespace Com.Geocomply.Internal
 {
     /// <summary>
     /// Maps this type onto the Java class of that name in the library. DoNotGenerateAcw means no
@@ -148,7 +148,7 @@ namespace Com.Drarebex.Internal
         }
 
         [Register("CancelReason", "(Ljava/lang/String;Ljava/util/Map;Ljava/lang/String;Ljava/lang/String;Lcom/geocomply/internal/setUserPhoneNumber$values;Lcom/geocomply/internal/setLicense;Lcom/geocomply/interfaces/ILogger;)V", "")]
-        public sealed override unsafe void CancelReason(string p0, global::System.Collections.Generic.IDictionary<string, string> p1, string p2, string p3, global::Com.Drarebex.Internal.SetUserPhoneNumber.Values p4, global::Com.Drarebex.Internal.ISetLicense p5, global::Com.Drarebex.Interfaces.ILogger p6)
+        public sealed override unsafe void CancelReason(string p0, global::System.Collections.Generic.IDictionary<string, string> p1, string p2, string p3, global::Com.Geocomply.Internal.SetUserPhoneNumber.Values p4, global::Com.Geocomply.Internal.ISetLicense p5, global::Com.Geocomply.Interfaces.ILogger p6)
         {
             IntPtr native_p0 = JNIEnv.NewString(p0);
             IntPtr native_p1 = JavaDictionary<string, string>.ToLocalJniHandle(p1);
@@ -240,7 +240,7 @@ namespace Com.Drarebex.Internal
         /// Seals the base override, so calls made through the base type reach this Java method.
         /// </summary>
         [Register("getCode", "(Ljava/net/HttpURLConnection;Lcom/geocomply/internal/setLicense;Lcom/geocomply/interfaces/ILogger;)Ljava/lang/Object;", "")]
-        public sealed override unsafe global::Java.Lang.Object GetCode(global::Java.Net.HttpURLConnection p0, global::Com.Drarebex.Internal.ISetLicense p1, global::Com.Drarebex.Interfaces.ILogger p2)
+        public sealed override unsafe global::Java.Lang.Object GetCode(global::Java.Net.HttpURLConnection p0, global::Com.Geocomply.Internal.ISetLicense p1, global::Com.Geocomply.Interfaces.ILogger p2)
         {
             try
             {

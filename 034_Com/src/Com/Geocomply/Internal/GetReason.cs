@@ -4,7 +4,7 @@ using System.Diagnostics;
 using Android.Runtime;
 using Java.Interop;
 
-namespace Com.Drarebex.Internal
+namespace Com.Geocomply.Internal
 {
     [Register("com/geocomply/internal/getReason", DoNotGenerateAcw = true)]
     public sealed class GetReason : Java.Lang.Object

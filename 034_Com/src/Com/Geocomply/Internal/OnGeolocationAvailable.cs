@@ -4,7 +4,7 @@ using Java.Interop;
 
 
 
-namespace Com.Drarebex.Internal {
+namespace Com.Geocomply.Internal {
 	/// <summary>
 	/// Binds the existing Java class by its JNI name. DoNotGenerateAcw stops a Java wrapper class
 	/// from being generated, so this string must match the class in the Java library exactly.
@@ -273,7 +273,7 @@ namespace Com.Drarebex.Internal {
 		{
 			// Native this belongs to the Java caller, so DoNotTransfer leaves its reference alone.
 			// Dispatching through the virtual method lets a managed override answer the Java call.
-			global::Com.Drarebex.Internal.OnGeolocationAvailable __this = global::Java.Lang.Object.GetObject<global::Com.Drarebex.Internal.OnGeolocationAvailable> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::Com.Geocomply.Internal.OnGeolocationAvailable __this = global::Java.Lang.Object.GetObject<global::Com.Geocomply.Internal.OnGeolocationAvailable> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			return __this.BuildConfig (p0);
 		}
 #pragma warning restore 0169

@@ -4,7 +4,7 @@ using Java.Interop;
 using System.Collections.Generic;
 
 
-namespace Com.Drarebex.Internal {
+namespace Com.Geocomply.Internal {
 	/// <summary>
 	/// Abstract binding for the Java class. Java instances without a managed subclass are wrapped
 	/// by OnGeolocationCancellationFinishedInvoker below.
@@ -26,7 +26,7 @@ namespace Com.Drarebex.Internal {
 
 		static int n_GetCode (IntPtr jnienv, IntPtr native__this)
 		{
-			global::Com.Drarebex.Internal.OnGeolocationCancellationFinished __this = global::Java.Lang.Object.GetObject<global::Com.Drarebex.Internal.OnGeolocationCancellationFinished> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::Com.Geocomply.Internal.OnGeolocationCancellationFinished __this = global::Java.Lang.Object.GetObject<global::Com.Geocomply.Internal.OnGeolocationCancellationFinished> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			// Reads the abstract property, so the value Java receives comes from the managed
 			// subclass.
 			return __this.Code;
@@ -106,7 +106,7 @@ namespace Com.Drarebex.Internal {
 
 		static void n_BuildConfig_Landroid_os_Handler_I (IntPtr jnienv, IntPtr native__this, IntPtr native_p0, int p1)
 		{
-			global::Com.Drarebex.Internal.OnGeolocationCancellationFinished __this = global::Java.Lang.Object.GetObject<global::Com.Drarebex.Internal.OnGeolocationCancellationFinished> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::Com.Geocomply.Internal.OnGeolocationCancellationFinished __this = global::Java.Lang.Object.GetObject<global::Com.Geocomply.Internal.OnGeolocationCancellationFinished> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			// The Handler reference belongs to the Java caller, so DoNotTransfer leaves its
 			// lifetime there.
 			global::Android.OS.Handler p0 = global::Java.Lang.Object.GetObject<global::Android.OS.Handler> (native_p0, JniHandleOwnership.DoNotTransfer);
@@ -140,7 +140,7 @@ namespace Com.Drarebex.Internal {
 
 		static IntPtr n_CancelReason (IntPtr jnienv, IntPtr native__this)
 		{
-			global::Com.Drarebex.Internal.OnGeolocationCancellationFinished __this = global::Java.Lang.Object.GetObject<global::Com.Drarebex.Internal.OnGeolocationCancellationFinished> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::Com.Geocomply.Internal.OnGeolocationCancellationFinished __this = global::Java.Lang.Object.GetObject<global::Com.Geocomply.Internal.OnGeolocationCancellationFinished> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			// The new Java string goes back to Java as a local reference, which the JNI frame
 			// frees when the callback returns.
 			return JNIEnv.NewString (__this.CancelReason ());
@@ -172,7 +172,7 @@ namespace Com.Drarebex.Internal {
 
 		static void n_CancelReason_I (IntPtr jnienv, IntPtr native__this, int p0)
 		{
-			global::Com.Drarebex.Internal.OnGeolocationCancellationFinished __this = global::Java.Lang.Object.GetObject<global::Com.Drarebex.Internal.OnGeolocationCancellationFinished> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::Com.Geocomply.Internal.OnGeolocationCancellationFinished __this = global::Java.Lang.Object.GetObject<global::Com.Geocomply.Internal.OnGeolocationCancellationFinished> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			__this.CancelReason (p0);
 		}
 #pragma warning restore 0169
@@ -199,7 +199,7 @@ namespace Com.Drarebex.Internal {
 
 		static void n_CancelReason_Ljava_lang_String_I (IntPtr jnienv, IntPtr native__this, IntPtr native_p0, int p1)
 		{
-			global::Com.Drarebex.Internal.OnGeolocationCancellationFinished __this = global::Java.Lang.Object.GetObject<global::Com.Drarebex.Internal.OnGeolocationCancellationFinished> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::Com.Geocomply.Internal.OnGeolocationCancellationFinished __this = global::Java.Lang.Object.GetObject<global::Com.Geocomply.Internal.OnGeolocationCancellationFinished> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			// The string reference belongs to the caller's frame. Only a managed copy is made
 			// here, and the reference is not deleted.
 			string p0 = JNIEnv.GetString (native_p0, JniHandleOwnership.DoNotTransfer);
@@ -238,7 +238,7 @@ namespace Com.Drarebex.Internal {
 
 		static void n_ValueOf (IntPtr jnienv, IntPtr native__this)
 		{
-			global::Com.Drarebex.Internal.OnGeolocationCancellationFinished __this = global::Java.Lang.Object.GetObject<global::Com.Drarebex.Internal.OnGeolocationCancellationFinished> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::Com.Geocomply.Internal.OnGeolocationCancellationFinished __this = global::Java.Lang.Object.GetObject<global::Com.Geocomply.Internal.OnGeolocationCancellationFinished> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			__this.ValueOf ();
 		}
 #pragma warning restore 0169
@@ -254,7 +254,7 @@ namespace Com.Drarebex.Internal {
 
 		static void n_ValueOf_Ljava_lang_String_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
 		{
-			global::Com.Drarebex.Internal.OnGeolocationCancellationFinished __this = global::Java.Lang.Object.GetObject<global::Com.Drarebex.Internal.OnGeolocationCancellationFinished> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::Com.Geocomply.Internal.OnGeolocationCancellationFinished __this = global::Java.Lang.Object.GetObject<global::Com.Geocomply.Internal.OnGeolocationCancellationFinished> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			string p0 = JNIEnv.GetString (native_p0, JniHandleOwnership.DoNotTransfer);
 			__this.ValueOf (p0);
 		}
@@ -296,7 +296,7 @@ namespace Com.Drarebex.Internal {
 
 		static void n_Values (IntPtr jnienv, IntPtr native__this)
 		{
-			global::Com.Drarebex.Internal.OnGeolocationCancellationFinished __this = global::Java.Lang.Object.GetObject<global::Com.Drarebex.Internal.OnGeolocationCancellationFinished> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::Com.Geocomply.Internal.OnGeolocationCancellationFinished __this = global::Java.Lang.Object.GetObject<global::Com.Geocomply.Internal.OnGeolocationCancellationFinished> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			__this.Values ();
 		}
 #pragma warning restore 0169

@@ -2,7 +2,7 @@ using System;
 using Android.Runtime;
 using Java.Interop;
 
-namespace Com.Drarebex.Internal {
+namespace Com.Geocomply.Internal {
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.geocomply.internal']/class[@name='hasAppUsagePermission']"
 	[global::Android.Runtime.Register ("com/geocomply/internal/hasAppUsagePermission", DoNotGenerateAcw=true)]
 	[global::System.Diagnostics.CodeAnalysis.SuppressMessage ("CodeQuality", "CA1711:IdentifiersShouldNotHaveIncorrectSuffix", Justification = "Accurately reflects the type being wrapped.")]
@@ -70,7 +70,7 @@ namespace Com.Drarebex.Internal {
 		{
 			// DoNotTransfer is used because Java still owns native__this while the callback runs,
 			// so the wrapper must not release it.
-			global::Com.Drarebex.Internal.HasAppUsagePermission __this = global::Java.Lang.Object.GetObject<global::Com.Drarebex.Internal.HasAppUsagePermission> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
+			global::Com.Geocomply.Internal.HasAppUsagePermission __this = global::Java.Lang.Object.GetObject<global::Com.Geocomply.Internal.HasAppUsagePermission> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 			__this.BuildConfig ();
 		}
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.internal']/class[@name='hasAppUsagePermission']/method[@name='BuildConfig' and count(parameter)=0]"
@@ -122,7 +122,7 @@ namespace Com.Drarebex.Internal {
 
 		static void n_CancelReason (IntPtr jnienv, IntPtr native__this)
 		{
-			global::Com.Drarebex.Internal.HasAppUsagePermission __this = global::Java.Lang.Object.GetObject<global::Com.Drarebex.Internal.HasAppUsagePermission> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
+			global::Com.Geocomply.Internal.HasAppUsagePermission __this = global::Java.Lang.Object.GetObject<global::Com.Geocomply.Internal.HasAppUsagePermission> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 			__this.CancelReason ();
 		}
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.geocomply.internal']/class[@name='hasAppUsagePermission']/method[@name='CancelReason' and count(parameter)=0]"
@@ -146,7 +146,7 @@ namespace Com.Drarebex.Internal {
 
 		static IntPtr n_GetCode_arrayLjava_lang_Object_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
 		{
-			global::Com.Drarebex.Internal.HasAppUsagePermission __this = global::Java.Lang.Object.GetObject<global::Com.Drarebex.Internal.HasAppUsagePermission> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
+			global::Com.Geocomply.Internal.HasAppUsagePermission __this = global::Java.Lang.Object.GetObject<global::Com.Geocomply.Internal.HasAppUsagePermission> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 			global::Java.Lang.Object[]? p0 = (global::Java.Lang.Object[]?) global::Android.Runtime.JNIEnv.GetArray (native_p0, JniHandleOwnership.DoNotTransfer, typeof (global::Java.Lang.Object));
 			global::Java.Lang.Object __ret = __this.GetCode (p0);
 			// Copies changes the override made to the managed array back into the Java array the
@@ -167,7 +167,7 @@ namespace Com.Drarebex.Internal {
 
 		static void n_GetCode_Ljava_lang_Object_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
 		{
-			global::Com.Drarebex.Internal.HasAppUsagePermission __this = global::Java.Lang.Object.GetObject<global::Com.Drarebex.Internal.HasAppUsagePermission> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
+			global::Com.Geocomply.Internal.HasAppUsagePermission __this = global::Java.Lang.Object.GetObject<global::Com.Geocomply.Internal.HasAppUsagePermission> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 			global::Java.Lang.Object? p0 = global::Java.Lang.Object.GetObject<global::Java.Lang.Object> (native_p0, JniHandleOwnership.DoNotTransfer);
 			__this.GetCode (p0);
 		}
@@ -209,7 +209,7 @@ namespace Com.Drarebex.Internal {
 
 		static bool n_ValueOf_Z (IntPtr jnienv, IntPtr native__this, bool p0)
 		{
-			global::Com.Drarebex.Internal.HasAppUsagePermission __this = global::Java.Lang.Object.GetObject<global::Com.Drarebex.Internal.HasAppUsagePermission> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
+			global::Com.Geocomply.Internal.HasAppUsagePermission __this = global::Java.Lang.Object.GetObject<global::Com.Geocomply.Internal.HasAppUsagePermission> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 			bool __ret = __this.ValueOf (p0);
 			return __ret;
 		}
@@ -256,7 +256,7 @@ namespace Com.Drarebex.Internal {
 
 		static void n_Values_Ljava_lang_Object_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
 		{
-			global::Com.Drarebex.Internal.HasAppUsagePermission __this = global::Java.Lang.Object.GetObject<global::Com.Drarebex.Internal.HasAppUsagePermission> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
+			global::Com.Geocomply.Internal.HasAppUsagePermission __this = global::Java.Lang.Object.GetObject<global::Com.Geocomply.Internal.HasAppUsagePermission> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 			global::Java.Lang.Object? p0 = global::Java.Lang.Object.GetObject<global::Java.Lang.Object> (native_p0, JniHandleOwnership.DoNotTransfer);
 			__this.Values (p0);
 		}

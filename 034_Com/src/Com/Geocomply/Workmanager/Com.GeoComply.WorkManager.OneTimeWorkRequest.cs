@@ -5,11 +5,11 @@ using System.Runtime.CompilerServices;
 using Android.Runtime;
 using Java.Interop;
 
-namespace Com.Drarebex.Workmanager {
+namespace Com.Geocomply.Workmanager {
 
-	// Metadata.xml XPath class reference: path="/api/package[@name='com.drarebex.workmanager']/class[@name='OneTimeWorkRequest']"
-	[global::Android.Runtime.Register ("com/drarebex/workmanager/OneTimeWorkRequest", DoNotGenerateAcw=true)]
-	public sealed class OneTimeWorkRequest : global::Com.Drarebex.Workmanager.WorkRequest {
+	// Metadata.xml XPath class reference: path="/api/package[@name='com.geocomply.workmanager']/class[@name='OneTimeWorkRequest']"
+	[global::Android.Runtime.Register ("com/geocomply/workmanager/OneTimeWorkRequest", DoNotGenerateAcw=true)]
+	public sealed class OneTimeWorkRequest : global::Com.Geocomply.Workmanager.WorkRequest {
 		internal static IntPtr class_ref {
 			get {
 				return _members.JniPeerType.PeerReference.Handle;
@@ -19,7 +19,7 @@ namespace Com.Drarebex.Workmanager {
 		/// <summary>
 		/// One member table per Java class; the JNI name must match the Register attribute exactly.
 		/// </summary>
-		static readonly JniPeerMembers _members = new XAPeerMembers ("com/drarebex/workmanager/OneTimeWorkRequest", typeof (OneTimeWorkRequest));
+		static readonly JniPeerMembers _members = new XAPeerMembers ("com/geocomply/workmanager/OneTimeWorkRequest", typeof (OneTimeWorkRequest));
 
 		[DebuggerBrowsable (DebuggerBrowsableState.Never)]
 		[EditorBrowsable (EditorBrowsableState.Never)]
@@ -40,9 +40,9 @@ namespace Com.Drarebex.Workmanager {
 		}
 
 		internal OneTimeWorkRequest (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
-		// Metadata.xml XPath class reference: path="/api/package[@name='com.drarebex.workmanager']/class[@name='OneTimeWorkRequest.Builder']"
-		[global::Android.Runtime.Register ("com/drarebex/workmanager/OneTimeWorkRequest$Builder", DoNotGenerateAcw=true)]
-		public sealed class Builder : global::Com.Drarebex.Workmanager.WorkRequest.Builder {
+		// Metadata.xml XPath class reference: path="/api/package[@name='com.geocomply.workmanager']/class[@name='OneTimeWorkRequest.Builder']"
+		[global::Android.Runtime.Register ("com/geocomply/workmanager/OneTimeWorkRequest$Builder", DoNotGenerateAcw=true)]
+		public sealed class Builder : global::Com.Geocomply.Workmanager.WorkRequest.Builder {
 			/// <summary>
 			/// Hides the base builder's class reference so lookups resolve the nested Java class.
 			/// </summary>
@@ -52,7 +52,7 @@ namespace Com.Drarebex.Workmanager {
 				}
 			}
 
-			static readonly JniPeerMembers _members = new XAPeerMembers ("com/drarebex/workmanager/OneTimeWorkRequest$Builder", typeof (Builder));
+			static readonly JniPeerMembers _members = new XAPeerMembers ("com/geocomply/workmanager/OneTimeWorkRequest$Builder", typeof (Builder));
 
 			[DebuggerBrowsable (DebuggerBrowsableState.Never)]
 			[EditorBrowsable (EditorBrowsableState.Never)]

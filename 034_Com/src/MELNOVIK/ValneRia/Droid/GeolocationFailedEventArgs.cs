@@ -1,4 +1,4 @@
-using Com.Drarebex.Client;
+using Com.Geocomply.Client;
 using System;
 
 namespace MELNOVIK.ValneRia.Droid

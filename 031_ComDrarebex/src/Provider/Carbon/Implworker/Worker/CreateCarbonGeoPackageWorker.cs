@@ -4,10 +4,10 @@ using System;
 using System.ComponentModel;
 using System.Diagnostics;
 
-namespace Com.Drarebex.Provider.Carbon.Implworker.Worker
+namespace Com.Geocomply.Provider.Carbon.Implworker.Worker
 {
     [Register("com/geocomply/provider/carbon/implworker/worker/CreateCarbonGeoPackageWorker", DoNotGenerateAcw = true)]
-    public class CreateCarbonGeoPackageWorker : global::Com.Drarebex.Workmanager.Worker
+    public class CreateCarbonGeoPackageWorker : global::Com.Geocomply.Workmanager.Worker
     {
         private static readonly JniPeerMembers _members = new XAPeerMembers("com/geocomply/provider/carbon/implworker/worker/CreateCarbonGeoPackageWorker", typeof(CreateCarbonGeoPackageWorker));
 
@@ -44,7 +44,7 @@ namespace Com.Drarebex.Provider.Carbon.Implworker.Worker
         }
 
         [Register(".ctor", "(Landroid/content/Context;Lcom/geocomply/workmanager/datatypes/WorkerParameters;)V", "")]
-        public unsafe CreateCarbonGeoPackageWorker(Android.Content.Context context, global::Com.Drarebex.Workmanager.Datatypes.WorkerParameters workerParams) : base(IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+        public unsafe CreateCarbonGeoPackageWorker(Android.Content.Context context, global::Com.Geocomply.Workmanager.Datatypes.WorkerParameters workerParams) : base(IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
         {
             const string signature = "(Landroid/content/Context;Lcom/geocomply/workmanager/datatypes/WorkerParameters;)V";
 
@@ -93,13 +93,13 @@ namespace Com.Drarebex.Provider.Carbon.Implworker.Worker
         }
 
         [Register("doWork", "()Lcom/geocomply/workmanager/Worker$Result;", "GetDoWorkHandler")]
-        public override unsafe global::Com.Drarebex.Workmanager.Worker.Result? DoWork()
+        public override unsafe global::Com.Geocomply.Workmanager.Worker.Result? DoWork()
         {
             const string id = "doWork.()Lcom/geocomply/workmanager/Worker$Result;";
             // Virtual dispatch through JNI, so a managed override reached from Java does not
             // recurse into this base call.
             var result = _members.InstanceMethods.InvokeVirtualObjectMethod(id, this, null);
-            return Java.Lang.Object.GetObject<global::Com.Drarebex.Workmanager.Worker.Result>(result.Handle, JniHandleOwnership.TransferLocalRef);
+            return Java.Lang.Object.GetObject<global::Com.Geocomply.Workmanager.Worker.Result>(result.Handle, JniHandleOwnership.TransferLocalRef);
         }
     }
 }

@@ -2,19 +2,19 @@ using System;
 using Android.Runtime;
 using Java.Interop;
 
-namespace Com.Drarebex.Client
+namespace Com.Geocomply.Client
 {
 	/// <summary>
 	/// Managed peer of the client's listener wrapper on the Java side.
 	/// </summary>
-	[Register("com/drarebex/client/ɨ", DoNotGenerateAcw = true)]
-	public sealed class DrareBexListener : Java.Lang.Object, IGeoComplyClientListener
+	[Register("com/geocomply/client/ɨ", DoNotGenerateAcw = true)]
+	public sealed class GeoComplyListener : Java.Lang.Object, IGeoComplyClientListener
 	{
 		/// <summary>
 		/// All instances share one JNI member lookup for this Java class. Each method key below
 		/// must match a Java method name and signature exactly, or the lookup fails at call time.
 		/// </summary>
-		private static readonly JniPeerMembers _members = new XAPeerMembers("com/drarebex/client/ɨ", typeof(DrareBexListener));
+		private static readonly JniPeerMembers _members = new XAPeerMembers("com/geocomply/client/ɨ", typeof(GeoComplyListener));
 
 		internal static IntPtr class_ref
 		{
@@ -40,7 +40,7 @@ namespace Com.Drarebex.Client
 			get { return _members.ManagedPeerType; }
 		}
 
-		internal DrareBexListener(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
+		internal GeoComplyListener(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
 		{
 		}
 
@@ -48,14 +48,14 @@ namespace Com.Drarebex.Client
 		/// Creates the Java peer for the given client.
 		/// </summary>
 		/// <param name="client">Client.</param>
-		[Register(".ctor", "(Lcom/drarebex/client/IDrareBexClient;)V", "")]
-		public unsafe DrareBexListener(IGeoComplyClient client) : base(IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+		[Register(".ctor", "(Lcom/geocomply/client/IGeoComplyClient;)V", "")]
+		public unsafe GeoComplyListener(IGeoComplyClient client) : base(IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
 			// If a Java handle is already attached, a second Java object must not be created.
 			if (Handle != IntPtr.Zero)
 				return;
 
-			const string signature = "(Lcom/drarebex/client/IDrareBexClient;)V";
+			const string signature = "(Lcom/geocomply/client/IGeoComplyClient;)V";
 			try
 			{
 				JniArgumentValue* args = stackalloc JniArgumentValue[1];
@@ -103,7 +103,7 @@ namespace Com.Drarebex.Client
 		/// </summary>
 		/// <param name="errorCode">Error code.</param>
 		/// <param name="errorMessage">Error message.</param>
-		[Register("onGeolocationFailed", "(Lcom/drarebex/client/Error;Ljava/lang/String;)V", "")]
+		[Register("onGeolocationFailed", "(Lcom/geocomply/client/Error;Ljava/lang/String;)V", "")]
 		public unsafe void OnGeolocationFailed(Error errorCode, string errorMessage)
 		{
 			IntPtr messageRef = JNIEnv.NewString(errorMessage);
@@ -113,7 +113,7 @@ namespace Com.Drarebex.Client
 				// A null error code reaches Java as null.
 				args[0] = new JniArgumentValue(errorCode == null ? IntPtr.Zero : errorCode.Handle);
 				args[1] = new JniArgumentValue(messageRef);
-				_members.InstanceMethods.InvokeNonvirtualVoidMethod("onGeolocationFailed.(Lcom/drarebex/client/Error;Ljava/lang/String;)V", this, args);
+				_members.InstanceMethods.InvokeNonvirtualVoidMethod("onGeolocationFailed.(Lcom/geocomply/client/Error;Ljava/lang/String;)V", this, args);
 			}
 			finally
 			{
@@ -128,14 +128,14 @@ namespace Com.Drarebex.Client
 		/// Sets the state object on the Java peer.
 		/// </summary>
 		/// <param name="state">State.</param>
-		[Register("ˊ", "(Lcom/drarebex/client/Ӏ;)V", "")]
+		[Register("ˊ", "(Lcom/geocomply/client/Ӏ;)V", "")]
 		public unsafe void SetState(Ӏ state)
 		{
 			try
 			{
 				JniArgumentValue* args = stackalloc JniArgumentValue[1];
 				args[0] = new JniArgumentValue(state == null ? IntPtr.Zero : state.Handle);
-				_members.InstanceMethods.InvokeNonvirtualVoidMethod("ˊ.(Lcom/drarebex/client/Ӏ;)V", this, args);
+				_members.InstanceMethods.InvokeNonvirtualVoidMethod("ˊ.(Lcom/geocomply/client/Ӏ;)V", this, args);
 			}
 			finally
 			{
@@ -167,10 +167,10 @@ namespace Com.Drarebex.Client
 		/// Gets the listener held by the Java peer.
 		/// </summary>
 		/// <returns>The listener.</returns>
-		[Register("ˋ", "()Lcom/drarebex/client/DrareBexClientListener;", "")]
+		[Register("ˋ", "()Lcom/geocomply/client/GeoComplyClientListener;", "")]
 		public unsafe IGeoComplyClientListener GetListener()
 		{
-			JniObjectReference result = _members.InstanceMethods.InvokeNonvirtualObjectMethod("ˋ.()Lcom/drarebex/client/DrareBexClientListener;", this, null);
+			JniObjectReference result = _members.InstanceMethods.InvokeNonvirtualObjectMethod("ˋ.()Lcom/geocomply/client/GeoComplyClientListener;", this, null);
 			// The wrapper takes over the returned local reference, so no separate delete follows.
 			return GetObject<IGeoComplyClientListener>(result.Handle, JniHandleOwnership.TransferLocalRef);
 		}
@@ -179,14 +179,14 @@ namespace Com.Drarebex.Client
 		/// Sets the listener held by the Java peer.
 		/// </summary>
 		/// <param name="listener">Listener.</param>
-		[Register("ˋ", "(Lcom/drarebex/client/DrareBexClientListener;)V", "")]
+		[Register("ˋ", "(Lcom/geocomply/client/GeoComplyClientListener;)V", "")]
 		public unsafe void SetListener(IGeoComplyClientListener listener)
 		{
 			try
 			{
 				JniArgumentValue* args = stackalloc JniArgumentValue[1];
 				args[0] = new JniArgumentValue(listener == null ? IntPtr.Zero : ((Java.Lang.Object)listener).Handle);
-				_members.InstanceMethods.InvokeNonvirtualVoidMethod("ˋ.(Lcom/drarebex/client/DrareBexClientListener;)V", this, args);
+				_members.InstanceMethods.InvokeNonvirtualVoidMethod("ˋ.(Lcom/geocomply/client/GeoComplyClientListener;)V", this, args);
 			}
 			finally
 			{
@@ -198,10 +198,10 @@ namespace Com.Drarebex.Client
 		/// Gets the state object from the Java peer.
 		/// </summary>
 		/// <returns>The state.</returns>
-		[Register("ˎ", "()Lcom/drarebex/client/Ӏ;", "")]
+		[Register("ˎ", "()Lcom/geocomply/client/Ӏ;", "")]
 		public unsafe Ӏ GetState()
 		{
-			JniObjectReference result = _members.InstanceMethods.InvokeNonvirtualObjectMethod("ˎ.()Lcom/drarebex/client/Ӏ;", this, null);
+			JniObjectReference result = _members.InstanceMethods.InvokeNonvirtualObjectMethod("ˎ.()Lcom/geocomply/client/Ӏ;", this, null);
 			return GetObject<Ӏ>(result.Handle, JniHandleOwnership.TransferLocalRef);
 		}
 

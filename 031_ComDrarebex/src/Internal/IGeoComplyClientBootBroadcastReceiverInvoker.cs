@@ -2,15 +2,15 @@ using System;
 using Android.Runtime;
 using Java.Interop;
 
-namespace Com.Drarebex.Internal
+namespace Com.Geocomply.Internal
 {
 	/// <summary>
-	/// Wraps any Java object implementing DrareBexClientBootBroadcastReceiver, for use through the
+	/// Wraps any Java object implementing GeoComplyClientBootBroadcastReceiver, for use through the
 	/// managed interface.
 	/// </summary>
-	[global::Android.Runtime.Register ("com/drarebex/internal/DrareBexClientBootBroadcastReceiver", DoNotGenerateAcw=true)]
-	internal class IDrareBexClientBootBroadcastReceiverInvoker : global::Java.Lang.Object, IGeoComplyClientBootBroadcastReceiver {
-		static readonly JniPeerMembers _members = new XAPeerMembers ("com/drarebex/internal/DrareBexClientBootBroadcastReceiver", typeof (IDrareBexClientBootBroadcastReceiverInvoker));
+	[global::Android.Runtime.Register ("com/geocomply/internal/GeoComplyClientBootBroadcastReceiver", DoNotGenerateAcw=true)]
+	internal class IGeoComplyClientBootBroadcastReceiverInvoker : global::Java.Lang.Object, IGeoComplyClientBootBroadcastReceiver {
+		static readonly JniPeerMembers _members = new XAPeerMembers ("com/geocomply/internal/GeoComplyClientBootBroadcastReceiver", typeof (IGeoComplyClientBootBroadcastReceiverInvoker));
 
 		static IntPtr java_class_ref {
 			get { return _members.JniPeerType.PeerReference.Handle; }
@@ -46,7 +46,7 @@ namespace Com.Drarebex.Internal
 			// Checked before the base constructor runs, so a mismatched object is rejected before
 			// any handle is taken.
 			if (!global::Android.Runtime.JNIEnv.IsInstanceOf (handle, java_class_ref))
-				throw new InvalidCastException ($"Unable to convert instance of type '{(global::Android.Runtime.JNIEnv.GetClassNameFromInstance (handle))}' to type 'com.drarebex.internal.DrareBexClientBootBroadcastReceiver'.");
+				throw new InvalidCastException ($"Unable to convert instance of type '{(global::Android.Runtime.JNIEnv.GetClassNameFromInstance (handle))}' to type 'com.geocomply.internal.GeoComplyClientBootBroadcastReceiver'.");
 			return handle;
 		}
 
@@ -60,7 +60,7 @@ namespace Com.Drarebex.Internal
 			base.Dispose (disposing);
 		}
 
-		public IDrareBexClientBootBroadcastReceiverInvoker (IntPtr handle, JniHandleOwnership transfer) : base (Validate (handle), transfer)
+		public IGeoComplyClientBootBroadcastReceiverInvoker (IntPtr handle, JniHandleOwnership transfer) : base (Validate (handle), transfer)
 		{
 			// The global class reference is kept for method lookups; the temporary local reference
 			// is dropped at once.
@@ -69,41 +69,41 @@ namespace Com.Drarebex.Internal
 			global::Android.Runtime.JNIEnv.DeleteLocalRef (local_ref);
 		}
 
-		static Delegate? cb_values_Ljava_net_HttpURLConnection_Lcom_drarebex_interfaces_ILogger_;
+		static Delegate? cb_values_Ljava_net_HttpURLConnection_Lcom_geocomply_interfaces_ILogger_;
 #pragma warning disable 0169
-		static Delegate GetValues_Ljava_net_HttpURLConnection_Lcom_drarebex_interfaces_ILogger_Handler ()
+		static Delegate GetValues_Ljava_net_HttpURLConnection_Lcom_geocomply_interfaces_ILogger_Handler ()
 		{
-			if (cb_values_Ljava_net_HttpURLConnection_Lcom_drarebex_interfaces_ILogger_ == null)
-				cb_values_Ljava_net_HttpURLConnection_Lcom_drarebex_interfaces_ILogger_ = JNINativeWrapper.CreateDelegate ((Action<IntPtr, IntPtr, IntPtr, IntPtr>) n_Values_Ljava_net_HttpURLConnection_Lcom_drarebex_interfaces_ILogger_);
-			return cb_values_Ljava_net_HttpURLConnection_Lcom_drarebex_interfaces_ILogger_;
+			if (cb_values_Ljava_net_HttpURLConnection_Lcom_geocomply_interfaces_ILogger_ == null)
+				cb_values_Ljava_net_HttpURLConnection_Lcom_geocomply_interfaces_ILogger_ = JNINativeWrapper.CreateDelegate ((Action<IntPtr, IntPtr, IntPtr, IntPtr>) n_Values_Ljava_net_HttpURLConnection_Lcom_geocomply_interfaces_ILogger_);
+			return cb_values_Ljava_net_HttpURLConnection_Lcom_geocomply_interfaces_ILogger_;
 		}
 
 		/// <summary>
 		/// Entry point when Java calls values on a managed implementation.
 		/// </summary>
-		static void n_Values_Ljava_net_HttpURLConnection_Lcom_drarebex_interfaces_ILogger_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0, IntPtr native_p1)
+		static void n_Values_Ljava_net_HttpURLConnection_Lcom_geocomply_interfaces_ILogger_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0, IntPtr native_p1)
 		{
-			var __this = global::Java.Lang.Object.GetObject<Com.Drarebex.Internal.IGeoComplyClientBootBroadcastReceiver> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
+			var __this = global::Java.Lang.Object.GetObject<Com.Geocomply.Internal.IGeoComplyClientBootBroadcastReceiver> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 			// Both arguments use DoNotTransfer, so Java keeps ownership of the connection and the
 			// logger.
 			var p0 = global::Java.Lang.Object.GetObject<Java.Net.HttpURLConnection> (native_p0, JniHandleOwnership.DoNotTransfer)!;
-			var p1 = global::Java.Lang.Object.GetObject<Com.Drarebex.Interfaces.ILogger> (native_p1, JniHandleOwnership.DoNotTransfer)!;
+			var p1 = global::Java.Lang.Object.GetObject<Com.Geocomply.Interfaces.ILogger> (native_p1, JniHandleOwnership.DoNotTransfer)!;
 			__this.Values (p0, p1);
 		}
 #pragma warning restore 0169
 
-		IntPtr id_values_Ljava_net_HttpURLConnection_Lcom_drarebex_interfaces_ILogger_;
-		public unsafe void Values (global::Java.Net.HttpURLConnection? p0, global::Com.Drarebex.Interfaces.ILogger? p1)
+		IntPtr id_values_Ljava_net_HttpURLConnection_Lcom_geocomply_interfaces_ILogger_;
+		public unsafe void Values (global::Java.Net.HttpURLConnection? p0, global::Com.Geocomply.Interfaces.ILogger? p1)
 		{
 			// Resolved once per invoker against the instance's own class, then reused.
-			if (id_values_Ljava_net_HttpURLConnection_Lcom_drarebex_interfaces_ILogger_ == IntPtr.Zero)
-				id_values_Ljava_net_HttpURLConnection_Lcom_drarebex_interfaces_ILogger_ = JNIEnv.GetMethodID (class_ref, "values", "(Ljava/net/HttpURLConnection;Lcom/drarebex/interfaces/ILogger;)V");
+			if (id_values_Ljava_net_HttpURLConnection_Lcom_geocomply_interfaces_ILogger_ == IntPtr.Zero)
+				id_values_Ljava_net_HttpURLConnection_Lcom_geocomply_interfaces_ILogger_ = JNIEnv.GetMethodID (class_ref, "values", "(Ljava/net/HttpURLConnection;Lcom/geocomply/interfaces/ILogger;)V");
 			// Slots follow the signature order (HttpURLConnection, ILogger), and a null managed
 			// argument is sent as a Java null.
 			JValue* __args = stackalloc JValue [2];
 			__args [0] = new JValue ((p0 == null) ? IntPtr.Zero : ((global::Java.Lang.Object) p0).Handle);
 			__args [1] = new JValue ((p1 == null) ? IntPtr.Zero : ((global::Java.Lang.Object) p1).Handle);
-			global::Android.Runtime.JNIEnv.CallVoidMethod (Handle, id_values_Ljava_net_HttpURLConnection_Lcom_drarebex_interfaces_ILogger_, __args);
+			global::Android.Runtime.JNIEnv.CallVoidMethod (Handle, id_values_Ljava_net_HttpURLConnection_Lcom_geocomply_interfaces_ILogger_, __args);
 		}
 	}
 }
