@@ -1,7 +1,7 @@
-// Stand-in for the GeoComply Android SDK itself (the Java library com.geocomply.client behind the bindings of 020, 031
-// and 034, which cannot be had here). It is the "Java side" of those bindings: loaded into the Android stand-in's
+// Stand-in for the GeoComply Android SDK itself (the Java library com.geocomply.client behind the bindings of Com.Geocomply,
+// which cannot be had here). It is the "Java side" of those bindings: loaded into the Android stand-in's
 // JVM (Android.StandIn.JavaVM) when the binding assembly loads, as the binding would carry the .aar, and it answers
-// only the calls that 033 (GeoComplyDroidService) makes. There is no GeoComply server and no verdict here: the client
+// only the calls that MELNOVIK.ValneRia (GeoComplyDroidService) makes. There is no GeoComply server and no verdict here: the client
 // is created (getInstance), takes its licence, user, reason and custom fields and its listeners; a geolocation
 // request takes a fix from the device's location service (the device settings' position) and answers, on the main
 // thread and through the listener the app registered, with a packet that carries that position as JSON text

@@ -15,7 +15,7 @@ using Newtonsoft.Json.Linq;
 
 namespace MELNOVIK.StandIn
 {
-    /// <summary>The routes; paths and types as in 027_MELNOVIKAppServices/src/Mobile*.cs.</summary>
+    /// <summary>The routes; paths and types as in MELNOVIK.AppServices/src/Mobile*.cs.</summary>
     internal static class Endpoints
     {
         public static void Map(WebApplication app)

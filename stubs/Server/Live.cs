@@ -1,6 +1,6 @@
 // Stand-in for the backend's live (in-play) betting: the seeded live games with their markets, props
 // and selections that the live hub (LiveHub.cs) serves, the timer's price and score moves, and the
-// routes of 027's LiveServiceProxy: /api/live/CreateBet (a quote) and /api/live/SellBet (places it).
+// routes of MELNOVIK.AppServices' LiveServiceProxy: /api/live/CreateBet (a quote) and /api/live/SellBet (places it).
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,4 @@
-// Stand-in for the backend's pre-game sports book (the /api/sports/* routes of 027's MobileSportsService): a small
+// Stand-in for the backend's pre-game sports book (the /api/sports/* routes of MELNOVIK.AppServices' MobileSportsService): a small
 // seeded catalogue (league groups, leagues, games with their lines, one game with periods and props, the teasers),
 // selections priced from the current lines, potential bets (straight, parlay, round robin, teaser) priced with the
 // model's Odds, unsold wagers (CreateBets) and their sale (SellBets: a ticket, the debit and the ledger row through

@@ -251,7 +251,7 @@ namespace MELNOVIK.StandIn
             Players.Add(p);
         }
 
-        /// <summary>AppAuthenticateResp.ConfigSettings: the keys 012 reads (booleans "true"/"false").</summary>
+        /// <summary>AppAuthenticateResp.ConfigSettings: the keys MELNOVIK.VM reads (booleans "true"/"false").</summary>
         public Dictionary<string, string> ConfigSettings()
         {
             var settings = new Dictionary<string, string>

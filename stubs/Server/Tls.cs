@@ -19,7 +19,7 @@ namespace MELNOVIK.StandIn
         public string CaPath { get; private set; }
 
         /// <summary>
-        /// The pinned key, in the format of the app's LocatorServerPublicKey (013 App.xaml.cs) and
+        /// The pinned key, in the format of the app's LocatorServerPublicKey (MELNOVIK.App's App.xaml.cs) and
         /// of X509Certificate.GetPublicKeyString(): hex of the DER PKCS#1 RSAPublicKey
         /// (3082010a0282010100...0203010001), written lowercase.
         /// </summary>

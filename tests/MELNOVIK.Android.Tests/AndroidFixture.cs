@@ -27,7 +27,7 @@ namespace MELNOVIK.Android.Tests
     /// afterwards) and starts the app's Android side as a head does: the project's MELNOVIK.Droid.MainActivity is
     /// created and its OnCreate run by the framework (Forms.Init, the platform services), and the head's
     /// registrations (ISecurityChecker, IGeoComplyService over GeoComplyDroidService with a LogcatLogger) are made;
-    /// StringService and InteractionService are registered as 013's App does.
+    /// StringService and InteractionService are registered as MELNOVIK.App's App does.
     /// </summary>
     [CollectionDefinition(Name)]
     public sealed class AndroidCollection : ICollectionFixture<AndroidFixture>

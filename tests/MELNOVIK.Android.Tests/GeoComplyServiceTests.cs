@@ -11,7 +11,7 @@ using Xunit;
 namespace MELNOVIK.Android.Tests
 {
     /// <summary>
-    /// 033's GeoComplyDroidService as the heads create it, over the GeoComply SDK stand-in and against the backend
+    /// MELNOVIK.ValneRia's GeoComplyDroidService as the heads create it, over the GeoComply SDK stand-in and against the backend
     /// stand-in: the SDK answers a geolocation request through the service's listener with the device's position,
     /// and the backend's GCC_DecryptAndValidate decides valid or invalid (its area: 100 km around 40.2206,-74.7597).
     /// </summary>

@@ -16,7 +16,7 @@ using Xunit;
 namespace MELNOVIK.Tests
 {
     /// <summary>
-    /// The value converters and entry behaviours of the views (013): the Convert methods are called
+    /// The value converters and entry behaviours of the views (MELNOVIK.App): the Convert methods are called
     /// directly, as a binding would call them.
     /// </summary>
     public class ConvertersAndBehaviorsTests

@@ -7,7 +7,7 @@ using Xunit;
 namespace MELNOVIK.Tests
 {
 	/// <summary>
-	/// The PELNEREN MVVM base (014 + 023): page-stack bookkeeping of NavigationService on a plain
+	/// The PELNEREN MVVM base (PELNEREN.MVVM): page-stack bookkeeping of NavigationService on a plain
 	/// Xamarin.Forms NavigationPage (no platform needed: nothing renders the pages) and the
 	/// CanExecute cache of DelegateCommand.
 	/// </summary>

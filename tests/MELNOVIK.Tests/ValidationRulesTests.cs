@@ -9,8 +9,8 @@ using Xunit;
 namespace MELNOVIK.Tests
 {
 	/// <summary>
-	/// The validation rules that the cashier amount fields (039 MELNOVIK.MVVM and MELNOVIK.Validation,
-	/// 012 IsBetRoundedAmountRule, RGLimitExceptionValidation) and the registration form
+	/// The validation rules that the cashier amount fields (MELNOVIK.MVVM and MELNOVIK.Validation,
+	/// MELNOVIK.VM IsBetRoundedAmountRule, RGLimitExceptionValidation) and the registration form
 	/// (IsValidLengthRule, RepeatPasswordMatchRule, IsUniqueRule, IsValidDeconstructedDateRule) rest on.
 	/// </summary>
 	public class ValidationRulesTests

@@ -1,5 +1,0 @@
-// Written to complete the generated binding: two marshal delegates used by 034's callbacks were declared nowhere.
-using System;
-
-internal delegate int _JniMarshal_PPI_I (IntPtr jnienv, IntPtr klass, int p0);
-internal delegate void _JniMarshal_PPLI_V (IntPtr jnienv, IntPtr klass, IntPtr p0, int p1);
