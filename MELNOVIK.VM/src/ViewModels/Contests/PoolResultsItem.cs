@@ -26,17 +26,17 @@ namespace MELNOVIK.ViewModels.Contests
             // These reserved place values are shown as labels instead of numbers.
             switch (entry.Place)
             {
-                case 2147483392:
+                case PoolResultsEntry.PLACE_NOTAWINNER:
                     PlaceText = "L";
                     break;
 
-                case 2147483616:
+                case PoolResultsEntry.PLACE_CUT:
                     PlaceText = "Cut";
                     break;
 
-                case 2147483632:
-                case 2147483646:
-                case 2147483647:
+                case PoolResultsEntry.PLACE_DQ_NUMPICKS:
+                case PoolResultsEntry.PLACE_DQ_ENTRYDATE:
+                case PoolResultsEntry.PLACE_DQ_LOCATION:
                     PlaceText = "DQ";
                     break;
 
