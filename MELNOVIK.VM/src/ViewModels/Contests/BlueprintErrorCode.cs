@@ -2,7 +2,7 @@ namespace MELNOVIK.ViewModels.Contests
 {
     /// <summary>
     /// Error codes of a beacon scan (RequestBeaconResp.ErrorCode) that the pick flows handle
-    /// themselves; ContestPlaySlips.Sports.cs tests the same code as a bare 0.
+    /// themselves.
     /// </summary>
     public enum BlueprintErrorCode
     {

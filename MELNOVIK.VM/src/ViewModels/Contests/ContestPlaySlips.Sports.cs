@@ -343,7 +343,7 @@ namespace MELNOVIK.ViewModels.Contests
                     // the switch with no alert.
                     switch (beaconPackageData.ErrorCode)
                     {
-                        case 0:
+                        case (int)BlueprintErrorCode.BLUETOOTH_DENIED:
                             await _interact.DisplayAlert(Application.Current.Resources["GeoComply.BluetoothError"] as string, beaconPackageData.ErrorMessage, "OK");
                             break;
                         // On 608 the stored license is refreshed through ValidateGeoComplyLicense
@@ -367,7 +367,7 @@ namespace MELNOVIK.ViewModels.Contests
 
                             switch (beaconPackageData.ErrorCode)
                             {
-                                case 0:
+                                case (int)BlueprintErrorCode.BLUETOOTH_DENIED:
                                     await _interact.DisplayAlert(Application.Current.Resources["GeoComply.BluetoothError"] as string, beaconPackageData.ErrorMessage, "OK");
                                     break;
                                 default:
