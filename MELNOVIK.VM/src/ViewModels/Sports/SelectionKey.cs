@@ -30,7 +30,7 @@ public struct SelectionKey
     public SelectionKey(int gameId, int tntTeamNum)
     {
         GameId = gameId;
-        Play = (GamePlay)255; // marks TNT selections
+        Play = GamePlay.None; // marks TNT selections
         TntTeamNum = tntTeamNum;
     }
 
@@ -64,7 +64,7 @@ public struct SelectionKey
     public override string ToString()
     {
         // The 255 marker switches the text to game:team.
-        if (Play == (GamePlay)255)
+        if (Play == GamePlay.None)
         {
             return $"{GameId}:{TntTeamNum}";
         }
