@@ -44,7 +44,7 @@ namespace MELNOVIK.Controls
 
         public static readonly BindableProperty CommandParameterProperty =
             BindableProperty.Create(nameof(CommandParameter), typeof(object), typeof(CardSelectionButton),
-                propertyChanged: (bindable, oldValue, newValue) => ((CardSelectionButton)bindable).CommandParameter = (object)newValue);
+                propertyChanged: (bindable, oldValue, newValue) => ((CardSelectionButton)bindable).CommandParameter = newValue);
 
         public static readonly BindableProperty CornerRadiusProperty =
             BindableProperty.Create(nameof(CornerRadius), typeof(CornerRadius), typeof(CardSelectionButton),

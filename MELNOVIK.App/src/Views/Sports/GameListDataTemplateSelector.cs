@@ -70,7 +70,7 @@ namespace MELNOVIK.Views.Sports {
 
 				case Sport.TNT:
 					// Only TNT checks for TntLineModel; other sports never use TntLineTemplate.
-					if ((object)vmGameBase is TntLineModel)
+					if (vmGameBase is TntLineModel)
 						return TntLineTemplate;
 					return TntTemplate;
 			}

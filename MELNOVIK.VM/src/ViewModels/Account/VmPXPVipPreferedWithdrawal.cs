@@ -542,8 +542,7 @@ namespace MELNOVIK.ViewModels.Account
                         _taskCompletionSource.SetCanceled();
                         break;
                     case 3:
-                        var ex1 = expt as Exception;
-                        await _notify.HandleException(ex1);
+                        await _notify.HandleException(expt);
                         _taskCompletionSource.SetCanceled();
                         break;
                     default:

@@ -290,7 +290,7 @@ namespace MELNOVIK.ViewModels.Registration.WorkflowA
                 // The confirmation page gets the server's returned values, not the local
                 // dictionary, so any values the server returns in changed form are what get shown
                 // and registered.
-                var vm = new VmConfirm((Dictionary<string, object>)resp.Values);
+                var vm = new VmConfirm(resp.Values);
                 await _nav.Navigate(ViewKey.RegWorkflowAConfirm, vm);
             }
             catch (ApiFaultException2 ex)
