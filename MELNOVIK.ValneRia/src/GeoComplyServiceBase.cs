@@ -472,8 +472,7 @@ namespace MELNOVIK.ValneRia
                     EncryptedResponseFromValneRia = requestLocationResp.Data
                 });
                 ChangeState(State.PosLocationUpdate);
-                var geoLocationResp = await validateLocationTask;
-                return geoLocationResp;
+                return await validateLocationTask;
             }
             catch (Exception ex)
             {

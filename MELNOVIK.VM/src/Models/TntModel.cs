@@ -58,13 +58,12 @@ namespace MELNOVIK.Models
         /// </summary>
         public CreateSelectionArgs CreateSelectionArgs()
         {
-            var args = new CreateSelectionArgs
+            return new CreateSelectionArgs
             {
                 GameId = _game.GameId,
                 TeamNum = TeamNumber,
                 ExpectedOdds = _line.RawOdds,
             };
-            return args;
         }
 
         internal override void SelectionAddedToBetSlip(SelectionKey key)

@@ -70,8 +70,7 @@ namespace MELNOVIK.Views.Live
 
 			internal object LoadDataTemplate()
 			{
-				Grid grid = new Grid();
-				return grid;
+				return new Grid();
 			}
 		}
 
