@@ -345,7 +345,7 @@ public partial class LandingPage : MELNOVIK.ViewModels.IPageLifetime
         e.ContentServiceUrl = vm.ContentServiceUrl;
         e.AccountNumber = string.IsNullOrEmpty(vm.AcctNum) ? string.Empty : vm.AcctNum;
         e.PlayerFName = string.IsNullOrEmpty(vm.PlayerFName) ? string.Empty : vm.PlayerFName;
-        e.PlayerLName = string.IsNullOrEmpty(vm.PlayeLName) ? string.Empty : vm.PlayeLName;
+        e.PlayerLName = string.IsNullOrEmpty(vm.PlayerLName) ? string.Empty : vm.PlayerLName;
         // No default bet amount is requested when no account number is known.
         e.DefaultBetAmount = string.IsNullOrEmpty(vm.AcctNum) ? string.Empty : vm.SendDefaultBetAmount();
         e.EnableContest = vm.EnableContests; 

@@ -257,10 +257,10 @@ namespace MELNOVIK.ViewModels
             private set { Set(() => PlayerFName, ref _playerFName, value); }
         }
 
-        public string PlayeLName
+        public string PlayerLName
         {
             get { return _playerLName; }
-            private set { Set(() => PlayeLName, ref _playerLName, value); }
+            private set { Set(() => PlayerLName, ref _playerLName, value); }
         }
 
         public bool IsContestFeatureEnabled
@@ -660,7 +660,7 @@ namespace MELNOVIK.ViewModels
             PlayerFName = string.IsNullOrWhiteSpace(resp.Player.FirstName)
                           ? string.Empty
                           : resp.Player.FirstName;
-            PlayeLName = string.IsNullOrWhiteSpace(resp.Player.LastName)
+            PlayerLName = string.IsNullOrWhiteSpace(resp.Player.LastName)
                           ? string.Empty
                           : resp.Player.LastName;
 

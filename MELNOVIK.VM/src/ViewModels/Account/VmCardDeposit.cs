@@ -97,13 +97,13 @@ namespace MELNOVIK.ViewModels.Account
 			}
 		}
 
-		bool _LabelSpecifiInfo;
+		bool _labelSpecificInfoVisibility;
 		public bool LabelSpecificInfoVisibility
 		{
-			get { return _LabelSpecifiInfo; }
+			get { return _labelSpecificInfoVisibility; }
 			set
 			{
-				_LabelSpecifiInfo = value;
+				_labelSpecificInfoVisibility = value;
 				RaisePropertyChanged("LabelSpecificInfoVisibility");
 			}
 		}
