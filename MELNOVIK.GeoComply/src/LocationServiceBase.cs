@@ -243,7 +243,7 @@ namespace MELNOVIK.GeoComply
                     // unexpected state, is treated as Kill.
                     try
                     {
-                        var response2 = await updateLocResponse;
+                        var updateResp = await updateLocResponse;
                         if (_state != State.PosLocationUpdate)
                         {
                             var msg =
@@ -256,26 +256,26 @@ namespace MELNOVIK.GeoComply
                             }
                             throw new Exception(msg);
                         }
-                        if (response2.command == "WaitAndCheck")
+                        if (updateResp.command == "WaitAndCheck")
                         {
                             Logger.Info(Tag, $"{nameof(client.UpdateLocation)} returned WaitAndCheck command.");
                             WaitAndCheck(
-                                (int) response2.Attributes.timeForNextCall,
-                                response2.Attributes.tokenId,
-                                response2.Attributes.minLocFlag);
+                                (int) updateResp.Attributes.timeForNextCall,
+                                updateResp.Attributes.tokenId,
+                                updateResp.Attributes.minLocFlag);
                             // The new wait runs on its own async void chain; break ends this loop
                             // so only one chain is active.
                             break;
                         }
-                        if (response2.command == "FetchLocation")
+                        if (updateResp.command == "FetchLocation")
                         {
                             Logger.Info(Tag, $"{nameof(client.UpdateLocation)} returned FetchLocation command.");
-                            attributes = response2.Attributes;
+                            attributes = updateResp.Attributes;
                             // Loops to fetch again with the new attributes without leaving this
                             // method.
                             continue;
                         }
-                        if (response2.command == "Kill")
+                        if (updateResp.command == "Kill")
                         {
                             Logger.Info(Tag, $"{nameof(client.UpdateLocation)} returned Kill command.");
                             PlatformUninit();
@@ -283,7 +283,7 @@ namespace MELNOVIK.GeoComply
                             break;
                         }
                         throw new Exception(
-                            $"{nameof(client.UpdateLocation)} response contained unrecognized command {response2.command}");
+                            $"{nameof(client.UpdateLocation)} response contained unrecognized command {updateResp.command}");
                     }
                     catch (Exception ex)
                     {

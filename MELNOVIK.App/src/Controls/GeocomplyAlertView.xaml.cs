@@ -41,11 +41,11 @@ namespace MELNOVIK.Controls
                 else
                 {
                     double widthrequest = Application.Current.MainPage.Width / 1.15;
-                    double widthx = Application.Current.MainPage.Width / 2 - widthrequest / 2;
+                    double left = Application.Current.MainPage.Width / 2 - widthrequest / 2;
                     // Centres vertically, then lifts by 15% of page height. Example: page 800,
                     // height 400 gives 800/2 - 200 - 120 = 80.
-                    double bounds = Application.Current.MainPage.Height / 2 - height / 2 - (Application.Current.MainPage.Height * 0.15);
-                    this.Layout(new Rectangle(widthx, bounds, widthrequest, height));
+                    double top = Application.Current.MainPage.Height / 2 - height / 2 - (Application.Current.MainPage.Height * 0.15);
+                    this.Layout(new Rectangle(left, top, widthrequest, height));
                 }
             }
         }

@@ -455,9 +455,9 @@ namespace MELNOVIK.ViewModels.Account
 			}
 
 			// A missing or unparsable setting turns first-deposit tracking off, not on.
-			if (bool.TryParse(isFirstDepositEnable, out bool result1))
+			if (bool.TryParse(isFirstDepositEnable, out bool trackFirstDeposit))
 			{
-				IsFirstDepositTrackEnable = result1;
+				IsFirstDepositTrackEnable = trackFirstDeposit;
 			}
 			else
 			{

@@ -246,13 +246,13 @@ namespace MELNOVIK.ViewModels.Account
                         else
                         {
                             string[] values = PlayerAccountBalance.Split('.');
-                            string value2 = values[1];
+                            string fractionDigits = values[1];
 
-                            if (string.IsNullOrEmpty(value2))
+                            if (string.IsNullOrEmpty(fractionDigits))
                             {
                                 PlayerAccountBalance += "00";
                             }
-                            else if (value2.Length == 1)
+                            else if (fractionDigits.Length == 1)
                             {
                                 PlayerAccountBalance += "0";
                             }

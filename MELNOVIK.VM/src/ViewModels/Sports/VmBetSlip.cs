@@ -1055,8 +1055,8 @@ namespace MELNOVIK.ViewModels.Sports
 
                         confirmations.Add(new ConfirmBetItem(new VmUnsoldWager(r.Resp.Wager), vm));
                     }
-                    var confirmations2 = new VmConfirmBets(confirmations);
-                    await _nav.NavigateConfirmBets(confirmations2);
+                    var confirmBetsVm = new VmConfirmBets(confirmations);
+                    await _nav.NavigateConfirmBets(confirmBetsVm);
                 }
             }
             catch (Exception ex)

@@ -104,8 +104,8 @@ namespace MELNOVIK.ViewModels.Sports
 					{
 						// Groups by the device's local day. For example, a game at 01:00 UTC can
 						// fall under the previous day in a western time zone.
-						DateTime o = TimeZoneInfo.ConvertTime(game.GameDt, TimeZoneInfo.Local);
-						DateTime gameDate = o.Date;
+						DateTime localGameDt = TimeZoneInfo.ConvertTime(game.GameDt, TimeZoneInfo.Local);
+						DateTime gameDate = localGameDt.Date;
 						if( currentGroup == null || lastGameDate != gameDate )
 						{
 							if (currentGroup != null)

@@ -195,27 +195,27 @@ namespace MELNOVIK.ViewModels.Sports
             {
                 if (PotentialBet.BetOddsMult >= 1.0d)
                 {
-                    decimal dd = amount.Value;
-                    if (dd > _maxRiskAmount)
-                        dd = _maxRiskAmount;
-                    else if (dd < _minRiskAmount)
-                        dd = _minRiskAmount;
+                    decimal riskAmount = amount.Value;
+                    if (riskAmount > _maxRiskAmount)
+                        riskAmount = _maxRiskAmount;
+                    else if (riskAmount < _minRiskAmount)
+                        riskAmount = _minRiskAmount;
 
                     // Setting the edit validates only when the text changes, so the explicit call
                     // below also refreshes the derived fields when the text is the same.
-                    RiskAmountEdit = dd.ToString(Currency.EditFormat);
+                    RiskAmountEdit = riskAmount.ToString(Currency.EditFormat);
                     // the calculated fields are updated by RiskAmountEdit (through validation)
                     ValidateEnteredRiskAmount();
                 }
                 else
                 {
-                    decimal dd = amount.Value;
-                    if (dd > _maxWinAmount)
-                        dd = _maxWinAmount;
-                    else if (dd < _minWinAmount)
-                        dd = _minWinAmount;
+                    decimal winAmount = amount.Value;
+                    if (winAmount > _maxWinAmount)
+                        winAmount = _maxWinAmount;
+                    else if (winAmount < _minWinAmount)
+                        winAmount = _minWinAmount;
 
-                    WinAmountEdit = dd.ToString(Currency.EditFormat);
+                    WinAmountEdit = winAmount.ToString(Currency.EditFormat);
                     // the calculated fields are updated by WinAmountEdit (through validation)
                     ValidateEnteredWinAmount();
                 }
