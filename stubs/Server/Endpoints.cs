@@ -15,7 +15,7 @@ using Newtonsoft.Json.Linq;
 
 namespace MELNOVIK.StandIn
 {
-    /// <summary>The routes; paths and types as in 027_MELNOVIKAppServices/src/Mobile*.cs.</summary>
+    /// <summary>The routes; paths and types as in MELNOVIK.AppServices/src/Mobile*.cs.</summary>
     internal static class Endpoints
     {
         public static void Map(WebApplication app)
@@ -281,7 +281,7 @@ namespace MELNOVIK.StandIn
 
             var distance = DistanceKm(lat, lon, area.Latitude, area.Longitude);
             var toBorder = area.RadiusKm - distance;
-            resp.PrimaryPlayerGeoLocationIdentifiedBy = GCC_PrimayLocation.GPS;
+            resp.PrimaryPlayerGeoLocationIdentifiedBy = GCC_PrimaryLocation.GPS;
             resp.GPS.Lat = lat.ToString(CultureInfo.InvariantCulture);
             resp.GPS.Lon = lon.ToString(CultureInfo.InvariantCulture);
             resp.GPS.Region = area.Name;
