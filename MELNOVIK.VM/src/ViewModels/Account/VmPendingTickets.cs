@@ -118,13 +118,11 @@ namespace MELNOVIK.ViewModels.Account
                     // Reverse flips the server order, which puts the newest bet first if the
                     // server returns them oldest first.
                     pendingTickets = new List<VmPendingTicket>(response.Tickets.Select(t => new VmPendingTicket(t)).Reverse());
-                    // Set from inside the background task, so the property change fires off the UI
-                    // thread.
-                    TotalCost = totalCost;
                 });
 
-                // The collection is replaced in one call after the background work, on the calling
-                // context.
+                // The total and the collection are set after the background work, on the calling
+                // context, so their change notifications reach the bindings on the UI thread.
+                TotalCost = totalCost;
                 PendingTickets.Reset(pendingTickets);
             }
             catch (Exception ex)
