@@ -415,14 +415,14 @@ namespace MELNOVIK.ViewModels.Sports
                     this.ToWinLimited = false;
                 }
 
-                // Checked against the win limits derived from the risk limits, after any payout
-                // cap has been applied.
+                // Checked against the win limits derived from the risk limits: the minimum after
+                // any payout cap, the maximum on the entered amount, from which the risk was derived.
                 if (this.ToWinAmount < _minWinAmount)
                 {
                     this.IsBetAmountValid = false;
                     this.BetAmountErrorMessage = $"Minimum win amount is {_minWinAmount.ToString(this.Currency.Format)}.";
                 }
-                else if (this.ToWinAmount > _maxWinAmount)
+                else if (currentWinAmt > _maxWinAmount)
                 {
                     this.IsBetAmountValid = false;
                     this.BetAmountErrorMessage = $"Maximum win amount is {_maxWinAmount.ToString(this.Currency.Format)}.";
