@@ -437,7 +437,8 @@ namespace MELNOVIK.ViewModels.Sports
                     BetAmount = RiskAmount;
 
                     // The payout cap runs before the range check, so a capped to-win is what gets
-                    // compared with the win limits.
+                    // compared with the minimum win; the maximum is checked on the entered amount,
+                    // from which the risk was derived.
                     if (PotentialBet.MaxPayout > 0m && ToWinAmount > PotentialBet.MaxPayout)
                     {
                         ToWinAmount = PotentialBet.MaxPayout;
@@ -458,7 +459,7 @@ namespace MELNOVIK.ViewModels.Sports
                         IsBetAmountValid = false;
                         BetAmountErrorMessage = $"Minimum risk amount is {_minRiskAmount.ToString(Currency.Format)}.";
                     }
-                    else if (ToWinAmount > _maxWinAmount)
+                    else if (d > _maxWinAmount)
                     {
                         IsBetAmountValid = false;
                         BetAmountErrorMessage = $"Maximum win amount is {_maxWinAmount.ToString(Currency.Format)}.";
