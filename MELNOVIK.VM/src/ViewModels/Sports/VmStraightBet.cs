@@ -359,7 +359,9 @@ namespace MELNOVIK.ViewModels.Sports
         /// </summary>
         private void ValidateEnteredWinAmount()
         {
-            if (string.IsNullOrWhiteSpace(_winAmountEdit))
+            // Without a price (a zero multiplier) no risk can be derived, so a typed to-win is
+            // cleared as an empty one is.
+            if (string.IsNullOrWhiteSpace(_winAmountEdit) || Math.Abs(this.PotentialBet.BetOddsMult) <= double.Epsilon)
             {
                 this.BetAmount = null;
                 this.RiskAmount = null;
@@ -395,8 +397,8 @@ namespace MELNOVIK.ViewModels.Sports
                     return;
                 }
 
-                // Example: win 100 at mult 0.8 gives a risk of 125. A zero multiplier would make
-                // this division throw.
+                // Example: win 100 at mult 0.8 gives a risk of 125. A zero multiplier never gets
+                // here.
                 decimal currentRiskAmt = this.Currency.RoundFull(currentWinAmt / (decimal)this.PotentialBet.BetOddsMult, Currency.RoundDirection.Default);
 
                 this.ToWinAmount = currentWinAmt;

@@ -393,7 +393,9 @@ namespace MELNOVIK.ViewModels.Sports
 
         void ValidateEnteredWinAmount()
         {
-            if (string.IsNullOrWhiteSpace(_winAmountEdit))
+            // Without a teaser type the multiplier is zero and no risk can be derived, so a typed
+            // to-win is cleared as an empty one is.
+            if (string.IsNullOrWhiteSpace(_winAmountEdit) || Math.Abs(PotentialBet.BetOddsMult) <= double.Epsilon)
             {
                 BetAmount = null;
                 RiskAmount = null;
