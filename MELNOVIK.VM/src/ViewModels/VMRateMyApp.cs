@@ -162,8 +162,8 @@ namespace MELNOVIK.ViewModels
             Messaging.Send(this, MessageType.CloseRateMyApp);
         }
         /// <summary>
-        /// Async void: the caller does not wait, and only NotAuthorized faults are caught; any
-        /// other exception escapes the method.
+        /// Async void: the caller does not wait; any failure is reported through the notification
+        /// view model.
         /// </summary>
         protected async void OnCloseRateMyApp()
         {
@@ -177,6 +177,10 @@ namespace MELNOVIK.ViewModels
             catch (ApiFaultException2 e) when (e.Reason == Model.ApiFaultReason.NotAuthorized)
             {
                 Messaging.Send(this, MessageType.NotAuthorized);
+            }
+            catch (Exception ex)
+            {
+                await _notify.HandleException(ex);
             }
         }
         private RelayCommand _thumbsDownCommand;
@@ -238,9 +242,10 @@ namespace MELNOVIK.ViewModels
                     return response.IsSuccessStatusCode;
                 }
             }
-            catch (HttpRequestException)
+            catch (Exception)
             {
-                // A store that cannot be reached counts as not listing the app, so the like is still logged.
+                // A store that cannot be reached, or a request that fails or times out, counts as
+                // not listing the app, so the like is still logged.
                 return false;
             }
         }
@@ -258,6 +263,10 @@ namespace MELNOVIK.ViewModels
             catch (ApiFaultException2 e) when (e.Reason == Model.ApiFaultReason.NotAuthorized)
             {
                 Messaging.Send(this, MessageType.NotAuthorized);
+            }
+            catch (Exception ex)
+            {
+                await _notify.HandleException(ex);
             }
         }
         private RelayCommand _sendFeedbackCommand;
@@ -309,6 +318,10 @@ namespace MELNOVIK.ViewModels
             catch (ApiFaultException2 e) when (e.Reason == Model.ApiFaultReason.NotAuthorized)
             {
                 Messaging.Send(this, MessageType.NotAuthorized);
+            }
+            catch (Exception ex)
+            {
+                await _notify.HandleException(ex);
             }
             finally
             {
