@@ -154,6 +154,7 @@ namespace MELNOVIK.Views.Contest
       continueButton.Style = (Style)Application.Current.Resources["PrimaryButton"];
       continueButton.Margin = new Thickness(12, 0, 12, 4);
       continueButton.SetBinding(IsVisibleProperty, "IsValid");
+      continueButton.SetBinding(Button.CommandProperty, "ContinueCommand");
       continueButton.Text = "Continue";
       footer.Children.Add(continueButton);
 
