@@ -57,36 +57,40 @@ namespace MELNOVIK.Views.Contest
 			gameText.Spans.Add(homeTeamSpan);
 			root.Children.Add(new Label { FormattedText = gameText });
 
-			var selectionGrid = new Grid { Margin = new Thickness(0), Padding = new Thickness(0), ColumnSpacing = 0 };
-			selectionGrid.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Star });
-			selectionGrid.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Star });
+			// A game with a second pair (spread and total) gets a row of buttons for each.
+			foreach (var pair in new[] { "SelectionPair1", "SelectionPair2" })
+			{
+				var selectionGrid = new Grid { Margin = new Thickness(0), Padding = new Thickness(0), ColumnSpacing = 0 };
+				selectionGrid.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Star });
+				selectionGrid.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Star });
 
-			var leftStack = new VerticalStackLayout();
-			Grid.SetColumn(leftStack, 0);
-			var leftButton = new ButtonEx { Style = (Style)FindTemplateResource("SelectionButtonLeftStyle") };
-			leftButton.SetBinding(Button.TextProperty, new Binding("SelectionPair1.LeftItem.Description"));
-			leftButton.SetBinding(VisualElement.BackgroundColorProperty, new Binding("SelectionPair1.LeftItem.pickSelectionType", converter: (IValueConverter)FindTemplateResource("SelectionBackgroundColorConverter")));
-			leftButton.SetBinding(Button.TextColorProperty, new Binding("SelectionPair1.LeftItem.pickSelectionType", converter: (IValueConverter)FindTemplateResource("SelectionForegroundColorConverter")));
-			// Both buttons bind their border to the same MandatoryPickStatus of the pair, so the
-			// two sides of a game are always outlined alike.
-			leftButton.SetBinding(Button.BorderColorProperty, new Binding("SelectionPair1.MandatoryPickStatus", converter: (IValueConverter)FindTemplateResource("MandatoryPickStatusColorConverter")));
-			leftButton.SetBinding(Button.CommandProperty, new Binding("SelectionPair1.LeftItem.ToggleSelectedCommand"));
-			leftButton.LineBreakMode = LineBreakMode.WordWrap;
-			leftStack.Children.Add(leftButton);
-			selectionGrid.Children.Add(leftStack);
+				var leftStack = new VerticalStackLayout();
+				Grid.SetColumn(leftStack, 0);
+				var leftButton = new ButtonEx { Style = (Style)FindTemplateResource("SelectionButtonLeftStyle") };
+				leftButton.SetBinding(Button.TextProperty, new Binding(pair + ".LeftItem.Description"));
+				leftButton.SetBinding(VisualElement.BackgroundColorProperty, new Binding(pair + ".LeftItem.pickSelectionType", converter: (IValueConverter)FindTemplateResource("SelectionBackgroundColorConverter")));
+				leftButton.SetBinding(Button.TextColorProperty, new Binding(pair + ".LeftItem.pickSelectionType", converter: (IValueConverter)FindTemplateResource("SelectionForegroundColorConverter")));
+				// Both buttons bind their border to the same MandatoryPickStatus of the pair, so the
+				// two sides of a game are always outlined alike.
+				leftButton.SetBinding(Button.BorderColorProperty, new Binding(pair + ".MandatoryPickStatus", converter: (IValueConverter)FindTemplateResource("MandatoryPickStatusColorConverter")));
+				leftButton.SetBinding(Button.CommandProperty, new Binding(pair + ".LeftItem.ToggleSelectedCommand"));
+				leftButton.LineBreakMode = LineBreakMode.WordWrap;
+				leftStack.Children.Add(leftButton);
+				selectionGrid.Children.Add(leftStack);
 
-			var rightStack = new VerticalStackLayout();
-			Grid.SetColumn(rightStack, 1);
-			var rightButton = new ButtonEx { Style = (Style)FindTemplateResource("SelectionButtonRightStyle") };
-			rightButton.SetBinding(Button.TextProperty, new Binding("SelectionPair1.RightItem.Description"));
-			rightButton.SetBinding(VisualElement.BackgroundColorProperty, new Binding("SelectionPair1.RightItem.pickSelectionType", converter: (IValueConverter)FindTemplateResource("SelectionBackgroundColorConverter")));
-			rightButton.SetBinding(Button.TextColorProperty, new Binding("SelectionPair1.RightItem.pickSelectionType", converter: (IValueConverter)FindTemplateResource("SelectionForegroundColorConverter")));
-			rightButton.SetBinding(Button.BorderColorProperty, new Binding("SelectionPair1.MandatoryPickStatus", converter: (IValueConverter)FindTemplateResource("MandatoryPickStatusColorConverter")));
-			rightButton.SetBinding(Button.CommandProperty, new Binding("SelectionPair1.RightItem.ToggleSelectedCommand"));
-			rightButton.LineBreakMode = LineBreakMode.WordWrap;
-			rightStack.Children.Add(rightButton);
-			selectionGrid.Children.Add(rightStack);
-			root.Children.Add(selectionGrid);
+				var rightStack = new VerticalStackLayout();
+				Grid.SetColumn(rightStack, 1);
+				var rightButton = new ButtonEx { Style = (Style)FindTemplateResource("SelectionButtonRightStyle") };
+				rightButton.SetBinding(Button.TextProperty, new Binding(pair + ".RightItem.Description"));
+				rightButton.SetBinding(VisualElement.BackgroundColorProperty, new Binding(pair + ".RightItem.pickSelectionType", converter: (IValueConverter)FindTemplateResource("SelectionBackgroundColorConverter")));
+				rightButton.SetBinding(Button.TextColorProperty, new Binding(pair + ".RightItem.pickSelectionType", converter: (IValueConverter)FindTemplateResource("SelectionForegroundColorConverter")));
+				rightButton.SetBinding(Button.BorderColorProperty, new Binding(pair + ".MandatoryPickStatus", converter: (IValueConverter)FindTemplateResource("MandatoryPickStatusColorConverter")));
+				rightButton.SetBinding(Button.CommandProperty, new Binding(pair + ".RightItem.ToggleSelectedCommand"));
+				rightButton.LineBreakMode = LineBreakMode.WordWrap;
+				rightStack.Children.Add(rightButton);
+				selectionGrid.Children.Add(rightStack);
+				root.Children.Add(selectionGrid);
+			}
 
 			var tieBreakerLabel = new Label
 			{
