@@ -17,7 +17,8 @@ namespace MELNOVIK.Droid.Controls
         Android.App.Dialog _dialog;
 
         /// <summary>
-        /// Throws if no alert has been shown yet; only the most recently shown dialog is dismissed.
+        /// Throws if no alert has been shown yet. Only one dialog shows at a time: showing another
+        /// dismisses the one before.
         /// </summary>
         public void Dismiss()
         {
@@ -35,6 +36,9 @@ namespace MELNOVIK.Droid.Controls
 
                 _nativeView = nativeViewRenderer.View;
 
+                // A dialog still showing is dismissed first, as only the latest one can be reached
+                // by Dismiss.
+                _dialog?.Dismiss();
                 _dialog = new Android.App.Dialog(Xamarin.Essentials.Platform.CurrentActivity);
 
                 // The title feature has to be requested before content is set, or Android throws.
