@@ -79,9 +79,13 @@ namespace MELNOVIK.Geolocation
             wifiDetailsModels = new List<WifiMacAddressDetailsModel>();
             Context ctx = Application.Context;
             wifi = (WifiManager)ctx.GetSystemService(Context.WifiService);
-            wifiReceiver = new WifiReceiver();
-            // The receiver is registered on every call and its OnReceive does nothing.
-            ctx.RegisterReceiver(wifiReceiver, new IntentFilter(WifiManager.ScanResultsAvailableAction));
+            // The receiver is registered on the first call only and kept; its OnReceive does
+            // nothing.
+            if (wifiReceiver == null)
+            {
+                wifiReceiver = new WifiReceiver();
+                ctx.RegisterReceiver(wifiReceiver, new IntentFilter(WifiManager.ScanResultsAvailableAction));
+            }
             // The scan is started and the results are read at once, so the list holds whatever
             // results the system already has, not necessarily those of this scan.
             wifi.StartScan();
@@ -205,7 +209,9 @@ namespace MELNOVIK.Geolocation
                     var finished = await Task.WhenAny(runningTasks);
                     runningTasks.Remove(finished);
 
-                    if (finished.Result != null)
+                    // Awaiting the finished task rethrows a cancelled listener's
+                    // TaskCanceledException itself; reading Result would wrap it.
+                    if (await finished != null)
                     {
                         fix = finished.Result;
                         // Both listeners are stopped once a fix is accepted, and Cancel returns
@@ -295,7 +301,7 @@ namespace MELNOVIK.Geolocation
                     var retVal = await Task.WhenAny(runningTasks);
                     runningTasks.Remove(retVal);
 
-                    if (retVal.Result != null)
+                    if (await retVal != null)
                     {
                         fix = retVal.Result;
                         _gpsListener.Cancel();
@@ -489,18 +495,19 @@ namespace MELNOVIK.Geolocation
                     _locationManager.RequestLocationUpdates(AndroidLocationProvider.Gps, 0, 0, this, Looper.MainLooper);
 
                     _timeoutCancellationTokenSource = new CancellationTokenSource();
+                    var timeoutSource = _timeoutCancellationTokenSource;
 
                     // The timeout completes the task with null rather than cancelling it, so
                     // callers see a timeout as "no fix" and move on to the other provider's task.
-                    Task.Delay(TimeSpan.FromSeconds(GetLocationTimedOut()), _timeoutCancellationTokenSource.Token).ContinueWith((t) =>
+                    Task.Delay(TimeSpan.FromSeconds(GetLocationTimedOut()), timeoutSource.Token).ContinueWith((t) =>
                     {
                         lock (_lock)
                         {
                             // If the timer was cancelled, the continuation still runs, but
                             // t.IsCompleted is true for a cancelled task as well. _isListening is
                             // what stops a second completion after a fix or a cancel has already
-                            // ended the run.
-                            if (_isListening && t.IsCompleted)
+                            // ended the run, and the source check leaves a later run alone.
+                            if (_isListening && t.IsCompleted && _timeoutCancellationTokenSource == timeoutSource)
                             {
                                 _owner.Logger.Warn(Tag, "Timed out");
                                 _completionSource.SetResult(null);
@@ -509,11 +516,13 @@ namespace MELNOVIK.Geolocation
                                 _isListening = false;
                             }
 
-                            // The token source is disposed here whichever way the delay ended.
-                            // Cancel and the fix paths only signal it, and leave disposal to this
-                            // continuation under the same lock.
-                            _timeoutCancellationTokenSource.Dispose();
-                            _timeoutCancellationTokenSource = null;
+                            // The token source is disposed here whichever way the delay ended,
+                            // and cleared unless a later run has replaced it. Cancel and the fix
+                            // paths only signal it, and leave disposal to this continuation under
+                            // the same lock.
+                            timeoutSource.Dispose();
+                            if (_timeoutCancellationTokenSource == timeoutSource)
+                                _timeoutCancellationTokenSource = null;
                         }
                     });
 
@@ -529,8 +538,8 @@ namespace MELNOVIK.Geolocation
 
                     _locationManager.RemoveUpdates(this);
                     _isListening = false;
-                    // Cancelling faults the awaiting WhenAny loop with TaskCanceledException when
-                    // it reads Result, and GetInitialFix and GetFix rethrow it unchanged.
+                    // Cancelling makes the WhenAny loop's await of this task throw
+                    // TaskCanceledException, and GetInitialFix and GetFix rethrow it unchanged.
                     _completionSource.SetCanceled();
                     _completionSource = null;
                     _timeoutCancellationTokenSource.Cancel();
@@ -683,12 +692,13 @@ namespace MELNOVIK.Geolocation
                     
 
                     _timeoutCancellationTokenSource = new CancellationTokenSource();
+                    var timeoutSource = _timeoutCancellationTokenSource;
 
-                    Task.Delay(TimeSpan.FromSeconds(GetLocationTimedOut()), _timeoutCancellationTokenSource.Token).ContinueWith((t) =>
+                    Task.Delay(TimeSpan.FromSeconds(GetLocationTimedOut()), timeoutSource.Token).ContinueWith((t) =>
                     {
                         lock (_lock)
                         {
-                            if (_isListening && t.IsCompleted)
+                            if (_isListening && t.IsCompleted && _timeoutCancellationTokenSource == timeoutSource)
                             {
                                 _owner.Logger.Warn(Tag, "Timed out");
                                 _completionSource.SetResult(null);
@@ -697,8 +707,9 @@ namespace MELNOVIK.Geolocation
                                 _isListening = false;
                             }
 
-                            _timeoutCancellationTokenSource.Dispose();
-                            _timeoutCancellationTokenSource = null;
+                            timeoutSource.Dispose();
+                            if (_timeoutCancellationTokenSource == timeoutSource)
+                                _timeoutCancellationTokenSource = null;
                         }
                     });
 
