@@ -379,10 +379,11 @@ namespace MELNOVIK.Geolocation
                         lock (_lock)
                         {
                             // This continuation also runs after the token is cancelled, because
-                            // ContinueWith has no filter. A cancelled delay ends as Canceled, not
-                            // IsCompleted, so only a real timeout completes the task with null.
-                            // Either way the token source is disposed under the lock. A
-                            // continuation from an earlier run leaves a later run alone.
+                            // ContinueWith has no filter, and IsCompleted is true for a cancelled
+                            // delay as well. A fix or a Cancel has already cleared _isListening, so
+                            // only a real timeout completes the task with null. Either way the token
+                            // source is disposed under the lock. A continuation from an earlier run
+                            // leaves a later run alone.
                             if (_isListening && t.IsCompleted && _timeoutCancellationTokenSource == timeoutSource)
                             {
                                 _owner.Logger.Warn(Tag, "Timed out");
