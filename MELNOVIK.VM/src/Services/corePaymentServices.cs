@@ -4,6 +4,7 @@ using MELNOVIK.ViewModels.Account;
 using MELNOVIK.Platform;
 using MELNOVIK.AppServices;
 using System;
+using System.Linq;
 using System.Threading.Tasks;
 using System.Collections.Generic;
 using Xamarin.Forms;
@@ -63,10 +64,13 @@ namespace MELNOVIK.Services {
 
       Uri uri = new Uri(args.Url);
       if (uri.Query.Split('?').Length > 1) {
-        string toRetreive = uri.Query.Split('?')[1].Split('=')[1];  // To split the URI according to the payment gateway's dummy system.
-        _tptcId = long.Parse(toRetreive);
-        // The status request carries the transaction id parsed above.
-        return await PostPayment(toRetreive);
+        string toRetreive = uri.Query.Split('?')[1].Split('&')[0].Split('=').ElementAtOrDefault(1);  // To split the URI according to the payment gateway's dummy system.
+        // Only a whole number as the first value is the gateway's transaction id.
+        if (long.TryParse(toRetreive, out long tptcId)) {
+          _tptcId = tptcId;
+          // The status request carries the transaction id parsed above.
+          return await PostPayment(toRetreive);
+        }
       }
       
       // Null means this navigation is not the gateway's return and browsing should go on.
