@@ -72,6 +72,15 @@ namespace MELNOVIK.ViewModels.Account
 
             // Closes the spinner opened in OnPostNavigationCompleted before handing the result on.
             UserDialogs.Instance.HideLoading();
+            // A missing reply ends the flow with no message, and a server error is shown as a
+            // toast, so NoError below goes out only for a reply without an error code.
+            if (updatedPaymentResponse == null) {
+                return;
+            }
+            if (updatedPaymentResponse.ErrorCode != null) {
+                UserDialogs.Instance.ShowToast(new ToastConfig(updatedPaymentResponse.ErrorDesc));
+                return;
+            }
             messenger?.Send<VmMsgTransactionResult<UpdateAndPostPaymentResult, DepositResp>, string>(
                 new VmMsgTransactionResult<UpdateAndPostPaymentResult, DepositResp>(UpdateAndPostPaymentResult.NoError, updatedPaymentResponse, GetPXPType())
                 , typeof(VmPXPPaypalWebView).Name);
