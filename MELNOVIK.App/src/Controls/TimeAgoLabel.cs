@@ -89,8 +89,8 @@ namespace MELNOVIK.Controls
                 return;
             }
 
-            //  X hours ago
-            if (delta.TotalMinutes > 42 * 60)
+            //  X hours ago, from two hours on; under two hours reads "about an hour ago" below
+            if (delta.TotalMinutes > 2 * 60)
             {
                 if (Math.Round(Math.Abs(delta.TotalHours)) == 1)
                 {
