@@ -185,11 +185,18 @@ namespace MELNOVIK.Controls
                 foreach (var source in ItemsSource)
                 {
                     // A separator goes only between items: with three items there are two
-                    // separators. The same Separator or SpacingControl instance is added each
-                    // time.
+                    // separators. A view can have only one parent, so the first gap takes the
+                    // Separator or SpacingControl itself and each later gap a copy of the
+                    // separator, coloured by SeparatorColor as the Separator is.
                     if (i > 0)
                     {
-                        if (SpacingControl == null)
+                        if (i > 1)
+                        {
+                            var separator = new BoxView { HeightRequest = Separator.HeightRequest, HorizontalOptions = Separator.HorizontalOptions };
+                            separator.SetBinding(BackgroundColorProperty, new Binding(nameof(SeparatorColor), source: this));
+                            Children.Add(separator);
+                        }
+                        else if (SpacingControl == null)
                         {
                             Children.Add(Separator);
                         }
