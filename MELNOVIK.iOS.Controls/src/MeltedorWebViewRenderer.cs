@@ -44,7 +44,7 @@ namespace MELNOVIK.iOS.Controls
 
         public MeltedorWebViewRenderer()
         {
-            
+            Settings = GalaSoft.MvvmLight.Ioc.SimpleIoc.Default.GetInstance<SettingsService>();
         }
 
         protected override void OnElementChanged(ElementChangedEventArgs<MeltedorWebView> e)
