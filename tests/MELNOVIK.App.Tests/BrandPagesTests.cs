@@ -35,7 +35,12 @@ namespace MELNOVIK.App.Tests
         }
     }
 
-    public sealed class BrandPagesTests : IClassFixture<PlatformFixture>
+    /// <summary>The platform is started once for every test class that needs it.</summary>
+    [CollectionDefinition("Platform")]
+    public sealed class PlatformCollection : ICollectionFixture<PlatformFixture> { }
+
+    [Collection("Platform")]
+    public sealed class BrandPagesTests
     {
         [Theory]
         [InlineData(typeof(Belvinia.App))]
