@@ -128,7 +128,8 @@ namespace MELNOVIK.Jobs.Tests
             phone.Type("entry \"Confirm Bank Account Number\"", "55554444");
             phone.Type("entry \"Routing Number\"", "011000015");
             Assert.Contains("Account Added Successfully", phone.Tap("button \"Submit\""));
-            Assert.Contains("XXXXXX44", phone.Tap("button \"OK\""));
+            phone.Tap("button \"OK\"");
+            Assert.Contains("XXXXXX44", phone.Await("XXXXXX44")); // the list is fetched again after the alert
 
             phone.Type("entry \"\"", "50");
             phone.Do($"pick {phone.Number("picker \"Select Bank Account\"")} 1");

@@ -54,9 +54,7 @@ namespace MELNOVIK.Jobs.Tests
         /// the app is still waiting for, up to ten times.</summary>
         public int Number(string text)
         {
-            for (int tries = 0; tries < 10 && !Screen.Contains(text); tries++)
-                Do("wait 1000");
-            var lines = Screen.Split('\n');
+            var lines = Await(text).Split('\n');
             for (int i = 0; i < lines.Length; i++)
                 if (lines[i].Contains(text))
                     for (int j = i; j < lines.Length; j++) {
@@ -65,6 +63,15 @@ namespace MELNOVIK.Jobs.Tests
                             return int.Parse(m.Groups[1].Value);
                     }
             throw new Xunit.Sdk.XunitException($"no \"{text}\" on screen:\n{Screen}");
+        }
+
+        /// <summary>The screen once it holds the text, shown again after a wait up to ten times, for an answer
+        /// the app is still waiting for.</summary>
+        public string Await(string text)
+        {
+            for (int tries = 0; tries < 10 && !Screen.Contains(text); tries++)
+                Do("wait 1000");
+            return Screen;
         }
 
         public string Tap(string text) => Do("tap " + Number(text));
