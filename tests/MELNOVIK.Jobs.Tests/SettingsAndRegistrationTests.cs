@@ -132,8 +132,9 @@ namespace MELNOVIK.Jobs.Tests
             Assert.Contains("=== Update Available (alert)", phone.Screen);
 
             var next = phone.Tap("button \"Not now\"");
-            Assert.Contains("=== LoginPage (modal) ===", next);
-            Assert.DoesNotContain("(opened", next);
+            var login = phone.Await("=== LoginPage (modal) ===");
+            Assert.Contains("=== LoginPage (modal) ===", login);
+            Assert.DoesNotContain("(opened", next + login);
             Assert.Contains("$250.00", SignIn(phone, "alice", "Alice#2024pw"));
         }
     }
