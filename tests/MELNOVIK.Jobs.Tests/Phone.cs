@@ -97,6 +97,8 @@ namespace MELNOVIK.Jobs.Tests
                         break;
                 }
             }
+            if (process.HasExited)
+                process.WaitForExit(); // waits for the last lines, which are read after the exit
             lock (output) {
                 var screen = output.ToString().Substring(shown);
                 shown = output.Length;
